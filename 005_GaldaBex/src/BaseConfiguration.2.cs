@@ -1,0 +1,33 @@
+using System;
+using System.Windows.Forms;
+
+namespace GaldaBex
+{
+    [Serializable]
+    public class BaseConfiguration
+    {
+        /// <summary>
+        /// Cuts UserAppDataPath at its last "\Local Settings\Application Data". If that text is
+        /// absent, LastIndexOf returns -1 and Substring throws ArgumentOutOfRangeException.
+        /// </summary>
+        public static String ConfigurationDirectory
+        {
+            get
+            {
+                return Application.UserAppDataPath.Substring(0, Application.UserAppDataPath.LastIndexOf(@"\Local Settings\Application Data")) + @"\TeamDirection\";
+            }
+        }
+
+        /// <summary>
+        /// Drops the last path segment of UserAppDataPath and appends "\TeamDirection\", so every
+        /// file name here is concatenated straight onto it.
+        /// </summary>
+        public static String LocalConfigurationDirectory
+        {
+            get
+            {
+                return Application.UserAppDataPath.Substring(0, Application.UserAppDataPath.LastIndexOf(@"\")) + @"\TeamDirection\";
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace GaldaBex
+{
+	/// <summary>
+	/// Empty subclass whose settings all come from BaseConfiguration; marked serializable.
+	/// </summary>
+	[Serializable]
+	public class LibraryConfiguration : BaseConfiguration
+	{
+		public LibraryConfiguration()
+		{
+		}
+	}
+}

@@ -1,0 +1,37 @@
+using Microsoft.Office.Interop.MSProject;
+using IxlaRen;
+using TALLEVELMemberModel;
+using DorveNex;
+using SymeRix;
+using MeldaNo;
+
+namespace ValneMex
+{
+    /// <summary>
+    /// Provides an interface to integrate workspaces with MSProject and other tools.
+    /// </summary>
+    public class IntegratorFactory
+    {
+        /// <summary>
+        /// Handles factory-oriented steps on Integration.
+        /// </summary>
+        public static IIntegrator CreateIntegrator(IWorkspace iw)
+        {
+
+            // The workspace's DesktopType alone selects the integrator; iw must not be null.
+            if (iw.DesktopType == DesktopTypes.MSPROJECT)
+            {
+                return new MSProject.Integrator(iw);
+            }
+            if (iw.DesktopType == DesktopTypes.MINDMANAGER)
+            {
+                return new MindManager.Integrator(iw);
+            }
+
+            // Any other desktop type is logged and null is returned, so callers must check for
+            // null before using the integrator.
+            TelroNo.Log("CreateIntegrator -- Unknown DesktopType: " + iw.DesktopType.ToString() + " for project: " + iw.DisplayName);
+            return null;
+        }
+    }
+}
