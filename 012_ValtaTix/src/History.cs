@@ -14,6 +14,14 @@ namespace ValtaTix
 		unsafe private tdihistory.History* m_pHistory;
 		#endregion
 		
+		/// <summary>
+		/// Method to create an empty history; this object owns it.
+		/// </summary>
+		unsafe public History()
+		{
+			m_pHistory = tdihistory.History_New();
+		}
+
 		#region Private Methods
 		/// <summary>
 		/// Method to generate an identifier.

@@ -1621,13 +1621,9 @@ public class Workspace : IWorkspace
 
 			// Only these operations are passed on to TransactionCommitted. Transactions with any
 			// other operation are logged above but not relayed.
-			if ( transaction.Operation == Transaction.Operations.Load  ||
-				transaction.Operation == Transaction.Operations.Create  ||
-				transaction.Operation == Transaction.Operations.Edit  ||
-				transaction.Operation == Transaction.Operations.Redo  ||
-				transaction.Operation == Transaction.Operations.Undo  ||
-				transaction.Operation == Transaction.Operations.Remove  ||
-				transaction.Operation == Transaction.Operations.Re_Remove )
+			if ( transaction.Operation == Transaction.Operations.Loading  ||
+				transaction.Operation == Transaction.Operations.General  ||
+				transaction.Operation == Transaction.Operations.Undo )
 			{
 				 fireTransactionCommitted( iModel, transaction ); 
 			}
