@@ -1,0 +1,13 @@
+// Stand-in for an outside control library that no registry serves: only what this
+// project's callers use, written from those calls.
+
+namespace Infragistics.Win
+{
+	/// <summary>
+	/// Border of an editor.
+	/// </summary>
+	public enum UIElementBorderStyle
+	{
+		None
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for an outside control library that no registry serves: only what this
+// project's callers use, written from those calls.
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public delegate void BeforeToolDropdownEventHandler(object sender, BeforeToolDropdownEventArgs e);
+}
