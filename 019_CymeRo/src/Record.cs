@@ -9,7 +9,7 @@ namespace CymeRo
 	/// Owns one native record; native memory is freed only through Dispose(), which runs the native
 	/// destructor once and leaves m_pRecord null.
 	/// </summary>
-	public unsafe class Record : IDisposable
+	public unsafe partial class Record : IDisposable
 	{
 		private tdipresto.Record *m_pRecord;
 
@@ -42,10 +42,18 @@ namespace CymeRo
 				// native record changes.
 				return new string(Module1.tdicore_String_CStr(Module1.tdipresto_RecordBase_GetID((tdipresto.RecordBase *)((void *)m_pRecord))));
 			}
+			set
+			{
+				Module1.tdipresto_RecordBase_SetID((tdipresto.RecordBase *)((void *)m_pRecord), value);
+			}
 		}
 
 		public ISODateTime CreatedOn
 		{
+			get
+			{
+				return new ISODateTime(Module1.tdipresto_RecordBase_GetCreatedOn((tdipresto.RecordBase *)((void *)m_pRecord)));
+			}
 			set
 			{
 				// value must be non-null; its native date is passed by pointer for the duration of
@@ -60,10 +68,18 @@ namespace CymeRo
 			{
 				return new string(Module1.tdicore_String_CStr(Module1.tdipresto_RecordBase_GetCreatedBy((tdipresto.RecordBase *)((void *)m_pRecord))));
 			}
+			set
+			{
+				Module1.tdipresto_RecordBase_SetCreatedBy((tdipresto.RecordBase *)((void *)m_pRecord), value);
+			}
 		}
 
 		public ISODateTime ModifiedOn
 		{
+			get
+			{
+				return new ISODateTime(Module1.tdipresto_Record_GetModifiedOn(m_pRecord));
+			}
 			set
 			{
 				Module1.tdipresto_Record_SetModifiedOn(m_pRecord, (tdicore.ISODateTime *)value.GetRawPointer());
@@ -76,10 +92,18 @@ namespace CymeRo
 			{
 				return new string(Module1.tdicore_String_CStr(Module1.tdipresto_Record_GetModifiedBy(m_pRecord)));
 			}
+			set
+			{
+				Module1.tdipresto_Record_SetModifiedBy(m_pRecord, value);
+			}
 		}
 
 		public ISODateTime RemovedOn
 		{
+			get
+			{
+				return new ISODateTime(Module1.tdipresto_RecordBase_GetRemovedOn((tdipresto.RecordBase *)((void *)m_pRecord)));
+			}
 			set
 			{
 				Module1.tdipresto_RecordBase_SetRemovedOn((tdipresto.RecordBase *)((void *)m_pRecord), (tdicore.ISODateTime *)value.GetRawPointer());
@@ -91,6 +115,10 @@ namespace CymeRo
 			get
 			{
 				return new string(Module1.tdicore_String_CStr(Module1.tdipresto_RecordBase_GetRemovedBy((tdipresto.RecordBase *)((void *)m_pRecord))));
+			}
+			set
+			{
+				Module1.tdipresto_RecordBase_SetRemovedBy((tdipresto.RecordBase *)((void *)m_pRecord), value);
 			}
 		}
 
