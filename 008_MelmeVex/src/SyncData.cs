@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Runtime.InteropServices;
 
 namespace MelmeVex
@@ -106,8 +107,9 @@ namespace MelmeVex
 			}
 		}
 
-		public SyncData(string pModifiedBy, ISODateTime pModifiedOn, string pName, SyncData.DATATYPES dataType, string pData, [MarshalAs(UnmanagedType.U1)] bool isCDATA)
+		public unsafe SyncData(string pModifiedBy, ISODateTime pModifiedOn, string pName, SyncData.DATATYPES dataType, string pData, [MarshalAs(UnmanagedType.U1)] bool isCDATA)
 		{
+			this.m_pSyncData = Module1.tdicore_SyncData_New(pModifiedBy, pModifiedOn.GetRawPointer(), pName, (int)dataType, pData, isCDATA);
 		}
 
 		private void Cleanup()
@@ -115,28 +117,34 @@ namespace MelmeVex
 			this.MyDispose(false);
 		}
 
-		public void Modify(string pModifiedBy, ISODateTime pModifiedOn, [MarshalAs(UnmanagedType.U1)] bool theValue)
+		public unsafe void Modify(string pModifiedBy, ISODateTime pModifiedOn, [MarshalAs(UnmanagedType.U1)] bool theValue)
 		{
+			Module1.tdicore_SyncData_Modify(this.m_pSyncData, pModifiedBy, pModifiedOn.GetRawPointer(), (int)SyncData.DATATYPES.aBool, theValue ? "true" : "false", false);
 		}
 
-		public void Modify(string pModifiedBy, ISODateTime pModifiedOn, double theValue)
+		public unsafe void Modify(string pModifiedBy, ISODateTime pModifiedOn, double theValue)
 		{
+			Module1.tdicore_SyncData_Modify(this.m_pSyncData, pModifiedBy, pModifiedOn.GetRawPointer(), (int)SyncData.DATATYPES.aDouble, theValue.ToString("R", CultureInfo.InvariantCulture), false);
 		}
 
-		public void Modify(string pModifiedBy, ISODateTime pModifiedOn, int theValue)
+		public unsafe void Modify(string pModifiedBy, ISODateTime pModifiedOn, int theValue)
 		{
+			Module1.tdicore_SyncData_Modify(this.m_pSyncData, pModifiedBy, pModifiedOn.GetRawPointer(), (int)SyncData.DATATYPES.anInt, theValue.ToString(CultureInfo.InvariantCulture), false);
 		}
 
-		public void Modify(string pModifiedBy, ISODateTime pModifiedOn, Duration pDuration)
+		public unsafe void Modify(string pModifiedBy, ISODateTime pModifiedOn, Duration pDuration)
 		{
+			Module1.tdicore_SyncData_Modify(this.m_pSyncData, pModifiedBy, pModifiedOn.GetRawPointer(), (int)SyncData.DATATYPES.aDuration, Module1.Of<tdicore.DurationState>(pDuration.GetRawPointer()).ToString(), false);
 		}
 
-		public void Modify(string pModifiedBy, ISODateTime pModifiedOn, ISODateTime pISODateTime)
+		public unsafe void Modify(string pModifiedBy, ISODateTime pModifiedOn, ISODateTime pISODateTime)
 		{
+			Module1.tdicore_SyncData_Modify(this.m_pSyncData, pModifiedBy, pModifiedOn.GetRawPointer(), (int)SyncData.DATATYPES.anISODateTime, pISODateTime.ToString(), false);
 		}
 
-		public void Modify(string pModifiedBy, ISODateTime pModifiedOn, string pValue, [MarshalAs(UnmanagedType.U1)] bool isCDATA)
+		public unsafe void Modify(string pModifiedBy, ISODateTime pModifiedOn, string pValue, [MarshalAs(UnmanagedType.U1)] bool isCDATA)
 		{
+			Module1.tdicore_SyncData_Modify(this.m_pSyncData, pModifiedBy, pModifiedOn.GetRawPointer(), (int)SyncData.DATATYPES.aWString, pValue, isCDATA);
 		}
 
 		/// <summary>

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace MelmeVex
 {
-	public class Utilities
+	public partial class Utilities
 	{
 		public unsafe void MarshalString(string s, std.e* os)
 		{
