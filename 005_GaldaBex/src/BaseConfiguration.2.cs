@@ -3,8 +3,7 @@ using System.Windows.Forms;
 
 namespace GaldaBex
 {
-    [Serializable]
-    public class BaseConfiguration
+    public partial class BaseConfiguration
     {
         /// <summary>
         /// Cuts UserAppDataPath at its last "\Local Settings\Application Data". If that text is
@@ -20,9 +19,10 @@ namespace GaldaBex
 
         /// <summary>
         /// Drops the last path segment of UserAppDataPath and appends "\TeamDirection\", so every
-        /// file name here is concatenated straight onto it.
+        /// file name here is concatenated straight onto it. The older location; the one in use is
+        /// LocalConfigurationDirectory.
         /// </summary>
-        public static String LocalConfigurationDirectory
+        public static String LegacyLocalConfigurationDirectory
         {
             get
             {

@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 namespace GaldaBex
 {
     [Serializable]
-    public class BaseConfiguration
+    public partial class BaseConfiguration
     {
         private const string cIntelliGanttDisplayName = "IntelliGantt";
         private const string cAMPMDisplayName = "Automated Project Management";

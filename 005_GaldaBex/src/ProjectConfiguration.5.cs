@@ -3,8 +3,6 @@ using System.Windows.Forms;
 
 namespace GaldaBex
 {
-	[Serializable]
-
 	public partial class ProjectConfiguration : BaseConfiguration
 	{
         /// <summary>

@@ -5,8 +5,7 @@ namespace GaldaBex {
 	/// Carries no state of its own. Its only member here is a static lookup, so no instance is
 	/// needed to get a default label.
 	/// </summary>
-	[Serializable]
-	public class ProjectConfiguration : BaseConfiguration {
+	public partial class ProjectConfiguration : BaseConfiguration {
 
 		/// <summary>
 		/// Maps a settings key to its default display label. The tests run top to bottom and the

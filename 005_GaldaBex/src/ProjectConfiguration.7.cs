@@ -195,6 +195,10 @@ namespace GaldaBex
         private static string sColumnInfo = "";
 
         // Standard Task Columns
+        /// <summary>
+        /// Every label lives in a static field, so one set of values is shared by the whole
+        /// process. A field keeps its value below until a setter or the XML load assigns it.
+        /// </summary>
         private static string sUnread = "Unread";
         /// <summary>
         /// Task column labels are used as header text. Where saved layouts or lookups key on the
