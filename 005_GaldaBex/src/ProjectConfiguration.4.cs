@@ -242,7 +242,7 @@ namespace GaldaBex
             }
             else if (key == cCommandShowNextWeeksTasksName)
             {
-                sCommandShowLateTasks = value;
+                sCommandShowNextWeeksTasks = value;
             }
             else if (key == cCommandShowLateTasksName)
             {

@@ -136,7 +136,7 @@ namespace GaldaBex
 			else if (key == cCommandShowThisWeeksTasksName)
 				return sCommandShowThisWeeksTasks;
 			else if (key == cCommandShowNextWeeksTasksName)
-				return sCommandShowLateTasks;
+				return sCommandShowNextWeeksTasks;
 			else if (key == cCommandShowLateTasksName)
 				return sCommandShowLateTasks;
 			else if (key == cCommandShowBlockedTasksName)
@@ -146,7 +146,7 @@ namespace GaldaBex
 			else if (key == cCommandShowOnTrackTasksName)
 				return sCommandShowOnTrackTasks;
 			else if (key == cCommandShowCompletedTasksName)
-				return cCommandShowCompletedTasksDefault;
+				return sCommandShowCompletedTasks;
 			else if (key == cCommandShowOverbookedTasksName)
 				return sCommandShowOverbookedTasks;
 			else if (key == cCommandShowOverBudgetTasksName)

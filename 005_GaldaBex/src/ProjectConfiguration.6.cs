@@ -2,7 +2,7 @@ using System;
 
 namespace GaldaBex {
 	/// <summary>
-	/// Carries no state of its own. Its only member here is a static lookup, so no instance is
+	/// This piece carries no state of its own. Its only member is a static lookup, so no instance is
 	/// needed to get a default label.
 	/// </summary>
 	public partial class ProjectConfiguration : BaseConfiguration {
@@ -307,9 +307,7 @@ namespace GaldaBex {
 				   return cAssociationsDefault;
 			}
 			 if (key == "DN") {
-				   // Returns a static member rather than a constant default. The label can
-				   // therefore vary with whatever that member holds when this runs.
-				   return sDisplayName;
+				   return cDisplayNameDefault;
 			}
 			 // "AD" is answered here, in the task section. The literal "Assigned" is what every
 			 // caller gets for this key.
@@ -393,8 +391,7 @@ namespace GaldaBex {
 				   return cIsMilestoneDefault;
 			}
 			 if (key == "N") {
-				   // "N" maps to the same default as the priority column.
-				   return cPriorityDefault;
+				   return cNotesDefault;
 			}
 			 if (key == cMyWorkName) {
 				   return cMyWorkDefault;
@@ -406,9 +403,7 @@ namespace GaldaBex {
 				   return cMyWorkActualDefault;
 			}
 			 if (key == cMyWorkVarianceName) {
-				   // Like the display name, this reads a static member rather than a constant
-				   // default.
-				   return sMyWorkVariance;
+				   return cMyWorkVarianceDefault;
 			}
 			 if (key == "C") {
 				   return cCostDefault;
@@ -423,8 +418,7 @@ namespace GaldaBex {
 				   return cCostVarianceDefault;
 			}
 			 if (key == cCostResourceName) {
-				   // Reads a static member rather than a constant default.
-				   return sCostResource;
+				   return cCostResourceDefault;
 			}
 			 if (key == cCostResourceEstimateName) {
 				   return cCostResourceEstimateDefault;
@@ -442,7 +436,7 @@ namespace GaldaBex {
 				   return cMyCostDefault;
 			}
 			 if (key == cMyCostEstimateName) {
-				   return "ID";
+				   return cMyCostEstimateDefault;
 			}
 			 if (key == cMyCostActualName) {
 				   return cMyCostActualDefault;
@@ -586,9 +580,7 @@ namespace GaldaBex {
 			 if (key == cText4Name) {
 				   return cText4Default;
 			}
-			 // This test uses a literal code instead of the text field's name constant. It returns
-			 // the text default only if no earlier test matched "A".
-			 if (key == "A") {
+			 if (key == cText5Name) {
 				   return cText5Default;
 			}
 			 if (key == cText6Name) {
@@ -648,7 +640,7 @@ namespace GaldaBex {
 			 if (key == cText24Name) {
 				   return cText24Default;
 			}
-			 if (key == "AD") {
+			 if (key == cText25Name) {
 				   return cText25Default;
 			}
 			 if (key == cText26Name) {
@@ -658,7 +650,7 @@ namespace GaldaBex {
 				   return cText27Default;
 			}
 			 if (key == cText28Name) {
-				   return "Assigned";
+				   return cText28Default;
 			}
 			 if (key == cText29Name) {
 				   return cText29Default;

@@ -49,7 +49,7 @@ namespace GaldaBex
 				sShowUpdateDesktopReportValue = value;
 
 			else if(key == cAutoCloseShareReportName)
-				sAutoCloseShareReportValue = value;
+				sAutoCloseShareReport = value;
 
 			else if(key == cAutoCloseUpdateReportName)
 				sAutoCloseUpdateReport = value;
@@ -163,7 +163,7 @@ namespace GaldaBex
 				sExportMSPBanner = value;
 
 			else if(key == cExportMMBannerName)
-				sExportMSPBanner = value;
+				sExportMMBanner = value;
 
 			else if(key == cExportBackupBannerName)
 				sExportBackupBanner = value;
@@ -184,7 +184,7 @@ namespace GaldaBex
 				sShareCloudWorkgroupBanner = value;
 
 			else if(key == cImportMSPInstructionsName)
-				sImportMSPBanner = value;
+				sImportMSPInstructions = value;
 
 			else if(key == cImportMMInstructionsName)
 				sImportMMInstructions = value;
@@ -298,7 +298,7 @@ namespace GaldaBex
 				sixtdBannerImportMManager = value;
 
 			else if(key == cixMManagerImportDialogTitleName)
-				sixtdSharepointImportDialogTitle = value;
+				sixMManagerImportDialogTitle = value;
 
 			else if(key == cixtdBannerImportTD31Name)
 				sixtdBannerImportTD31 = value;

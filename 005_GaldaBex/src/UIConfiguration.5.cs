@@ -195,7 +195,7 @@ namespace GaldaBex
                 return sExportMSPBanner;
 
             if (key == cExportMMBannerName)
-                return sExportMSPBanner;
+                return sExportMMBanner;
 
             if (key == cExportBackupBannerName)
                 return sExportBackupBanner;
@@ -216,7 +216,7 @@ namespace GaldaBex
                 return sShareCloudWorkgroupBanner;
 
             if (key == cImportMSPInstructionsName)
-                return sImportMSPBanner;
+                return sImportMSPInstructions;
 
             if (key == cImportMMInstructionsName)
                 return sImportMMInstructions;
@@ -325,13 +325,11 @@ namespace GaldaBex
             if (key == cixMManagerExportInstructionsName)
                 return sixMManagerExportInstructions;
 
-            // This branch returns a constant rather than an s field. The caller receives whatever
-            // that constant holds.
             if (key == cixtdBannerImportMManagerName)
-                return cixtdBannerImportMManagerDefault;
+                return sixtdBannerImportMManager;
 
             if (key == cixMManagerImportDialogTitleName)
-                return sixtdSharepointImportDialogTitle;
+                return sixMManagerImportDialogTitle;
 
             if (key == cixtdBannerImportTD31Name)
                 return sixtdBannerImportTD31;
