@@ -131,9 +131,6 @@ namespace GaldaBex
         keylist.Add(cExportDialogTitleName);
         keylist.Add(cShareDialogTitleName);
         keylist.Add(cImportMSPBannerName);
-        // A literal key sits among the banner constants here. It does not go through a constant,
-        // so it will not follow a rename.
-        keylist.Add("Import Backup");
         keylist.Add(cImportBackupBannerName);
         keylist.Add(cImportSharePointBannerName);
         keylist.Add(cImportBasecampBannerName);
