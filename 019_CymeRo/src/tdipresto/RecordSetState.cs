@@ -90,6 +90,7 @@ namespace tdipresto
 		internal static RecordSetState Parse(string xml)
 		{
 			XmlDocument document = new XmlDocument();
+			document.PreserveWhitespace = true;
 			document.LoadXml(xml);
 			XmlElement root = document.DocumentElement;
 			RecordSetState set = new RecordSetState(root.GetAttribute("SchemaID"), "");
