@@ -18,6 +18,7 @@ namespace Infragistics.Win.UltraWinEditors
 		private DropDownStyle mDropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
 		private ValueListSortStyle mSortStyle;
 		private DefaultableBoolean mUseFlatMode;
+		private string mLastText = "";
 
 		public event EventHandler ValueChanged;
 
@@ -134,8 +135,7 @@ namespace Infragistics.Win.UltraWinEditors
 		protected override void OnTextChanged(EventArgs e)
 		{
 			base.OnTextChanged(e);
-			if (ValueChanged != null)
-				ValueChanged(this, e);
+			OnValueChanged();
 		}
 
 		protected override void OnSelectedIndexChanged(EventArgs e)
@@ -143,6 +143,20 @@ namespace Infragistics.Win.UltraWinEditors
 			base.OnSelectedIndexChanged(e);
 			if (SelectionChanged != null)
 				SelectionChanged(this, e);
+			// Not every platform raises TextChanged when a pick changes the text.
+			OnValueChanged();
+		}
+
+		/// <summary>
+		/// Raises ValueChanged once for each new text.
+		/// </summary>
+		private void OnValueChanged()
+		{
+			if (Text == mLastText)
+				return;
+			mLastText = Text;
+			if (ValueChanged != null)
+				ValueChanged(this, EventArgs.Empty);
 		}
 	}
 }

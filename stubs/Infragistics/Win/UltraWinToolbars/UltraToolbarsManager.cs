@@ -377,6 +377,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				ComboBoxTool comboTool = (ComboBoxTool)tool;
 				ToolStripComboBox combo = new ToolStripComboBox();
+				// Disposed with its tool strip. Left to the finalizer, some runtimes dispose the
+				// hosted combo box from the finalizer thread and fail.
+				GC.SuppressFinalize(combo);
 				combo.DropDownStyle = comboTool.DropDownStyle == DropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
 				if (tool is FontListTool)
 				{
