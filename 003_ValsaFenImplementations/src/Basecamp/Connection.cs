@@ -185,7 +185,7 @@ namespace ValsaFen.Implementations.Basecamp {
 				}
 
 				return false;
-			} catch (Exception e){
+			} catch (System.Exception e){
 				TelroNo.LogException(e);
 				return false;
 			}

@@ -41,7 +41,7 @@ namespace ValsaFen.Implementations.Basecamp
 			}
 		}
 
-		private static ErrorCodes InterpretSystemException( Exception sysex )
+		private static ErrorCodes InterpretSystemException( System.Exception sysex )
 		{
 			return ErrorCodes.SystemException ;
 		}
@@ -54,7 +54,7 @@ namespace ValsaFen.Implementations.Basecamp
 		/// Overload resolution picks the IOException version only when the static type is
 		/// IOException; an IOException passed as Exception lands here and yields SystemException.
 		/// </summary>
-		public static ErrorCodes InterpretException(  Exception sysex )
+		public static ErrorCodes InterpretException(  System.Exception sysex )
 		{
 			return InterpretSystemException ( sysex ) ;
 		}

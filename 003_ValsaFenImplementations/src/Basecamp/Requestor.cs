@@ -185,7 +185,7 @@ namespace ValsaFen.Implementations.Basecamp {
 			} catch (IOException ioe){
 				string s = ioe.Message;
 				return null;
-			} catch (Exception e){
+			} catch (System.Exception e){
 				string s = e.Message;
 				return null;
 			}
@@ -231,7 +231,7 @@ namespace ValsaFen.Implementations.Basecamp {
 				sr.Flush();
 			} catch (IOException ioe){
 				string s = ioe.Message;
-			} catch (Exception e){
+			} catch (System.Exception e){
 				string s = e.Message;
 			}
 			finally{

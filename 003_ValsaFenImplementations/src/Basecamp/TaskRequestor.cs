@@ -5,7 +5,7 @@ using ValsaFen.Common ;
 using ValsaFen.Implementations.Azure ;
 using ValsaFen.Implementations.Basecamp.BasecampAPI ;
 using ValsaFen.Implementations.Common ;
-using ValsaFen.Implementations.Google ;
+using ValsaFen.Implementations.GoogleDocs ;
 using ValsaFen.Implementations.SmartSheet ;
 using ValsaFen.Information ;
 using MelmeVex ;

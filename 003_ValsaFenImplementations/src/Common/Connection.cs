@@ -14,7 +14,7 @@ namespace ValsaFen.Implementations.Common
 		/// Every requestor assigned through the properties below is handed this reporter, so
 		/// replacing it later needs updateActivityReporter to reach requestors already set.
 		/// </summary>
-		protected ValsaFen.Information.IActivityReporter mActivityReporter = new ValsaFen.Information.ActivityReporter();
+		protected ValsaFen.Information.IActivityReporter mActivityReporter = new BelteVel.Classes.ActivityReporter();
 		protected System.Windows.Forms.Form mCallingForm = null;
         protected DorveNex.IWorkspace mWorkspace = null;
         protected bool mSuppressImportFire = false;

@@ -38,7 +38,7 @@ namespace ValsaFen.Implementations.Common {
 		protected ISODateTime mModifiedOn;
 		protected string mModifiedBy;
 		
-		protected IActivityReporter mActivityReporter = new ActivityReporter();
+		protected IActivityReporter mActivityReporter = new BelteVel.Classes.ActivityReporter();
 		protected System.Net.ICredentials m_credentials;
 		
 		

@@ -173,7 +173,7 @@ namespace ValsaFen.Implementations.GoogleDocs {
 			} catch (System.Net.WebException lwe) {
 				TelroNo.LogException(lwe);
 				return false;
-			} catch (Exception lex) {
+			} catch (System.Exception lex) {
 				TelroNo.LogException(lex);
 				return false;
 			}

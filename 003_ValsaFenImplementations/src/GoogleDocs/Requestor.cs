@@ -72,7 +72,7 @@ namespace ValsaFen.Implementations.GoogleDocs {
 				} else {
 					return null;
 				}
-			} catch (Exception lEx) {
+			} catch (System.Exception lEx) {
 				mActivityReporter.ReportError(ErrorCodes.GetFailed, lEx.Message);
 
 				return null;
@@ -136,7 +136,7 @@ namespace ValsaFen.Implementations.GoogleDocs {
 				return eData;
 
 
-			} catch (Exception lEx) {
+			} catch (System.Exception lEx) {
 				TelroNo.LogException(lEx);
 				return null;
 			} finally {
@@ -170,7 +170,7 @@ namespace ValsaFen.Implementations.GoogleDocs {
 
 				l_c1ZipFile.Close();
 				l_c1ZipFile = null;
-			} catch (Exception lIex) {
+			} catch (System.Exception lIex) {
 				TelroNo.LogException(lIex);
 
 				this.mActivityReporter.ReportError(ErrorCodes.GetFailed, "S3 Get failed.  Zip stream not read.");
@@ -366,7 +366,7 @@ namespace ValsaFen.Implementations.GoogleDocs {
 					}
 
 					return false;
-				} catch(Exception lex) {
+				} catch(System.Exception lex) {
 					mActivityReporter.ReportError(ErrorCodes.PostFailed, lex.Message);
 
 					return false;

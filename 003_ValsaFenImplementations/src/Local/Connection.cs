@@ -186,7 +186,7 @@ namespace ValsaFen.Implementations.Local
                 DirectoryInfo dirInfo = Directory.CreateDirectory(path);
                 return dirInfo.Exists;
             }
-            catch(Exception ex)
+            catch(System.Exception ex)
             {
                 mActivityReporter.ReportError(ErrorCodes.ConnectionFailed, ex.Message);
                 TelroNo.LogException(ex);
@@ -216,7 +216,7 @@ namespace ValsaFen.Implementations.Local
                 mAmNotAuthorized = true;
                 return false;
             }
-            catch(Exception ex)
+            catch(System.Exception ex)
             {
                 TelroNo.LogException(ex);
             }
@@ -243,7 +243,7 @@ namespace ValsaFen.Implementations.Local
                 }
                 return false;
             }
-            catch(Exception ex)
+            catch(System.Exception ex)
             {
                 mActivityReporter.ReportError(ErrorCodes.LockFailed, ex.Message + Utilities.CarriageReturnLineFeed + Utilities.CarriageReturnLineFeed + ex.StackTrace);
 				return false;
@@ -301,7 +301,7 @@ namespace ValsaFen.Implementations.Local
                 File.Delete(fileName);
                 return true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 mActivityReporter.ReportError(ErrorCodes.SystemException, ex.Message + Utilities.CarriageReturnLineFeed +
                     Utilities.CarriageReturnLineFeed + ex.StackTrace);
@@ -328,7 +328,7 @@ namespace ValsaFen.Implementations.Local
                 DirectoryInfo dir = Directory.CreateDirectory(LocalWorkgroupDirectory);
                 return dir.Exists;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 TelroNo.LogException(ex);
                 mActivityReporter.ReportError(ErrorCodes.SystemException, ex.Message);
@@ -355,7 +355,7 @@ namespace ValsaFen.Implementations.Local
                 }
                 mActivityReporter.Message = "Data Found";
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 TelroNo.LogException(ex);
                 mActivityReporter.ReportError(ErrorCodes.SystemException, ex.Message);
@@ -475,7 +475,7 @@ namespace ValsaFen.Implementations.Local
                 zipFile = null;
                 mActivityReporter.Message = "Finished posting data";
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 mActivityReporter.Message = ex.Message;
                 TelroNo.LogException(ex);
@@ -539,7 +539,7 @@ namespace ValsaFen.Implementations.Local
                 zipFile.Close();
                 mActivityReporter.Message = "Project data retrieved";
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 mActivityReporter.Message = ex.Message;
                 return TelroNo.ExitingMethod(false);
@@ -664,7 +664,7 @@ namespace ValsaFen.Implementations.Local
 				Directory.Delete(mWorkspace.ServerURL, true);
 				return TelroNo.ExitingMethod(true);
 			}
-			catch(Exception ex)
+			catch(System.Exception ex)
 			{
 				mActivityReporter.ReportError(ErrorCodes.DeleteFileFailed, ex.Message);
 				return TelroNo.ExitingMethod(false);

@@ -35,7 +35,7 @@ namespace ValsaFen.Implementations.Local
         /// <summary>
         /// Every exception that is not an IOException maps to the same general code.
         /// </summary>
-        static private ErrorCodes InterpretSystemException(Exception sysex)
+        static private ErrorCodes InterpretSystemException(System.Exception sysex)
         {
             return ErrorCodes.SystemException;
         } // InterpretSystemException
@@ -49,7 +49,7 @@ namespace ValsaFen.Implementations.Local
             return InterpretIOException(ioex);
         } // InterpretException
 
-        static public ErrorCodes InterpretException(Exception sysex)
+        static public ErrorCodes InterpretException(System.Exception sysex)
         {
             return InterpretSystemException(sysex);
         } // InterpretException

@@ -392,7 +392,7 @@ namespace ValsaFen.Implementations.Local
                 mStatus = ErrorCodes.URINotFound;
                 mNativeErrorMessage = e.Message + "\r\n\r\n" + e.StackTrace;
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 MeldaNo.TelroNo.LogException(e);
                 mLastErrorCode = ERROR_NO_NETWORK;
@@ -457,7 +457,7 @@ namespace ValsaFen.Implementations.Local
                 mStatus = ErrorCodes.URINotFound;
                 mNativeErrorMessage = e.Message + "\r\n\r\n" + e.StackTrace;
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 mLastErrorCode = ERROR_NO_NETWORK;
                 mStatus = ErrorCodes.SystemException;
@@ -509,7 +509,7 @@ namespace ValsaFen.Implementations.Local
                 MeldaNo.TelroNo.LogException(e);
                 mLastErrorCode = ERROR_BAD_NETPATH;
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 MeldaNo.TelroNo.LogException(e);
                 mLastErrorCode = ERROR_NO_NETWORK;
@@ -541,7 +541,7 @@ namespace ValsaFen.Implementations.Local
                 System.IO.Directory.Move(oldFile, newFile);
                 ret = true;
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 mLastErrorCode = ERROR_NO_NETWORK;
                 mStatus = ErrorCodes.SystemException;

@@ -70,7 +70,7 @@ namespace ValsaFen.Implementations.Local
                 zipFile = null;
                 return TelroNo.ExitingMethod(true);
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 TelroNo.LogException(e);
                 mActivityReporter.ReportError(ErrorCodes.GetFailed, e.Message);
@@ -123,7 +123,7 @@ namespace ValsaFen.Implementations.Local
                 zipFile = null;
                 return TelroNo.ExitingMethod(true);
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 // Unlike Get, this failure is not logged. It reaches the user only through the
                 // activity reporter.
@@ -162,7 +162,7 @@ namespace ValsaFen.Implementations.Local
                 mActivityReporter.ReportError(ErrorCodes.ServiceRefusedAction, e.Message + "\r\n\r\n" + e.StackTrace);
                 return false;
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 mActivityReporter.ReportError(ErrorCodes.SystemException, e.Message + "\r\n\r\n" + e.StackTrace);
                 return false;
@@ -179,7 +179,7 @@ namespace ValsaFen.Implementations.Local
             {
                 mActivityReporter.ReportError(ErrorCodes.ServiceRefusedAction, e.Message + "\r\n\r\n" + e.StackTrace);
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 mActivityReporter.ReportError(ErrorCodes.SystemException, e.Message + "\r\n\r\n" + e.StackTrace);
             }

@@ -177,7 +177,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                 else
                     return false;
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 TelroNo.LogException(e);
                 return false;
@@ -345,7 +345,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 				parseListCollectionToRequestors(collection);
                 return true;
 			}
-			catch(Exception e)
+			catch(System.Exception e)
 			{
                 mActivityReporter.ReportError(ErrorCodes.SystemException, e.Message);
                 return false;
@@ -389,7 +389,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 			{
                 errorCode = ErrorInterpreter.InterpretException(webe);
 			}
-			catch (Exception e)
+			catch (System.Exception e)
 			{
                 errorCode = ErrorInterpreter.InterpretException(e);
 			}
@@ -534,7 +534,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                 if (errorCode != ErrorCodes.Unauthorized)
                     mActivityReporter.ReportError(errorCode, webe.Message);
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 errorCode = ErrorInterpreter.InterpretException(e);
                 mActivityReporter.ReportError(errorCode, e.Message);
@@ -587,7 +587,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                 else
                     TelroNo.Log("webex.Response == null");
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 string s = e.Message;
             }
@@ -675,7 +675,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 				errorCode = ErrorInterpreter.InterpretException(webe);
                 mActivityReporter.ReportError(errorCode, webe.Message);
 			}
-			catch(Exception xe)
+			catch(System.Exception xe)
 			{
 				errorCode = ErrorInterpreter.InterpretException(xe);
                 mActivityReporter.ReportError(errorCode, xe.Message);
@@ -831,7 +831,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 				dws.DeleteDws();
                 return TelroNo.ExitingMethod(true);
 			}
-			catch(Exception e)
+			catch(System.Exception e)
 			{
 				TelroNo.LogException(e);
                 mActivityReporter.ReportError(ErrorCodes.ServiceRefusedAction, "Failed to remove the SharePoint site.");
@@ -1084,7 +1084,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 				errorCode = ErrorInterpreter.InterpretException(webe);
                 mActivityReporter.ReportError(errorCode, webe.Message);
 			}
-			catch(Exception e)
+			catch(System.Exception e)
 			{
 				errorCode = ErrorInterpreter.InterpretException(e);
                 mActivityReporter.ReportError(errorCode, e.Message);
@@ -1178,7 +1178,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                 else
                     return null;
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 mActivityReporter.ReportError(ErrorCodes.SystemException, e.Message);
                 return null;
@@ -1231,7 +1231,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 				WSSlists.DeleteList(mTaskRequestor.ServerID);
                 return TelroNo.ExitingMethod(true);
 			}
-			catch(Exception e)
+			catch(System.Exception e)
 			{
                 mActivityReporter.ReportError(ErrorCodes.SystemException, e.Message);
 				return TelroNo.ExitingMethod(false);

@@ -323,7 +323,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                         pmd.AddGroup(group);
                     }
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
                     TelroNo.LogException(ex);
@@ -384,7 +384,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                         mNativeGroups.Add(serverID, pmd);
                     }
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
                     TelroNo.LogException(ex);
@@ -413,7 +413,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                         mActivityReporter.Message = "Unable to check membership for: " + kvp.Value.DisplayName;
                         TelroNo.LogException(webex);
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
                         mActivityReporter.Message = ex.Message;
                         TelroNo.LogException(ex);
@@ -465,7 +465,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                     mActivityReporter.Message = webex.Message;
                     TelroNo.LogException(webex);
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
                     TelroNo.LogException(ex);
@@ -577,7 +577,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                     mActivityReporter.Message = webex.Message;
                     TelroNo.LogException(webex);
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
                     TelroNo.LogException(ex);
@@ -684,7 +684,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                     mActivityReporter.Message = webex.Message;
                     TelroNo.LogException(webex);
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
                     TelroNo.LogException(ex);
@@ -725,7 +725,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                     mActivityReporter.Message = webex.Message;
                     TelroNo.LogException(webex);
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
                     TelroNo.LogException(ex);
@@ -821,7 +821,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                     mActivityReporter.Message = webex.Message;
                     TelroNo.LogException(webex);
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
                     TelroNo.LogException(ex);
@@ -956,7 +956,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                         return null;
                     }
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     // Errors other than WebException are reported, and control falls through with
                     // user still null.
@@ -1154,7 +1154,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                     mActivityReporter.Message = webex.Message;
                     TelroNo.LogException(webex);
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
                     TelroNo.LogException(ex);
@@ -1185,7 +1185,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                     mActivityReporter.Message = webex.Message;
                     TelroNo.LogException(webex);
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
                     TelroNo.LogException(ex);

@@ -127,7 +127,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 					mActivityReporter.ReportError(errorCode, wex.Message);
 				}
 			}
-			catch (Exception ex)
+			catch (System.Exception ex)
 			{
 				errorCode = ErrorInterpreter.InterpretException(ex);
 				mActivityReporter.ReportError(errorCode, ex.Message);
@@ -213,7 +213,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 				mActivityReporter.ReportError(errorCode, wex.Message);
 				return false;
 			}
-			catch (Exception ex)
+			catch (System.Exception ex)
 			{
 				errorCode = ErrorInterpreter.InterpretException(ex);
 				mActivityReporter.ReportError(errorCode, ex.Message);
@@ -378,7 +378,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 				errorCode = ErrorInterpreter.InterpretException(wex);
 				mActivityReporter.ReportError(errorCode, wex.Message);
 			}
-			catch (Exception ex)
+			catch (System.Exception ex)
 			{
 				errorCode = ErrorInterpreter.InterpretException(ex);
 				mActivityReporter.ReportError(errorCode, ex.Message);

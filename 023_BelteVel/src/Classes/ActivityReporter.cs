@@ -189,6 +189,14 @@ namespace BelteVel.Classes
 		}
 
 		/// <summary>
+		/// The other constructor: a reporter with no window. Its extent is 0, so steps show
+		/// nothing; messages are kept in Message and errors are logged.
+		/// </summary>
+		public ActivityReporter()
+		{
+		}
+
+		/// <summary>
 		/// Add a step
 		/// </summary>
 		/// <param name="activity">Text for the activity</param>

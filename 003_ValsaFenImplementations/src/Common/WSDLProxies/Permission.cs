@@ -1,0 +1,18 @@
+namespace ValsaFen.Implementations.Common.WSDLProxies {
+    using System.Xml.Serialization;
+    
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://s3.amazonaws.com/doc/2006-03-01/")]
+    public enum Permission {
+        
+        READ,
+        
+        WRITE,
+        
+        READ_ACP,
+        
+        WRITE_ACP,
+        
+        FULL_CONTROL,
+    }
+}

@@ -1,0 +1,9 @@
+namespace ValsaFen.Interfaces
+{
+	/// <summary>
+	/// The hyperlinks list of a workspace on a server.
+	/// </summary>
+	public interface IHyperlinkRequestor : IRequestor
+	{
+	}
+}
