@@ -1,0 +1,29 @@
+// Stand-in for ComponentOne C1SuperTooltip's label (namespace C1.Win.C1SuperTooltip); not the
+// vendor's code. The label's text is HTML: it is shown as plain text, tags taken out.
+using System;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace C1.Win.C1SuperTooltip
+{
+	/// <summary>
+	/// A label whose Text is HTML; line and paragraph tags break lines, other tags are dropped.
+	/// </summary>
+	public class C1SuperLabel : Label
+	{
+		private string mHtml = "";
+
+		public override string Text
+		{
+			get { return mHtml; }
+			set
+			{
+				mHtml = value ?? "";
+				string text = Regex.Replace(mHtml, @"<\s*(br|/p|/h[1-6]|/div|/li)\s*/?\s*>", "\n", RegexOptions.IgnoreCase);
+				text = Regex.Replace(text, "<[^>]*>", "");
+				base.Text = WebUtility.HtmlDecode(text).Trim();
+			}
+		}
+	}
+}
