@@ -412,6 +412,7 @@ namespace C1.Win.C1Input
 		private readonly FormatInfo mDisplayFormat;
 		private readonly FormatInfo mEditFormat;
 		private object mValue;
+		private string mLastText;
 
 		/// <summary>
 		/// Never raised: the stand-in shows no up/down buttons.
@@ -485,6 +486,19 @@ namespace C1.Win.C1Input
 		{
 			mValue = base.Value;
 			base.OnValueChanged(eventargs);
+			// A new date is new text; Mono's picker does not say so itself.
+			OnTextChanged(EventArgs.Empty);
+		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			string text = Text;
+			if (text == mLastText)
+			{
+				return;
+			}
+			mLastText = text;
+			base.OnTextChanged(e);
 		}
 	}
 }

@@ -8,19 +8,16 @@ using System.Windows.Forms;
 namespace C1.Win.C1SuperTooltip
 {
 	/// <summary>
-	/// A label whose Text is HTML; line and paragraph tags break lines, other tags are dropped.
+	/// A label given HTML text; line and paragraph tags break lines, other tags are dropped.
 	/// </summary>
 	public class C1SuperLabel : Label
 	{
-		private string mHtml = "";
-
 		public override string Text
 		{
-			get { return mHtml; }
+			get { return base.Text; }
 			set
 			{
-				mHtml = value ?? "";
-				string text = Regex.Replace(mHtml, @"<\s*(br|/p|/h[1-6]|/div|/li)\s*/?\s*>", "\n", RegexOptions.IgnoreCase);
+				string text = Regex.Replace(value ?? "", @"<\s*(br|/p|/h[1-6]|/div|/li)\s*/?\s*>", "\n", RegexOptions.IgnoreCase);
 				text = Regex.Replace(text, "<[^>]*>", "");
 				base.Text = WebUtility.HtmlDecode(text).Trim();
 			}

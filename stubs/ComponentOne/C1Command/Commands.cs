@@ -262,6 +262,7 @@ namespace C1.Win.C1Command
 						mStrip.Font = Font;
 					}
 					mItems = new LinkItems(CommandLinks, mStrip.Items, true);
+					mItems.Invalidate();
 					mStrip.Opening += delegate(object sender, CancelEventArgs e)
 					{
 						mItems.Rebuild();

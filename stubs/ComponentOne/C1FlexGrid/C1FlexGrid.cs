@@ -1749,6 +1749,11 @@ namespace C1.Win.C1FlexGrid
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
 			trackMouse(e.X, e.Y);
+			if ((e.Button & MouseButtons.Left) == 0)
+			{
+				// The button went up where the grid did not see it (over an editor).
+				mDrag = Drag.None;
+			}
 			if (mDrag == Drag.None)
 			{
 				Cursor = resizeColumnAt(e.X, e.Y) >= 0 ? Cursors.VSplit : Cursors.Default;
