@@ -41,6 +41,8 @@ namespace C1.Win.C1FlexGrid
 		private int mColSel = -1;
 		private Point mScroll;
 		private bool mSettingScrollBars;
+		private bool mRepaintPending;
+		private bool mPrinting;
 
 		// Layout, rebuilt when rows or columns change: positions of shown rows and columns, in
 		// their region (fixed at the top/left, or scrollable, starting at 0).
@@ -649,7 +651,19 @@ namespace C1.Win.C1FlexGrid
 		internal void OnLayoutChanged()
 		{
 			mLayoutDirty = true;
-			Invalidate();
+			Repaint();
+		}
+
+		/// <summary>
+		/// Invalidates the grid once until it is next painted (cells are written many at a time).
+		/// </summary>
+		internal void Repaint()
+		{
+			if (!mRepaintPending)
+			{
+				mRepaintPending = true;
+				Invalidate();
+			}
 		}
 
 		internal void OnRowsChanged()
@@ -1147,6 +1161,7 @@ namespace C1.Win.C1FlexGrid
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
+			mRepaintPending = false;
 			base.OnPaint(e);
 			ensureLayout();
 			paintGrid(e.Graphics, new Rectangle(0, 0, mViewWidth, mViewHeight), mScroll, mShownRows, true);
@@ -1217,7 +1232,7 @@ namespace C1.Win.C1FlexGrid
 			Image image = value as Image;
 			bool check = !isFixed && value is bool && column.DataMap == null;
 			string text = check ? "" : cellText(r, c);
-			bool selected = !isFixed && HighLight != HighLightEnum.Never && isSelected(r, c);
+			bool selected = !isFixed && !mPrinting && HighLight != HighLightEnum.Never && isSelected(r, c);
 
 			System.Drawing.Drawing2D.GraphicsState state = g.Save();
 			g.SetClip(visible);
@@ -1286,7 +1301,7 @@ namespace C1.Win.C1FlexGrid
 			Pen line = isFixed ? SystemPens.ControlDark : SystemPens.ControlLight;
 			g.DrawLine(line, rc.Right - 1, rc.Y, rc.Right - 1, rc.Bottom - 1);
 			g.DrawLine(line, rc.X, rc.Bottom - 1, rc.Right - 1, rc.Bottom - 1);
-			if (!isFixed && r == mRow && c == mCol && FocusRect != FocusRectEnum.None && Focused && SelectionMode != SelectionModeEnum.Row)
+			if (!isFixed && !mPrinting && r == mRow && c == mCol && FocusRect != FocusRectEnum.None && Focused && SelectionMode != SelectionModeEnum.Row)
 			{
 				ControlPaint.DrawFocusRectangle(g, new Rectangle(rc.X, rc.Y, rc.Width - 1, rc.Height - 1));
 			}
@@ -1372,9 +1387,17 @@ namespace C1.Win.C1FlexGrid
 			}
 			List<int> page = rows.GetRange(first, last - first);
 			g.SetClip(bounds);
-			paintGrid(g, new Rectangle(bounds.X, bounds.Y, Math.Min(bounds.Width, mFixedWidth + mScrollWidth), height),
-				Point.Empty, page, false);
-			g.ResetClip();
+			mPrinting = true;
+			try
+			{
+				paintGrid(g, new Rectangle(bounds.X, bounds.Y, Math.Min(bounds.Width, mFixedWidth + mScrollWidth), height),
+					Point.Empty, page, false);
+			}
+			finally
+			{
+				mPrinting = false;
+				g.ResetClip();
+			}
 			return last;
 		}
 

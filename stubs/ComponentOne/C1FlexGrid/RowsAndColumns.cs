@@ -282,7 +282,14 @@ namespace C1.Win.C1FlexGrid
 		public bool Visible
 		{
 			get { return mVisible; }
-			set { mVisible = value; mGrid.OnLayoutChanged(); }
+			set
+			{
+				if (mVisible != value)
+				{
+					mVisible = value;
+					mGrid.OnLayoutChanged();
+				}
+			}
 		}
 
 		/// <summary>
@@ -291,7 +298,14 @@ namespace C1.Win.C1FlexGrid
 		public int Height
 		{
 			get { return mHeight; }
-			set { mHeight = value; mGrid.OnLayoutChanged(); }
+			set
+			{
+				if (mHeight != value)
+				{
+					mHeight = value;
+					mGrid.OnLayoutChanged();
+				}
+			}
 		}
 
 		public int Index
@@ -305,7 +319,14 @@ namespace C1.Win.C1FlexGrid
 		public bool IsNode
 		{
 			get { return mIsNode; }
-			set { mIsNode = value; mGrid.OnLayoutChanged(); }
+			set
+			{
+				if (mIsNode != value)
+				{
+					mIsNode = value;
+					mGrid.OnLayoutChanged();
+				}
+			}
 		}
 
 		public Node Node
@@ -329,7 +350,7 @@ namespace C1.Win.C1FlexGrid
 		internal void SetData(Column c, object value)
 		{
 			mData[c] = value;
-			mGrid.Invalidate();
+			mGrid.Repaint();
 		}
 
 		internal int HeightShown
@@ -371,13 +392,27 @@ namespace C1.Win.C1FlexGrid
 		public int Level
 		{
 			get { return mRow.Level; }
-			set { mRow.Level = value; mGrid.OnLayoutChanged(); }
+			set
+			{
+				if (mRow.Level != value)
+				{
+					mRow.Level = value;
+					mGrid.OnLayoutChanged();
+				}
+			}
 		}
 
 		public bool Collapsed
 		{
 			get { return mRow.Collapsed; }
-			set { mRow.Collapsed = value; mGrid.OnLayoutChanged(); }
+			set
+			{
+				if (mRow.Collapsed != value)
+				{
+					mRow.Collapsed = value;
+					mGrid.OnLayoutChanged();
+				}
+			}
 		}
 
 		/// <summary>
