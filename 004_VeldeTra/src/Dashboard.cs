@@ -1217,7 +1217,7 @@ namespace VeldeTra
                 {
                     if (mCurrentTaskFilter == ProjectConfiguration.TaskFilters.SummaryTasksOnly || mCurrentTaskFilter == ProjectConfiguration.TaskFilters.All)
                     {
-                        task.PassTaskFilter = Utilities.PassFilter(mCurrentTaskFilter, project, task, now, nextWeek);
+                        task.PassTaskFilter = DorveNex.Utilities.PassFilter(mCurrentTaskFilter, project, task, now, nextWeek);
                     }
                     else
                     {
@@ -1226,7 +1226,7 @@ namespace VeldeTra
                 }
                 else
                 {
-                    task.PassTaskFilter = Utilities.PassFilter(mCurrentTaskFilter, project, task, now, nextWeek);
+                    task.PassTaskFilter = DorveNex.Utilities.PassFilter(mCurrentTaskFilter, project, task, now, nextWeek);
                 }
                 // The result is also kept on the task in PassTaskFilter.
                 row.Visible = task.PassTaskFilter;
@@ -1282,7 +1282,7 @@ namespace VeldeTra
                 }
                 else
                 {
-                    task.PassResourceFilter = Utilities.PassFilter(project, task, resourceIDs);
+                    task.PassResourceFilter = DorveNex.Utilities.PassFilter(project, task, resourceIDs);
                 }
                 row.Visible = task.PassResourceFilter;
             }

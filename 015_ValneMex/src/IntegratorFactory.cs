@@ -19,11 +19,11 @@ namespace ValneMex
         {
 
             // The workspace's DesktopType alone selects the integrator; iw must not be null.
-            if (iw.DesktopType == DesktopTypes.MSPROJECT)
+            if (iw.DesktopType == DesktopTypes.MSProject)
             {
                 return new MSProject.Integrator(iw);
             }
-            if (iw.DesktopType == DesktopTypes.MINDMANAGER)
+            if (iw.DesktopType == DesktopTypes.MindManager2)
             {
                 return new MindManager.Integrator(iw);
             }

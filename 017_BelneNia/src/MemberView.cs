@@ -683,7 +683,7 @@ namespace BelneNia
             bool hasWriteRole = mWorkingContext.CurrentChannel.CurrentMember.Role == Member.ROLES.MANAGER;
             commandAddDomainMemberToWorkspace.Enabled = hasWriteRole;
             commandNewResource.Enabled = hasWriteRole;
-            commandInvite.Enabled = (mWorkingContext.CurrentWorkspace.ServerType != ServerTypes.NONE);
+            commandInvite.Enabled = (mWorkingContext.CurrentWorkspace.ServerType != ServerTypes.None);
             // Printing needs at least one data row besides the header.
             commandPrint.Enabled = (grid.Rows.Count > 1);
 

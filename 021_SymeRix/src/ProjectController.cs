@@ -472,7 +472,7 @@ namespace SymeRix {
             }
 
             pResource.DisplayName = pDisplayName;
-            pResource.DisplayInitials = Utilities.ComputeDisplayInitials(pDisplayName);
+            pResource.DisplayInitials = IxlaRen.Utilities.ComputeDisplayInitials(pDisplayName);
 
             if (openedTransaction) {
                 pProject.CommitTransaction();

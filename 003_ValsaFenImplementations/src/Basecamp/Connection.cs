@@ -117,7 +117,7 @@ namespace ValsaFen.Implementations.Basecamp {
 			
 			string sURI = mURI.AbsoluteUri.ToLower();
 			if (sURI.EndsWith("clients") || sURI.EndsWith("clients/")){
-				mURI = Utilities.ChopLastSegment(mURI);
+				mURI = IxlaRen.Utilities.ChopLastSegment(mURI);
 			}
 
 			if (mURI != null){

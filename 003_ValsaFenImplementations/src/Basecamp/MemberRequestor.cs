@@ -110,7 +110,7 @@ namespace ValsaFen.Implementations.Basecamp
                 PartialMemberData d = new PartialMemberData(person.ID);
                 d.ServerID = person.ID;
                 d.DisplayName = person.DisplayName;
-                d.DisplayInitials = Utilities.ComputeDisplayInitials(d.DisplayName);
+                d.DisplayInitials = IxlaRen.Utilities.ComputeDisplayInitials(d.DisplayName);
                 d.Email = person.Email;
                 d.Login = person.UserName;
                 // SortedList.Add throws on a duplicate ID, so the same person returned twice

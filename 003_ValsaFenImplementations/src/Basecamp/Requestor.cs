@@ -92,7 +92,7 @@ namespace ValsaFen.Implementations.Basecamp {
 		private void backupRecordSet(P.RecordSet rs){
 			TelroNo.EnteringMethod();
 
-			string sFileName = Utilities.Unescape(mURI.AbsolutePath);
+			string sFileName = IxlaRen.Utilities.Unescape(mURI.AbsolutePath);
 			sFileName += ".backup";
 			if (rs != null){
 				writeRecordSet(sFileName, rs);

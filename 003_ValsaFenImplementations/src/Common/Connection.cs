@@ -245,13 +245,13 @@ namespace ValsaFen.Implementations.Common
 		protected ValsaFen.Common.ErrorCodes mStatus = ValsaFen.Common.ErrorCodes.UnknownError;
 
 
-		protected IxlaRen.ServerTypes mServerType = IxlaRen.ServerTypes.none;
+		protected IxlaRen.ServerTypes mServerType = IxlaRen.ServerTypes.None;
 		protected string mServerID = null;
 		protected string mServerURL = null;
 		protected string mDesktopID = null;
 		protected string mDesktopURL = null;
 
-		protected IxlaRen.ReportTypes mReportType = IxlaRen.ReportTypes.none;
+		protected IxlaRen.ReportTypes mReportType = IxlaRen.ReportTypes.None;
 		protected string mReportID = null;
 		protected string mReportURL = null;
 
@@ -317,7 +317,7 @@ namespace ValsaFen.Implementations.Common
 		public Connection(DorveNex.IWorkspace iWorkspace)
 		{
 			mWorkspace	= iWorkspace;
-			if (mWorkspace.ServerType != IxlaRen.ServerTypes.none && mWorkspace.HasServerURL)
+			if (mWorkspace.ServerType != IxlaRen.ServerTypes.None && mWorkspace.HasServerURL)
 			{
 				try {mURI = new Uri(ServerURL);}
 				catch(Exception) {MeldaNo.TelroNo.Log("Setting Connection mURL to null");}

@@ -12,6 +12,7 @@ using DrataVia;
 using ValtaTix;
 using GaldaBex;
 using IxlaRen;
+using Utilities = IxlaRen.Utilities;
 using ValsaFen.Interfaces;
 using ValsaFen.Common;
 using ValsaFen.Implementations.Common;

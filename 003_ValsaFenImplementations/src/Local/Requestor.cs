@@ -199,11 +199,11 @@ namespace ValsaFen.Implementations.Local
             string uriString = "";
             if (uri.IsUnc)
             {
-                uriString = @"\\" + uri.Host + Utilities.Unescape(uri.AbsolutePath);
+                uriString = @"\\" + uri.Host + IxlaRen.Utilities.Unescape(uri.AbsolutePath);
             }
             else
             {
-                uriString = Utilities.Unescape(uri.AbsolutePath);
+                uriString = IxlaRen.Utilities.Unescape(uri.AbsolutePath);
             }
             return uriString.Replace("/", "\\");
         }

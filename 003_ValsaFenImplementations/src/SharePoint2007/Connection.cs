@@ -424,7 +424,7 @@ namespace ValsaFen.Implementations.SharePoint2007
             string uri = mURI.AbsoluteUri;
             // A URL that points at a page or a service endpoint is reduced to its site folder.
             if (uri.EndsWith(".aspx") || uri.EndsWith(".asmx") || uri.EndsWith(".asp") || uri.EndsWith(".htm") || uri.EndsWith(".html"))
-                mURI = Utilities.ChopLastSegment(mURI);
+                mURI = IxlaRen.Utilities.ChopLastSegment(mURI);
 
             if (mURI != null)
             {

@@ -126,11 +126,11 @@ namespace ValsaFen.Implementations.SharePoint2007
                 SP.Item newSharedDocument = null;
                 if ( attrNode_fsObjType.InnerText.Equals( s_documentTypeFolder ) )
                 {
-                    newSharedDocument = new SP.Folder( Utilities.Escape( linkFileName ) );
+                    newSharedDocument = new SP.Folder( IxlaRen.Utilities.Escape( linkFileName ) );
                 }
                 else if ( attrNode_fsObjType.InnerText.Equals( s_documentTypeFile ) )
                 {
-                    newSharedDocument = new SP.File( Utilities.Escape( linkFileName ) );
+                    newSharedDocument = new SP.File( IxlaRen.Utilities.Escape( linkFileName ) );
                 }
                 if ( newSharedDocument != null )
                 {

@@ -451,7 +451,7 @@ namespace ValneMex.MSProject
 			}
 			// The hyperlink is set before the unread-only check below, so it is refreshed even for
 			// tasks that are otherwise skipped.
-			if ((mWorkspace.ServerType == TDINETIM.ServerTypes.SharePoint) || (mWorkspace.ServerType == TDINETIM.ServerTypes.BaseCamp))
+			if ((mWorkspace.ServerType == TDINETIM.ServerTypes.SharePoint) || (mWorkspace.ServerType == TDINETIM.ServerTypes.Basecamp))
 			{
 				msTask.Hyperlink = tdTask.ServerURL;
 				msTask.HyperlinkAddress = tdTask.ServerURL;
@@ -767,7 +767,7 @@ namespace ValneMex.MSProject
 						TelroNo.LogException(aException);
 					}
 				}
-				else if (mWorkspace.ServerType == TDINETIM.ServerTypes.BaseCamp)
+				else if (mWorkspace.ServerType == TDINETIM.ServerTypes.Basecamp)
 				{
 					try
 					{

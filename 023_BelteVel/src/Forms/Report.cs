@@ -114,7 +114,7 @@ namespace BelteVel.Forms
 			mConnection = new ValsaFen.Implementations.SharePoint2007.Connection(mCurrentWorkspace);
 			// When the workspace has reported before, its URL is shown and OK is enabled, so it
 			// can be sent again without pressing Go.
-			if (mCurrentWorkspace.ReportType != IxlaRen.ReportTypes.unknown)
+			if (mCurrentWorkspace.ReportType != IxlaRen.ReportTypes.None)
 			{
 				textBoxSharePointURL.Value = mCurrentWorkspace.ReportURL;
 				buttonOK.Enabled = true;
@@ -499,7 +499,7 @@ namespace BelteVel.Forms
 
 			if (gridSharePointLists.RowSel < 1)
 			{
-				if (this.mCurrentWorkspace.ReportType == IxlaRen.ReportTypes.unknown)
+				if (this.mCurrentWorkspace.ReportType == IxlaRen.ReportTypes.None)
 				{
 					TelroNo.ExitingMethod();
 					return; //Do nothing
