@@ -624,6 +624,7 @@ namespace IxlaRen
 			// New items stay in m_createsInTransaction until CommitTransaction moves them into
 			// mItems. Has, Find and Items look in both tables meanwhile.
 			m_createsInTransaction[ib.ID] = ib;
+			FireAddItem(ib);
 			return true;
 		}
 
@@ -646,6 +647,7 @@ namespace IxlaRen
 				}
 				m_removesInTransaction[id] = mItems[id];
 				mItems.Remove(id);
+				FireRemoveItem(id);
 				return true;
 			}
 			else
@@ -653,6 +655,7 @@ namespace IxlaRen
 				if (m_createsInTransaction.ContainsKey(id))
 				{
 					m_createsInTransaction.Remove(id);
+					FireRemoveItem(id);
 					return true;
 				}
 			}
@@ -1031,7 +1034,7 @@ namespace IxlaRen
 					}
 					else
 					{
-						if (ServerScopeID != m_record.GetData(cServerScopeID))
+						if (mServerScopeID != m_record.GetData(cServerScopeID))
 						{
 							m_isDirty = true;
 						}
@@ -1144,9 +1147,7 @@ namespace IxlaRen
 			s = Utilities.Escape(mServerID);
 			m_record.ModifyData(modifiedBy, modifiedOn, cServerID, s, true);
 			s = Utilities.Escape(mServerScopeID);
-			// Unlike the other IDs, the scope ID is written unescaped, while FromRecord unescapes
-			// it when reading.
-			m_record.ModifyData(modifiedBy, modifiedOn, cServerScopeID, mServerScopeID, true);
+			m_record.ModifyData(modifiedBy, modifiedOn, cServerScopeID, s, true);
 			m_record.ModifyData(modifiedBy, modifiedOn, cServerURL, mServerURL, true);
 			m_record.ModifyData(modifiedBy, modifiedOn, cDesktopType, (int)mDesktopType);
 			s = Utilities.Escape(mDesktopID);
