@@ -1133,8 +1133,8 @@ namespace IxlaRen
 			// record, which holds only committed values. Pending creates and removes are left in
 			// their tables.
 			FromRecord(m_record);
-			m_transaction = null;
 			FireAbortTransaction();
+			m_transaction = null;
 			return true;
 		}
 
