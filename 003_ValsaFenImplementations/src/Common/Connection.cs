@@ -147,7 +147,7 @@ namespace ValsaFen.Implementations.Common
                     // For SharePoint with an initial login required, null is returned so that the
                     // caller has to obtain and set credentials first; otherwise the current
                     // Windows user's default credentials are used.
-                    if (mServerType == IxlaRen.ServerTypes.sharepointServer)
+                    if (mServerType == IxlaRen.ServerTypes.SharePoint2007)
                     {
                         if (GaldaBex.SharepointConfiguration.RequireInitialLogin)
                         {
@@ -237,7 +237,7 @@ namespace ValsaFen.Implementations.Common
         /// <summary>
         /// All tasks pass until a narrower filter is set.
         /// </summary>
-        protected GaldaBex.ProjectConfiguration.TaskFilters mTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.All;
+        protected GaldaBex.ProjectConfiguration.TaskFilters mTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.AllTasks;
 
 		/// <summary>
 		/// Starts as UnknownError until a concrete connection records a result.
@@ -538,12 +538,12 @@ namespace ValsaFen.Implementations.Common
 			
 			foreach(SymeRix.Task task in mWorkspace.Project.Tasks)
 			{
-				// Summary tasks are evaluated only under the PartialA and All filters; under any
-				// other filter they are always excluded.
+				// Summary tasks are evaluated only under the SummaryOnly and AllTasks filters; under
+				// any other filter they are always excluded.
 				if(task.IsSummary)
 				{
-					if(	mWorkspace.ServerTaskFilter == GaldaBex.ProjectConfiguration.TaskFilters.PartialA ||
-						mWorkspace.ServerTaskFilter == GaldaBex.ProjectConfiguration.TaskFilters.All)
+					if(	mWorkspace.ServerTaskFilter == GaldaBex.ProjectConfiguration.TaskFilters.SummaryOnly ||
+						mWorkspace.ServerTaskFilter == GaldaBex.ProjectConfiguration.TaskFilters.AllTasks)
 					{
 						task.PassServerTaskFilter = DorveNex.Utilities.PassFilter(mWorkspace.ServerTaskFilter, mWorkspace.Project, task, dtThisWeek, dtNextWeek);
 					}

@@ -125,7 +125,7 @@ namespace ValsaFen.Implementations.Local
 
             // sometimes the file path is put into the uri as if it is a file, so chop off a segment
             string path = mURI.AbsolutePath;
-            if (File.Exists(path))
+            if (System.IO.File.Exists(path))
             {
                 mURI = Utilities.ChopLastSegment(mURI);
             }
@@ -299,7 +299,7 @@ namespace ValsaFen.Implementations.Local
             {
                 // Deleting the lock file releases the lock for other users; File.Delete does not
                 // throw when the file is already gone.
-                File.Delete(fileName);
+                System.IO.File.Delete(fileName);
                 return true;
             }
             catch (System.Exception ex)
@@ -349,7 +349,7 @@ namespace ValsaFen.Implementations.Local
                     return false;
                 }
                 mActivityReporter.Message = "Directory Found";
-                if (!File.Exists(LocalWorkgroupStore))
+                if (!System.IO.File.Exists(LocalWorkgroupStore))
                 {
                     mActivityReporter.Message = "Data not found: " + LocalWorkgroupStore;
                     return false;
@@ -516,7 +516,7 @@ namespace ValsaFen.Implementations.Local
             mActivityReporter.Steps = 7;
             mActivityReporter.AddStep("Initializing");
 
-            if (!File.Exists(LocalWorkgroupStore))
+            if (!System.IO.File.Exists(LocalWorkgroupStore))
             {
                 mActivityReporter.Message = "IntelliGantt data file does not exist: " + LocalWorkgroupStore;
                 TelroNo.LogError("LocalWorkgroupStore: " + LocalWorkgroupStore + " was not found for workspace " + ID);
