@@ -98,10 +98,10 @@ namespace ValsaFen.Implementations.GoogleDocs {
 			return true;
 		}
 
-		[System.Runtime.InteropServices.DllImport("wininet.dll")]
+		[System.Runtime.InteropServices.DllImport("wininet.dll", EntryPoint = "InternetGetConnectedState")]
 		private extern static bool CloudGetConnectedState(out int connectionDescription, int reservedValue);
 
-		[System.Runtime.InteropServices.DllImport("wininet.dll")]
+		[System.Runtime.InteropServices.DllImport("wininet.dll", EntryPoint = "InternetCheckConnection")]
 		private extern static bool CloudCheckConnection(String uri, int flags, int reservedValue);
 		public override bool TestConnection() {
 			if (mActivityReporter.Cancel) {
