@@ -7,7 +7,7 @@ using C1.Win.C1FlexGrid;
 using GaldaBex;
 using MinoNor;
 using IxlaRen;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using SymeRix;
 using BelteVel;
 using BelteVel.Controls;

@@ -9,7 +9,7 @@ using C1.Win.C1Command;
 using GaldaBex;
 using MinoNor;
 using IxlaRen;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using WelsaVio.Common.Palette;
 using DorveNex;
 using BelteVel;

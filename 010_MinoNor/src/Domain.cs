@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using MeldaNo;
 using GaldaBex;
 using DorveNex;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using SymeRix;
 
 namespace MinoNor

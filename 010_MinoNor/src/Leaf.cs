@@ -172,7 +172,7 @@ namespace MinoNor
 			mFileStore = iw.ID + "." + GaldaBex.BaseConfiguration.WorkspaceFileExtension;
 			}
 
-		public Leaf(string parentID, TALLEVELMemberModel.Member member)
+		public Leaf(string parentID, TDINETMemberModel.Member member)
 			{
 			mParentID = parentID;
 
@@ -231,9 +231,9 @@ namespace MinoNor
 			TelroNo.ExitingMethod();
 			}
 
-		public TALLEVELMemberModel.Member ToMember()
+		public TDINETMemberModel.Member ToMember()
 			{
-			TALLEVELMemberModel.Member member = new TALLEVELMemberModel.Member(mID);
+			TDINETMemberModel.Member member = new TDINETMemberModel.Member(mID);
 
 			member.Email = mEmail;
 

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using GaldaBex;
 using SolvoMex;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using SymeRix;
 using MeldaNo;
 using DorveNex;

@@ -9,7 +9,7 @@ using SymeRix;
 using IxlaRen;
 using MinoNor;
 using SolveRex.Forms;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using GaldaBex;
 using MeldaNo;
 using FenvoVan.Forms;

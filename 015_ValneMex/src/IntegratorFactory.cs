@@ -1,6 +1,6 @@
 using Microsoft.Office.Interop.MSProject;
 using IxlaRen;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using DorveNex;
 using SymeRix;
 using MeldaNo;

@@ -9,7 +9,7 @@ using MelmeVex;
 using MeldaNo;
 using GaldaBex;
 using MinoNor;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using SymeRix;
 using BelteVel;
 using BelteVel.Forms;
@@ -554,17 +554,17 @@ namespace BelneNia
                     int newRoleIndex = (int)row[e.Col];
                     if (newRoleIndex == cManagerInt)
                     {
-                        MembersController.ChangeRole(mWorkingContext.CurrentChannel, member, Member.ROLES.MANAGER);
+                        MembersController.ChangeRole(mWorkingContext.CurrentChannel, member, Member.ROLES.Manager);
                         ProjectController.ChangeRole(mWorkingContext.CurrentProject, resource, Resource.ROLES.MANAGER);
                     }
                     else if (newRoleIndex == cMemberInt)
                     {
-                        MembersController.ChangeRole(mWorkingContext.CurrentChannel, member, Member.ROLES.MEMBER);
+                        MembersController.ChangeRole(mWorkingContext.CurrentChannel, member, Member.ROLES.Member);
                         ProjectController.ChangeRole(mWorkingContext.CurrentProject, resource, Resource.ROLES.MEMBER);
                     }
                     else
                     {
-                        MembersController.ChangeRole(mWorkingContext.CurrentChannel, member, Member.ROLES.GUEST);
+                        MembersController.ChangeRole(mWorkingContext.CurrentChannel, member, Member.ROLES.Guest);
                         ProjectController.ChangeRole(mWorkingContext.CurrentProject, resource, Resource.ROLES.GUEST);
                     }
                     mWorkingContext.FireRefreshTasks(this);
@@ -680,7 +680,7 @@ namespace BelneNia
             }
             // Only managers may add people from the pool or create resources; invitations depend
             // on the server type, not the role.
-            bool hasWriteRole = mWorkingContext.CurrentChannel.CurrentMember.Role == Member.ROLES.MANAGER;
+            bool hasWriteRole = mWorkingContext.CurrentChannel.CurrentMember.Role == Member.ROLES.Manager;
             commandAddDomainMemberToWorkspace.Enabled = hasWriteRole;
             commandNewResource.Enabled = hasWriteRole;
             commandInvite.Enabled = (mWorkingContext.CurrentWorkspace.ServerType != ServerTypes.NONE);
@@ -755,7 +755,7 @@ namespace BelneNia
                 {
 
                     // People added from the pool always join as plain members.
-                    Member member = MembersController.CreateMember(mWorkingContext.CurrentChannel, personLeaf.ID, personLeaf.DisplayName, personLeaf.DisplayInitials, personLeaf.HourlyRate, Member.ROLES.MEMBER);
+                    Member member = MembersController.CreateMember(mWorkingContext.CurrentChannel, personLeaf.ID, personLeaf.DisplayName, personLeaf.DisplayInitials, personLeaf.HourlyRate, Member.ROLES.Member);
                     Resource resource = ProjectController.AddMember(mWorkingContext.CurrentProject, member);
                     Row row = grid.Rows.Add();
                     resourceToRow(resource, row);
@@ -777,7 +777,7 @@ namespace BelneNia
                         }
                         else
                         {
-                            Member member = MembersController.CreateMember(mWorkingContext.CurrentChannel, item.ID, item.DisplayName, item.DisplayInitials, item.HourlyRate, Member.ROLES.MEMBER);
+                            Member member = MembersController.CreateMember(mWorkingContext.CurrentChannel, item.ID, item.DisplayName, item.DisplayInitials, item.HourlyRate, Member.ROLES.Member);
                             Resource resource = ProjectController.AddMember(mWorkingContext.CurrentProject, member);
                             Row row = grid.Rows.Add();
                             resourceToRow(resource, row);
@@ -1044,17 +1044,17 @@ namespace BelneNia
             {
                 // Any missing context, channel or current member falls back to Guest editing
                 // rights.
-                TaskGridHelper.ChangeEditableMemberColumns(grid, Member.ROLES.GUEST);
+                TaskGridHelper.ChangeEditableMemberColumns(grid, Member.ROLES.Guest);
                 return;
             }
             if(null == mWorkingContext.CurrentChannel)
             {
-                TaskGridHelper.ChangeEditableMemberColumns(grid, Member.ROLES.GUEST);
+                TaskGridHelper.ChangeEditableMemberColumns(grid, Member.ROLES.Guest);
                 return;
             }
             if(null == mWorkingContext.CurrentChannel.CurrentMember)
             {
-                TaskGridHelper.ChangeEditableMemberColumns(grid, Member.ROLES.GUEST);
+                TaskGridHelper.ChangeEditableMemberColumns(grid, Member.ROLES.Guest);
                 return;
             }
             TaskGridHelper.ChangeEditableMemberColumns(grid, mWorkingContext.CurrentChannel.CurrentMember.Role);

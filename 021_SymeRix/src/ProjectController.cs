@@ -1706,9 +1706,9 @@ namespace SymeRix {
             pResource = null;
             
             projectRole = Resource.ROLES.Guest;
-            if (pMember.Role == Member.ROLES.ROLE_OWNER) {
+            if (pMember.Role == Member.ROLES.Manager) {
                 projectRole = Resource.ROLES.Manager;
-            } else if (pMember.Role == Member.ROLES.ROLE_MEMBER) {
+            } else if (pMember.Role == Member.ROLES.Member) {
                 projectRole = Resource.ROLES.Member;
             }
             

@@ -9,7 +9,7 @@ using MelmeVex;
 using SymeRix;
 using MeldaNo;
 using DorveNex;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using C1.Win.C1Command;
 
 namespace BelteVel
@@ -832,7 +832,7 @@ namespace BelteVel
         }
 
         /// <summary>
-        /// A Manager may always edit, and an Editor only when assigned to the task; every other
+        /// A Manager may always edit, and a Member only when assigned to the task; every other
         /// role gets no editing. Work and cost columns are also locked on summary tasks.
         /// </summary>
         public static void ChangeEditableResourceColumns(
@@ -846,7 +846,7 @@ namespace BelteVel
             {
                 flag = true;
             }
-            else if (Member.ROLES.Editor == role)
+            else if (Member.ROLES.Member == role)
             {
                 if (assignedToTask)
                 {
@@ -2300,7 +2300,7 @@ namespace BelteVel
                 // The member, when present, is updated before the resource.
                 if (null != member)
                 {
-                    TALLEVELMemberModel.MembersController.ChangeDisplayName(channel, member, row[col.Index].ToString());
+                    TDINETMemberModel.MembersController.ChangeDisplayName(channel, member, row[col.Index].ToString());
                 }
                 SymeRix.ProjectController.ChangeDisplayName(project, resource, row[col.Index].ToString());
                 return true;
@@ -2309,7 +2309,7 @@ namespace BelteVel
             {
                 if (null != member)
                 {
-                    TALLEVELMemberModel.MembersController.ChangeInitials(channel, member, row[col.Index].ToString());
+                    TDINETMemberModel.MembersController.ChangeInitials(channel, member, row[col.Index].ToString());
                 }
                 SymeRix.ProjectController.ChangeInitials(project, resource, row[col.Index].ToString());
                 return true;
@@ -2319,7 +2319,7 @@ namespace BelteVel
                 Double effort = TelroFen.ParseEffortDisplayString((String)row[col.Index]);
                 if (null != member)
                 {
-                    TALLEVELMemberModel.MembersController.ChangeLevelOfEffort(
+                    TDINETMemberModel.MembersController.ChangeLevelOfEffort(
                         channel, member, effort);
                 }
                 SymeRix.ProjectController.ChangeLevelOfEffort(
@@ -2332,7 +2332,7 @@ namespace BelteVel
             {
                 if (null != member)
                 {
-                    TALLEVELMemberModel.MembersController.ChangeHourlyRate(
+                    TDINETMemberModel.MembersController.ChangeHourlyRate(
                         channel,
                         member,
                         (Double)row[col.Index]);

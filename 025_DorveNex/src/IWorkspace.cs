@@ -11,7 +11,7 @@ namespace DorveNex {
     using ValtaTix;
     using ElteNo;
     using IxlaRen;
-    using TALLEVELMemberModel;
+    using TDINETMemberModel;
     using SymeRix;
 
     using ProjectConfiguration = GaldaBex.ProjectConfiguration;

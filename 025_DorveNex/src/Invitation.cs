@@ -6,7 +6,7 @@ using System.Xml;
 using MelmeVex;
 using GaldaBex;
 using IxlaRen;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using SymeRix;
 using MeldaNo;
 

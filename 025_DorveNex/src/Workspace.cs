@@ -9,7 +9,7 @@ using MelmeVex;
 using CymeRo;
 using MeldaNo;
 using ElteNo;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using SymeRix;
 using DrataVia;
 using SolvoMex;
@@ -1876,7 +1876,7 @@ public class Workspace : IWorkspace
 		get { return new Uri( "http://www.brinetix.com/" ); }
 	}
 
-	public TALLEVELMemberModel.Member CurrentMember
+	public TDINETMemberModel.Member CurrentMember
 	{
 		get { return Channel.CurrentMember; }
 	}

@@ -9,7 +9,7 @@ using ValsaFen.Implementations.Common;
 using IxlaRen;
 using CymeRo;
 using ValtaTix;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using DrataVia;
 
 namespace ValsaFen.Implementations.Basecamp

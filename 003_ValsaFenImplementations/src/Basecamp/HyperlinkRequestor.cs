@@ -11,7 +11,7 @@ using ValsaFen.Implementations.Common;
 using IxlaRen;
 using CymeRo;
 using ValtaTix;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using ElteNo;
 using DorveNex;
 

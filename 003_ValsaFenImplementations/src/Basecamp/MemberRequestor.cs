@@ -8,7 +8,7 @@ using ValsaFen.Interfaces;
 
 using IxlaRen;
 using DorveNex;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using ValtaTix;
 
 using ValsaFen.Implementations.Common;
@@ -44,7 +44,7 @@ namespace ValsaFen.Implementations.Basecamp
             get
             {
                 ArrayList roleNames = new ArrayList();
-                foreach (string roleName in TALLEVELMemberModel.Member.RoleNames)
+                foreach (string roleName in TDINETMemberModel.Member.RoleNames)
                 {
                     roleNames.Add(roleName);
                 }
@@ -153,15 +153,15 @@ namespace ValsaFen.Implementations.Basecamp
         /// </summary>
         public string GetNativeRoleForMemberRole(Member.ROLES role)
         {
-            if (role == Member.ROLES.ADMINISTRATOR)
+            if (role == Member.ROLES.Administrator)
             {
                 return Member.RoleNames[0];
             }
-            else if (role == Member.ROLES.MEMBER)
+            else if (role == Member.ROLES.Member)
             {
                 return Member.RoleNames[1];
             }
-            else if (role == Member.ROLES.OWNER)
+            else if (role == Member.ROLES.Manager)
             {
                 return Member.RoleNames[2];
             }
@@ -176,17 +176,17 @@ namespace ValsaFen.Implementations.Basecamp
         {
             if (roleName == Member.RoleNames[0])
             {
-                return Member.ROLES.ADMINISTRATOR;
+                return Member.ROLES.Administrator;
             }
             else if (roleName == Member.RoleNames[1])
             {
-                return Member.ROLES.MEMBER;
+                return Member.ROLES.Member;
             }
             else if (roleName == Member.RoleNames[2])
             {
-                return Member.ROLES.OWNER;
+                return Member.ROLES.Manager;
             }
-            return Member.ROLES.UNRECOGNIZED;
+            return Member.ROLES.Unknown;
         }
         #endregion
 

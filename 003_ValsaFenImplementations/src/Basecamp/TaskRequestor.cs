@@ -11,7 +11,7 @@ using ValsaFen.Information ;
 using MelmeVex ;
 using GaldaBex ;
 using GaldaBex.ProjectConfiguration ;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using CymeRo ;
 using SymeRix ;
 using MeldaNo ;
@@ -478,7 +478,7 @@ namespace ValsaFen.Implementations.Basecamp
 					SymeRix.Resource resource = iw.Project.FindResourceByServerID ( ptd.AssignedTo );
 					if ( resource == null )
 					{
-						TALLEVELMemberModel.Member member = iw.Channel.FindMemberByServerID ( ptd.AssignedTo );
+						TDINETMemberModel.Member member = iw.Channel.FindMemberByServerID ( ptd.AssignedTo );
 						if ( member == null )
 						{
 							TelroNo.Log ( "Neither Resource nor Member found in current workspace" );

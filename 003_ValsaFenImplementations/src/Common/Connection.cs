@@ -436,7 +436,7 @@ namespace ValsaFen.Implementations.Common
 		/// The role is passed to the workspace as its integer value, so the ROLES numbering has to
 		/// match what the workspace expects.
 		/// </summary>
-		public void ChangeUserRole(string userID, TALLEVELMemberModel.Member.ROLES userRole)
+		public void ChangeUserRole(string userID, TDINETMemberModel.Member.ROLES userRole)
 		{
 			if (mWorkspace!=null) mWorkspace.ChangeUserRole(userID, (int)userRole);
 		}
@@ -463,12 +463,12 @@ namespace ValsaFen.Implementations.Common
 		/// Base versions of the member and wizard calls below only test the connection and report
 		/// that result; they change nothing on the server.
 		/// </summary>
-		public virtual bool AddMember(TALLEVELMemberModel.Member member)
+		public virtual bool AddMember(TDINETMemberModel.Member member)
 		{
 			return TestConnection();
 		}
 
-		public virtual bool RemoveMember(TALLEVELMemberModel.Member member)
+		public virtual bool RemoveMember(TDINETMemberModel.Member member)
 		{
 			return TestConnection();
 		}
@@ -639,7 +639,7 @@ namespace ValsaFen.Implementations.Common
                 if (passStartsWithFilter(pmd) && passEndsWithFilter(pmd) && passContainsFilter(pmd))
 				{
 					if (mWorkspace.ModifyResourceLastCommaFirst) pmd.ModifyLastCommaFirst();
-					TALLEVELMemberModel.Member member = mWorkspace.Channel.FindMember(pmd.ID);
+					TDINETMemberModel.Member member = mWorkspace.Channel.FindMember(pmd.ID);
 					if (member == null) 
 					{ 
 						// A null email becomes empty, and an empty email skips both email lookups.
@@ -651,7 +651,7 @@ namespace ValsaFen.Implementations.Common
 							if (email.Length>0) {member = mWorkspace.Channel.FindMemberByEmail(email);}
 							if (member == null) 
 							{
-								member = TALLEVELMemberModel.MembersController.CreateMember(mWorkspace.Channel, pmd.ID, pmd.DisplayName, pmd.DisplayInitials, pmd.HourlyRate, pmd.Role);
+								member = TDINETMemberModel.MembersController.CreateMember(mWorkspace.Channel, pmd.ID, pmd.DisplayName, pmd.DisplayInitials, pmd.HourlyRate, pmd.Role);
 							}
 						}
 					}
@@ -679,18 +679,18 @@ namespace ValsaFen.Implementations.Common
 				// such a member exists, before any promotion.
 				if (mMemberRequestor.CurrentUserServerID!=mWorkspace.Channel.CurrentMember.ServerID)
 				{
-					TALLEVELMemberModel.Member cm = mWorkspace.Channel.FindMemberByServerID(mMemberRequestor.CurrentUserServerID);
+					TDINETMemberModel.Member cm = mWorkspace.Channel.FindMemberByServerID(mMemberRequestor.CurrentUserServerID);
 					if (cm != null) 
 					{
 						mWorkspace.Channel.CurrentMember = cm;
 					}
 				}
 				
-				// The current user is always raised to LeadManager, whatever role the server sent.
-				if(mWorkspace.Channel.CurrentMember.Role != TALLEVELMemberModel.Member.ROLES.LeadManager) 
+				// The current user is always raised to Manager, whatever role the server sent.
+				if(mWorkspace.Channel.CurrentMember.Role != TDINETMemberModel.Member.ROLES.Manager) 
 				{
 					MeldaNo.TelroNo.Log("Elevating current member permission");
-					TALLEVELMemberModel.MembersController.ChangeRole(mWorkspace.Channel, mWorkspace.Channel.CurrentMember, TALLEVELMemberModel.Member.ROLES.LeadManager);
+					TDINETMemberModel.MembersController.ChangeRole(mWorkspace.Channel, mWorkspace.Channel.CurrentMember, TDINETMemberModel.Member.ROLES.Manager);
 				}
 			}
 			mWorkspace.Channel.CommitTransaction();
@@ -701,7 +701,7 @@ namespace ValsaFen.Implementations.Common
 		{
 			MeldaNo.TelroNo.EnteringMethod();
 			mWorkspace.Project.OpenTransaction("Connection.memberModelToProjectModel");
-			foreach(TALLEVELMemberModel.Member ptj in mWorkspace.Channel.Members)
+			foreach(TDINETMemberModel.Member ptj in mWorkspace.Channel.Members)
 			{
 				SymeRix.Resource res = mWorkspace.Project.FindResource(ptj.ID);
 				if (res == null) 
@@ -775,15 +775,15 @@ namespace ValsaFen.Implementations.Common
 			MeldaNo.TelroNo.EnteringMethod();
 			if (mMemberRequestor.CurrentUserServerID != null)
 			{
-				TALLEVELMemberModel.Member member = mWorkspace.Channel.FindMemberByServerID(mMemberRequestor.CurrentUserServerID);
+				TDINETMemberModel.Member member = mWorkspace.Channel.FindMemberByServerID(mMemberRequestor.CurrentUserServerID);
 				if (member != null)
 				{
 					mWorkspace.Channel.ChangeID(GaldaBex.ApplicationConfiguration.UserEmailValue, member.ID);
 
-					if(member.Role != TALLEVELMemberModel.Member.ROLES.LeadManager) 
+					if(member.Role != TDINETMemberModel.Member.ROLES.Manager) 
 					{
 						MeldaNo.TelroNo.Log("Elevating current member permission");
-						TALLEVELMemberModel.MembersController.ChangeRole(mWorkspace.Channel, member, TALLEVELMemberModel.Member.ROLES.LeadManager);
+						TDINETMemberModel.MembersController.ChangeRole(mWorkspace.Channel, member, TDINETMemberModel.Member.ROLES.Manager);
 					}
 				}
 			}

@@ -7,7 +7,7 @@ using DorveNex;
 using ElteNo;
 using ValtaTix;
 using SymeRix;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using C1.C1Zip;
 using System.IO;
 using ValsaFen.Common;

@@ -17,7 +17,7 @@ using DrataVia;
 using ValtaTix;
 using ElteNo;
 using IxlaRen;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using CymeRo;
 using SymeRix;
 using FenvoVan;

@@ -4,7 +4,7 @@ using System.Web;
 
 using DrataVia;
 using IxlaRen;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 
 namespace ValsaFen.Implementations.SharePoint2007
 {

@@ -10,7 +10,7 @@ using MelmeVex;
 using GaldaBex;
 using MeldaNo;
 using DrataVia;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using SymeRix;
 using ElteNo;
 using DorveNex;

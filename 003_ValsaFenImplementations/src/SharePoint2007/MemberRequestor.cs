@@ -17,7 +17,7 @@ using MelmeVex.Threading;
 using MeldaNo;
 
 using IxlaRen;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using DorveNex;
 
 namespace ValsaFen.Implementations.SharePoint2007
@@ -488,23 +488,23 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         Member.ROLES deduceIntelliGanttRoleFromSharePointPermissions(Int64 spPermissions)
         {
-            Member.ROLES result = Member.ROLES.Reader;
+            Member.ROLES result = Member.ROLES.Guest;
 
             if ((spPermissions & (Int64)SPPermissions.EditListItems) > 0)
             {
-                result = Member.ROLES.Contributor;
+                result = Member.ROLES.Member;
             }
             if ((spPermissions & (Int64)SPPermissions.ManageWeb) > 0)
             {
-                result = Member.ROLES.ProjectManager;
+                result = Member.ROLES.Manager;
             }
             else if ((spPermissions & (Int64)SPPermissions.ManageLists) > 0)
             {
-                result = Member.ROLES.ProjectManager;
+                result = Member.ROLES.Manager;
             }
             else if (spPermissions == Int64.MaxValue)
             {
-                result = Member.ROLES.ProjectManager;
+                result = Member.ROLES.Manager;
             }
             return result;
         }
@@ -540,7 +540,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                 // A user who holds several permission levels keeps whichever role compares lower
                 // in Member.ROLES, so the result depends on that enum's ordering and not on the
                 // order in which roles are processed.
-                if (pmd.Role == Member.ROLES.None)
+                if (pmd.Role == Member.ROLES.Unknown)
                 {
                     mActivityReporter.Message = "Matching " + pmd.DisplayName + " with role " + roleName;
                     TelroNo.Log("Matching " + pmd.DisplayName + " with role " + roleName + " with mask " + rolePermissions.ToString() + " [" + intelliGanttRole.ToString() + "]");
@@ -624,7 +624,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 
                 // The same lower-value-wins rule as for users applies, so a group in several
                 // permission levels ends up with its lowest role.
-                if (group.Role == Member.ROLES.None)
+                if (group.Role == Member.ROLES.Unknown)
                 {
                     group.Role = intelliGanttRole;
                 }
@@ -641,7 +641,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                         continue;
                     }
 
-                    if (user.Role == Member.ROLES.None)
+                    if (user.Role == Member.ROLES.Unknown)
                     {
                         mActivityReporter.Message = "Matching " + user.DisplayName + " via group " + group.DisplayName + " with role " + roleName;
                         TelroNo.Log("Matching " + user.DisplayName + " via group " + group.DisplayName + " with role " + roleName + " with mask " + rolePermissions.ToString() + " [" + intelliGanttRole.ToString() + "]");
@@ -1008,7 +1008,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                         member.ServerURL = pmd.ServerURL;
                         // A role of None means no permission level matched, so the member's
                         // existing workspace role is kept.
-                        if (pmd.Role != Member.ROLES.None)
+                        if (pmd.Role != Member.ROLES.Unknown)
                         {
                             member.Role = pmd.Role;
                         }
@@ -1033,7 +1033,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                             member.DisplayInitials = pmd.DisplayInitials;
                             member.ServerID = pmd.ServerID;
                             member.ServerURL = pmd.ServerURL;
-                            if (pmd.Role == Member.ROLES.None) // SharePoint can't it seems reliably SET the role - even when it doesn't already have one
+                            if (pmd.Role == Member.ROLES.Unknown) // SharePoint can't it seems reliably SET the role - even when it doesn't already have one
                             {
                                 break;
                             }
@@ -1224,7 +1224,7 @@ namespace ValsaFen.Implementations.SharePoint2007
             {
                 Int64 permission = (Int64)de.Value;
                 Member.ROLES intelliGanttRole = deduceIntelliGanttRoleFromSharePointPermissions(permission);
-                if (intelliGanttRole == Member.ROLES.Contributor)
+                if (intelliGanttRole == Member.ROLES.Member)
                 {
                     roleOfIntelliGanttContributor = (String)de.Key;
                     break;
@@ -1264,7 +1264,7 @@ namespace ValsaFen.Implementations.SharePoint2007
             {
                 Int64 permission = (Int64)de.Value;
                 Member.ROLES intelliGanttRole = deduceIntelliGanttRoleFromSharePointPermissions(permission);
-                if (intelliGanttRole == Member.ROLES.Contributor)
+                if (intelliGanttRole == Member.ROLES.Member)
                 {
                     roleOfIntelliGanttContributor = (String)de.Key;
                     break;

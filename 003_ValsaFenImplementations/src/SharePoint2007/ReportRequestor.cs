@@ -10,7 +10,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 	using GaldaBex;
 	using MelmeVex;
 	using IxlaRen;
-	using TALLEVELMemberModel;
+	using TDINETMemberModel;
 	using DorveNex;
 	using SymeRix;
 

@@ -11,7 +11,7 @@ using MelmeVex;
 using GaldaBex;
 using ElteNo;
 using MeldaNo;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using DorveNex;
 using SymeRix;
 using ValsaFen.Interfaces;

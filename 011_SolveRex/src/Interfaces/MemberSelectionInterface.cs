@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 
 namespace SolveRex.Interfaces {
     /// <summary>

@@ -6,7 +6,7 @@ using ValsaFen.Information;
 using MeldaNo;
 using DorveNex;
 using SymeRix;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using IxlaRen;
 using GaldaBex;
 using MelmeVex;

@@ -8,7 +8,7 @@ using MSP = Microsoft.Office.Interop.MSProject;
 using TDINETWSM = DorveNex;
 using TDINETIM = IxlaRen;
 using MelmeVex;
-using TDINETMM = TALLEVELMemberModel;
+using TDINETMM = TDINETMemberModel;
 using TDINETPM = SymeRix;
 using TDINETHM = ValtaTix;
 using MeldaNo;

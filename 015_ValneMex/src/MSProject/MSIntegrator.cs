@@ -1,7 +1,7 @@
 using System;
 using MeldaNo;
 using SymeRix;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using ValsaFen.Information;
 using System.Windows.Forms;
 
@@ -57,7 +57,7 @@ namespace ValneMex.MSProject
 
 			// The channel member is looked up by the resource ID and is updated only if one
 			// exists; its transaction is always opened here.
-			TALLEVELMemberModel.Member member = mWorkspace.Channel.FindMember(tdResource.ID);
+			TDINETMemberModel.Member member = mWorkspace.Channel.FindMember(tdResource.ID);
 			if (member != null)
 			{
 				mWorkspace.Channel.OpenTransaction("newMSResourcePrep");

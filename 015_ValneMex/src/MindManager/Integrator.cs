@@ -8,7 +8,7 @@ using MeldaNo;
 using GaldaBex;
 using IxlaRen;
 using SymeRix;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using ValtaTix;
 using DorveNex;
 using Mm = Mindjet.MindManager.Interop;

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using System.Diagnostics;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using MeldaNo;
 using Microsoft.Office.Interop.Outlook;
 

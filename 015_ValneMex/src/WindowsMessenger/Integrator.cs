@@ -1,4 +1,4 @@
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using ValsaFen.Information;
 
 namespace ValneMex.WindowsMessenger

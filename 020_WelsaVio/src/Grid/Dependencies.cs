@@ -27,7 +27,7 @@ using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
 using Infragistics.Win.UltraWinEditors;
 using MeldaNo;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 
 namespace WelsaVio.Grid
 {

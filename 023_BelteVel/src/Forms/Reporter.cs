@@ -15,7 +15,7 @@ using MinoNor;
 using ValtaTix;
 using ValneMex.MSProject;
 using IxlaRen;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using CymeRo;
 using SymeRix;
 using FenvoVan;

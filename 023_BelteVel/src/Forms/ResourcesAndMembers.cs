@@ -6,7 +6,7 @@ namespace BelteVel.Forms {
 	
 	using MinoNor;
 	using SymeRix;
-	using TALLEVELMemberModel;
+	using TDINETMemberModel;
 	using GaldaBex;
 	using MeldaNo;
 	using FenvoVan;
