@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+
+namespace tdiproject
+{
+	/// <summary>
+	/// The state of a native Link: a dependency from a predecessor (Source) to a successor (Sink)
+	/// with its subtype and lag, or an assignment of a resource (Source) to a task (Sink) with
+	/// units, hourly rate, work and costs.
+	/// </summary>
+	internal sealed class LinkState : BaseState
+	{
+		internal Link.LINKTYPES LinkType = Link.LINKTYPES.LT_SUCCESSOR_OF;
+
+		internal Link.LINKSUBTYPES SubType = Link.LINKSUBTYPES.LST_FINISH_TO_START;
+
+		internal BaseState Source;
+
+		internal BaseState Sink;
+
+		internal int Lag;
+
+		internal bool Connected;
+
+		internal bool CycleIssue;
+
+		internal double Units = 1.0;
+
+		internal double HourlyRate;
+
+		internal double LevelOfEffort = 1.0;
+
+		internal int Work;
+
+		internal int WorkEstimate;
+
+		internal int WorkActual;
+
+		internal int WorkRemaining;
+
+		/// <summary>
+		/// Index 0 is the plain cost, 1..10 the numbered ones.
+		/// </summary>
+		internal double[] Costs = new double[11];
+
+		internal double[] CostsEstimate = new double[11];
+
+		internal double[] CostsActual = new double[11];
+
+		internal LinkState(ProjectState project) : base(project, Base.TYPES.TASK_LINK)
+		{
+		}
+
+		internal override BaseState Snapshot()
+		{
+			LinkState copy = (LinkState)base.Snapshot();
+			copy.Costs = (double[])this.Costs.Clone();
+			copy.CostsEstimate = (double[])this.CostsEstimate.Clone();
+			copy.CostsActual = (double[])this.CostsActual.Clone();
+			return copy;
+		}
+
+		internal bool IsDependency
+		{
+			get { return this.LinkType == Link.LINKTYPES.LT_SUCCESSOR_OF; }
+		}
+
+		internal bool IsAssignment
+		{
+			get { return this.LinkType == Link.LINKTYPES.LT_ASSIGNED_TO; }
+		}
+
+		internal bool IsLive
+		{
+			get { return this.Connected && !this.IsRemoved && this.Source != null && this.Sink != null && !this.Source.IsRemoved && !this.Sink.IsRemoved; }
+		}
+
+		internal override Dictionary<string, string> Columns()
+		{
+			Dictionary<string, string> columns = base.Columns();
+			columns["LinkType"] = this.LinkType.ToString();
+			columns["SubType"] = this.SubType.ToString();
+			columns["SourceID"] = (this.Source == null) ? "" : this.Source.ID;
+			columns["SinkID"] = (this.Sink == null) ? "" : this.Sink.ID;
+			columns["Lag"] = this.Lag.ToString();
+			columns["Units"] = this.Units.ToString("R");
+			columns["HourlyRate"] = this.HourlyRate.ToString("R");
+			return columns;
+		}
+	}
+}

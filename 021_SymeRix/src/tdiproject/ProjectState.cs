@@ -1,0 +1,1011 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace tdiproject
+{
+	/// <summary>
+	/// The state of a native Project: its items (a root task holding the outline, resources,
+	/// links, time sheets, time tables, meetings), its settings, the open transaction, and for
+	/// each committed transaction the items as they were before and after it, so that undo puts
+	/// them back.
+	/// </summary>
+	internal sealed unsafe class ProjectState : IDisposable
+	{
+		internal const string FiveDayTimeTableID = "5DayTimeTableID";
+
+		internal const string SevenDayTimeTableID = "7DayTimeTableID";
+
+		internal IntPtr Self;
+
+		internal string ID = Guid.NewGuid().ToString();
+
+		internal string UserID = "";
+
+		internal string ServerID = "", ServerScopeID = "", ServerURL = "", DesktopID = "", DesktopScopeID = "", DesktopURL = "", ReportID = "", ReportURL = "", LockedBy = "";
+
+		internal int SourceType, ServerType, DesktopType, ReportType;
+
+		internal double ScheduledValue, EarnedValue, ActualValue;
+
+		internal bool IsSynchronizing, SmartMilestones, EstimatedDurationMinusActualDuration, EstimatedWorkMinusActualWork;
+
+		internal bool IncludeAssignmentCosts = true, IncludeResourceCosts = true, IncludeTaskCosts = true;
+
+		internal int Priority = 500;
+
+		internal Task.WORKINGDIRECTIONS WorkingDirection = Task.WORKINGDIRECTIONS.StartToFinish;
+
+		/// <summary>
+		/// Every item ever made in this project, removed ones included; the project frees them.
+		/// </summary>
+		internal List<BaseState> All = new List<BaseState>();
+
+		/// <summary>
+		/// The live items, in the order they were added.
+		/// </summary>
+		internal List<BaseState> Items = new List<BaseState>();
+
+		internal TaskState Root;
+
+		internal string TimeTableID = FiveDayTimeTableID;
+
+		internal List<string> CreatedIDs = new List<string>(), RemovedIDs = new List<string>(), OverrideIDs = new List<string>();
+
+		internal string TransactionName = "";
+
+		internal bool HasTransaction;
+
+		private Dictionary<BaseState, BaseState> m_before;
+
+		private List<BaseState> m_itemsBefore;
+
+		/// <summary>
+		/// By transaction ID: the snapshots before and after it, and the item lists.
+		/// </summary>
+		private Dictionary<int, Change> m_changes = new Dictionary<int, Change>();
+
+		private sealed class Change
+		{
+			internal Dictionary<BaseState, BaseState> Before = new Dictionary<BaseState, BaseState>();
+
+			internal Dictionary<BaseState, BaseState> After = new Dictionary<BaseState, BaseState>();
+
+			internal List<BaseState> ItemsBefore;
+
+			internal List<BaseState> ItemsAfter;
+		}
+
+		internal ProjectState()
+		{
+			TimeTableState five = (TimeTableState)this.Adopt(new TimeTableState(this), FiveDayTimeTableID);
+			five.DisplayName = "5 Day";
+			TimeTableState seven = (TimeTableState)this.Adopt(new TimeTableState(this), SevenDayTimeTableID);
+			seven.DisplayName = "7 Day";
+			for (int day = 0; day < 7; day++)
+			{
+				seven.WorkingDays[day] = true;
+			}
+			this.Root = (TaskState)this.Adopt(new TaskState(this), this.ID);
+			this.Root.TimeTableID = FiveDayTimeTableID;
+			this.Root.Start = five.NextWorking(DateTime.Today);
+			this.Root.Finish = this.Root.Start;
+		}
+
+		#region Items
+		/// <summary>
+		/// Gives a new item its block and ID (a new GUID when none is given) and adds it.
+		/// </summary>
+		internal BaseState Adopt(BaseState item, string id)
+		{
+			item.Project = this;
+			item.ID = string.IsNullOrEmpty(id) ? Guid.NewGuid().ToString() : id;
+			item.CreatedBy = this.UserID;
+			switch (item.Type)
+			{
+			case Base.TYPES.TASK_TASK:
+				item.Self = (IntPtr)Module1.New<Task>(item);
+				break;
+			case Base.TYPES.TASK_RESOURCE:
+				item.Self = (IntPtr)Module1.New<Resource>(item);
+				break;
+			case Base.TYPES.TASK_LINK:
+				item.Self = (IntPtr)Module1.New<Link>(item);
+				break;
+			case Base.TYPES.TASK_TIMESHEET:
+				item.Self = (IntPtr)Module1.New<TimeSheet>(item);
+				break;
+			case Base.TYPES.TASK_TIMETABLE:
+				item.Self = (IntPtr)Module1.New<TimeTable>(item);
+				break;
+			default:
+				item.Self = (IntPtr)Module1.New<Meeting>(item);
+				break;
+			}
+			this.All.Add(item);
+			this.Items.Add(item);
+			this.CreatedIDs.Add(item.ID);
+			return item;
+		}
+
+		internal void Remove(BaseState item)
+		{
+			if (!this.Items.Remove(item))
+			{
+				return;
+			}
+			item.RemovedOn = DateTime.Now;
+			item.RemovedBy = this.UserID;
+			this.RemovedIDs.Add(item.ID);
+			TaskState task = item as TaskState;
+			if (task != null)
+			{
+				if (task.Parent != null)
+				{
+					task.Parent.Children.Remove(task);
+				}
+				foreach (TaskState child in task.Children.ToList())
+				{
+					this.Remove(child);
+				}
+			}
+			foreach (LinkState link in this.Links.Where(l => l.Source == item || l.Sink == item).ToList())
+			{
+				this.Remove(link);
+			}
+			foreach (TimeSheetState sheet in this.Items.OfType<TimeSheetState>().Where(s => s.Task == item || s.Resource == item).ToList())
+			{
+				this.Remove(sheet);
+			}
+		}
+
+		internal BaseState Find(string id)
+		{
+			if (id == null)
+			{
+				return null;
+			}
+			return this.Items.FirstOrDefault(i => i.ID == id);
+		}
+
+		internal IEnumerable<TaskState> Tasks
+		{
+			get { return this.Items.OfType<TaskState>(); }
+		}
+
+		internal IEnumerable<ResourceState> Resources
+		{
+			get { return this.Items.OfType<ResourceState>(); }
+		}
+
+		internal IEnumerable<LinkState> Links
+		{
+			get { return this.Items.OfType<LinkState>(); }
+		}
+
+		/// <summary>
+		/// The time table with that ID, else the project's own.
+		/// </summary>
+		internal TimeTableState FindTimeTable(string id)
+		{
+			TimeTableState table = this.Find(id) as TimeTableState;
+			return table ?? (this.Find(this.TimeTableID) as TimeTableState) ?? this.Items.OfType<TimeTableState>().First();
+		}
+
+		/// <summary>
+		/// The tasks in outline order, the root first.
+		/// </summary>
+		internal List<TaskState> Outline()
+		{
+			List<TaskState> list = new List<TaskState>();
+			this.walk(this.Root, list);
+			return list;
+		}
+
+		private void walk(TaskState task, List<TaskState> list)
+		{
+			list.Add(task);
+			foreach (TaskState child in task.Children)
+			{
+				this.walk(child, list);
+			}
+		}
+
+		internal IEnumerable<LinkState> Predecessors(TaskState task)
+		{
+			return this.Links.Where(l => l.IsDependency && l.IsLive && l.Sink == task);
+		}
+
+		internal IEnumerable<LinkState> Successors(TaskState task)
+		{
+			return this.Links.Where(l => l.IsDependency && l.IsLive && l.Source == task);
+		}
+
+		internal IEnumerable<LinkState> Assignments(TaskState task)
+		{
+			return this.Links.Where(l => l.IsAssignment && l.IsLive && l.Sink == task);
+		}
+
+		internal ResourceState CurrentResource
+		{
+			get { return this.Resources.FirstOrDefault(r => r.ID == this.UserID || (r.Email.Length > 0 && r.Email == this.UserID)); }
+		}
+		#endregion
+
+		#region Outline
+		/// <summary>
+		/// Moves a task under a parent at an ordinal (clamped to the children); false when the
+		/// parent is the task or one of its descendants.
+		/// </summary>
+		internal bool Move(TaskState task, TaskState parent, int ordinal)
+		{
+			if (parent == null || parent == task || task.IsAncestorOf(parent))
+			{
+				return false;
+			}
+			if (task.Parent != null)
+			{
+				task.Parent.Children.Remove(task);
+				task.Parent.Touch();
+			}
+			ordinal = Math.Max(0, Math.Min(ordinal, parent.Children.Count));
+			parent.Children.Insert(ordinal, task);
+			task.Parent = parent;
+			parent.Touch();
+			task.Touch();
+			return true;
+		}
+
+		internal bool CanIndent(TaskState task)
+		{
+			return task.Parent != null && task.Ordinal > 0;
+		}
+
+		internal bool CanOutdent(TaskState task)
+		{
+			return task.Parent != null && task.Parent != this.Root;
+		}
+
+		/// <summary>
+		/// The task becomes the last child of the sibling above it.
+		/// </summary>
+		internal bool Indent(TaskState task)
+		{
+			if (!this.CanIndent(task))
+			{
+				return false;
+			}
+			TaskState above = task.Parent.Children[task.Ordinal - 1];
+			bool moved = this.Move(task, above, above.Children.Count);
+			this.ComputeAll();
+			return moved;
+		}
+
+		/// <summary>
+		/// The task becomes the sibling just below its parent.
+		/// </summary>
+		internal bool Outdent(TaskState task)
+		{
+			if (!this.CanOutdent(task))
+			{
+				return false;
+			}
+			TaskState parent = task.Parent;
+			bool moved = this.Move(task, parent.Parent, parent.Ordinal + 1);
+			this.ComputeAll();
+			return moved;
+		}
+
+		internal void ComputeProjectOrdinals()
+		{
+			int ordinal = 0;
+			foreach (TaskState task in this.Outline())
+			{
+				task.ProjectOrdinal = ordinal;
+				task.UIOrdinal = ordinal;
+				ordinal++;
+			}
+		}
+		#endregion
+
+		#region Scheduling
+		/// <summary>
+		/// The earliest start a dependency allows its successor, in the successor's calendar.
+		/// </summary>
+		internal DateTime RequiredStart(LinkState link, TaskState sink)
+		{
+			TaskState source = (TaskState)link.Source;
+			TimeTableState table = sink.TimeTable;
+			switch (link.SubType)
+			{
+			case Link.LINKSUBTYPES.LST_START_TO_START:
+				return table.NextWorking(table.AddWorking(source.Start, link.Lag));
+			case Link.LINKSUBTYPES.LST_FINISH_TO_FINISH:
+				return table.NextWorking(table.AddWorking(table.AddWorking(source.Finish, link.Lag), -sink.Duration));
+			case Link.LINKSUBTYPES.LST_START_TO_FINISH:
+				return table.NextWorking(table.AddWorking(table.AddWorking(source.Start, link.Lag), -sink.Duration));
+			default:
+				return table.NextWorking(table.AddWorking(source.Finish, link.Lag));
+			}
+		}
+
+		/// <summary>
+		/// Puts each leaf after its predecessors (as soon as they allow), computes its finish from
+		/// its start and duration, and rolls the summaries up from their children. Links that make
+		/// a cycle are flagged and not followed.
+		/// </summary>
+		internal void ComputeSchedule()
+		{
+			List<TaskState> outline = this.Outline();
+			foreach (LinkState link in this.Links.Where(l => l.IsDependency))
+			{
+				link.CycleIssue = false;
+			}
+			Dictionary<TaskState, int> state = new Dictionary<TaskState, int>();
+			foreach (TaskState task in outline)
+			{
+				this.schedule(task, state);
+			}
+			this.rollUp(this.Root);
+		}
+
+		private void schedule(TaskState task, Dictionary<TaskState, int> state)
+		{
+			int mark;
+			if (state.TryGetValue(task, out mark))
+			{
+				return;
+			}
+			state[task] = 1;
+			List<LinkState> predecessors = this.Predecessors(task).ToList();
+			DateTime? start = null;
+			foreach (LinkState link in predecessors)
+			{
+				TaskState source = link.Source as TaskState;
+				if (source == null)
+				{
+					continue;
+				}
+				int sourceMark;
+				if (state.TryGetValue(source, out sourceMark) && sourceMark == 1)
+				{
+					link.CycleIssue = true;
+					continue;
+				}
+				this.schedule(source, state);
+				if (source.IsSummary)
+				{
+					this.rollUp(source);
+				}
+				DateTime required = this.RequiredStart(link, task);
+				if (start == null || required > start.Value)
+				{
+					start = required;
+				}
+			}
+			if (!task.IsSummary)
+			{
+				if (start != null)
+				{
+					task.Start = start.Value;
+				}
+				task.ComputeFinish();
+			}
+			state[task] = 2;
+		}
+
+		private void rollUp(TaskState task)
+		{
+			if (!task.IsSummary)
+			{
+				return;
+			}
+			foreach (TaskState child in task.Children)
+			{
+				this.rollUp(child);
+			}
+			task.Start = task.Children.Min(c => c.Start);
+			task.Finish = task.Children.Max(c => c.Finish);
+			task.Duration = task.TimeTable.WorkingBetween(task.Start, task.Finish);
+			task.DurationEstimate = task.Children.Sum(c => c.DurationEstimate);
+			task.DurationActual = task.Children.Sum(c => c.DurationActual);
+		}
+
+		/// <summary>
+		/// Work of each leaf from its assignments (units times duration), and of each summary
+		/// from its children.
+		/// </summary>
+		internal void ComputeWork()
+		{
+			this.computeWork(this.Root);
+		}
+
+		private void computeWork(TaskState task)
+		{
+			if (task.IsSummary)
+			{
+				foreach (TaskState child in task.Children)
+				{
+					this.computeWork(child);
+				}
+				task.Work = task.Children.Sum(c => c.Work);
+				task.WorkEstimate = task.Children.Sum(c => c.WorkEstimate);
+				task.WorkActual = task.Children.Sum(c => c.WorkActual);
+				task.WorkRemaining = Math.Max(0, task.Work - task.WorkActual);
+				return;
+			}
+			List<LinkState> assignments = this.Assignments(task).ToList();
+			if (assignments.Count > 0)
+			{
+				foreach (LinkState assignment in assignments)
+				{
+					assignment.Work = (int)Math.Round(assignment.Units * task.Duration);
+					assignment.WorkRemaining = Math.Max(0, assignment.Work - assignment.WorkActual);
+				}
+				task.Work = assignments.Sum(a => a.Work);
+			}
+			task.WorkRemaining = Math.Max(0, task.Work - task.WorkActual);
+		}
+
+		/// <summary>
+		/// The cost of each assignment from its work and hourly rate; a task's resource cost is
+		/// the sum of its assignments, and its cost adds its own cost to it; summaries add up their
+		/// children.
+		/// </summary>
+		internal void ComputeCost()
+		{
+			this.computeCost(this.Root);
+		}
+
+		private void computeCost(TaskState task)
+		{
+			if (task.IsSummary)
+			{
+				foreach (TaskState child in task.Children)
+				{
+					this.computeCost(child);
+				}
+				task.CostResource = task.Children.Sum(c => c.CostResource);
+				task.CostResourceEstimate = task.Children.Sum(c => c.CostResourceEstimate);
+				task.CostResourceActual = task.Children.Sum(c => c.CostResourceActual);
+				for (int i = 0; i <= 10; i++)
+				{
+					task.Costs[i] = task.Children.Sum(c => c.Costs[i]);
+					task.CostsEstimate[i] = task.Children.Sum(c => c.CostsEstimate[i]);
+					task.CostsActual[i] = task.Children.Sum(c => c.CostsActual[i]);
+				}
+			}
+			else
+			{
+				double cost = 0.0, estimate = 0.0, actual = 0.0;
+				foreach (LinkState assignment in this.Assignments(task))
+				{
+					assignment.Costs[0] = assignment.Work / 3600.0 * assignment.HourlyRate;
+					assignment.CostsEstimate[0] = assignment.WorkEstimate / 3600.0 * assignment.HourlyRate;
+					assignment.CostsActual[0] = assignment.WorkActual / 3600.0 * assignment.HourlyRate;
+					cost += assignment.Costs[0];
+					estimate += assignment.CostsEstimate[0];
+					actual += assignment.CostsActual[0];
+				}
+				task.CostResource = cost;
+				task.CostResourceEstimate = estimate;
+				task.CostResourceActual = actual;
+			}
+			task.CostResourceRemaining = Math.Max(0.0, task.CostResource - task.CostResourceActual);
+		}
+
+		/// <summary>
+		/// The total cost of a task: its own cost and its resource cost, as the project includes
+		/// them.
+		/// </summary>
+		internal double Cost(TaskState task)
+		{
+			return (this.IncludeTaskCosts ? task.Costs[0] : 0.0) + (this.IncludeResourceCosts ? task.CostResource : 0.0);
+		}
+
+		internal double CostEstimate(TaskState task)
+		{
+			return (this.IncludeTaskCosts ? task.CostsEstimate[0] : 0.0) + (this.IncludeResourceCosts ? task.CostResourceEstimate : 0.0);
+		}
+
+		internal double CostActual(TaskState task)
+		{
+			return (this.IncludeTaskCosts ? task.CostsActual[0] : 0.0) + (this.IncludeResourceCosts ? task.CostResourceActual : 0.0);
+		}
+
+		/// <summary>
+		/// A summary's percent complete is its children's, weighted by duration.
+		/// </summary>
+		internal void ComputePercentComplete()
+		{
+			this.computePercent(this.Root);
+		}
+
+		private void computePercent(TaskState task)
+		{
+			if (!task.IsSummary)
+			{
+				task.WorkPercentComplete = (task.Work > 0) ? Math.Min(100.0, 100.0 * task.WorkActual / task.Work) : task.WorkPercentComplete;
+				return;
+			}
+			foreach (TaskState child in task.Children)
+			{
+				this.computePercent(child);
+			}
+			double total = task.Children.Sum(c => (double)Math.Max(c.Duration, 1));
+			task.DurationPercentComplete = task.Children.Sum(c => c.DurationPercentComplete * Math.Max(c.Duration, 1)) / total;
+			double work = task.Children.Sum(c => (double)c.Work);
+			task.WorkPercentComplete = (work > 0) ? task.Children.Sum(c => c.WorkPercentComplete * c.Work) / work : task.DurationPercentComplete;
+		}
+
+		/// <summary>
+		/// Completed when done, else behind when it should have finished by now, blocked when a
+		/// predecessor is not done though it should start, else on track.
+		/// </summary>
+		internal void ComputeStatus()
+		{
+			DateTime now = DateTime.Now;
+			foreach (TaskState task in this.Outline())
+			{
+				if (task.IsCompleted)
+				{
+					task.Status = Base.STATUSES.Completed;
+				}
+				else if (task.Finish < now)
+				{
+					task.Status = Base.STATUSES.Behind;
+				}
+				else if (task.Start < now && this.Predecessors(task).Any(l => !((TaskState)l.Source).IsCompleted))
+				{
+					task.Status = Base.STATUSES.Blocked;
+				}
+				else
+				{
+					task.Status = Base.STATUSES.OnTrack;
+				}
+			}
+		}
+
+		/// <summary>
+		/// A resource is overbooked when, at some moment, the units of its assignments to tasks
+		/// running then add up to more than its level of effort; those tasks are overbooked too.
+		/// </summary>
+		internal void ComputeOverbookedTasksAndResources()
+		{
+			this.ClearOverbookedTasksAndResources();
+			foreach (ResourceState resource in this.Resources)
+			{
+				List<LinkState> assignments = this.Links.Where(l => l.IsAssignment && l.IsLive && l.Source == resource && !((TaskState)l.Sink).IsSummary).ToList();
+				foreach (LinkState a in assignments)
+				{
+					TaskState task = (TaskState)a.Sink;
+					double units = assignments.Where(b => ((TaskState)b.Sink).Start <= task.Start && task.Start < ((TaskState)b.Sink).Finish || b == a).Sum(b => b.Units);
+					if (units > resource.LevelOfEffort + 1e-9)
+					{
+						resource.Overbooked = true;
+						foreach (LinkState b in assignments.Where(b => ((TaskState)b.Sink).Start <= task.Start && task.Start < ((TaskState)b.Sink).Finish || b == a))
+						{
+							((TaskState)b.Sink).Overbooked = true;
+						}
+					}
+				}
+			}
+		}
+
+		internal void ClearOverbookedTasksAndResources()
+		{
+			foreach (TaskState task in this.Tasks)
+			{
+				task.Overbooked = false;
+			}
+			foreach (ResourceState resource in this.Resources)
+			{
+				resource.Overbooked = false;
+			}
+		}
+
+		internal void ComputeAll()
+		{
+			this.ComputeProjectOrdinals();
+			this.ComputeSchedule();
+			this.ComputeWork();
+			this.ComputeCost();
+			this.ComputePercentComplete();
+			this.ComputeStatus();
+		}
+		#endregion
+
+		#region Copies
+		/// <summary>
+		/// Removes every item but the root task and the time tables.
+		/// </summary>
+		internal void Clear(bool keepTimeTables)
+		{
+			foreach (BaseState item in this.Items.ToList())
+			{
+				if (item != this.Root && !(keepTimeTables && item is TimeTableState))
+				{
+					this.Remove(item);
+				}
+			}
+			this.Root.Children.Clear();
+		}
+
+		/// <summary>
+		/// Copies the items of another project into this one, its tasks under the root, keeping
+		/// their IDs or giving them new ones; time tables whose ID is already here are not copied.
+		/// </summary>
+		internal void Import(ProjectState other, bool keepIDs)
+		{
+			Dictionary<BaseState, BaseState> map = new Dictionary<BaseState, BaseState>();
+			map[other.Root] = this.Root;
+			foreach (BaseState item in other.Items)
+			{
+				if (item == other.Root)
+				{
+					continue;
+				}
+				BaseState existing = this.Find(item.ID);
+				if (item is TimeTableState && existing != null)
+				{
+					map[item] = existing;
+					continue;
+				}
+				BaseState copy = item.Snapshot();
+				this.Adopt(copy, (keepIDs && existing == null) ? item.ID : null);
+				map[item] = copy;
+			}
+			foreach (KeyValuePair<BaseState, BaseState> pair in map)
+			{
+				ProjectState.Relink(pair.Value, map, this.Root, pair.Key == other.Root);
+			}
+			this.ComputeAll();
+		}
+
+		/// <summary>
+		/// Points a copied item at the copies of the items it refers to.
+		/// </summary>
+		private static void Relink(BaseState copy, Dictionary<BaseState, BaseState> map, TaskState root, bool isRoot)
+		{
+			Func<BaseState, BaseState> to = b => (b != null && map.ContainsKey(b)) ? map[b] : null;
+			TaskState task = copy as TaskState;
+			if (task != null)
+			{
+				if (isRoot)
+				{
+					foreach (BaseState child in map.Keys.OfType<TaskState>().Where(t => t.Parent != null && t.Parent.Parent == null && !root.Children.Contains((TaskState)map[t])))
+					{
+						root.Children.Add((TaskState)map[child]);
+					}
+					return;
+				}
+				task.Parent = (TaskState)to(task.Parent) ?? root;
+				task.Children = task.Children.Select(c => (TaskState)to(c)).Where(c => c != null).ToList();
+			}
+			LinkState link = copy as LinkState;
+			if (link != null)
+			{
+				link.Source = to(link.Source);
+				link.Sink = to(link.Sink);
+				link.Connected = link.Source != null && link.Sink != null;
+			}
+			TimeSheetState sheet = copy as TimeSheetState;
+			if (sheet != null)
+			{
+				sheet.Resource = to(sheet.Resource);
+				sheet.Task = to(sheet.Task);
+			}
+		}
+
+		/// <summary>
+		/// Takes the items of another project that this one lacks; true when any was taken.
+		/// </summary>
+		internal bool Merge(ProjectState other)
+		{
+			bool any = false;
+			foreach (BaseState item in other.Items)
+			{
+				if (item != other.Root && this.Find(item.ID) == null)
+				{
+					any = true;
+				}
+			}
+			if (any)
+			{
+				List<BaseState> keep = other.Items;
+				other.Items = other.Items.Where(i => i == other.Root || this.Find(i.ID) == null || i is TimeTableState).ToList();
+				this.Import(other, true);
+				other.Items = keep;
+			}
+			return any;
+		}
+
+		/// <summary>
+		/// Reads the items from a record set as ToRecord writes them: the "Type" column tells the
+		/// kind, the others the fields.
+		/// </summary>
+		internal void FromRecordSet(tdipresto.RecordSet* pRecordSet)
+		{
+			int count = Module1.tdipresto_RecordSet_GetCount(pRecordSet);
+			List<KeyValuePair<BaseState, Func<string, string>>> read = new List<KeyValuePair<BaseState, Func<string, string>>>();
+			for (int index = 0; index < count; index++)
+			{
+				tdipresto.Record* pRecord = Module1.tdipresto_RecordSet_GetRecordByIndex(pRecordSet, index);
+				string id = new string(Module1.tdicore_String_CStr(Module1.tdipresto_RecordBase_GetID((tdipresto.RecordBase*)pRecord)));
+				Func<string, string> data = name => new string(Module1.tdicore_String_CStr(Module1.tdipresto_Record_GetData(pRecord, name)));
+				BaseState item = this.Find(id);
+				if (item == null)
+				{
+					switch (data("Type"))
+					{
+					case "TASK_TASK":
+						item = new TaskState(this);
+						break;
+					case "TASK_RESOURCE":
+						item = new ResourceState(this);
+						break;
+					case "TASK_LINK":
+						item = new LinkState(this);
+						break;
+					case "TASK_TIMETABLE":
+						item = new TimeTableState(this);
+						break;
+					default:
+						continue;
+					}
+					this.Adopt(item, id);
+				}
+				item.DisplayName = data("DisplayName");
+				item.Notes = data("Notes");
+				item.ServerID = data("ServerID");
+				item.ServerURL = data("ServerURL");
+				item.DesktopID = data("DesktopID");
+				item.DesktopURL = data("DesktopURL");
+				read.Add(new KeyValuePair<BaseState, Func<string, string>>(item, data));
+			}
+			foreach (KeyValuePair<BaseState, Func<string, string>> pair in read)
+			{
+				Func<string, string> data = pair.Value;
+				TaskState task = pair.Key as TaskState;
+				if (task != null && task != this.Root)
+				{
+					DateTime start;
+					int number;
+					task.TimeTableID = data("TimeTableID");
+					task.Milestone = data("Milestone") == bool.TrueString;
+					if (DateTime.TryParse(data("DateStart"), out start))
+					{
+						task.Start = start;
+					}
+					if (int.TryParse(data("Duration"), out number))
+					{
+						task.Duration = number;
+					}
+					int.TryParse(data("Ordinal"), out number);
+					this.Move(task, (this.Find(data("ParentID")) as TaskState) ?? this.Root, number);
+				}
+				ResourceState resource = pair.Key as ResourceState;
+				if (resource != null)
+				{
+					double rate;
+					resource.Email = data("Email");
+					resource.TimeTableID = data("TimeTableID");
+					if (double.TryParse(data("HourlyRate"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out rate))
+					{
+						resource.HourlyRate = rate;
+					}
+				}
+				LinkState link = pair.Key as LinkState;
+				if (link != null)
+				{
+					Link.LINKTYPES type;
+					Link.LINKSUBTYPES subType;
+					double units;
+					int lag;
+					link.Source = this.Find(data("SourceID"));
+					link.Sink = this.Find(data("SinkID"));
+					link.Connected = link.Source != null && link.Sink != null;
+					if (Enum.TryParse(data("LinkType"), out type))
+					{
+						link.LinkType = type;
+					}
+					if (Enum.TryParse(data("SubType"), out subType))
+					{
+						link.SubType = subType;
+					}
+					if (int.TryParse(data("Lag"), out lag))
+					{
+						link.Lag = lag;
+					}
+					if (double.TryParse(data("Units"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out units))
+					{
+						link.Units = units;
+					}
+					if (double.TryParse(data("HourlyRate"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out units))
+					{
+						link.HourlyRate = units;
+					}
+				}
+			}
+			this.ComputeAll();
+		}
+		#endregion
+
+		#region Transactions
+		internal void OpenTransaction(string name)
+		{
+			this.TransactionName = name ?? "";
+			this.HasTransaction = true;
+			this.m_itemsBefore = new List<BaseState>(this.Items);
+			this.m_before = new Dictionary<BaseState, BaseState>();
+			foreach (BaseState item in this.All)
+			{
+				this.m_before[item] = item.Snapshot();
+			}
+		}
+
+		/// <summary>
+		/// Recomputes the project, then records in the transaction's delta each item that was
+		/// created, removed or changed, and keeps the item snapshots under the transaction's ID
+		/// for undo.
+		/// </summary>
+		internal void CommitTransaction(tdihistory.Transaction* pTransaction)
+		{
+			if (!this.HasTransaction)
+			{
+				return;
+			}
+			this.ComputeAll();
+			Change change = new Change();
+			change.ItemsBefore = this.m_itemsBefore;
+			change.ItemsAfter = new List<BaseState>(this.Items);
+			tdihistory.Delta* pDelta = (pTransaction == null) ? null : tdihistory.Transaction_Delta(pTransaction);
+			foreach (BaseState item in this.All)
+			{
+				BaseState before;
+				bool existed = this.m_before.TryGetValue(item, out before) && change.ItemsBefore.Contains(item);
+				bool exists = change.ItemsAfter.Contains(item);
+				if (existed && exists && !item.DiffersFrom(before))
+				{
+					continue;
+				}
+				if (!existed && !exists)
+				{
+					continue;
+				}
+				if (before != null)
+				{
+					change.Before[item] = before;
+				}
+				change.After[item] = item.Snapshot();
+				if (pDelta != null)
+				{
+					tdihistory.State.OPERATIONS operation = !existed ? tdihistory.State.OPERATIONS.OP_CREATE : (!exists ? tdihistory.State.OPERATIONS.OP_REMOVE : tdihistory.State.OPERATIONS.OP_UPDATE);
+					tdipresto.Record* pOld = existed ? ProjectState.ToRecord(before) : null;
+					tdipresto.Record* pNew = exists ? ProjectState.ToRecord(item) : null;
+					tdihistory.Delta_Add(pDelta, operation, pOld, pNew);
+					if (pOld != null)
+					{
+						Module1.tdipresto_Record_Dtor(pOld, 1u);
+					}
+					if (pNew != null)
+					{
+						Module1.tdipresto_Record_Dtor(pNew, 1u);
+					}
+				}
+			}
+			if (pTransaction != null)
+			{
+				this.m_changes[tdihistory.Transaction_ID(pTransaction)] = change;
+			}
+			this.endTransaction();
+		}
+
+		/// <summary>
+		/// Puts every item back as it was when the transaction was opened.
+		/// </summary>
+		internal void AbortTransaction()
+		{
+			if (!this.HasTransaction)
+			{
+				return;
+			}
+			foreach (KeyValuePair<BaseState, BaseState> pair in this.m_before)
+			{
+				pair.Key.Restore(pair.Value);
+			}
+			this.Items = new List<BaseState>(this.m_itemsBefore);
+			this.endTransaction();
+		}
+
+		private void endTransaction()
+		{
+			this.HasTransaction = false;
+			this.m_before = null;
+			this.m_itemsBefore = null;
+		}
+
+		/// <summary>
+		/// Undoes a committed transaction: the items it changed are put back as they were
+		/// before it, and the items it created are removed again. False for a transaction this
+		/// project did not record.
+		/// </summary>
+		internal bool Compensate(int transactionID)
+		{
+			Change change;
+			if (!this.m_changes.TryGetValue(transactionID, out change))
+			{
+				return false;
+			}
+			foreach (KeyValuePair<BaseState, BaseState> pair in change.Before)
+			{
+				pair.Key.Restore(pair.Value);
+			}
+			foreach (BaseState item in change.After.Keys)
+			{
+				if (!change.ItemsBefore.Contains(item))
+				{
+					this.Items.Remove(item);
+				}
+				else if (!this.Items.Contains(item))
+				{
+					this.Items.Add(item);
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Does a committed transaction again: its items are put as they were after it.
+		/// </summary>
+		internal bool Redo(int transactionID)
+		{
+			Change change;
+			if (!this.m_changes.TryGetValue(transactionID, out change))
+			{
+				return false;
+			}
+			foreach (KeyValuePair<BaseState, BaseState> pair in change.After)
+			{
+				pair.Key.Restore(pair.Value);
+				if (!change.ItemsAfter.Contains(pair.Key))
+				{
+					this.Items.Remove(pair.Key);
+				}
+				else if (!this.Items.Contains(pair.Key))
+				{
+					this.Items.Add(pair.Key);
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// A record of the item: its ID, stamps and columns.
+		/// </summary>
+		internal static tdipresto.Record* ToRecord(BaseState item)
+		{
+			tdipresto.Record* pRecord = Module1.tdipresto_Record_Ctor(item.ID);
+			using (MelmeVex.ISODateTime modifiedOn = new MelmeVex.ISODateTime(item.ModifiedOn))
+			{
+				foreach (KeyValuePair<string, string> column in item.Columns())
+				{
+					Module1.tdipresto_Record_ModifyData(pRecord, item.ModifiedBy, (tdicore.ISODateTime*)modifiedOn.GetRawPointer(), column.Key, column.Value, false);
+				}
+			}
+			return pRecord;
+		}
+		#endregion
+
+		public void Dispose()
+		{
+			foreach (BaseState item in this.All)
+			{
+				Module1.delete((void*)item.Self);
+			}
+			this.All.Clear();
+			this.Items.Clear();
+			this.m_changes.Clear();
+		}
+	}
+}

@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+
+namespace tdiproject
+{
+	/// <summary>
+	/// The state of a native Task. The scheduled dates follow from the start and the working
+	/// duration through the task's time table; estimates and actuals are kept apart from them. A
+	/// task with children is a summary whose dates, work and costs are rolled up from them.
+	/// </summary>
+	internal sealed class TaskState : BaseState
+	{
+		internal TaskState Parent;
+
+		internal List<TaskState> Children = new List<TaskState>();
+
+		internal bool Milestone;
+
+		internal string TimeTableID = "";
+
+		internal DateTime Start;
+
+		internal DateTime Finish;
+
+		internal bool EmptyStart;
+
+		internal bool EmptyFinish;
+
+		/// <summary>
+		/// Working seconds; the format is the one the user typed it in.
+		/// </summary>
+		internal int Duration;
+
+		internal tdicore.Duration.FORMATS DurationFormat = tdicore.Duration.FORMATS.Days;
+
+		internal int DurationEstimate;
+
+		internal int DurationActual;
+
+		internal int DurationRemaining;
+
+		internal int Work;
+
+		internal int WorkEstimate;
+
+		internal int WorkActual;
+
+		internal int WorkRemaining;
+
+		internal int MyWorkEstimate;
+
+		internal int MyWorkActual;
+
+		/// <summary>
+		/// Set for each of Duration, DurationEstimate, DurationActual, DurationRemaining, Work,
+		/// WorkEstimate, WorkActual, WorkRemaining (in that order) when the value is empty.
+		/// </summary>
+		internal bool[] Empty = new bool[8];
+
+		internal DateTime DateStartEstimate;
+
+		internal DateTime DateFinishEstimate;
+
+		internal DateTime DateStartActual;
+
+		internal DateTime DateFinishActual;
+
+		internal DateTime CompletedOn;
+
+		internal string CompletedBy = "";
+
+		internal double DurationPercentComplete;
+
+		internal double WorkPercentComplete;
+
+		internal int Priority = 500;
+
+		internal Base.STATUSES Status = Base.STATUSES.UnknownStatus;
+
+		/// <summary>
+		/// Index 1..10 for the numbered fields (0 unused): the task's own cost, estimate and
+		/// actual, and the custom dates.
+		/// </summary>
+		internal double[] Costs = new double[11];
+
+		internal double[] CostsEstimate = new double[11];
+
+		internal double[] CostsActual = new double[11];
+
+		internal DateTime[] Dates = new DateTime[11];
+
+		/// <summary>
+		/// Index 1..20 (0 unused).
+		/// </summary>
+		internal double[] Numbers = new double[21];
+
+		internal bool[] Flags = new bool[21];
+
+		internal double CostResource;
+
+		internal double CostResourceEstimate;
+
+		internal double CostResourceActual;
+
+		internal double CostResourceRemaining;
+
+		internal bool Overbooked;
+
+		internal bool Visible = true;
+
+		internal bool Collapsed;
+
+		internal bool PassTaskFilter = true;
+
+		internal bool PassServerTaskFilter = true;
+
+		internal bool PassResourceFilter = true;
+
+		internal bool PassServerResourceFilter = true;
+
+		internal int UIOrdinal;
+
+		internal int ProjectOrdinal;
+
+		internal TaskState(ProjectState project) : base(project, Base.TYPES.TASK_TASK)
+		{
+		}
+
+		internal override BaseState Snapshot()
+		{
+			TaskState copy = (TaskState)base.Snapshot();
+			copy.Children = new List<TaskState>(this.Children);
+			copy.Empty = (bool[])this.Empty.Clone();
+			copy.Costs = (double[])this.Costs.Clone();
+			copy.CostsEstimate = (double[])this.CostsEstimate.Clone();
+			copy.CostsActual = (double[])this.CostsActual.Clone();
+			copy.Dates = (DateTime[])this.Dates.Clone();
+			copy.Numbers = (double[])this.Numbers.Clone();
+			copy.Flags = (bool[])this.Flags.Clone();
+			return copy;
+		}
+
+		internal bool IsSummary
+		{
+			get { return this.Children.Count > 0; }
+		}
+
+		internal Task.TASKTYPES TaskType
+		{
+			get
+			{
+				if (this.IsSummary)
+				{
+					return Task.TASKTYPES.Summary;
+				}
+				return this.Milestone ? Task.TASKTYPES.Milestone : Task.TASKTYPES.Leaf;
+			}
+		}
+
+		internal TimeTableState TimeTable
+		{
+			get { return this.Project.FindTimeTable(this.TimeTableID); }
+		}
+
+		internal int IndentLevel
+		{
+			get
+			{
+				int level = 0;
+				for (TaskState parent = this.Parent; parent != null; parent = parent.Parent)
+				{
+					level++;
+				}
+				return level;
+			}
+		}
+
+		internal int Ordinal
+		{
+			get { return (this.Parent == null) ? 0 : this.Parent.Children.IndexOf(this); }
+		}
+
+		internal bool IsCompleted
+		{
+			get { return this.CompletedOn != DateTime.MinValue || this.DurationPercentComplete >= 100.0; }
+		}
+
+		internal bool IsAncestorOf(TaskState task)
+		{
+			for (TaskState parent = task.Parent; parent != null; parent = parent.Parent)
+			{
+				if (parent == this)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// The finish from the start and the duration, through the time table; a milestone
+		/// finishes when it starts.
+		/// </summary>
+		internal void ComputeFinish()
+		{
+			TimeTableState table = this.TimeTable;
+			this.Start = table.NextWorking(this.Start);
+			this.Finish = (this.Duration <= 0) ? this.Start : table.AsFinish(table.AddWorking(this.Start, this.Duration));
+		}
+
+		/// <summary>
+		/// The start from the finish and the duration.
+		/// </summary>
+		internal void ComputeStartFromFinish()
+		{
+			TimeTableState table = this.TimeTable;
+			this.Finish = table.AsFinish(this.Finish);
+			this.Start = (this.Duration <= 0) ? this.Finish : table.NextWorking(table.AddWorking(this.Finish, -this.Duration));
+		}
+
+		internal override Dictionary<string, string> Columns()
+		{
+			Dictionary<string, string> columns = base.Columns();
+			columns["ParentID"] = (this.Parent == null) ? "" : this.Parent.ID;
+			columns["Ordinal"] = this.Ordinal.ToString();
+			columns["DateStart"] = this.Start.ToString("s");
+			columns["DateFinish"] = this.Finish.ToString("s");
+			columns["Duration"] = this.Duration.ToString();
+			columns["Work"] = this.Work.ToString();
+			columns["TimeTableID"] = this.TimeTableID;
+			columns["Milestone"] = this.Milestone.ToString();
+			columns["DurationPercentComplete"] = this.DurationPercentComplete.ToString("R");
+			return columns;
+		}
+	}
+}
