@@ -95,6 +95,29 @@ namespace tdiproject
 			return (char*)buffer.ToPointer();
 		}
 
+		private Dictionary<string, IntPtr> m_dates;
+
+		/// <summary>
+		/// A date as a native date-time kept under a name until the item is freed (not valid for
+		/// DateTime.MinValue, the empty date).
+		/// </summary>
+		internal unsafe tdicore.ISODateTime* DateOut(string name, DateTime date)
+		{
+			if (this.m_dates == null)
+			{
+				this.m_dates = new Dictionary<string, IntPtr>();
+			}
+			IntPtr p;
+			if (!this.m_dates.TryGetValue(name, out p))
+			{
+				p = (IntPtr)Module1.New<tdicore.ISODateTime>(new tdicore.ISODateTimeState());
+				this.m_dates[name] = p;
+			}
+			tdicore.ISODateTimeState state = (date == DateTime.MinValue) ? new tdicore.ISODateTimeState() : tdicore.ISODateTimeState.FromDateTime(date);
+			Module1.Of<tdicore.ISODateTimeState>((void*)p).CopyFrom(state);
+			return (tdicore.ISODateTime*)p;
+		}
+
 		/// <summary>
 		/// A copy of the fields; lists are copied, the items they hold are shared.
 		/// </summary>
@@ -103,6 +126,7 @@ namespace tdiproject
 			BaseState copy = (BaseState)this.MemberwiseClone();
 			copy.Associations = new List<string>(this.Associations);
 			copy.m_buffers = null;
+			copy.m_dates = null;
 			return copy;
 		}
 
@@ -117,7 +141,7 @@ namespace tdiproject
 			{
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
 				{
-					if (field.Name == "m_buffers" || field.Name == "Self")
+					if (field.Name.StartsWith("m_") || field.Name == "Self")
 					{
 						continue;
 					}
@@ -135,7 +159,7 @@ namespace tdiproject
 			{
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
 				{
-					if (field.Name == "m_buffers" || field.Name == "Self")
+					if (field.Name.StartsWith("m_") || field.Name == "Self")
 					{
 						continue;
 					}
@@ -192,8 +216,16 @@ namespace tdiproject
 			this.BeenModified = true;
 		}
 
-		public virtual void Dispose()
+		public virtual unsafe void Dispose()
 		{
+			if (this.m_dates != null)
+			{
+				foreach (IntPtr p in this.m_dates.Values)
+				{
+					Module1.delete((void*)p);
+				}
+				this.m_dates = null;
+			}
 			if (this.m_buffers == null)
 			{
 				return;

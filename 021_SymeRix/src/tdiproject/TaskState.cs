@@ -185,6 +185,14 @@ namespace tdiproject
 			get { return this.CompletedOn != DateTime.MinValue || this.DurationPercentComplete >= 100.0; }
 		}
 
+		/// <summary>
+		/// The moment up to which the task is done: its start plus its actual duration.
+		/// </summary>
+		internal DateTime CompletedTo
+		{
+			get { return this.TimeTable.AddWorking(this.Start, this.DurationActual); }
+		}
+
 		internal bool IsAncestorOf(TaskState task)
 		{
 			for (TaskState parent = task.Parent; parent != null; parent = parent.Parent)

@@ -38,6 +38,40 @@ namespace tdiproject
 
 		internal double[] CostsActual = new double[11];
 
+		private System.Collections.Generic.Dictionary<string, System.IntPtr> m_strings;
+
+		/// <summary>
+		/// A text as a std::wstring kept under a name until the time sheet is freed.
+		/// </summary>
+		internal unsafe std.e* WString(string name, string text)
+		{
+			if (this.m_strings == null)
+			{
+				this.m_strings = new System.Collections.Generic.Dictionary<string, System.IntPtr>();
+			}
+			System.IntPtr p;
+			if (!this.m_strings.TryGetValue(name, out p))
+			{
+				p = (System.IntPtr)Module1.New<std.e>(new tdicore.StringState(text));
+				this.m_strings[name] = p;
+			}
+			Module1.Of<tdicore.StringState>((void*)p).Value = text;
+			return (std.e*)p;
+		}
+
+		public override unsafe void Dispose()
+		{
+			if (this.m_strings != null)
+			{
+				foreach (System.IntPtr p in this.m_strings.Values)
+				{
+					Module1.delete((void*)p);
+				}
+				this.m_strings = null;
+			}
+			base.Dispose();
+		}
+
 		internal TimeSheetState(ProjectState project) : base(project, Base.TYPES.TASK_TIMESHEET)
 		{
 		}
@@ -46,6 +80,7 @@ namespace tdiproject
 		{
 			TimeSheetState copy = (TimeSheetState)base.Snapshot();
 			copy.CostsActual = (double[])this.CostsActual.Clone();
+			copy.m_strings = null;
 			return copy;
 		}
 	}

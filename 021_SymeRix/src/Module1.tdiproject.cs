@@ -1,0 +1,51 @@
+using System;
+using tdiproject;
+
+/// <summary>
+/// The module functions over the common fields of every project item (tdiproject.Base): IDs,
+/// server and desktop identities, who created, changed and removed it, its name and notes.
+/// Texts are handed out as null-terminated buffers kept by the item.
+/// </summary>
+internal static unsafe partial class Module1
+{
+	private static BaseState B(tdiproject.Base* p)
+	{
+		return Module1.Of<BaseState>(p);
+	}
+
+	public static char* asw(char* p) { return p; }
+	public static char* abi(tdiproject.Base* p) { return B(p).Out("ID", B(p).ID); }
+	public static char* abj(tdiproject.Base* p) { return B(p).Out("CreatedBy", B(p).CreatedBy); }
+	public static char* abm(tdiproject.Base* p) { return B(p).Out("ModifiedBy", B(p).ModifiedBy); }
+	public static char* abp(tdiproject.Base* p) { return B(p).Out("RemovedBy", B(p).RemovedBy); }
+	public static bool abt(tdiproject.Base* p) { return B(p).DesktopID.Length > 0; }
+	public static char* abv(tdiproject.Base* p) { return B(p).Out("DesktopID", B(p).DesktopID); }
+	public static char* abx(tdiproject.Base* p) { return B(p).Out("DesktopURL", B(p).DesktopURL); }
+	public static bool aby(tdiproject.Base* p) { return B(p).ServerID.Length > 0; }
+	public static char* aca(tdiproject.Base* p) { return B(p).Out("ServerID", B(p).ServerID); }
+	public static char* acc(tdiproject.Base* p) { return B(p).Out("ServerURL", B(p).ServerURL); }
+	public static char* acd(tdiproject.Base* p) { return B(p).Out("DisplayName", B(p).DisplayName); }
+	public static char* acf(tdiproject.Base* p) { return B(p).Out("Notes", B(p).Notes); }
+	public static bool acj(tdiproject.Base* p) { return B(p).Associations.Count > 0; }
+
+	/// <summary>
+	/// Marks the item removed at the given time by the project's user.
+	/// </summary>
+	public static void abq(tdiproject.Base* p, tdicore.ISODateTime* pRemovedOn)
+	{
+		BaseState item = B(p);
+		item.RemovedOn = Module1.Of<tdicore.ISODateTimeState>(pRemovedOn).ToDateTime();
+		item.RemovedBy = item.Project.UserID;
+		item.Project.Remove(item);
+	}
+
+	/// <summary>
+	/// Stamps the item modified at the given time by the project's user.
+	/// </summary>
+	public static void aze(tdiproject.Base* p, tdicore.ISODateTime* pModifiedOn)
+	{
+		BaseState item = B(p);
+		item.ModifiedOn = Module1.Of<tdicore.ISODateTimeState>(pModifiedOn).ToDateTime();
+		item.ModifiedBy = item.Project.UserID;
+	}
+}
