@@ -97,6 +97,7 @@ namespace SymeRix
 		}
 		public virtual string UserID
 		{
+			set { unsafe { ((tdiproject.Project *) m_pProject)->put_UserID(value); } }
 			get
 			{
 				unsafe
@@ -108,6 +109,7 @@ namespace SymeRix
 		}
         public virtual SourceTypes SourceType
 		{
+			get { unsafe { return ((tdiproject.Project *) m_pProject)->get_SourceType(); } }
 			set
 			{
 				unsafe
@@ -118,6 +120,7 @@ namespace SymeRix
 		}
         public virtual ServerTypes ServerType
 		{
+			get { unsafe { return ((tdiproject.Project *) m_pProject)->get_ServerType(); } }
 			set
 			{
 				unsafe
@@ -142,6 +145,7 @@ namespace SymeRix
 		}
 		public virtual string ServerID
 		{
+			set { unsafe { ((tdiproject.Project *) m_pProject)->put_ServerID(value); } }
 			get
 			{
 				unsafe
@@ -184,6 +188,7 @@ namespace SymeRix
 		}
 		public virtual string ServerURL
 		{
+			set { unsafe { ((tdiproject.Project *) m_pProject)->put_ServerURL(value); } }
 			get
 			{
 				unsafe
@@ -195,6 +200,7 @@ namespace SymeRix
 		}
         public virtual DesktopTypes DesktopType
 		{
+			get { unsafe { return ((tdiproject.Project *) m_pProject)->get_DesktopType(); } }
 			set
 			{
 				unsafe
@@ -215,6 +221,7 @@ namespace SymeRix
 		}
 		public virtual string DesktopID
 		{
+			set { unsafe { ((tdiproject.Project *) m_pProject)->put_DesktopID(value); } }
 			get
 			{
 				unsafe
@@ -258,6 +265,7 @@ namespace SymeRix
 		}
 		public virtual string DesktopURL
 		{
+			set { unsafe { ((tdiproject.Project *) m_pProject)->put_DesktopURL(value); } }
 			get
 			{
 				unsafe
@@ -269,6 +277,7 @@ namespace SymeRix
 		}
         public virtual ReportTypes  ReportType
 		{
+			get { unsafe { return ((tdiproject.Project *) m_pProject)->get_ReportType(); } }
 			set
 			{
 				unsafe

@@ -78,6 +78,15 @@ namespace tdiproject
 		public CString get_ReportURL() { return this.Out("ReportURL", this.S.ReportURL); }
 		public CString get_LockedBy() { return this.Out("LockedBy", this.S.LockedBy); }
 		public CString get_TransactionName() { return this.Out("TransactionName", this.S.TransactionName); }
+		public void put_ServerID(string value) { this.S.ServerID = value ?? ""; }
+		public void put_ServerURL(string value) { this.S.ServerURL = value ?? ""; }
+		public void put_DesktopID(string value) { this.S.DesktopID = value ?? ""; }
+		public void put_DesktopURL(string value) { this.S.DesktopURL = value ?? ""; }
+		public void put_UserID(string value) { this.S.UserID = value ?? ""; }
+		public SourceTypes get_SourceType() { return (SourceTypes)this.S.SourceType; }
+		public ServerTypes get_ServerType() { return (ServerTypes)this.S.ServerType; }
+		public DesktopTypes get_DesktopType() { return (DesktopTypes)this.S.DesktopType; }
+		public ReportTypes get_ReportType() { return (ReportTypes)this.S.ReportType; }
 		public bool get_IsLocked() { return this.S.LockedBy.Length > 0; }
 		public bool get_HasTransaction() { return this.S.HasTransaction; }
 		public void put_SourceType(SourceTypes value) { this.S.SourceType = (int)value; }
@@ -428,6 +437,22 @@ namespace tdiproject
 		#endregion
 
 		#region Transactions
+		/// <summary>
+		/// A new, empty project: a root task and the five- and seven-day time tables.
+		/// </summary>
+		internal static Project* New()
+		{
+			ProjectState s = new ProjectState();
+			Project* p = Module1.New<Project>(s);
+			s.Self = (IntPtr)p;
+			return p;
+		}
+
+		internal Task* get_Root() { return (Task*)this.S.Root.Self; }
+		internal TimeTable* FindTimeTable(string id) { return (TimeTable*)this.S.FindTimeTable(id).Self; }
+		internal void OpenTransaction(string name) { this.S.OpenTransaction(name); }
+		internal void CommitTransaction(tdihistory.Transaction* pTransaction) { this.S.CommitTransaction(pTransaction); }
+
 		/// <summary>
 		/// Puts the project as it was after the transaction (redo).
 		/// </summary>

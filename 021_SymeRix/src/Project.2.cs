@@ -1,0 +1,249 @@
+namespace SymeRix
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Threading;
+
+    using MelmeVex;
+    using CymeRo;
+    using IxlaRen;
+
+    public partial class Project
+    {
+		/// <summary>
+		/// The transaction opened by OpenTransaction, until it is committed or aborted.
+		/// </summary>
+		unsafe tdihistory.Transaction*				m_pTransaction;
+
+		/// <summary>
+		/// A new, empty project: its root task, and the five-day and seven-day time tables, the
+		/// five-day one being the project's.
+		/// </summary>
+		public unsafe Project()
+		{
+			m_pProject = tdiproject.Project.New();
+			m_pTransactionMutex = new Mutex();
+			m_pTaskRoot = new Task(m_pProject->get_Root());
+			m_p5DayTimeTable = new TimeTable(m_pProject->FindTimeTable(tdiproject.ProjectState.FiveDayTimeTableID));
+			m_p7DayTimeTable = new TimeTable(m_pProject->FindTimeTable(tdiproject.ProjectState.SevenDayTimeTableID));
+			m_pTimeTable = m_p5DayTimeTable;
+		}
+
+		/// <summary>
+		/// Frees the native project with all its items.
+		/// </summary>
+		protected unsafe void MyDispose(bool isDisposing)
+		{
+			if (m_pTransaction != null)
+			{
+				tdihistory.Transaction_Delete(m_pTransaction);
+				m_pTransaction = null;
+			}
+			Module1.delete(m_pProject);
+			m_pProject = null;
+			if (m_pTransactionMutex != null)
+			{
+				m_pTransactionMutex.Close();
+				m_pTransactionMutex = null;
+			}
+		}
+
+		/// <summary>
+		/// Takes the transaction mutex (held until the commit or abort) and opens a transaction
+		/// under the name; false when the mutex cannot be taken.
+		/// </summary>
+		public virtual unsafe bool OpenTransaction(string pTransactionName)
+		{
+			if (!RequestTransactionMutex())
+			{
+				return false;
+			}
+			m_pTransaction = tdihistory.Transaction_New(pTransactionName);
+			m_pProject->OpenTransaction(pTransactionName);
+			FireOpenTransaction();
+			return true;
+		}
+
+		/// <summary>
+		/// Recomputes the project, records what changed in the transaction, tells the listeners
+		/// (a workspace keeps it in its history for undo) and releases the mutex.
+		/// </summary>
+		public virtual ValtaTix.Transaction CommitTransaction()
+		{
+			return commit(ValtaTix.Transaction.Operations.General);
+		}
+
+		/// <summary>
+		/// Commits the transaction of an undo, marked as such.
+		/// </summary>
+		public ValtaTix.Transaction CommitUndoTransaction()
+		{
+			return commit(ValtaTix.Transaction.Operations.Undo);
+		}
+
+		private unsafe ValtaTix.Transaction commit(ValtaTix.Transaction.Operations operation)
+		{
+			if (m_pTransaction == null)
+			{
+				return null;
+			}
+			m_pProject->CommitTransaction(m_pTransaction);
+			ValtaTix.Transaction pTransaction = new ValtaTix.Transaction(m_pTransaction);
+			// The wrapper owns the native transaction until a history takes it.
+			pTransaction.AttachRawPointer();
+			pTransaction.Operation = operation;
+			m_pTransaction = null;
+			FireCommitTransaction(pTransaction);
+			ReleaseTransactionMutex();
+			return pTransaction;
+		}
+
+		/// <summary>
+		/// The item with the ID, in the wrapper of its kind; null when there is none.
+		/// </summary>
+		public virtual unsafe IBase Find(string pID)
+		{
+			tdiproject.Base* pBase = tdiproject.NativeUtilities.FindTask(m_pProject, pID);
+			if (pBase == null)
+			{
+				return null;
+			}
+			switch (tdiproject.NativeUtilities.GetTaskType(pBase))
+			{
+			case tdiproject.Base.TYPES.TASK_TASK:
+				return new Task((tdiproject.Task*)pBase);
+			case tdiproject.Base.TYPES.TASK_RESOURCE:
+				return new Resource((tdiproject.Resource*)pBase);
+			case tdiproject.Base.TYPES.TASK_LINK:
+				return new Link((tdiproject.Link*)pBase);
+			case tdiproject.Base.TYPES.TASK_TIMETABLE:
+				return new TimeTable((tdiproject.TimeTable*)pBase);
+			case tdiproject.Base.TYPES.TASK_TIMESHEET:
+				return new TimeSheet((tdiproject.TimeSheet*)pBase);
+			default:
+				return new Meeting((tdiproject.Meeting*)pBase);
+			}
+		}
+
+		/// <summary>
+		/// The time table with the ID, else the project's own.
+		/// </summary>
+		public unsafe TimeTable FindTimeTable(string pID)
+		{
+			return new TimeTable(m_pProject->FindTimeTable(pID));
+		}
+
+		private unsafe tdiproject.ProjectState state
+		{
+			get { return Module1.Of<tdiproject.ProjectState>(m_pProject); }
+		}
+
+		/// <summary>
+		/// The tasks below the root, in outline order.
+		/// </summary>
+		public unsafe List<Task> Tasks
+		{
+			get
+			{
+				List<Task> tasks = new List<Task>();
+				foreach (tdiproject.TaskState task in state.Outline())
+				{
+					if (task != state.Root)
+					{
+						tasks.Add(new Task((tdiproject.Task*)task.Self));
+					}
+				}
+				return tasks;
+			}
+		}
+
+		public unsafe List<Resource> Resources
+		{
+			get
+			{
+				List<Resource> resources = new List<Resource>();
+				foreach (tdiproject.ResourceState resource in state.Resources)
+				{
+					resources.Add(new Resource((tdiproject.Resource*)resource.Self));
+				}
+				return resources;
+			}
+		}
+
+		public virtual Hashtable CreatedIDs
+		{
+			get { return toTable(state.CreatedIDs); }
+		}
+
+		public virtual Hashtable RemovedIDs
+		{
+			get { return toTable(state.RemovedIDs); }
+		}
+
+		private static Hashtable toTable(List<string> ids)
+		{
+			Hashtable table = new Hashtable();
+			foreach (string id in ids)
+			{
+				table[id] = id;
+			}
+			return table;
+		}
+
+		/// <summary>
+		/// Renames an item; false when no item has the old ID or one already has the new.
+		/// </summary>
+		public virtual bool ChangeID(string pFromID, string pToID)
+		{
+			tdiproject.BaseState item = state.Find(pFromID);
+			if (item == null || state.Find(pToID) != null)
+			{
+				return false;
+			}
+			item.ID = pToID;
+			return true;
+		}
+
+		/// <summary>
+		/// Gives the resource of the user the role; false when the user has none here.
+		/// </summary>
+		public virtual bool ChangeUserRole(string pUserID, int role)
+		{
+			foreach (tdiproject.ResourceState resource in state.Resources)
+			{
+				if (resource.ID == pUserID)
+				{
+					resource.Role = (tdiproject.Resource.RESOURCETYPES)role;
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// The project's own record: that of its root task.
+		/// </summary>
+		public virtual unsafe Record ToRecord()
+		{
+			tdipresto.Record* pRecord = tdiproject.ProjectState.ToRecord(state.Root);
+			Record record = new Record(pRecord);
+			return record;
+		}
+
+		/// <summary>
+		/// Every live item as a record, in a set of the project schema under the project's ID.
+		/// </summary>
+		public virtual unsafe RecordSet ToRecordSet()
+		{
+			RecordSet recordSet = new RecordSet(SchemaID, ID);
+			foreach (tdiproject.BaseState item in state.Items)
+			{
+				tdipresto.Record* pRecord = tdiproject.ProjectState.ToRecord(item);
+				recordSet.AddRecord(new Record(pRecord));
+				Module1.tdipresto_Record_Dtor(pRecord, 1u);
+			}
+			return recordSet;
+		}
+    }
+}

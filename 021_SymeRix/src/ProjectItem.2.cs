@@ -1,0 +1,64 @@
+using System;
+using MelmeVex;
+
+namespace SymeRix
+{
+	public partial class ProjectItem
+	{
+		/// <summary>
+		/// Releases the item. The wrapper never owns the native item, so it only lets go of the
+		/// pointer; the derived classes drop their own fields first.
+		/// </summary>
+		protected virtual unsafe void MyDispose(bool isDisposing)
+		{
+			m_pBase = null;
+		}
+
+		/// <summary>
+		/// Whether the current user has read the item since it last changed.
+		/// </summary>
+		virtual unsafe public bool IsRead
+		{
+			get { return Module1.Of<tdiproject.BaseState>(m_pBase).IsRead; }
+			set { Module1.Of<tdiproject.BaseState>(m_pBase).IsRead = value; }
+		}
+
+		/// <summary>
+		/// When the item was last changed.
+		/// </summary>
+		virtual unsafe public ISODateTime ModifiedOn
+		{
+			get
+			{
+				tdiproject.BaseState item = Module1.Of<tdiproject.BaseState>(m_pBase);
+				return new ISODateTime(item.DateOut("ModifiedOn", item.ModifiedOn));
+			}
+		}
+
+		/// <summary>
+		/// Stamps the item changed by the given user at the given time.
+		/// </summary>
+		virtual unsafe public void TimeStamp(string pModifiedBy, ISODateTime pModifiedOn)
+		{
+			tdiproject.BaseState item = Module1.Of<tdiproject.BaseState>(m_pBase);
+			item.ModifiedBy = pModifiedBy ?? "";
+			item.ModifiedOn = pModifiedOn.ToDateTime();
+		}
+
+		/// <summary>
+		/// Stamps the item as the two-argument form; the column ID names no separate stamp here.
+		/// </summary>
+		virtual public void TimeStamp(string pModifiedBy, ISODateTime pModifiedOn, string pID)
+		{
+			TimeStamp(pModifiedBy, pModifiedOn);
+		}
+
+		/// <summary>
+		/// Commits the item's changes: it is stamped as changed by the user then.
+		/// </summary>
+		virtual public void Commit(string pModifiedBy, ISODateTime pModifiedOn)
+		{
+			TimeStamp(pModifiedBy, pModifiedOn);
+		}
+	}
+}
