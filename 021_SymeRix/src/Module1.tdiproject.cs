@@ -29,6 +29,14 @@ internal static unsafe partial class Module1
 	public static bool acj(tdiproject.Base* p) { return B(p).Associations.Count > 0; }
 
 	/// <summary>
+	/// The setters of the texts: the item is stamped changed by the project's user.
+	/// </summary>
+	internal static void tdiproject_Base_SetDisplayName(tdiproject.Base* p, string value) { B(p).DisplayName = value ?? ""; B(p).Touch(); }
+	internal static void tdiproject_Base_SetNotes(tdiproject.Base* p, string value) { B(p).Notes = value ?? ""; B(p).Touch(); }
+	internal static void tdiproject_Base_SetServerURL(tdiproject.Base* p, string value) { B(p).ServerURL = value ?? ""; B(p).Touch(); }
+	internal static void tdiproject_Base_SetDesktopURL(tdiproject.Base* p, string value) { B(p).DesktopURL = value ?? ""; B(p).Touch(); }
+
+	/// <summary>
 	/// Marks the item removed at the given time by the project's user.
 	/// </summary>
 	public static void abq(tdiproject.Base* p, tdicore.ISODateTime* pRemovedOn)

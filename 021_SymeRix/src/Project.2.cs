@@ -3,6 +3,7 @@ namespace SymeRix
     using System;
     using System.Collections;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Threading;
 
     using MelmeVex;
@@ -134,6 +135,14 @@ namespace SymeRix
 			return new TimeTable(m_pProject->FindTimeTable(pID));
 		}
 
+		/// <summary>
+		/// The name of the culture the project is shown in.
+		/// </summary>
+		public virtual unsafe string CultureID
+		{
+			get { return new string(m_pProject->get_CultureID()); }
+		}
+
 		private unsafe tdiproject.ProjectState state
 		{
 			get { return Module1.Of<tdiproject.ProjectState>(m_pProject); }
@@ -169,6 +178,23 @@ namespace SymeRix
 				}
 				return resources;
 			}
+		}
+
+		/// <summary>
+		/// The time sheets the resource reported.
+		/// </summary>
+		public unsafe List<TimeSheet> FindTimeSheetsForResource(Resource pResource)
+		{
+			List<TimeSheet> timeSheets = new List<TimeSheet>();
+			tdiproject.BaseState resource = Module1.Of<tdiproject.BaseState>(pResource.GetRawPointer());
+			foreach (tdiproject.TimeSheetState timeSheet in state.Items.OfType<tdiproject.TimeSheetState>())
+			{
+				if (timeSheet.Resource == resource)
+				{
+					timeSheets.Add(new TimeSheet((tdiproject.TimeSheet*)timeSheet.Self));
+				}
+			}
+			return timeSheets;
 		}
 
 		public virtual Hashtable CreatedIDs

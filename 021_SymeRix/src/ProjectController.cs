@@ -472,7 +472,7 @@ namespace SymeRix {
             }
 
             pResource.DisplayName = pDisplayName;
-            pResource.DisplayInitials = Utilities.ComputeDisplayInitials(pDisplayName);
+            pResource.DisplayInitials = IxlaRen.Utilities.ComputeDisplayInitials(pDisplayName);
 
             if (openedTransaction) {
                 pProject.CommitTransaction();
@@ -1706,9 +1706,9 @@ namespace SymeRix {
             pResource = null;
             
             projectRole = Resource.ROLES.Guest;
-            if (pMember.Role == Member.ROLES.ROLE_OWNER) {
+            if (pMember.Role == Member.ROLES.Manager) {
                 projectRole = Resource.ROLES.Manager;
-            } else if (pMember.Role == Member.ROLES.ROLE_MEMBER) {
+            } else if (pMember.Role == Member.ROLES.Member) {
                 projectRole = Resource.ROLES.Member;
             }
             

@@ -15,6 +15,23 @@ namespace SymeRix
 		}
 
 		/// <summary>
+		/// A copy of a null-terminated text the engine hands out.
+		/// </summary>
+		protected static unsafe string MarshalString(char* p)
+		{
+			return new string(p);
+		}
+
+		/// <summary>
+		/// The IDs of the items of other models (hyperlinks, discussions, documents) associated
+		/// with this item, as a copy.
+		/// </summary>
+		public unsafe System.Collections.ArrayList AssociationIDs
+		{
+			get { return new System.Collections.ArrayList(Module1.Of<tdiproject.BaseState>(m_pBase).Associations); }
+		}
+
+		/// <summary>
 		/// Whether the current user has read the item since it last changed.
 		/// </summary>
 		virtual unsafe public bool IsRead

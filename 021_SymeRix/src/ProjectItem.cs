@@ -92,6 +92,7 @@ namespace SymeRix
 		virtual unsafe public string ServerURL
 		{
 			get { return new string(Module1.asw(Module1.acc(m_pBase))); }
+			set { Module1.tdiproject_Base_SetServerURL(m_pBase, value); }
 		}
 
 		/// <summary>
@@ -121,6 +122,7 @@ namespace SymeRix
 		virtual unsafe public string DesktopURL
 		{
 			get { return new string(Module1.asw(Module1.abx(m_pBase))); }
+			set { Module1.tdiproject_Base_SetDesktopURL(m_pBase, value); }
 		}
 
 		/// <summary>
@@ -244,6 +246,7 @@ namespace SymeRix
 		virtual unsafe public string DisplayName
 		{
 			get { return new string(Module1.asw(Module1.acd(m_pBase))); }
+			set { Module1.tdiproject_Base_SetDisplayName(m_pBase, value); }
 		}
 
 		/// <summary>
@@ -253,6 +256,7 @@ namespace SymeRix
 		virtual unsafe public string Notes
 		{
 			get { return new string(Module1.asw(Module1.acf(m_pBase))); }
+			set { Module1.tdiproject_Base_SetNotes(m_pBase, value); }
 		}
 
 		#endregion Public Properties

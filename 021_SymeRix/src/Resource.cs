@@ -321,7 +321,7 @@ namespace SymeRix
 		}
 
 	}
-	public class Link : ProjectItem
+	public partial class Link : ProjectItem
 	{
 
 		#region Types Enumeration - LINKTYPES
@@ -440,20 +440,24 @@ namespace SymeRix
 		}
 		public unsafe Duration Work
 		{
+			get { m_pWork = new Duration(m_pLink->GetWork(), Duration.DISPLAYFORMAT.Hours); return m_pWork; }
 			// A null Duration throws here. The same holds for the other Work setters and for the
 			// Duration arguments of the methods below.
 			set { m_pLink->SetWork(value.GetRawPointer()); }
 		}
 		public unsafe Duration WorkEstimate
 		{
+			get { m_pWorkEstimate = new Duration(m_pLink->GetWorkEstimate(), Duration.DISPLAYFORMAT.Hours); return m_pWorkEstimate; }
 			set { m_pLink->SetWorkEstimate(value.GetRawPointer()); }
 		}
 		public unsafe Duration WorkActual
 		{
+			get { m_pWorkActual = new Duration(m_pLink->GetWorkActual(), Duration.DISPLAYFORMAT.Hours); return m_pWorkActual; }
 			set { m_pLink->SetWorkActual(value.GetRawPointer()); }
 		}
 		public unsafe Duration WorkRemaining
 		{
+			get { m_pWorkRemaining = new Duration(m_pLink->GetWorkRemaining(), Duration.DISPLAYFORMAT.Hours); return m_pWorkRemaining; }
 			set { m_pLink->SetWorkRemaining(value.GetRawPointer()); }
 		}
 		public unsafe double Cost
@@ -696,7 +700,8 @@ namespace SymeRix
 			try
 			{
 				m_pLink = pLink;
-				// These Durations are created but never passed to the native link by this class.
+				// These Durations are never passed to the native link; the Work getters replace them
+				// with what the link holds.
 				m_pLag = new Duration();
 				m_pWork = new Duration();
 				m_pWorkEstimate = new Duration();

@@ -76,6 +76,16 @@ internal static unsafe class TDINETModel
 	internal static int Timetable_getShift2Start(tdiproject.TimeTable* p) { return T(p).Shift2Start; }
 	internal static int Timetable_getShift2Finish(tdiproject.TimeTable* p) { return T(p).Shift2Finish; }
 
+	internal static int Timetable_getWorkingDurationPerDay(tdiproject.TimeTable* p) { return T(p).WorkingPerDay; }
+
+	/// <summary>
+	/// The working seconds from one moment to another, negative when the second is earlier.
+	/// </summary>
+	internal static int Timetable_computeDuration(tdiproject.TimeTable* p, tdicore.ISODateTime* pFrom, tdicore.ISODateTime* pTo)
+	{
+		return T(p).WorkingBetween(D(pFrom), D(pTo));
+	}
+
 	/// <summary>
 	/// The day of the given date-time is no longer worked.
 	/// </summary>

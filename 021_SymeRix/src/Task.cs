@@ -11,7 +11,7 @@ namespace SymeRix {
     /// The native task is reached through m_pTask, which is set in the constructor and cleared on
     /// dispose.
     /// </summary>
-    public class Task :
+    public partial class Task :
         ProjectItem,
         IDisposable {
         /// <summary>
@@ -299,6 +299,11 @@ namespace SymeRix {
             }
 
         unsafe public ISODateTime DateStart {
+            get {
+                m_pDateStart							    = new ISODateTime (tddll.belrolio_TaskGetDateStart (m_pTask));
+
+                return m_pDateStart;
+                }
             set {
                 // The wrapper's native date is passed by pointer. A null value throws before the
                 // engine is called.
@@ -345,6 +350,11 @@ namespace SymeRix {
             }
 
         unsafe public ISODateTime DateFinish {
+            get {
+                m_pDateFinish							    = new ISODateTime (tddll.belrolio_TaskGetDateFinish (m_pTask));
+
+                return m_pDateFinish;
+                }
             set {
                 tddll.belrolio_TaskSetDateFinish (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
                 }
@@ -379,6 +389,11 @@ namespace SymeRix {
             }
 
         unsafe public Duration DurationEstimate {
+            get {
+                m_pDurationEstimate							    = new Duration (tddll.belrolio_TaskGetDurationEstimate (m_pTask), (Duration.DISPLAYFORMAT) tddll.belrolio_TaskGetDurationFormat (m_pTask));
+
+                return m_pDurationEstimate;
+                }
             set {
                 // A null duration throws here. The engine receives only a pointer to the wrapper's
                 // native duration.
@@ -387,12 +402,22 @@ namespace SymeRix {
             }
 
         unsafe public Duration DurationActual {
+            get {
+                m_pDurationActual							    = new Duration (tddll.belrolio_TaskGetDurationActual (m_pTask), (Duration.DISPLAYFORMAT) tddll.belrolio_TaskGetDurationFormat (m_pTask));
+
+                return m_pDurationActual;
+                }
             set {
                 tddll.belrolio_TaskSetDurationActual (m_pTask, (tdicore.Duration*) value.GetRawPointer ());
                 }
             }
 
         unsafe public Duration DurationRemaining {
+            get {
+                m_pDurationRemaining							    = new Duration (tddll.belrolio_TaskGetDurationRemaining (m_pTask), (Duration.DISPLAYFORMAT) tddll.belrolio_TaskGetDurationFormat (m_pTask));
+
+                return m_pDurationRemaining;
+                }
             set {
                 tddll.belrolio_TaskSetDurationRemaining (m_pTask, (tdicore.Duration*) value.GetRawPointer ());
                 }
@@ -491,30 +516,55 @@ namespace SymeRix {
             }
 
         unsafe public Duration Duration {
+            get {
+                m_pDuration							    = new Duration (tddll.belrolio_TaskGetDuration (m_pTask), (Duration.DISPLAYFORMAT) tddll.belrolio_TaskGetDurationFormat (m_pTask));
+
+                return m_pDuration;
+                }
             set {
                 tddll.belrolio_TaskSetDuration (m_pTask, (tdicore.Duration*) value.GetRawPointer ());
                 }
             }
 
         unsafe public Duration Work {
+            get {
+                m_pWork							    = new Duration (tddll.belrolio_TaskGetWork (m_pTask), Duration.DISPLAYFORMAT.Hours);
+
+                return m_pWork;
+                }
             set {
                 tddll.belrolio_TaskSetWork (m_pTask, (tdicore.Duration*) value.GetRawPointer ());
                 }
             }
 
         unsafe public Duration WorkEstimate {
+            get {
+                m_pWorkEstimate							    = new Duration (tddll.belrolio_TaskGetWorkEstimate (m_pTask), Duration.DISPLAYFORMAT.Hours);
+
+                return m_pWorkEstimate;
+                }
             set {
                 tddll.belrolio_TaskSetWorkEstimate (m_pTask, (tdicore.Duration*) value.GetRawPointer ());
                 }
             }
 
         unsafe public Duration WorkActual {
+            get {
+                m_pWorkActual							    = new Duration (tddll.belrolio_TaskGetWorkActual (m_pTask), Duration.DISPLAYFORMAT.Hours);
+
+                return m_pWorkActual;
+                }
             set {
                 tddll.belrolio_TaskSetWorkActual (m_pTask, (tdicore.Duration*) value.GetRawPointer ());
                 }
             }
 
         unsafe public Duration WorkRemaining {
+            get {
+                m_pWorkRemaining							    = new Duration (tddll.belrolio_TaskGetWorkRemaining (m_pTask), Duration.DISPLAYFORMAT.Hours);
+
+                return m_pWorkRemaining;
+                }
             set {
                 tddll.belrolio_TaskSetWorkRemaining (m_pTask, (tdicore.Duration*) value.GetRawPointer ());
                 }

@@ -12,7 +12,7 @@ namespace SymeRix
     /// Managed view over a native timesheet entry. Every accessor reads or writes through
     /// m_pTimeSheet, so none of them may be used after disposal clears it.
     /// </summary>
-    public class TimeSheet : ProjectItem
+    public partial class TimeSheet : ProjectItem
     {
         #region Member Data
 
@@ -171,11 +171,16 @@ namespace SymeRix
         }
 
         /// <summary>
-        /// Write-only: it passes value's raw pointer to setHoursScheduled, so value must not be
-        /// null or disposed when assigned.
+        /// The setter passes value's raw pointer to setHoursScheduled, so value must not be null
+        /// or disposed when assigned.
         /// </summary>
         unsafe public Duration Hours 
         {
+            get
+            {
+                m_pHours = new Duration(tdiproject.TimeSheet.getHours(m_pTimeSheet), Duration.DISPLAYFORMAT.Hours);
+                return m_pHours;
+            }
             set
             {
                 tdiproject.TimeSheet.setHoursScheduled(m_pTimeSheet, (tdicore.Duration*)value.GetRawPointer());

@@ -4,7 +4,7 @@ using MeldaNo;
 
 namespace SymeRix
 {
-	public class TimeTable : ProjectItem
+	public partial class TimeTable : ProjectItem
 	{
 		 /// <summary>
 		 /// These values are fixed numbers rather than declaration order, so reordering members
@@ -183,6 +183,7 @@ namespace SymeRix
 		public unsafe void SetTo(tdiproject.TimeTable * pTimeTable)
 		{
 			m_pTimeTable=pTimeTable;
+			m_pBase=(tdiproject.Base*)pTimeTable;
 			initialize();
 		}
 

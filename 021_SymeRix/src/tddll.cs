@@ -282,13 +282,17 @@ internal static unsafe class tddll
 	}
 
 	/// <summary>
-	/// The duration grows by a working duration (never below zero); the finish follows.
+	/// The duration grows by a working duration (never below zero); the finish follows. The
+	/// delta's display format becomes the task's, unless it has none.
 	/// </summary>
 	public static void belrolio_TaskChangeDuration(tdiproject.Task* p, tdicore.Duration* pDelta)
 	{
 		TaskState task = S(p);
 		task.Duration = Math.Max(0, task.Duration + Seconds(pDelta));
-		task.DurationFormat = Module1.Of<tdicore.DurationState>(pDelta).Format;
+		if (Module1.Of<tdicore.DurationState>(pDelta).Format != tdicore.Duration.FORMATS.NoFormat)
+		{
+			task.DurationFormat = Module1.Of<tdicore.DurationState>(pDelta).Format;
+		}
 		task.Empty[0] = false;
 		task.ComputeFinish();
 		Changed(p);
@@ -445,6 +449,28 @@ internal static unsafe class tddll
 			task.CompletedBy = task.Project.UserID;
 		}
 		Changed(p);
+	}
+
+	/// <summary>
+	/// As setting the percent complete, the change stamped with the given user, who also
+	/// completes the task at 100 %.
+	/// </summary>
+	internal static void belrolio_TaskChangeDurationPercentComplete(tdiproject.Task* p, double percent, string pUserID)
+	{
+		TaskState task = S(p);
+		bool wasCompleted = task.CompletedOn != DateTime.MinValue;
+		belrolio_TaskSetDurationPercentComplete(p, percent);
+		if (!wasCompleted && task.CompletedOn != DateTime.MinValue)
+		{
+			task.CompletedBy = pUserID ?? "";
+		}
+		task.ModifiedBy = pUserID ?? "";
+	}
+
+	internal static void belrolio_TaskChangeWorkPercentComplete(tdiproject.Task* p, double percent, string pUserID)
+	{
+		belrolio_TaskSetWorkPercentComplete(p, percent);
+		S(p).ModifiedBy = pUserID ?? "";
 	}
 
 	public static void belrolio_TaskSetWorkPercentComplete(tdiproject.Task* p, double percent)

@@ -95,6 +95,10 @@ namespace tdiproject
 			s.Project.ComputeAll();
 		}
 
+		public int GetWork() { return this.S.Work; }
+		public int GetWorkEstimate() { return this.S.WorkEstimate; }
+		public int GetWorkActual() { return this.S.WorkActual; }
+		public int GetWorkRemaining() { return this.S.WorkRemaining; }
 		public void SetWorkEstimate(tdicore.Duration* pWork) { this.S.WorkEstimate = seconds(pWork); this.S.Touch(); this.S.Project.ComputeCost(); }
 		public void SetWorkActual(tdicore.Duration* pWork) { this.S.WorkActual = seconds(pWork); this.S.Touch(); this.S.Project.ComputeAll(); }
 		public void SetWorkRemaining(tdicore.Duration* pWork) { this.S.WorkRemaining = seconds(pWork); this.S.Touch(); }

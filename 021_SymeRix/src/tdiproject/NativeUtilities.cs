@@ -104,6 +104,14 @@ namespace tdiproject
 		}
 
 		/// <summary>
+		/// Recomputes the whole project from its tasks: outline, schedule, work, costs, status.
+		/// </summary>
+		public static void ComputeProjectByTask(Project* pProject)
+		{
+			Module1.Of<ProjectState>(pProject).ComputeAll();
+		}
+
+		/// <summary>
 		/// A task without an ID gets a new one.
 		/// </summary>
 		public static void CreateID(Task* pTask)
@@ -149,6 +157,84 @@ namespace tdiproject
 		public static void SetTimeTable(Project* pProject, TimeTable* pTimeTable)
 		{
 			((Project*)pProject)->ChangeTimeTable(pTimeTable);
+		}
+
+		/// <summary>
+		/// Gives the task and the tasks below it the time table; their dates follow.
+		/// </summary>
+		public static void SetTimeTable(Task* pTask, TimeTable* pTimeTable)
+		{
+			TaskState task = T(pTask);
+			string id = Module1.Of<TimeTableState>(pTimeTable).ID;
+			foreach (TaskState t in task.Project.Lineage(task).OfType<TaskState>())
+			{
+				t.TimeTableID = id;
+				t.ComputeFinish();
+				t.Touch();
+			}
+			task.Project.ComputeAll();
+		}
+
+		/// <summary>
+		/// A new resource with the ID (a new one when none is given), or the resource that already
+		/// has it, with the given e-mail, time table and server and desktop IDs.
+		/// </summary>
+		public static Resource* CreateResource(Project* pProject, string id, string timeTableID, string email, string serverID, string desktopID)
+		{
+			ProjectState project = Module1.Of<ProjectState>(pProject);
+			ResourceState resource = project.Find(id) as ResourceState;
+			if (resource == null)
+			{
+				resource = (ResourceState)project.Adopt(new ResourceState(project), id);
+			}
+			resource.TimeTableID = timeTableID ?? "";
+			resource.Email = email ?? "";
+			resource.ServerID = serverID ?? "";
+			resource.DesktopID = desktopID ?? "";
+			resource.Touch();
+			return (Resource*)resource.Self;
+		}
+
+		/// <summary>
+		/// Removes an item with what hangs on it (see ProjectState.Remove) and reschedules.
+		/// </summary>
+		public static void RemoveItem(Project* pProject, Base* pItem)
+		{
+			ProjectState project = Module1.Of<ProjectState>(pProject);
+			project.Remove(Module1.Of<BaseState>(pItem));
+			project.ComputeAll();
+		}
+
+		/// <summary>
+		/// Adds copies of the items of a record set under the parent at the ordinal (-1 last).
+		/// </summary>
+		public static void AddRecordSet(Project* pProject, Task* pParent, int ordinal, tdipresto.RecordSet* pRecordSet)
+		{
+			Module1.Of<ProjectState>(pProject).AddRecordSet(pRecordSet, T(pParent), ordinal);
+		}
+
+		public static void AddAssociation(Base* pItem, string id)
+		{
+			BaseState item = Module1.Of<BaseState>(pItem);
+			if (!item.Associations.Contains(id))
+			{
+				item.Associations.Add(id);
+				item.Touch();
+			}
+		}
+
+		public static void RemoveAssociation(Base* pItem, string id)
+		{
+			BaseState item = Module1.Of<BaseState>(pItem);
+			if (item.Associations.Remove(id))
+			{
+				item.Touch();
+			}
+		}
+
+		public static void ComputeOverbookedTasksAndResources(System.Collections.Generic.List<IntPtr> pProjects)
+		{
+			ProjectState.ComputeOverbookedTasksAndResources(pProjects.Select(p => Module1.Of<ProjectState>((void*)p)).ToList());
 		}
 
 		public static void SetResource(TimeSheet* pTimeSheet, Base* pResource) { Module1.Of<TimeSheetState>(pTimeSheet).Resource = Module1.Of<BaseState>(pResource); }
@@ -324,9 +410,9 @@ namespace tdiproject
 				}
 				foreach (LinkState assignment in project.Assignments(task))
 				{
-					assignment.WorkActual = sheets.Where(s => s.Resource == assignment.Source).Sum(s => s.HoursReported);
+					assignment.WorkActual = sheets.Where(s => s.Resource == assignment.Source).Sum(s => s.Hours);
 				}
-				task.WorkActual = sheets.Sum(s => s.HoursReported);
+				task.WorkActual = sheets.Sum(s => s.Hours);
 				for (int i = 1; i <= 10; i++)
 				{
 					task.CostsActual[i] = sheets.Sum(s => s.CostsActual[i]);

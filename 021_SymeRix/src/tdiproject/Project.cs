@@ -67,6 +67,7 @@ namespace tdiproject
 
 		#region Properties
 		public CString get_ID() { return this.Out("ID", this.S.ID); }
+		public CString get_CultureID() { return this.Out("CultureID", this.S.CultureID); }
 		public CString get_UserID() { return this.Out("UserID", this.S.UserID); }
 		public CString get_ServerID() { return this.Out("ServerID", this.S.ServerID); }
 		public CString get_ServerScopeID() { return this.Out("ServerScopeID", this.S.ServerScopeID); }

@@ -22,6 +22,11 @@ namespace tdiproject
 
 		internal string UserID = "";
 
+		/// <summary>
+		/// The culture the project's numbers, dates and costs are shown in: the one it was made in.
+		/// </summary>
+		internal string CultureID = System.Globalization.CultureInfo.CurrentCulture.Name;
+
 		internal string ServerID = "", ServerScopeID = "", ServerURL = "", DesktopID = "", DesktopScopeID = "", DesktopURL = "", ReportID = "", ReportURL = "", LockedBy = "";
 
 		internal int SourceType, ServerType, DesktopType, ReportType;
@@ -209,6 +214,18 @@ namespace tdiproject
 			{
 				this.walk(child, list);
 			}
+		}
+
+		/// <summary>
+		/// A task, the tasks below it in outline order, and the dependencies between them.
+		/// </summary>
+		internal List<BaseState> Lineage(TaskState task)
+		{
+			List<TaskState> tasks = new List<TaskState>();
+			this.walk(task, tasks);
+			List<BaseState> items = new List<BaseState>(tasks);
+			items.AddRange(this.Links.Where(l => l.IsDependency && l.IsLive && tasks.Contains(l.Source as TaskState) && tasks.Contains(l.Sink as TaskState)));
+			return items;
 		}
 
 		internal IEnumerable<LinkState> Predecessors(TaskState task)
@@ -572,18 +589,34 @@ namespace tdiproject
 		/// </summary>
 		internal void ComputeOverbookedTasksAndResources()
 		{
-			this.ClearOverbookedTasksAndResources();
-			foreach (ResourceState resource in this.Resources)
+			ProjectState.ComputeOverbookedTasksAndResources(new List<ProjectState> { this });
+		}
+
+		/// <summary>
+		/// As above over several projects together: a resource is known by its ID in each, and
+		/// its assignments in all of them count.
+		/// </summary>
+		internal static void ComputeOverbookedTasksAndResources(List<ProjectState> projects)
+		{
+			foreach (ProjectState project in projects)
 			{
-				List<LinkState> assignments = this.Links.Where(l => l.IsAssignment && l.IsLive && l.Source == resource && !((TaskState)l.Sink).IsSummary).ToList();
+				project.ClearOverbookedTasksAndResources();
+			}
+			foreach (IGrouping<string, ResourceState> resources in projects.SelectMany(p => p.Resources).GroupBy(r => r.ID))
+			{
+				List<LinkState> assignments = projects.SelectMany(p => p.Links).Where(l => l.IsAssignment && l.IsLive && resources.Contains(l.Source) && !((TaskState)l.Sink).IsSummary).ToList();
+				double effort = resources.First().LevelOfEffort;
 				foreach (LinkState a in assignments)
 				{
 					TaskState task = (TaskState)a.Sink;
-					double units = assignments.Where(b => ((TaskState)b.Sink).Start <= task.Start && task.Start < ((TaskState)b.Sink).Finish || b == a).Sum(b => b.Units);
-					if (units > resource.LevelOfEffort + 1e-9)
+					List<LinkState> running = assignments.Where(b => ((TaskState)b.Sink).Start <= task.Start && task.Start < ((TaskState)b.Sink).Finish || b == a).ToList();
+					if (running.Sum(b => b.Units) > effort + 1e-9)
 					{
-						resource.Overbooked = true;
-						foreach (LinkState b in assignments.Where(b => ((TaskState)b.Sink).Start <= task.Start && task.Start < ((TaskState)b.Sink).Finish || b == a))
+						foreach (ResourceState resource in resources)
+						{
+							resource.Overbooked = true;
+						}
+						foreach (LinkState b in running)
 						{
 							((TaskState)b.Sink).Overbooked = true;
 						}
@@ -695,6 +728,31 @@ namespace tdiproject
 				sheet.Resource = to(sheet.Resource);
 				sheet.Task = to(sheet.Task);
 			}
+		}
+
+		/// <summary>
+		/// Adds copies of the items of a record set (a task's lineage, as ToRecord writes them)
+		/// with new IDs: the tasks whose parent is not in the set go under the parent, from the
+		/// ordinal on (-1: last), the others keep their places below them.
+		/// </summary>
+		internal void AddRecordSet(tdipresto.RecordSet* pRecordSet, TaskState parent, int ordinal)
+		{
+			using (ProjectState other = new ProjectState())
+			{
+				other.FromRecordSet(pRecordSet);
+				List<string> before = this.Root.Children.Select(t => t.ID).ToList();
+				this.Import(other, false);
+				List<TaskState> added = this.Root.Children.Where(t => !before.Contains(t.ID)).ToList();
+				if (ordinal < 0)
+				{
+					ordinal = parent.Children.Count;
+				}
+				foreach (TaskState task in added)
+				{
+					this.Move(task, parent, ordinal++);
+				}
+			}
+			this.ComputeAll();
 		}
 
 		/// <summary>

@@ -56,6 +56,8 @@ namespace tdiproject
 		}
 
 		public char* GetEmail() { ResourceState s = this.S; return s.Out("Email", s.Email); }
+		public char* GetInitials() { ResourceState s = this.S; return s.Out("Initials", s.Initials); }
+		public void SetInitials(string initials) { this.S.Initials = initials ?? ""; this.S.Touch(); }
 		public char* GetTimeTableID() { ResourceState s = this.S; return s.Out("TimeTableID", s.TimeTableID); }
 		public RESOURCETYPES GetRole() { return this.S.Role; }
 		public void SetRole(RESOURCETYPES role) { this.S.Role = role; this.S.Touch(); }

@@ -16,13 +16,51 @@ namespace tdiproject
 		public static bool isApproved(TimeSheet* p) { return Module1.Of<TimeSheetState>(p).Approved; }
 
 		/// <summary>
-		/// The hours the task was scheduled for in the time sheet's period.
+		/// The hours worked on the task in the time sheet's period.
 		/// </summary>
 		public static void setHoursScheduled(TimeSheet* p, tdicore.Duration* pDuration)
 		{
 			TimeSheetState s = Module1.Of<TimeSheetState>(p);
-			s.HoursScheduled = Module1.Of<tdicore.DurationState>(pDuration).Seconds;
+			s.Hours = Module1.Of<tdicore.DurationState>(pDuration).Seconds;
 			s.Touch();
+		}
+
+		internal static int getHours(TimeSheet* p) { return Module1.Of<TimeSheetState>(p).Hours; }
+		internal static tdicore.ISODateTime* getStart(TimeSheet* p) { TimeSheetState s = Module1.Of<TimeSheetState>(p); return s.DateOut("Start", s.Start); }
+		internal static tdicore.ISODateTime* getFinish(TimeSheet* p) { TimeSheetState s = Module1.Of<TimeSheetState>(p); return s.DateOut("Finish", s.Finish); }
+		internal static tdicore.ISODateTime* getReportedOn(TimeSheet* p) { TimeSheetState s = Module1.Of<TimeSheetState>(p); return s.DateOut("ReportedOn", s.ReportedOn); }
+		internal static tdicore.ISODateTime* getEditedOn(TimeSheet* p) { TimeSheetState s = Module1.Of<TimeSheetState>(p); return s.DateOut("EditedOn", s.EditedOn); }
+		internal static void setStart(TimeSheet* p, tdicore.ISODateTime* pDate) { TimeSheetState s = Module1.Of<TimeSheetState>(p); s.Start = date(pDate); s.Touch(); }
+		internal static void setFinish(TimeSheet* p, tdicore.ISODateTime* pDate) { TimeSheetState s = Module1.Of<TimeSheetState>(p); s.Finish = date(pDate); s.Touch(); }
+
+		/// <summary>
+		/// The notes of the reporter, the editor and the approver; the reporter's and the
+		/// editor's are stamped with the project's user and the time.
+		/// </summary>
+		internal static void setReporterNotes(TimeSheet* p, string notes)
+		{
+			TimeSheetState s = Module1.Of<TimeSheetState>(p);
+			s.ReporterNotes = notes ?? "";
+			s.ReportedBy = s.Project.UserID;
+			s.ReportedOn = System.DateTime.Now;
+			s.Touch();
+		}
+
+		internal static void setEditorNotes(TimeSheet* p, string notes)
+		{
+			TimeSheetState s = Module1.Of<TimeSheetState>(p);
+			s.EditorNotes = notes ?? "";
+			s.EditedBy = s.Project.UserID;
+			s.EditedOn = System.DateTime.Now;
+			s.Touch();
+		}
+
+		internal static void setApproverNotes(TimeSheet* p, string notes) { TimeSheetState s = Module1.Of<TimeSheetState>(p); s.ApproverNotes = notes ?? ""; s.Touch(); }
+
+		private static System.DateTime date(tdicore.ISODateTime* p)
+		{
+			tdicore.ISODateTimeState d = Module1.Of<tdicore.ISODateTimeState>(p);
+			return d.IsValid ? d.ToDateTime() : System.DateTime.MinValue;
 		}
 
 		public static double getCostActual1(TimeSheet* p) { return Module1.Of<TimeSheetState>(p).CostsActual[1]; }

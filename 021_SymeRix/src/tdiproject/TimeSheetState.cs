@@ -32,9 +32,14 @@ namespace tdiproject
 
 		internal DateTime Finish;
 
-		internal int HoursReported;
+		internal DateTime ReportedOn;
 
-		internal int HoursScheduled;
+		internal DateTime EditedOn;
+
+		/// <summary>
+		/// The hours worked on the task in the period, in seconds.
+		/// </summary>
+		internal int Hours;
 
 		internal double[] CostsActual = new double[11];
 
