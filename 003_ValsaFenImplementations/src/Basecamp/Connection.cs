@@ -378,7 +378,7 @@ namespace ValsaFen.Implementations.Basecamp {
 				if (ptd.BasecampSummaryMilestoneID != null && ptd.BasecampSummaryMilestoneID.Length > 0){
 					Task chartEnd = mWorkspace.Project.FindTaskByServerID(ptd.BasecampSummaryMilestoneID);
 					if (chartEnd != null){
-						ProjectController.AssignSuccessor(mWorkspace.Project, task.ID, chartEnd.ID, Link.SubTypes.Finish_Finish, new Duration());
+						ProjectController.AssignSuccessor(mWorkspace.Project, task.ID, chartEnd.ID, Link.SubTypes.FinishToFinish, new Duration());
 					}
 				}
 

@@ -760,7 +760,7 @@ namespace ValsaFen.Implementations.Common
 				{
 					MeldaNo.TelroNo.Log("Elevating current resource permission");
 					mWorkspace.Project.CurrentResource.Role = SymeRix.Resource.ROLES.LeadManager;
-					mWorkspace.Project.ComputePermissions(false);
+					mWorkspace.Project.ComputePermissions();
 				}
 			}
 			mWorkspace.Project.CommitTransaction();

@@ -553,15 +553,15 @@ namespace ValneMex.MSProject
 		{
 			switch(tdLinkSubType)
 			{
-				case SymeRix.Link.SubTypes.FINISH_TO_START:
+				case SymeRix.Link.SubTypes.FinishToStart:
 					return (PjTaskLinkType.pjFinishToStart);
-				// Finish-to-finish is stored as FAST_TRACK, and both converters keep this pairing
-				// so that a round trip keeps the link type.
-				case SymeRix.Link.SubTypes.FAST_TRACK	://FINISH_TO_FINISH is FAST_TRACK  FT
+				// Both converters keep the finish-to-finish pairing, so that a round trip keeps the
+				// link type.
+				case SymeRix.Link.SubTypes.FinishToFinish:
 					return (PjTaskLinkType.pjFinishToFinish);
-				case SymeRix.Link.SubTypes.START_TO_FINISH:
+				case SymeRix.Link.SubTypes.StartToFinish:
 					return (PjTaskLinkType.pjStartToFinish);
-				case SymeRix.Link.SubTypes.START_TO_START:
+				case SymeRix.Link.SubTypes.StartToStart:
 					return (PjTaskLinkType.pjStartToStart);
 				// An unknown type is logged as an assert and falls back to finish-to-start, so the
 				// conversion never throws.
@@ -577,16 +577,16 @@ namespace ValneMex.MSProject
 			switch(dependentType)
 			{
 				case PjTaskLinkType.pjFinishToStart:
-					return (SymeRix.Link.SubTypes.FINISH_TO_START);
+					return (SymeRix.Link.SubTypes.FinishToStart);
 				case PjTaskLinkType.pjFinishToFinish:
-					return (SymeRix.Link.SubTypes.FAST_TRACK);
+					return (SymeRix.Link.SubTypes.FinishToFinish);
 				case PjTaskLinkType.pjStartToFinish:		
-					return (SymeRix.Link.SubTypes.START_TO_FINISH);
+					return (SymeRix.Link.SubTypes.StartToFinish);
 				case PjTaskLinkType.pjStartToStart:		
-					return (SymeRix.Link.SubTypes.START_TO_START);
+					return (SymeRix.Link.SubTypes.StartToStart);
 				default:
 					TelroNo.LogAssert(false, "unknown PjTaskLinkType --> " + dependentType.ToString());
-					return (SymeRix.Link.SubTypes.FINISH_TO_START);
+					return (SymeRix.Link.SubTypes.FinishToStart);
 			}
 		}//msTaskLinkTypeToTDLinkSubType
 

@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using CymeRo;
+using MelmeVex;
+using SymeRix;
+using ValtaTix;
+using Xunit;
+using Task = SymeRix.Task;
+
+public class SymeRixTests
+{
+	private const int cDay = 8 * 3600;
+
+	// Monday 1 January 2024, 08:00, the start of a working day of the five-day calendar.
+	private static ISODateTime monday(int addDays)
+	{
+		return new ISODateTime(new DateTime(2024, 1, 1, 8, 0, 0).AddDays(addDays));
+	}
+
+	private static Task addTask(Project project, string name, int days, int startDay)
+	{
+		return ProjectController.AddTask(project, project.TaskRoot.ID, -1, name, new Duration(days * cDay, Duration.DISPLAYFORMAT.Days), monday(startDay));
+	}
+
+	private static DateTime date(ISODateTime d)
+	{
+		return d.ToDateTime();
+	}
+
+	[Fact]
+	public void FinishToStartChain_FirstLengthened_OthersMoveOverWeekend()
+	{
+		Project project = new Project();
+		Task a = addTask(project, "A", 1, 0);
+		Task b = addTask(project, "B", 1, 0);
+		Task c = addTask(project, "C", 1, 0);
+		Assert.NotNull(ProjectController.AssignSuccessor(project, b.ID, a.ID, Link.SubTypes.FinishToStart, new Duration()));
+		Assert.NotNull(ProjectController.AssignSuccessor(project, c.ID, b.ID, Link.SubTypes.FinishToStart, new Duration()));
+		Assert.Equal(new DateTime(2024, 1, 3, 8, 0, 0), date(c.DateStart));
+
+		ProjectController.ChangeDuration(project, a, new Duration(4 * cDay, Duration.DISPLAYFORMAT.Days));
+
+		Assert.Equal(new DateTime(2024, 1, 4, 17, 0, 0), date(a.DateFinish));
+		Assert.Equal(new DateTime(2024, 1, 5, 8, 0, 0), date(b.DateStart));
+		Assert.Equal(new DateTime(2024, 1, 5, 17, 0, 0), date(b.DateFinish));
+		Assert.Equal(new DateTime(2024, 1, 8, 8, 0, 0), date(c.DateStart));
+		Assert.Equal(new DateTime(2024, 1, 8, 17, 0, 0), date(c.DateFinish));
+		Assert.Equal(new DateTime(2024, 1, 8, 17, 0, 0), date(project.DateFinish));
+	}
+
+	[Fact]
+	public void IndentedTasks_MakeParentSummarySpanningChildren()
+	{
+		Project project = new Project();
+		Task parent = addTask(project, "P", 1, 0);
+		Task first = addTask(project, "C1", 2, 1);
+		Task second = addTask(project, "C2", 3, 3);
+
+		ProjectController.IndentTask(project, first.ID);
+		ProjectController.IndentTask(project, second.ID);
+
+		Assert.Equal(Task.Types.Summary, parent.Type);
+		Assert.Equal(parent.ID, second.ParentID);
+		Assert.Equal(new DateTime(2024, 1, 2, 8, 0, 0), date(parent.DateStart));
+		Assert.Equal(new DateTime(2024, 1, 8, 17, 0, 0), date(parent.DateFinish));
+		Assert.Equal(5 * cDay, parent.Duration.InSeconds);
+
+		ProjectController.OutdentTask(project, first.ID);
+
+		Assert.Equal(project.TaskRoot.ID, first.ParentID);
+		Assert.Equal(new DateTime(2024, 1, 4, 8, 0, 0), date(parent.DateStart));
+	}
+
+	[Fact]
+	public void ResourceWithHourlyRate_AssignedToTask_GivesItsCost()
+	{
+		Project project = new Project();
+		Task task = addTask(project, "T", 2, 0);
+		Resource resource = ProjectController.AddResource(project, project.TimeTable.ID, "ann@example.com", "ann@example.com", "Ann Lee", "AL", Resource.ROLES.Member);
+
+		Link assignment = ProjectController.AssignResource(project, task, resource, 50.0, 0.5);
+
+		Assert.Equal(8 * 3600, assignment.Work.InSeconds);
+		Assert.Equal(400.0, task.Cost, 6);
+		Assert.Equal(400.0, resource.GetCost(task), 6);
+		Assert.Equal("AL", resource.DisplayInitials);
+	}
+
+	[Fact]
+	public void CommittedChange_Undone_PutsScheduleBack()
+	{
+		Project project = new Project();
+		Task a = addTask(project, "A", 1, 0);
+		Task b = addTask(project, "B", 1, 0);
+		ProjectController.AssignSuccessor(project, b.ID, a.ID, Link.SubTypes.FinishToStart, new Duration());
+		History history = new History();
+		project.OpenTransaction("lengthen");
+		ProjectController.ChangeDuration(project, a, new Duration(3 * cDay, Duration.DISPLAYFORMAT.Days));
+		history.AddTransaction(project.CommitTransaction());
+		Assert.Equal(new DateTime(2024, 1, 4, 8, 0, 0), date(b.DateStart));
+
+		ProjectController.Undo(project, history);
+
+		Assert.Equal(cDay, a.Duration.InSeconds);
+		Assert.Equal(new DateTime(2024, 1, 2, 8, 0, 0), date(b.DateStart));
+		Assert.Equal(0, history.Count);
+	}
+
+	[Fact]
+	public void Undo_OfAddedTask_TakesItOutOfOutline()
+	{
+		Project project = new Project();
+		History history = new History();
+		project.OpenTransaction("add");
+		Task a = addTask(project, "A", 1, 0);
+		history.AddTransaction(project.CommitTransaction());
+
+		ProjectController.Undo(project, history);
+
+		Assert.Null(project.FindTask(a.ID));
+		Assert.Empty(project.Tasks);
+		Assert.Equal(0, project.TaskRoot.ChildrenCount);
+	}
+
+	[Fact]
+	public void Link_ClosingCycle_Refused_AndRemovedLinkFreesSuccessor()
+	{
+		Project project = new Project();
+		Task a = addTask(project, "A", 1, 0);
+		Task b = addTask(project, "B", 1, 0);
+		Link link = ProjectController.AssignSuccessor(project, b.ID, a.ID, Link.SubTypes.FinishToStart, new Duration());
+
+		Assert.Null(ProjectController.AssignSuccessor(project, a.ID, b.ID, Link.SubTypes.FinishToStart, new Duration()));
+		Assert.False(ProjectController.Remove(project, "no such item"));
+		Assert.True(ProjectController.Remove(project, link.ID));
+
+		Assert.False(b.HasPredecessors);
+		ProjectController.ChangeDateStart(project, b, monday(0));
+		Assert.Equal(new DateTime(2024, 1, 1, 8, 0, 0), date(b.DateStart));
+	}
+
+	[Fact]
+	public void SummaryCopiedToRecordSet_AddedBack_WithNewIDsAndOutline()
+	{
+		Project project = new Project();
+		Task parent = addTask(project, "P", 1, 0);
+		Task child = addTask(project, "C", 2, 0);
+		Task next = addTask(project, "N", 1, 0);
+		ProjectController.IndentTask(project, child.ID);
+		ProjectController.IndentTask(project, next.ID);
+		ProjectController.AssignSuccessor(project, next.ID, child.ID, Link.SubTypes.FinishToStart, new Duration());
+		RecordSet copy = parent.ToRecordSet(Project.SchemaID, "clipboard");
+
+		ProjectController.AddRecordSet(project, "", -1, copy);
+
+		List<Task> tasks = project.Tasks;
+		Assert.Equal(6, tasks.Count);
+		Task parentCopy = tasks[3];
+		Assert.Equal("P", parentCopy.DisplayName);
+		Assert.NotEqual(parent.ID, parentCopy.ID);
+		Assert.Equal(parentCopy.ID, tasks[5].ParentID);
+		Assert.True(tasks[5].HasPredecessors);
+		Assert.Equal(date(next.DateFinish), date(parentCopy.DateFinish));
+	}
+
+	[Fact]
+	public void TimesheetHours_ReportedToActuals_GiveActualWork()
+	{
+		Project project = new Project();
+		Task task = addTask(project, "T", 2, 0);
+		Resource resource = ProjectController.AddResource(project, project.TimeTable.ID, "bob", "bob@example.com", "Bob", "B", Resource.ROLES.Member);
+		ProjectController.AssignResource(project, task, resource, 10.0, 1.0);
+		TimeSheet sheet = ProjectController.AddTimeSheet(project, resource, task);
+
+		ProjectController.UpdateTimesheetHours(project, sheet, new Duration(6 * 3600, Duration.DISPLAYFORMAT.Hours));
+		ProjectController.ReportedToActuals(project);
+
+		Assert.Equal(6 * 3600, task.WorkActual.InSeconds);
+		Assert.Equal(6 * 3600, project.FindTimeSheetsForResource(resource)[0].Hours.InSeconds);
+	}
+
+	[Fact]
+	public void ResourceOnOverlappingTasksInTwoProjects_Overbooked()
+	{
+		Project one = new Project();
+		Project two = new Project();
+		Task a = addTask(one, "A", 2, 0);
+		Task b = addTask(two, "B", 2, 1);
+		Task later = addTask(two, "L", 1, 7);
+		Resource r1 = ProjectController.AddResource(one, one.TimeTable.ID, "cy", "cy@example.com", "Cy", "C", Resource.ROLES.Member);
+		Resource r2 = ProjectController.AddResource(two, two.TimeTable.ID, "cy", "cy@example.com", "Cy", "C", Resource.ROLES.Member);
+		ProjectController.AssignResource(one, a, r1, 0.0, 1.0);
+		ProjectController.AssignResource(two, b, r2, 0.0, 1.0);
+		ProjectController.AssignResource(two, later, r2, 0.0, 1.0);
+
+		two.ComputeOverbookedTasksAndResources();
+		Assert.False(b.IsOverbooked);
+
+		ProjectController.ComputeOverbookedTasksAndResources(new List<Project> { one, two });
+
+		Assert.True(a.IsOverbooked);
+		Assert.True(b.IsOverbooked);
+		Assert.False(later.IsOverbooked);
+		Assert.True(r1.Overbooked);
+	}
+}
