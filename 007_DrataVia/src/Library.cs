@@ -71,12 +71,19 @@ namespace DrataVia
 			// add a folder or a file for each record
 			foreach (Record record in rs.Records)
 			{
+				// The library's own record is no item; it is read by FromRecord below.
+				if (record.ID == ID)
+					continue;
+
 				// An id ending in "/" marks a folder; every other record becomes a file.
 				if (record.ID.EndsWith("/"))
 					Add(new Folder(record));
 				else
 					Add(new File(record));
 			}
+
+			// then the library's own record
+			FromRecord(rs.GetRecord(ID));
 
 			loadIDs();
 
