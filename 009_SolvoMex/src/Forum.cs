@@ -89,8 +89,11 @@ namespace SolvoMex
             OpenTransaction("SolvoMex.Forum.FromRecordSet");
             foreach (Record record in rs)
             {
+                // The forum's own record is no topic; it is read by FromRecord below.
+                if (record.ID == ID) continue;
                 Add(new Item(record));
             }
+            FromRecord(rs.GetRecord(ID));
             loadIDs();
             CommitTransaction();
         }
