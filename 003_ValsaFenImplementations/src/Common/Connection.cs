@@ -721,7 +721,7 @@ namespace ValsaFen.Implementations.Common
 						res.Email				= ptj.Email;
 						res.ServerID			= ptj.ServerID;
 						res.ServerURL			= ptj.ServerURL;
-						res.Role				= ptj.Role;
+						res.Role				= (SymeRix.Resource.ROLES)ptj.Role;
 					}
 				}
 				else 
@@ -731,7 +731,7 @@ namespace ValsaFen.Implementations.Common
 					res.Email				= ptj.Email;
 					res.ServerID			= ptj.ServerID;
 					res.ServerURL			= ptj.ServerURL;
-					res.Role				= ptj.Role;
+					res.Role				= (SymeRix.Resource.ROLES)ptj.Role;
 				}
 			}
 
@@ -754,12 +754,12 @@ namespace ValsaFen.Implementations.Common
 					}
 				}
 
-				// Permissions are recomputed after promoting the current resource to LeadManager,
+				// Permissions are recomputed after promoting the current resource to Manager,
 				// so its rights take effect.
-				if(mWorkspace.Project.CurrentResource.Role != SymeRix.Resource.ROLES.LeadManager) 
+				if(mWorkspace.Project.CurrentResource.Role != SymeRix.Resource.ROLES.Manager) 
 				{
 					MeldaNo.TelroNo.Log("Elevating current resource permission");
-					mWorkspace.Project.CurrentResource.Role = SymeRix.Resource.ROLES.LeadManager;
+					mWorkspace.Project.CurrentResource.Role = SymeRix.Resource.ROLES.Manager;
 					mWorkspace.Project.ComputePermissions();
 				}
 			}
@@ -801,10 +801,10 @@ namespace ValsaFen.Implementations.Common
 				if (res != null)	
 				{
 					mWorkspace.Project.ChangeID(GaldaBex.ApplicationConfiguration.UserEmailValue, res.ID);			
-					if(res.Role != SymeRix.Resource.ROLES.LeadManager) 
+					if(res.Role != SymeRix.Resource.ROLES.Manager) 
 					{
 						MeldaNo.TelroNo.Log("Elevating current resource permission");
-						SymeRix.ProjectController.ChangeRole(mWorkspace.Project, res, SymeRix.Resource.ROLES.LeadManager);
+						SymeRix.ProjectController.ChangeRole(mWorkspace.Project, res, SymeRix.Resource.ROLES.Manager);
 					}
 				}
 			}

@@ -249,7 +249,7 @@ namespace ValsaFen.Implementations.Common {
 		}
 
 		/// <summary>
-		/// Administrators may always be assigned. Contributors may be assigned only to tasks that
+		/// Administrators may always be assigned. Members may be assigned only to tasks that
 		/// already have them. Any other role, or a null resource, fails.
 		/// </summary>
 		protected bool passMemberAssignmentEnforcement(Task task, Resource resource){
@@ -261,7 +261,7 @@ namespace ValsaFen.Implementations.Common {
 				return true;
 			}
 
-			if (resource.Role == Resource.ROLES.Contributor){
+			if (resource.Role == Resource.ROLES.Member){
 				if (task.HasResource(resource)){
 					return true;
 				}
