@@ -870,10 +870,10 @@ namespace ValsaFen.Implementations.SharePoint2007
 			
 			if (mBambooParentTask && cmd.Equals(s_CAMLMethodUpdate))
 			{
-				// Outside the hierarchical filter the parent is always cleared. Inside it, a task
+				// Outside the all-tasks filter the parent is always cleared. Inside it, a task
 				// with no ServerParentID also gets an empty value, so a stale parent is not left
 				// behind.
-				if (iw.ServerTaskFilter == ProjectConfiguration.TaskFilters.Hierarchical)
+				if (iw.ServerTaskFilter == ProjectConfiguration.TaskFilters.AllTasks)
 				{
 					if(tdTask.ServerParentID != null && tdTask.ServerParentID.Length > 0)
 					{
@@ -894,7 +894,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 			
 			if (mBambooPredecessorTask && cmd.Equals(s_CAMLMethodUpdate))
 			{
-				if (iw.ServerTaskFilter == ProjectConfiguration.TaskFilters.Hierarchical)
+				if (iw.ServerTaskFilter == ProjectConfiguration.TaskFilters.AllTasks)
 				{
 					// Only the first predecessor is sent. An empty list, or a first predecessor
 					// without a ServerID, clears the column.
@@ -998,7 +998,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 			
 			sb.AppendFormat("<Field Name='ID'>{0}</Field>", tdTask.ServerID);
 
-			if(iw.ServerTaskFilter == ProjectConfiguration.TaskFilters.Hierarchical)
+			if(iw.ServerTaskFilter == ProjectConfiguration.TaskFilters.AllTasks)
 			{
 				// Unlike appendListItemXMLSpecial, a hierarchical task with no ServerParentID gets
 				// no parent field here at all. The list's existing parent value is therefore left
@@ -1018,7 +1018,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 				sb.AppendFormat("<Field Name='{0}'></Field>", cBambooParentTaskName);
 			}
 			
-			if(iw.ServerTaskFilter == ProjectConfiguration.TaskFilters.Hierarchical)
+			if(iw.ServerTaskFilter == ProjectConfiguration.TaskFilters.AllTasks)
 			{
 				List<Task> tdPredecessors = tdTask.Predecessors;
 				if(tdPredecessors.Count == 0)

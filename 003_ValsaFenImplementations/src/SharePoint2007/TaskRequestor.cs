@@ -545,7 +545,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 						task = ProjectController.AddTask(iw.Project, iw.Project.TaskRoot.ID, -1);
 					}
 				}
-				else if (iw.ServerTaskFilter == ProjectConfiguration.TaskFilters.TasksAndGantts)
+				else if (iw.ServerTaskFilter == ProjectConfiguration.TaskFilters.AllTasks)
 				{
 					task = ProjectController.AddTask(iw.Project, iw.Project.TaskRoot.ID, -1);
 				}
