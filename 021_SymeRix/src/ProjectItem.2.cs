@@ -50,28 +50,6 @@ namespace SymeRix
 				tdiproject.BaseState item = Module1.Of<tdiproject.BaseState>(m_pBase);
 				return new ISODateTime(item.DateOut("ModifiedOn", item.ModifiedOn));
 			}
-			set { Module1.Of<tdiproject.BaseState>(m_pBase).ModifiedOn = value.ToDateTime(); }
-		}
-
-		/// <summary>
-		/// When the item was created.
-		/// </summary>
-		virtual unsafe public ISODateTime CreatedOn
-		{
-			get
-			{
-				tdiproject.BaseState item = Module1.Of<tdiproject.BaseState>(m_pBase);
-				return new ISODateTime(item.DateOut("CreatedOn", item.CreatedOn));
-			}
-			set { Module1.Of<tdiproject.BaseState>(m_pBase).CreatedOn = value.ToDateTime(); }
-		}
-
-		/// <summary>
-		/// Marks the item unread after a change to the named field came from elsewhere.
-		/// </summary>
-		virtual public void MarkUnread(string keyName)
-		{
-			IsRead = false;
 		}
 
 		/// <summary>

@@ -322,9 +322,6 @@ namespace SymeRix {
             }
 
         unsafe public ISODateTime DateStartEstimate {
-            get {
-                return new ISODateTime (tddll.belrolio_TaskGetDateStartEstimate (m_pTask));
-                }
             set {
                 tddll.belrolio_TaskSetDateStartEstimate (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
                 }
@@ -339,9 +336,6 @@ namespace SymeRix {
             }
 
         unsafe public ISODateTime DateStartActual {
-            get {
-                return new ISODateTime (tddll.belrolio_TaskGetDateStartActual (m_pTask));
-                }
             set {
                 tddll.belrolio_TaskSetDateStartActual (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
                 }
@@ -375,9 +369,6 @@ namespace SymeRix {
             }
 
         unsafe public ISODateTime DateFinishEstimate {
-            get {
-                return new ISODateTime (tddll.belrolio_TaskGetDateFinishEstimate (m_pTask));
-                }
             set {
                 tddll.belrolio_TaskSetDateFinishEstimate (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
                 }
@@ -392,9 +383,6 @@ namespace SymeRix {
             }
 
         unsafe public ISODateTime DateFinishActual {
-            get {
-                return new ISODateTime (tddll.belrolio_TaskGetDateFinishActual (m_pTask));
-                }
             set {
                 tddll.belrolio_TaskSetDateFinishActual (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
                 }
@@ -453,9 +441,6 @@ namespace SymeRix {
                 // Later changes inside the engine do not alter a string that has already been
                 // returned.
                 return new string (tddll.belrolio_StringGetBuffer (tddll.belrolio_BaseGetCompletedBy (m_pTask)));
-                }
-            set {
-                Module1.Of<tdiproject.TaskState> (m_pTask).CompletedBy = value ?? "";
                 }
             }
 

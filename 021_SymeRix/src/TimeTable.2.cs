@@ -1,4 +1,3 @@
-using System;
 using MelmeVex;
 
 namespace SymeRix
@@ -15,17 +14,6 @@ namespace SymeRix
 				Duration d=new Duration(TDINETModel.Timetable_getWorkingDurationPerDay(m_pTimeTable), Duration.DISPLAYFORMAT.Hours);
 				return d;
 			}
-		}
-
-		/// <summary>
-		/// A working duration as calendar time, a working day taken as a whole day: with 8 working
-		/// hours a day, 12 working hours are one and a half days.
-		/// </summary>
-		public Duration WorkingToRelative(Duration pWorking)
-		{
-			int perDay = WorkingDurationPerDay.InSeconds;
-			int seconds = (perDay == 0) ? 0 : (int)Math.Round((double)pWorking.InSeconds * 86400.0 / perDay);
-			return new Duration(seconds, Duration.DISPLAYFORMAT.Days);
 		}
 
 		/// <summary>

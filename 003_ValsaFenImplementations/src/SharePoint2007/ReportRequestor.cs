@@ -413,7 +413,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 			sb.AppendFormat(cFieldChunk, "ProjectEarnedValueEV",	iw.Project.EarnedValue.ToString());
 
 			// Project Health
-			if(task.Status == Task.Statuses.Behind)
+			if(task.Status == Task.Statuses.NotStarted)
 				sb.AppendFormat(cFieldChunk, "ProjectHealthOverallStatus",			"Late");
 			else
 				sb.AppendFormat(cFieldChunk, "ProjectHealthOverallStatus",			"On-track");
@@ -445,9 +445,9 @@ namespace ValsaFen.Implementations.SharePoint2007
 			sb.AppendFormat(cFieldChunk, "StartDate",				ISODateTimeToSharePoint(iw.Project.TaskRoot.DateStart));
 			sb.AppendFormat(cFieldChunk, "EndDate",					ISODateTimeToSharePoint(iw.Project.TaskRoot.DateFinish));
 
-			// Completed or on-track projects are reported as on track, and every other status
+			// Completed or in-progress projects are reported as on track, and every other status
 			// as at risk; the critical value is never sent.
-			if(iw.Project.TaskRoot.Status == Task.Statuses.Completed || iw.Project.TaskRoot.Status == Task.Statuses.OnTrack)
+			if(iw.Project.TaskRoot.Status == Task.Statuses.Completed || iw.Project.TaskRoot.Status == Task.Statuses.InProgress)
 				sb.AppendFormat(cFieldChunk, "ProjHealth",		s_vfProjectHealth[2]);
 			else
 				sb.AppendFormat(cFieldChunk, "ProjHealth",		s_vfProjectHealth[1]);

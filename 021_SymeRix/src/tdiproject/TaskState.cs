@@ -96,17 +96,6 @@ namespace tdiproject
 
 		internal bool[] Flags = new bool[21];
 
-		/// <summary>
-		/// Index 1..30 (0 unused): the custom texts.
-		/// </summary>
-		internal string[] Texts = new string[31];
-
-		/// <summary>
-		/// The work breakdown code given to the task; empty when the outline number stands for
-		/// it.
-		/// </summary>
-		internal string WBS = "";
-
 		internal double CostResource;
 
 		internal double CostResourceEstimate;
@@ -148,7 +137,6 @@ namespace tdiproject
 			copy.Dates = (DateTime[])this.Dates.Clone();
 			copy.Numbers = (double[])this.Numbers.Clone();
 			copy.Flags = (bool[])this.Flags.Clone();
-			copy.Texts = (string[])this.Texts.Clone();
 			return copy;
 		}
 
