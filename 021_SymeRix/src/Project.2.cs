@@ -271,5 +271,181 @@ namespace SymeRix
 			}
 			return recordSet;
 		}
+
+		/// <summary>
+		/// Whether a walk of the task graph takes in the task it starts from (the root) or only
+		/// the tasks it reaches.
+		/// </summary>
+		public enum GraphCopies
+		{
+			WITHOUT_ROOT = 0,
+			WITH_ROOT = 1
+		}
+
+		/// <summary>
+		/// The live links: the dependencies and the assignments.
+		/// </summary>
+		public unsafe List<Link> Links
+		{
+			get
+			{
+				List<Link> links = new List<Link>();
+				foreach (tdiproject.LinkState link in state.Links.Where(l => l.IsLive))
+				{
+					links.Add(new Link((tdiproject.Link*)link.Self));
+				}
+				return links;
+			}
+		}
+
+		/// <summary>
+		/// The live dependencies, each a link from a predecessor to its successor.
+		/// </summary>
+		public unsafe List<Link> SuccessorLinks
+		{
+			get
+			{
+				List<Link> links = new List<Link>();
+				foreach (tdiproject.LinkState link in state.Links.Where(l => l.IsDependency && l.IsLive))
+				{
+					links.Add(new Link((tdiproject.Link*)link.Self));
+				}
+				return links;
+			}
+		}
+
+		public unsafe List<TimeTable> TimeTables
+		{
+			get
+			{
+				List<TimeTable> timeTables = new List<TimeTable>();
+				foreach (tdiproject.TimeTableState timeTable in state.Items.OfType<tdiproject.TimeTableState>())
+				{
+					timeTables.Add(new TimeTable((tdiproject.TimeTable*)timeTable.Self));
+				}
+				return timeTables;
+			}
+		}
+
+		/// <summary>
+		/// The link with the ID; null when there is none.
+		/// </summary>
+		public unsafe Link FindLink(string pID)
+		{
+			tdiproject.LinkState link = state.Find(pID) as tdiproject.LinkState;
+			return (link == null) ? null : new Link((tdiproject.Link*)link.Self);
+		}
+
+		public unsafe Link FindLinkByDesktopID(string pDesktopID)
+		{
+			tdiproject.LinkState link = state.Links.FirstOrDefault(l => l.DesktopID == pDesktopID);
+			return (link == null) ? null : new Link((tdiproject.Link*)link.Self);
+		}
+
+		/// <summary>
+		/// The time table with the desktop ID; null when there is none.
+		/// </summary>
+		public unsafe TimeTable FindTimeTableByDesktopID(string pDesktopID)
+		{
+			tdiproject.TimeTableState timeTable = state.Items.OfType<tdiproject.TimeTableState>().FirstOrDefault(t => t.DesktopID == pDesktopID);
+			return (timeTable == null) ? null : new TimeTable((tdiproject.TimeTable*)timeTable.Self);
+		}
+
+		/// <summary>
+		/// The time sheets reported on the task.
+		/// </summary>
+		public unsafe List<TimeSheet> FindTimeSheetsForTask(Task pTask)
+		{
+			return timeSheetsFor(new List<tdiproject.BaseState> { Module1.Of<tdiproject.BaseState>(pTask.GetRawPointer()) });
+		}
+
+		/// <summary>
+		/// The time sheets reported on the task and on the tasks below it.
+		/// </summary>
+		public unsafe List<TimeSheet> FindAllTimeSheetsForTask(Task pTask)
+		{
+			tdiproject.TaskState task = Module1.Of<tdiproject.TaskState>(pTask.GetRawPointer());
+			return timeSheetsFor(state.Lineage(task).OfType<tdiproject.TaskState>().Cast<tdiproject.BaseState>().ToList());
+		}
+
+		private unsafe List<TimeSheet> timeSheetsFor(List<tdiproject.BaseState> tasks)
+		{
+			List<TimeSheet> timeSheets = new List<TimeSheet>();
+			foreach (tdiproject.TimeSheetState timeSheet in state.Items.OfType<tdiproject.TimeSheetState>())
+			{
+				if (tasks.Contains(timeSheet.Task))
+				{
+					timeSheets.Add(new TimeSheet((tdiproject.TimeSheet*)timeSheet.Self));
+				}
+			}
+			return timeSheets;
+		}
+
+		/// <summary>
+		/// Renames an item and gives it the server ID; false as the two-argument form.
+		/// </summary>
+		public virtual bool ChangeID(string pFromID, string pToID, string pServerID)
+		{
+			if (!ChangeID(pFromID, pToID))
+			{
+				return false;
+			}
+			state.Find(pToID).ServerID = pServerID ?? "";
+			return true;
+		}
+
+		/// <summary>
+		/// Hands the assignments of one resource over to another (a task both work on keeps the
+		/// other's assignment alone); false when either resource is missing.
+		/// </summary>
+		public virtual bool ChangeAssignment(string pFromResourceID, string pToResourceID)
+		{
+			tdiproject.ResourceState from = state.Find(pFromResourceID) as tdiproject.ResourceState;
+			tdiproject.ResourceState to = state.Find(pToResourceID) as tdiproject.ResourceState;
+			if (from == null || to == null)
+			{
+				return false;
+			}
+			foreach (tdiproject.LinkState link in state.Links.Where(l => l.IsAssignment && l.IsLive && l.Source == from).ToList())
+			{
+				if (state.Links.Any(l => l.IsAssignment && l.IsLive && l.Source == to && l.Sink == link.Sink))
+				{
+					state.Remove(link);
+				}
+				else
+				{
+					link.Source = to;
+					link.Touch();
+				}
+			}
+			state.ComputeAll();
+			return true;
+		}
+
+		/// <summary>
+		/// Gives the project a new ID, as a copy of it is a new model.
+		/// </summary>
+		public void GenerateNewModelID()
+		{
+			ID = Guid.NewGuid().ToString();
+		}
+
+		/// <summary>
+		/// The currency symbol of the costs.
+		/// </summary>
+		public unsafe string CurrencySymbol
+		{
+			get { return new string(m_pProject->get_CurrencySymbol()); }
+			set { m_pProject->put_CurrencySymbol(value); }
+		}
+
+		/// <summary>
+		/// Where the currency symbol goes, by name ("pjBefore", "pjAfter", ...).
+		/// </summary>
+		public unsafe string CurrencyFormat
+		{
+			get { return new string(m_pProject->get_CurrencyFormat()); }
+			set { m_pProject->put_CurrencyFormat(value); }
+		}
     }
 }

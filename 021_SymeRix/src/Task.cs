@@ -313,8 +313,7 @@ namespace SymeRix {
 
         unsafe public bool HasDateStartEstimate {
             get {
-                // Checks whether the engine's stored date is valid. This reports whether an
-                // estimate exists, since this wrapper exposes no getter for the date itself.
+                // Checks whether the engine's stored date is valid: whether an estimate exists.
                 bool answer			                            = (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateStartEstimate (m_pTask));
 
                 return answer;
@@ -322,6 +321,11 @@ namespace SymeRix {
             }
 
         unsafe public ISODateTime DateStartEstimate {
+            get {
+                m_pDateStartEstimate							    = new ISODateTime (tddll.belrolio_TaskGetDateStartEstimate (m_pTask));
+
+                return m_pDateStartEstimate;
+                }
             set {
                 tddll.belrolio_TaskSetDateStartEstimate (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
                 }
@@ -336,6 +340,11 @@ namespace SymeRix {
             }
 
         unsafe public ISODateTime DateStartActual {
+            get {
+                m_pDateStartActual							    = new ISODateTime (tddll.belrolio_TaskGetDateStartActual (m_pTask));
+
+                return m_pDateStartActual;
+                }
             set {
                 tddll.belrolio_TaskSetDateStartActual (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
                 }
@@ -369,6 +378,11 @@ namespace SymeRix {
             }
 
         unsafe public ISODateTime DateFinishEstimate {
+            get {
+                m_pDateFinishEstimate							    = new ISODateTime (tddll.belrolio_TaskGetDateFinishEstimate (m_pTask));
+
+                return m_pDateFinishEstimate;
+                }
             set {
                 tddll.belrolio_TaskSetDateFinishEstimate (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
                 }
@@ -383,6 +397,11 @@ namespace SymeRix {
             }
 
         unsafe public ISODateTime DateFinishActual {
+            get {
+                m_pDateFinishActual							    = new ISODateTime (tddll.belrolio_TaskGetDateFinishActual (m_pTask));
+
+                return m_pDateFinishActual;
+                }
             set {
                 tddll.belrolio_TaskSetDateFinishActual (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
                 }
@@ -424,12 +443,22 @@ namespace SymeRix {
             }
 
         unsafe public Duration MyWorkEstimate {
+            get {
+                m_pMyWorkEstimate							    = new Duration (tddll.belrolio_TaskGetMyWorkEstimate (m_pTask), Duration.DISPLAYFORMAT.Hours);
+
+                return m_pMyWorkEstimate;
+                }
             set {
                 tddll.belrolio_TaskSetMyWorkEstimate (m_pTask, (tdicore.Duration*) value.GetRawPointer ());
                 }
             }
 
         unsafe public Duration MyWorkActual {
+            get {
+                m_pMyWorkActual							    = new Duration (tddll.belrolio_TaskGetMyWorkActual (m_pTask), Duration.DISPLAYFORMAT.Hours);
+
+                return m_pMyWorkActual;
+                }
             set {
                 tddll.belrolio_TaskSetMyWorkActual (m_pTask, (tdicore.Duration*) value.GetRawPointer ());
                 }
@@ -441,6 +470,9 @@ namespace SymeRix {
                 // Later changes inside the engine do not alter a string that has already been
                 // returned.
                 return new string (tddll.belrolio_StringGetBuffer (tddll.belrolio_BaseGetCompletedBy (m_pTask)));
+                }
+            set {
+                tddll.belrolio_BaseSetCompletedBy (m_pTask, value);
                 }
             }
 
@@ -708,6 +740,9 @@ namespace SymeRix {
         unsafe public string TimeTableID {
             get {
                 return new string (tddll.belrolio_StringGetBuffer (tddll.belrolio_TaskGetTimeTableID (m_pTask)));
+                }
+            set {
+                tddll.belrolio_TaskSetTimeTableID (m_pTask, value);
                 }
             }
 

@@ -729,4 +729,144 @@ internal static unsafe class tddll
 	public static tdicore.ISODateTime* belrolio_TaskGetDateFinishActual(tdiproject.Task* p) { TaskState t = S(p); return t.DateOut("DateFinishActual", t.DateFinishActual); }
 	public static void belrolio_TaskSetDateFinishActual(tdiproject.Task* p, tdicore.ISODateTime* pDate) { S(p).DateFinishActual = D(pDate); S(p).Touch(); }
 	#endregion
+
+	#region Custom texts and dates
+	public static char* belrolio_TaskGetText1(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text1", t.Texts[1]); }
+	public static void belrolio_TaskSetText1(tdiproject.Task* p, string value) { S(p).Texts[1] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText2(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text2", t.Texts[2]); }
+	public static void belrolio_TaskSetText2(tdiproject.Task* p, string value) { S(p).Texts[2] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText3(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text3", t.Texts[3]); }
+	public static void belrolio_TaskSetText3(tdiproject.Task* p, string value) { S(p).Texts[3] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText4(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text4", t.Texts[4]); }
+	public static void belrolio_TaskSetText4(tdiproject.Task* p, string value) { S(p).Texts[4] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText5(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text5", t.Texts[5]); }
+	public static void belrolio_TaskSetText5(tdiproject.Task* p, string value) { S(p).Texts[5] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText6(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text6", t.Texts[6]); }
+	public static void belrolio_TaskSetText6(tdiproject.Task* p, string value) { S(p).Texts[6] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText7(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text7", t.Texts[7]); }
+	public static void belrolio_TaskSetText7(tdiproject.Task* p, string value) { S(p).Texts[7] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText8(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text8", t.Texts[8]); }
+	public static void belrolio_TaskSetText8(tdiproject.Task* p, string value) { S(p).Texts[8] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText9(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text9", t.Texts[9]); }
+	public static void belrolio_TaskSetText9(tdiproject.Task* p, string value) { S(p).Texts[9] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText10(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text10", t.Texts[10]); }
+	public static void belrolio_TaskSetText10(tdiproject.Task* p, string value) { S(p).Texts[10] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText11(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text11", t.Texts[11]); }
+	public static void belrolio_TaskSetText11(tdiproject.Task* p, string value) { S(p).Texts[11] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText12(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text12", t.Texts[12]); }
+	public static void belrolio_TaskSetText12(tdiproject.Task* p, string value) { S(p).Texts[12] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText13(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text13", t.Texts[13]); }
+	public static void belrolio_TaskSetText13(tdiproject.Task* p, string value) { S(p).Texts[13] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText14(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text14", t.Texts[14]); }
+	public static void belrolio_TaskSetText14(tdiproject.Task* p, string value) { S(p).Texts[14] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText15(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text15", t.Texts[15]); }
+	public static void belrolio_TaskSetText15(tdiproject.Task* p, string value) { S(p).Texts[15] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText16(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text16", t.Texts[16]); }
+	public static void belrolio_TaskSetText16(tdiproject.Task* p, string value) { S(p).Texts[16] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText17(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text17", t.Texts[17]); }
+	public static void belrolio_TaskSetText17(tdiproject.Task* p, string value) { S(p).Texts[17] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText18(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text18", t.Texts[18]); }
+	public static void belrolio_TaskSetText18(tdiproject.Task* p, string value) { S(p).Texts[18] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText19(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text19", t.Texts[19]); }
+	public static void belrolio_TaskSetText19(tdiproject.Task* p, string value) { S(p).Texts[19] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText20(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text20", t.Texts[20]); }
+	public static void belrolio_TaskSetText20(tdiproject.Task* p, string value) { S(p).Texts[20] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText21(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text21", t.Texts[21]); }
+	public static void belrolio_TaskSetText21(tdiproject.Task* p, string value) { S(p).Texts[21] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText22(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text22", t.Texts[22]); }
+	public static void belrolio_TaskSetText22(tdiproject.Task* p, string value) { S(p).Texts[22] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText23(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text23", t.Texts[23]); }
+	public static void belrolio_TaskSetText23(tdiproject.Task* p, string value) { S(p).Texts[23] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText24(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text24", t.Texts[24]); }
+	public static void belrolio_TaskSetText24(tdiproject.Task* p, string value) { S(p).Texts[24] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText25(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text25", t.Texts[25]); }
+	public static void belrolio_TaskSetText25(tdiproject.Task* p, string value) { S(p).Texts[25] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText26(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text26", t.Texts[26]); }
+	public static void belrolio_TaskSetText26(tdiproject.Task* p, string value) { S(p).Texts[26] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText27(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text27", t.Texts[27]); }
+	public static void belrolio_TaskSetText27(tdiproject.Task* p, string value) { S(p).Texts[27] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText28(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text28", t.Texts[28]); }
+	public static void belrolio_TaskSetText28(tdiproject.Task* p, string value) { S(p).Texts[28] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText29(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text29", t.Texts[29]); }
+	public static void belrolio_TaskSetText29(tdiproject.Task* p, string value) { S(p).Texts[29] = value ?? ""; S(p).Touch(); }
+	public static char* belrolio_TaskGetText30(tdiproject.Task* p) { TaskState t = S(p); return t.Out("Text30", t.Texts[30]); }
+	public static void belrolio_TaskSetText30(tdiproject.Task* p, string value) { S(p).Texts[30] = value ?? ""; S(p).Touch(); }
+	public static void belrolio_TaskSetDate1(tdiproject.Task* p, tdicore.ISODateTime* pDate) { S(p).Dates[1] = D(pDate); S(p).Touch(); }
+	public static void belrolio_TaskSetDate2(tdiproject.Task* p, tdicore.ISODateTime* pDate) { S(p).Dates[2] = D(pDate); S(p).Touch(); }
+	public static void belrolio_TaskSetDate3(tdiproject.Task* p, tdicore.ISODateTime* pDate) { S(p).Dates[3] = D(pDate); S(p).Touch(); }
+	public static void belrolio_TaskSetDate4(tdiproject.Task* p, tdicore.ISODateTime* pDate) { S(p).Dates[4] = D(pDate); S(p).Touch(); }
+	public static void belrolio_TaskSetDate5(tdiproject.Task* p, tdicore.ISODateTime* pDate) { S(p).Dates[5] = D(pDate); S(p).Touch(); }
+	public static void belrolio_TaskSetDate6(tdiproject.Task* p, tdicore.ISODateTime* pDate) { S(p).Dates[6] = D(pDate); S(p).Touch(); }
+	public static void belrolio_TaskSetDate7(tdiproject.Task* p, tdicore.ISODateTime* pDate) { S(p).Dates[7] = D(pDate); S(p).Touch(); }
+	public static void belrolio_TaskSetDate8(tdiproject.Task* p, tdicore.ISODateTime* pDate) { S(p).Dates[8] = D(pDate); S(p).Touch(); }
+	public static void belrolio_TaskSetDate9(tdiproject.Task* p, tdicore.ISODateTime* pDate) { S(p).Dates[9] = D(pDate); S(p).Touch(); }
+	public static void belrolio_TaskSetDate10(tdiproject.Task* p, tdicore.ISODateTime* pDate) { S(p).Dates[10] = D(pDate); S(p).Touch(); }
+	#endregion
+
+	#region Outline and identity
+	public static char* belrolio_TaskGetWBS(tdiproject.Task* p) { TaskState t = S(p); return t.Out("WBS", t.WBS); }
+	public static void belrolio_TaskSetWBS(tdiproject.Task* p, string value) { S(p).WBS = value ?? ""; S(p).Touch(); }
+
+	/// <summary>
+	/// The outline number: the ordinals (from 1) of the task and its summaries below the root,
+	/// joined by dots, each padded to the given width ("1.2.3", or "001.002.003" to sort as text).
+	/// </summary>
+	public static char* belrolio_TaskGetWBSDefault(tdiproject.Task* p, int width)
+	{
+		TaskState task = S(p);
+		string wbs = "";
+		for (TaskState t = task; t != null && t.Parent != null; t = t.Parent)
+		{
+			wbs = (t.Ordinal + 1).ToString().PadLeft(width, '0') + ((wbs.Length > 0) ? "." + wbs : "");
+		}
+		return task.Out("WBSDefault" + width, wbs);
+	}
+
+	/// <summary>
+	/// The ID of the task's next (direction 1) or previous (-1) sibling; empty at the end.
+	/// </summary>
+	public static char* belrolio_TaskGetSiblingID(tdiproject.Task* p, int direction)
+	{
+		TaskState task = S(p);
+		int ordinal = task.Ordinal + direction;
+		bool has = task.Parent != null && ordinal >= 0 && ordinal < task.Parent.Children.Count;
+		return task.Out("SiblingID" + direction, has ? task.Parent.Children[ordinal].ID : "");
+	}
+
+	public static void belrolio_BaseSetCompletedBy(tdiproject.Task* p, string value) { S(p).CompletedBy = value ?? ""; S(p).Touch(); }
+
+	/// <summary>
+	/// Puts the task on another time table and reschedules it through that one.
+	/// </summary>
+	public static void belrolio_TaskSetTimeTableID(tdiproject.Task* p, string pTimeTableID) { S(p).TimeTableID = pTimeTableID ?? ""; Changed(p); }
+	#endregion
+
+	#region My work
+	/// <summary>
+	/// The assignment of the project's current resource to the task, or null.
+	/// </summary>
+	private static LinkState MyAssignment(tdiproject.Task* p)
+	{
+		ResourceState me = S(p).Project.CurrentResource;
+		return S(p).Project.Assignments(S(p)).FirstOrDefault(l => l.Source == me);
+	}
+
+	public static int belrolio_TaskGetMyWork(tdiproject.Task* p) { LinkState mine = MyAssignment(p); return (mine == null) ? 0 : mine.Work; }
+	public static int belrolio_TaskGetMyWorkEstimate(tdiproject.Task* p) { return S(p).MyWorkEstimate; }
+	public static int belrolio_TaskGetMyWorkActual(tdiproject.Task* p) { return S(p).MyWorkActual; }
+
+	/// <summary>
+	/// The working time from the start to now, at most the duration; none before the start.
+	/// </summary>
+	public static int belrolio_TaskGetElapsedTime(tdiproject.Task* p)
+	{
+		TaskState task = S(p);
+		DateTime now = DateTime.Now;
+		if (now <= task.Start)
+		{
+			return 0;
+		}
+		return task.TimeTable.WorkingBetween(task.Start, (now < task.Finish) ? now : task.Finish);
+	}
+	#endregion
 }

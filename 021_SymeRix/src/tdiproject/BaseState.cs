@@ -50,6 +50,16 @@ namespace tdiproject
 
 		internal bool IsRead = true;
 
+		/// <summary>
+		/// The fields (by column name) changed since the user last read the item.
+		/// </summary>
+		internal List<string> UnreadFields = new List<string>();
+
+		/// <summary>
+		/// When the item was last stamped from the desktop program it came from.
+		/// </summary>
+		internal DateTime DesktopModifiedOn;
+
 		internal int Version;
 
 		internal bool BeenModified;
@@ -125,6 +135,7 @@ namespace tdiproject
 		{
 			BaseState copy = (BaseState)this.MemberwiseClone();
 			copy.Associations = new List<string>(this.Associations);
+			copy.UnreadFields = new List<string>(this.UnreadFields);
 			copy.m_buffers = null;
 			copy.m_dates = null;
 			return copy;

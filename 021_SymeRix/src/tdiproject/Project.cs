@@ -84,6 +84,20 @@ namespace tdiproject
 		public void put_DesktopID(string value) { this.S.DesktopID = value ?? ""; }
 		public void put_DesktopURL(string value) { this.S.DesktopURL = value ?? ""; }
 		public void put_UserID(string value) { this.S.UserID = value ?? ""; }
+		public void put_ID(string value) { this.S.ID = value ?? ""; }
+		public void put_ServerScopeID(string value) { this.S.ServerScopeID = value ?? ""; }
+		public void put_DesktopScopeID(string value) { this.S.DesktopScopeID = value ?? ""; }
+		public void put_ReportID(string value) { this.S.ReportID = value ?? ""; }
+		public void put_ReportURL(string value) { this.S.ReportURL = value ?? ""; }
+		public CString get_CurrencySymbol() { return this.Out("CurrencySymbol", this.S.CurrencySymbol); }
+		public void put_CurrencySymbol(string value) { this.S.CurrencySymbol = value ?? ""; }
+		public CString get_CurrencyFormat() { return this.Out("CurrencyFormat", this.S.CurrencyFormat); }
+		public void put_CurrencyFormat(string value) { this.S.CurrencyFormat = value ?? ""; }
+
+		/// <summary>
+		/// Makes the resource the current one: the user becomes the resource's ID.
+		/// </summary>
+		public void put_CurrentResource(Resource* pResource) { this.S.UserID = (pResource == null) ? "" : Module1.Of<ResourceState>(pResource).ID; }
 		public SourceTypes get_SourceType() { return (SourceTypes)this.S.SourceType; }
 		public ServerTypes get_ServerType() { return (ServerTypes)this.S.ServerType; }
 		public DesktopTypes get_DesktopType() { return (DesktopTypes)this.S.DesktopType; }

@@ -27,6 +27,11 @@ namespace tdiproject
 		/// </summary>
 		internal string CultureID = System.Globalization.CultureInfo.CurrentCulture.Name;
 
+		/// <summary>
+		/// The currency of the costs: its symbol and where it goes ("pjBefore", "pjAfter", ...).
+		/// </summary>
+		internal string CurrencySymbol = "", CurrencyFormat = "";
+
 		internal string ServerID = "", ServerScopeID = "", ServerURL = "", DesktopID = "", DesktopScopeID = "", DesktopURL = "", ReportID = "", ReportURL = "", LockedBy = "";
 
 		internal int SourceType, ServerType, DesktopType, ReportType;
@@ -838,6 +843,15 @@ namespace tdiproject
 					if (int.TryParse(data("Duration"), out number))
 					{
 						task.Duration = number;
+					}
+					task.WBS = data("WBS");
+					for (int i = 1; i < task.Texts.Length; i++)
+					{
+						task.Texts[i] = data("Text" + i);
+					}
+					for (int i = 1; i < task.Dates.Length; i++)
+					{
+						task.Dates[i] = DateTime.TryParse(data("Date" + i), out start) ? start : DateTime.MinValue;
 					}
 					int.TryParse(data("Ordinal"), out number);
 					this.Move(task, (this.Find(data("ParentID")) as TaskState) ?? this.Root, number);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace tdiproject
 {
@@ -96,6 +97,16 @@ namespace tdiproject
 
 		internal bool[] Flags = new bool[21];
 
+		/// <summary>
+		/// Index 1..30 (0 unused): the custom texts.
+		/// </summary>
+		internal string[] Texts = Enumerable.Repeat("", 31).ToArray();
+
+		/// <summary>
+		/// The work breakdown code the user gave the task; empty for the outline number.
+		/// </summary>
+		internal string WBS = "";
+
 		internal double CostResource;
 
 		internal double CostResourceEstimate;
@@ -137,6 +148,7 @@ namespace tdiproject
 			copy.Dates = (DateTime[])this.Dates.Clone();
 			copy.Numbers = (double[])this.Numbers.Clone();
 			copy.Flags = (bool[])this.Flags.Clone();
+			copy.Texts = (string[])this.Texts.Clone();
 			return copy;
 		}
 
@@ -238,6 +250,15 @@ namespace tdiproject
 			columns["TimeTableID"] = this.TimeTableID;
 			columns["Milestone"] = this.Milestone.ToString();
 			columns["DurationPercentComplete"] = this.DurationPercentComplete.ToString("R");
+			columns["WBS"] = this.WBS;
+			for (int i = 1; i < this.Texts.Length; i++)
+			{
+				columns["Text" + i] = this.Texts[i];
+			}
+			for (int i = 1; i < this.Dates.Length; i++)
+			{
+				columns["Date" + i] = (this.Dates[i] == DateTime.MinValue) ? "" : this.Dates[i].ToString("s");
+			}
 			return columns;
 		}
 	}
