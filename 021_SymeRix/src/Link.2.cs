@@ -1,5 +1,7 @@
 using System;
 
+using MelmeVex;
+
 namespace SymeRix
 {
 	public partial class Link
@@ -15,6 +17,22 @@ namespace SymeRix
 				return false;
 			bool ok = m_pLink->CanLink((tdiproject.Base*)pSource.GetRawPointer(), (tdiproject.Base*)pSink.GetRawPointer(), (tdiproject.Link.LINKTYPES)linkType, subType);
 			return ok;
+		}
+
+		/// <summary>
+		/// The working time the successor waits after the predecessor (negative: a lead).
+		/// </summary>
+		public unsafe Duration Lag
+		{
+			get { m_pLag = new Duration(m_pLink->GetLag(), Duration.DISPLAYFORMAT.Days); return m_pLag; }
+		}
+
+		/// <summary>
+		/// The actual work less the estimate, as for the costs.
+		/// </summary>
+		public unsafe Duration WorkVariance
+		{
+			get { m_pWorkVariance = new Duration(m_pLink->GetWorkActual() - m_pLink->GetWorkEstimate(), Duration.DISPLAYFORMAT.Hours); return m_pWorkVariance; }
 		}
 	}
 }

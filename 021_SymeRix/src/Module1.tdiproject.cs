@@ -35,6 +35,32 @@ internal static unsafe partial class Module1
 	internal static void tdiproject_Base_SetNotes(tdiproject.Base* p, string value) { B(p).Notes = value ?? ""; B(p).Touch(); }
 	internal static void tdiproject_Base_SetServerURL(tdiproject.Base* p, string value) { B(p).ServerURL = value ?? ""; B(p).Touch(); }
 	internal static void tdiproject_Base_SetDesktopURL(tdiproject.Base* p, string value) { B(p).DesktopURL = value ?? ""; B(p).Touch(); }
+	internal static void tdiproject_Base_SetServerID(tdiproject.Base* p, string value) { B(p).ServerID = value ?? ""; B(p).Touch(); }
+
+	/// <summary>
+	/// The desktop identity is stamped with the time it was given.
+	/// </summary>
+	internal static void tdiproject_Base_SetDesktopID(tdiproject.Base* p, string value) { B(p).DesktopID = value ?? ""; B(p).DesktopModifiedOn = DateTime.Now; B(p).Touch(); }
+
+	/// <summary>
+	/// Marks a field (by column name) changed for the user: the item is unread until read again;
+	/// the fields marked before it was last read are dropped.
+	/// </summary>
+	internal static void tdiproject_Base_MarkUnread(tdiproject.Base* p, string field)
+	{
+		BaseState item = B(p);
+		if (item.IsRead)
+		{
+			item.UnreadFields.Clear();
+		}
+		item.IsRead = false;
+		if (!item.UnreadFields.Contains(field))
+		{
+			item.UnreadFields.Add(field);
+		}
+	}
+
+	internal static bool tdiproject_Base_IsUnreadField(tdiproject.Base* p, string field) { return !B(p).IsRead && B(p).UnreadFields.Contains(field); }
 
 	/// <summary>
 	/// Marks the item removed at the given time by the project's user.

@@ -50,6 +50,36 @@ namespace SymeRix
 				tdiproject.BaseState item = Module1.Of<tdiproject.BaseState>(m_pBase);
 				return new ISODateTime(item.DateOut("ModifiedOn", item.ModifiedOn));
 			}
+			set { Module1.Of<tdiproject.BaseState>(m_pBase).ModifiedOn = value.ToDateTime(); }
+		}
+
+		/// <summary>
+		/// When the item was created.
+		/// </summary>
+		virtual unsafe public ISODateTime CreatedOn
+		{
+			get
+			{
+				tdiproject.BaseState item = Module1.Of<tdiproject.BaseState>(m_pBase);
+				return new ISODateTime(item.DateOut("CreatedOn", item.CreatedOn));
+			}
+			set { Module1.Of<tdiproject.BaseState>(m_pBase).CreatedOn = value.ToDateTime(); }
+		}
+
+		/// <summary>
+		/// Marks the field (by column name) changed for the user, so it shows as unread.
+		/// </summary>
+		public unsafe void MarkUnread(string pField)
+		{
+			Module1.tdiproject_Base_MarkUnread(m_pBase, pField);
+		}
+
+		/// <summary>
+		/// True when the field was marked changed since the user last read the item.
+		/// </summary>
+		public unsafe bool IsUnreadField(string pField)
+		{
+			return Module1.tdiproject_Base_IsUnreadField(m_pBase, pField);
 		}
 
 		/// <summary>

@@ -101,6 +101,7 @@ namespace SymeRix
 				// whenever the ID passes IsIDAnEmail.
 				return MarshalString(m_pResource->GetEmail()); 
 			}
+			set { m_pResource->SetEmail(value); }
 		}
 		public bool IsIDAnEmail
 		{
@@ -154,6 +155,7 @@ namespace SymeRix
 		}
 		public unsafe ISODateTime SynchronizedOn
 		{
+			get { return new ISODateTime(m_pResource->GetSynchronizedOn()); }
 			set 
 			{
 				if( value == null )
@@ -181,6 +183,7 @@ namespace SymeRix
 		}
 		public unsafe Duration WorkReported
 		{
+			get { m_pWorkReported.SetTo(new Duration(m_pResource->GetWorkReported(), Duration.DISPLAYFORMAT.Hours)); return m_pWorkReported; }
 			// A null value is dereferenced here; unlike the date setters there is no null check.
 			set { m_pResource->SetWorkReported(value.GetRawPointer()); }
 		}

@@ -79,6 +79,13 @@ internal static unsafe class TDINETModel
 	internal static int Timetable_getWorkingDurationPerDay(tdiproject.TimeTable* p) { return T(p).WorkingPerDay; }
 
 	/// <summary>
+	/// Whole calendar days (86400 s) become working days of the calendar, and back; the rest
+	/// under a day is kept.
+	/// </summary>
+	internal static int Timetable_relativeToWorking(tdiproject.TimeTable* p, int seconds) { return seconds / 86400 * T(p).WorkingPerDay + seconds % 86400; }
+	internal static int Timetable_workingToRelative(tdiproject.TimeTable* p, int seconds) { int perDay = T(p).WorkingPerDay; return (perDay <= 0) ? seconds : seconds / perDay * 86400 + seconds % perDay; }
+
+	/// <summary>
 	/// The working seconds from one moment to another, negative when the second is earlier.
 	/// </summary>
 	internal static int Timetable_computeDuration(tdiproject.TimeTable* p, tdicore.ISODateTime* pFrom, tdicore.ISODateTime* pTo)

@@ -95,6 +95,7 @@ namespace tdiproject
 			s.Project.ComputeAll();
 		}
 
+		public int GetLag() { return this.S.Lag; }
 		public int GetWork() { return this.S.Work; }
 		public int GetWorkEstimate() { return this.S.WorkEstimate; }
 		public int GetWorkActual() { return this.S.WorkActual; }

@@ -125,5 +125,33 @@ namespace tdiproject
 		public void ClearPublishedOn() { this.S.PublishedOn = DateTime.MinValue; }
 		public void ClearSubscribedOn() { this.S.SubscribedOn = DateTime.MinValue; }
 		public void ClearSynchronizedOn() { this.S.SynchronizedOn = DateTime.MinValue; }
+		public tdicore.ISODateTime* GetSynchronizedOn() { ResourceState s = this.S; return s.DateOut("SynchronizedOn", s.SynchronizedOn); }
+		public int GetWorkReported() { return this.S.WorkReported; }
+		public void SetEmail(string email) { this.S.Email = email ?? ""; this.S.Touch(); }
+
+		/// <summary>
+		/// The tasks the resource is assigned to.
+		/// </summary>
+		private System.Collections.Generic.IEnumerable<TaskState> tasks()
+		{
+			return this.assignments().Select(a => a.Sink).OfType<TaskState>();
+		}
+
+		/// <summary>
+		/// The span of the resource's tasks: the earliest start and the latest finish (empty when
+		/// it has none).
+		/// </summary>
+		public tdicore.ISODateTime* GetDateStart() { ResourceState s = this.S; return s.DateOut("DateStart", this.tasks().Select(t => t.Start).DefaultIfEmpty().Min()); }
+		public tdicore.ISODateTime* GetDateFinish() { ResourceState s = this.S; return s.DateOut("DateFinish", this.tasks().Select(t => t.Finish).DefaultIfEmpty().Max()); }
+
+		/// <summary>
+		/// The durations of the resource's tasks, summed; its work is that of its assignments.
+		/// </summary>
+		public int GetDuration() { return this.tasks().Sum(t => t.Duration); }
+		public int GetDurationEstimate() { return this.tasks().Sum(t => t.DurationEstimate); }
+		public int GetDurationActual() { return this.tasks().Sum(t => t.DurationActual); }
+		public int GetWork() { return this.assignments().Sum(a => a.Work); }
+		public int GetWorkEstimate() { return this.assignments().Sum(a => a.WorkEstimate); }
+		public int GetWorkActual() { return this.assignments().Sum(a => a.WorkActual); }
 	}
 }
