@@ -421,9 +421,9 @@ namespace BelneNia
             row["CV"] = resource.CostVariance;
 
             // Any role other than Manager or Member is shown as Guest.
-            if (resource.Role == Resource.ROLES.MANAGER)
+            if (resource.Role == Resource.ROLES.Manager)
                 row["Role"] = cManagerInt;
-            else if (resource.Role == Resource.ROLES.MEMBER)
+            else if (resource.Role == Resource.ROLES.Member)
                 row["Role"] = cMemberInt;
             else
                 row["Role"] = cGuestInt;
@@ -469,7 +469,7 @@ namespace BelneNia
             Resource resource = ProjectController.AddResource(mWorkingContext.CurrentProject,
                 mWorkingContext.CurrentProject.FiveDayTimeTable.ID,
                 resourceID, "", ProjectConfiguration.NewResource, ProjectConfiguration.NewResourceInitials,
-                Resource.ROLES.MEMBER);
+                Resource.ROLES.Member);
             // Appended at the bottom without re-sorting; the next full load sorts it by name.
             var row = grid.Rows.Add();
             resourceToRow(resource, row);
@@ -555,17 +555,17 @@ namespace BelneNia
                     if (newRoleIndex == cManagerInt)
                     {
                         MembersController.ChangeRole(mWorkingContext.CurrentChannel, member, Member.ROLES.Manager);
-                        ProjectController.ChangeRole(mWorkingContext.CurrentProject, resource, Resource.ROLES.MANAGER);
+                        ProjectController.ChangeRole(mWorkingContext.CurrentProject, resource, Resource.ROLES.Manager);
                     }
                     else if (newRoleIndex == cMemberInt)
                     {
                         MembersController.ChangeRole(mWorkingContext.CurrentChannel, member, Member.ROLES.Member);
-                        ProjectController.ChangeRole(mWorkingContext.CurrentProject, resource, Resource.ROLES.MEMBER);
+                        ProjectController.ChangeRole(mWorkingContext.CurrentProject, resource, Resource.ROLES.Member);
                     }
                     else
                     {
                         MembersController.ChangeRole(mWorkingContext.CurrentChannel, member, Member.ROLES.Guest);
-                        ProjectController.ChangeRole(mWorkingContext.CurrentProject, resource, Resource.ROLES.GUEST);
+                        ProjectController.ChangeRole(mWorkingContext.CurrentProject, resource, Resource.ROLES.Guest);
                     }
                     mWorkingContext.FireRefreshTasks(this);
                     mWorkingContext.FireRefreshLinks(this);

@@ -756,10 +756,10 @@ namespace ValsaFen.Implementations.Common
 
 				// Permissions are recomputed after promoting the current resource to LeadManager,
 				// so its rights take effect.
-				if(mWorkspace.Project.CurrentResource.Role != SymeRix.Resource.ROLES.LeadManager) 
+				if(mWorkspace.Project.CurrentResource.Role != SymeRix.Resource.ROLES.Manager) 
 				{
 					MeldaNo.TelroNo.Log("Elevating current resource permission");
-					mWorkspace.Project.CurrentResource.Role = SymeRix.Resource.ROLES.LeadManager;
+					mWorkspace.Project.CurrentResource.Role = SymeRix.Resource.ROLES.Manager;
 					mWorkspace.Project.ComputePermissions();
 				}
 			}
@@ -801,10 +801,10 @@ namespace ValsaFen.Implementations.Common
 				if (res != null)	
 				{
 					mWorkspace.Project.ChangeID(GaldaBex.ApplicationConfiguration.UserEmailValue, res.ID);			
-					if(res.Role != SymeRix.Resource.ROLES.LeadManager) 
+					if(res.Role != SymeRix.Resource.ROLES.Manager) 
 					{
 						MeldaNo.TelroNo.Log("Elevating current resource permission");
-						SymeRix.ProjectController.ChangeRole(mWorkspace.Project, res, SymeRix.Resource.ROLES.LeadManager);
+						SymeRix.ProjectController.ChangeRole(mWorkspace.Project, res, SymeRix.Resource.ROLES.Manager);
 					}
 				}
 			}

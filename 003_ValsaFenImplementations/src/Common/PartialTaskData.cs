@@ -28,7 +28,7 @@ namespace ValsaFen.Implementations.Common
 		/// </summary>
 		private Duration m_dateStartVariance = new Duration();
 		private Duration m_dateFinishVariance = new Duration();
-		private Task.Statuses mStatus = Task.Statuses.ToDo;
+		private Task.Statuses mStatus = Task.Statuses.UnknownStatus;
 		private Duration mDuration = new Duration();
 		private Duration mDurationEstimate = new Duration();
 		private Duration mDurationActual = new Duration();

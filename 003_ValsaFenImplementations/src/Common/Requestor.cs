@@ -261,7 +261,7 @@ namespace ValsaFen.Implementations.Common {
 				return true;
 			}
 
-			if (resource.Role == Resource.ROLES.Contributor){
+			if (resource.Role == Resource.ROLES.Member){
 				if (task.HasResource(resource)){
 					return true;
 				}

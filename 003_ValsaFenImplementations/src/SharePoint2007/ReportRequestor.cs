@@ -413,7 +413,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 			sb.AppendFormat(cFieldChunk, "ProjectEarnedValueEV",	iw.Project.EarnedValue.ToString());
 
 			// Project Health
-			if(task.Status == Task.Statuses.NotStarted)
+			if(task.Status == Task.Statuses.Behind)
 				sb.AppendFormat(cFieldChunk, "ProjectHealthOverallStatus",			"Late");
 			else
 				sb.AppendFormat(cFieldChunk, "ProjectHealthOverallStatus",			"On-track");
@@ -447,7 +447,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 
 			// Completed or in-progress projects are reported as on track, and every other status
 			// as at risk; the critical value is never sent.
-			if(iw.Project.TaskRoot.Status == Task.Statuses.Completed || iw.Project.TaskRoot.Status == Task.Statuses.InProgress)
+			if(iw.Project.TaskRoot.Status == Task.Statuses.Completed || iw.Project.TaskRoot.Status == Task.Statuses.OnTrack)
 				sb.AppendFormat(cFieldChunk, "ProjHealth",		s_vfProjectHealth[2]);
 			else
 				sb.AppendFormat(cFieldChunk, "ProjHealth",		s_vfProjectHealth[1]);

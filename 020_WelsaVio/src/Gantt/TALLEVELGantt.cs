@@ -2016,14 +2016,14 @@ namespace WelsaVio.Gantt
             {
               // The draggable end depends on scheduling direction: the finish for forward
               // projects, the start for backward ones.
-              if (ip.Project.WorkingDirection == Project.WorkingDirections.Forward)
+              if (ip.Project.WorkingDirection == Project.WorkingDirections.StartToFinish)
               {
                 if (ip.HitDateFinish(x, y))
                 {
                   this.Cursor = ip.CanChangeDuration ? (Cursor = Cursors.PanEast) : (Cursor = Cursors.No);
                 }
               }
-              else if (ip.Project.WorkingDirection == Project.WorkingDirections.Backward)
+              else if (ip.Project.WorkingDirection == Project.WorkingDirections.FinishToStart)
               {
                 if (ip.HitDateStart(x, y))
                 {
@@ -2036,7 +2036,7 @@ namespace WelsaVio.Gantt
                 this.Cursor = TaskPainter.PercentCompleteCursor;
                 return;
               }
-              else if (ip.Project.WorkingDirection == Project.WorkingDirections.Forward)
+              else if (ip.Project.WorkingDirection == Project.WorkingDirections.StartToFinish)
               {
                 if (ip.HitDateFinish(x, y))
                 {
@@ -2044,7 +2044,7 @@ namespace WelsaVio.Gantt
                   return;
                 }
               }
-              else if (ip.Project.WorkingDirection == Project.WorkingDirections.Backward)
+              else if (ip.Project.WorkingDirection == Project.WorkingDirections.FinishToStart)
               {
                 if (ip.HitDateStart(x, y))
                 {
@@ -2311,14 +2311,14 @@ namespace WelsaVio.Gantt
         m_elementToMove = MovingElement.DateStartAndDateFinish;
         if (!ip.IsContainer)
         {
-          if (ip.Project.WorkingDirection == Project.WorkingDirections.Forward)
+          if (ip.Project.WorkingDirection == Project.WorkingDirections.StartToFinish)
           {
             if (ip.HitDateFinish(x, y))
             {
               m_elementToMove = MovingElement.DateFinish;
             }
           }
-          else if (ip.Project.WorkingDirection == Project.WorkingDirections.Backward)
+          else if (ip.Project.WorkingDirection == Project.WorkingDirections.FinishToStart)
           {
             if (ip.HitDateStart(x, y))
             {
@@ -2347,7 +2347,7 @@ namespace WelsaVio.Gantt
         // The sink is the currently selected task, which is the task whose link handles were
         // grabbed.
         m_dragLink.Sink = mPaintableCollection.CurrentPaintableTask;
-        m_dragLink.Type = Link.Types.TaskToTask;
+        m_dragLink.Type = Link.Types.SuccessorOf;
         // The link subtype follows the cursor shown over the handle. Ctrl, handled in OnKeyDown
         // and OnKeyUp, swaps FS with FF and SS with SF.
         if (this.Cursor == m_dragDropLinkPainter.FSLink)

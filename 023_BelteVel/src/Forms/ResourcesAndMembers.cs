@@ -225,7 +225,7 @@ namespace BelteVel.Forms {
 						string id = System.Guid.NewGuid().ToString();
 						string displayName = textBoxResourceDisplayName.Text;
 						string displayInitials = IxlaRen.Utilities.ComputeDisplayInitials(displayName);
-						mResource = ProjectController.AddResource(mWorkingContext.CurrentProject, resourceParentID, id, "", displayName, displayInitials, SymeRix.Resource.ROLES.REGULAR);
+						mResource = ProjectController.AddResource(mWorkingContext.CurrentProject, resourceParentID, id, "", displayName, displayInitials, SymeRix.Resource.ROLES.Member);
 					}
 				}
 				// Cleared so the branches below treat this as a resource with no member.

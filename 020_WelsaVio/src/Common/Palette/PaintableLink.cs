@@ -963,7 +963,7 @@ namespace WelsaVio.Common.Palette
 		{
 			// Only dependency links get a path; for any other type the path keeps its previous
 			// points.
-			if (this.m_link.Type == Link.Types.dependency)
+			if (this.m_link.Type == Link.Types.SuccessorOf)
 			{
 				if (this.m_link.SubType == Link.SubTypes.FinishToFinish)
 				{
