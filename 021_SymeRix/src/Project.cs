@@ -676,6 +676,7 @@ namespace SymeRix
 					return null;
 				}
 			}
+			set { unsafe { ((tdiproject.Project *) m_pProject)->put_CurrentResource(value.GetRawPointer()); } }
 		}
 
         #region Working Direction

@@ -101,6 +101,7 @@ namespace SymeRix
 				// whenever the ID passes IsIDAnEmail.
 				return MarshalString(m_pResource->GetEmail()); 
 			}
+			set { m_pResource->SetEmail(value); }
 		}
 		public bool IsIDAnEmail
 		{

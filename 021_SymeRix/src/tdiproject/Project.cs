@@ -127,6 +127,12 @@ namespace tdiproject
 		}
 
 		/// <summary>
+		/// The current resource is the one the project's user is: making a resource current makes
+		/// its ID the user.
+		/// </summary>
+		public void put_CurrentResource(Resource* pResource) { this.S.UserID = Module1.Of<ResourceState>(pResource).ID; }
+
+		/// <summary>
 		/// The rights of the current user: a manager (or a project without resources, or a user
 		/// not among them) may do everything; a member may edit and change completion and
 		/// duration; a guest may do nothing.

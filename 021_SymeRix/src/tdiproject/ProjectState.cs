@@ -756,20 +756,38 @@ namespace tdiproject
 		}
 
 		/// <summary>
-		/// Takes the items of another project that this one lacks; true when any was taken.
+		/// Takes the items of another project that this one lacks, and the values of those the other
+		/// changed later; true when any was taken.
 		/// </summary>
 		internal bool Merge(ProjectState other)
 		{
-			bool any = false;
+			// An item both projects hold takes the other's values when the other changed it later.
+			List<BaseState> newer = other.Items.Where(i => i != other.Root && !(i is TimeTableState) && this.Find(i.ID) != null && i.ModifiedOn > this.Find(i.ID).ModifiedOn).ToList();
+			bool any = newer.Count > 0;
+			if (any)
+			{
+				using (CymeRo.RecordSet recordSet = new CymeRo.RecordSet("", this.Root.ID))
+				{
+					foreach (BaseState item in newer)
+					{
+						tdipresto.Record* pRecord = ProjectState.ToRecord(item);
+						recordSet.AddRecord(new CymeRo.Record(pRecord));
+						Module1.tdipresto_Record_Dtor(pRecord, 1u);
+					}
+					this.FromRecordSet(recordSet.GetRawPointer());
+				}
+			}
+			bool added = false;
 			foreach (BaseState item in other.Items)
 			{
 				if (item != other.Root && this.Find(item.ID) == null)
 				{
-					any = true;
+					added = true;
 				}
 			}
-			if (any)
+			if (added)
 			{
+				any = true;
 				List<BaseState> keep = other.Items;
 				other.Items = other.Items.Where(i => i == other.Root || this.Find(i.ID) == null || i is TimeTableState).ToList();
 				this.Import(other, true);
@@ -786,6 +804,7 @@ namespace tdiproject
 		{
 			int count = Module1.tdipresto_RecordSet_GetCount(pRecordSet);
 			List<KeyValuePair<BaseState, Func<string, string>>> read = new List<KeyValuePair<BaseState, Func<string, string>>>();
+			List<Tuple<BaseState, string, DateTime>> stamps = new List<Tuple<BaseState, string, DateTime>>();
 			for (int index = 0; index < count; index++)
 			{
 				tdipresto.Record* pRecord = Module1.tdipresto_RecordSet_GetRecordByIndex(pRecordSet, index);
@@ -819,6 +838,7 @@ namespace tdiproject
 				item.ServerURL = data("ServerURL");
 				item.DesktopID = data("DesktopID");
 				item.DesktopURL = data("DesktopURL");
+				stamps.Add(Tuple.Create(item, new string(Module1.tdicore_String_CStr(Module1.tdipresto_Record_GetModifiedBy(pRecord))), Module1.Of<tdicore.ISODateTimeState>(Module1.tdipresto_Record_GetModifiedOn(pRecord)).ToDateTime()));
 				read.Add(new KeyValuePair<BaseState, Func<string, string>>(item, data));
 			}
 			foreach (KeyValuePair<BaseState, Func<string, string>> pair in read)
@@ -886,6 +906,12 @@ namespace tdiproject
 				}
 			}
 			this.ComputeAll();
+			// The items keep the stamps of their records, not the time they were read.
+			foreach (Tuple<BaseState, string, DateTime> stamp in stamps)
+			{
+				stamp.Item1.ModifiedBy = stamp.Item2;
+				stamp.Item1.ModifiedOn = stamp.Item3;
+			}
 		}
 		#endregion
 

@@ -56,6 +56,7 @@ namespace tdiproject
 		}
 
 		public char* GetEmail() { ResourceState s = this.S; return s.Out("Email", s.Email); }
+		public void SetEmail(string email) { this.S.Email = email ?? ""; this.S.Touch(); }
 		public char* GetInitials() { ResourceState s = this.S; return s.Out("Initials", s.Initials); }
 		public void SetInitials(string initials) { this.S.Initials = initials ?? ""; this.S.Touch(); }
 		public char* GetTimeTableID() { ResourceState s = this.S; return s.Out("TimeTableID", s.TimeTableID); }

@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Threading;
+using DorveNex;
+using IxlaRen;
+using SymeRix;
+using ValsaFen.Interfaces;
+using Xunit;
+using Task = SymeRix.Task;
+
+public class ValsaFenTests
+{
+	// A shared folder as the share wizard names it, \\host\share\: on Mono the first folder of the
+	// temp path plays the host, and MONO_IOMAP maps the backslashes.
+	private static string newShare()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "lwg" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		return @"\\" + dir.TrimStart('/').Replace('/', '\\') + @"\";
+	}
+
+	[Fact]
+	public void LocalWorkgroup_Published_Subscribed_ChangeSynchronizedBack()
+	{
+		Workspace owner = new Workspace();
+		Task design = ProjectController.AddTask(owner.Project, owner.Project.TaskRoot.ID, 0, "Design");
+		ProjectController.AddTask(owner.Project, owner.Project.TaskRoot.ID, 1, "Build");
+
+		// As the share wizard does: the Local work group target, Connect to the folder, Publish.
+		owner.ServerType = ServerTypes.Local;
+		IConnection publisher = new ValsaFen.Implementations.Local.Connection(owner);
+		Assert.True(publisher.Connect(new Uri(newShare() + owner.ID + @"\")));
+		Assert.True(publisher.Publish(false));
+		Assert.Equal(ServerTypes.LocalNetwork, owner.ServerType);
+
+		// As an invitation is opened: a workspace made from it subscribes to the folder.
+		Workspace member = new Workspace(owner.ToInvitation());
+		Assert.True(new ValsaFen.Implementations.Local.Connection(member).Subscribe());
+		Assert.Equal(owner.Project.Tasks.Count, member.Project.Tasks.Count);
+		Task memberDesign = member.Project.FindTask(design.ID);
+		Assert.Equal("Design", memberDesign.DisplayName);
+
+		// Stamps are kept to the second, and the later change wins a merge.
+		Thread.Sleep(1100);
+		ProjectController.ChangeDisplayName(member.Project, memberDesign, "Design review");
+		Assert.True(new ValsaFen.Implementations.Local.Connection(member).Synchronize());
+		Assert.Equal("Design review", memberDesign.DisplayName);
+
+		Assert.True(new ValsaFen.Implementations.Local.Connection(owner).Synchronize());
+		Assert.Equal("Design review", owner.Project.FindTask(design.ID).DisplayName);
+	}
+}
