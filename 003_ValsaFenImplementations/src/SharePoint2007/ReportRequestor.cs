@@ -445,7 +445,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 			sb.AppendFormat(cFieldChunk, "StartDate",				ISODateTimeToSharePoint(iw.Project.TaskRoot.DateStart));
 			sb.AppendFormat(cFieldChunk, "EndDate",					ISODateTimeToSharePoint(iw.Project.TaskRoot.DateFinish));
 
-			// Completed or in-progress projects are reported as on track, and every other status
+			// Completed or on-track projects are reported as on track, and every other status
 			// as at risk; the critical value is never sent.
 			if(iw.Project.TaskRoot.Status == Task.Statuses.Completed || iw.Project.TaskRoot.Status == Task.Statuses.OnTrack)
 				sb.AppendFormat(cFieldChunk, "ProjHealth",		s_vfProjectHealth[2]);

@@ -1,0 +1,118 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using DorveNex;
+using GaldaBex;
+using IxlaRen;
+using MeldaNo;
+using SharePointStandIn;
+using SymeRix;
+using Xunit;
+using SP = ValsaFen.Implementations.SharePoint2007;
+
+/// <summary>
+/// The SharePoint 2007 connection against the stand-in site (stubs/SharePoint) on 127.0.0.1.
+/// </summary>
+public class SharePointTests : IDisposable
+{
+	private readonly SharePointServer mServer;
+	private readonly SiteList mList;
+
+	public SharePointTests()
+	{
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		mServer = new SharePointServer(port);
+		mServer.Start();
+		mList = mServer.Site.AddList("Tasks", "", 107);
+	}
+
+	public void Dispose()
+	{
+		mServer.Dispose();
+	}
+
+	private Workspace sharedWorkspace(string fieldSwitches)
+	{
+		Workspace ws = new Workspace();
+		ws.ServerType = ServerTypes.SharePoint2007;
+		ws.ServerURL = mServer.Url;
+		ws.Project.ServerID = mList.ID;
+		ws.ServerTaskFilter = ProjectConfiguration.TaskFilters.AllTasks;
+		ws.AddNewTasks = true;
+		ws.MemberFieldSwitches = fieldSwitches;
+		return ws;
+	}
+
+	private static string switches(params FieldSwitch[] fieldSwitches)
+	{
+		return FieldSwitch.ToString(fieldSwitches.ToList());
+	}
+
+	private SiteList.Item item(string serverID)
+	{
+		return mList.Items.Single(i => i.ID.ToString() == serverID);
+	}
+
+	[Fact]
+	public void Export_PublishesTheTasksToTheList_AndImportReadsThemIntoAnotherWorkspace()
+	{
+		string fields = switches(new FieldSwitch("DN", "", "Name", true, true), new FieldSwitch("PRI", "", "Priority", true, true),
+			new FieldSwitch("PCD", "", "% Complete", true, true), new FieldSwitch("DS", "", "Start", true, true), new FieldSwitch("DF", "", "Finish", true, true));
+		Workspace ws = sharedWorkspace(fields);
+		Task design = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Design & <review>");
+		Task build = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 1, "Build");
+		design.Priority = 800;
+		build.DurationPercentComplete = 50;
+
+		SP.Connection connection = new SP.Connection(ws);
+		Assert.True(connection.Export(true, false, fields, ProjectConfiguration.TaskFilters.AllTasks));
+
+		Assert.Equal(2, mList.Items.Count);
+		Assert.Equal("Design & <review>", item(design.ServerID).Values["Title"]);
+		Assert.Equal("(1) High", item(design.ServerID).Values["Priority"]);
+		Assert.Equal(0.5, item(build.ServerID).Values["PercentComplete"]);
+		Assert.Equal(ServerTypes.SharePoint2007, ws.Project.ServerType);
+
+		Workspace other = sharedWorkspace(fields);
+		Assert.True(new SP.Connection(other).Import(true, fields));
+
+		Task designBack = other.Project.FindTaskByServerID(design.ServerID);
+		Task buildBack = other.Project.FindTaskByServerID(build.ServerID);
+		Assert.Equal("Design & <review>", designBack.DisplayName);
+		Assert.Equal(800, designBack.Priority);
+		Assert.Equal(design.DateStart.ToDateTime(), designBack.DateStart.ToDateTime());
+		Assert.Equal(design.DateFinish.ToDateTime(), designBack.DateFinish.ToDateTime());
+		Assert.Equal(50.0, buildBack.DurationPercentComplete);
+	}
+
+	[Fact]
+	public void FieldSwitch_AddsItsColumn_WritesTheTaskField_AndTakesTheListValueBackOnlyWhenFromService()
+	{
+		string fields = switches(new FieldSwitch("DN", "", "Name", true, false), new FieldSwitch("T1", "Reviewer of the task", "Reviewer", true, true));
+		Workspace ws = sharedWorkspace(fields);
+		Task design = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Design");
+		design.Text1 = "Ann";
+		SP.Connection connection = new SP.Connection(ws);
+		Assert.True(connection.Export(true, false, fields, ProjectConfiguration.TaskFilters.AllTasks));
+
+		SiteList.Field column = mList.Fields.Single(f => f.Name == "T1");
+		Assert.Equal("Reviewer", column.DisplayName);
+		Assert.Equal("Reviewer of the task", column.Description);
+		Assert.Equal("Ann", item(design.ServerID).Values["T1"]);
+
+		// Someone changes the item on the site: the text comes back, the name (to the site only) does not.
+		SiteList.Item changed = item(design.ServerID);
+		changed.Values["T1"] = "Bob";
+		changed.Values["Title"] = "Design (renamed on the site)";
+		changed.Modified = DateTime.UtcNow.AddMinutes(5);
+		Assert.True(connection.TaskRequestor.Get());
+		Assert.True(connection.TaskRequestor.Synchronize(ws));
+
+		Assert.Equal("Bob", design.Text1);
+		Assert.Equal("Design", design.DisplayName);
+	}
+}
