@@ -115,4 +115,27 @@ public class SharePointTests : IDisposable
 		Assert.Equal("Bob", design.Text1);
 		Assert.Equal("Design", design.DisplayName);
 	}
+
+	[Fact]
+	public void Post_UpdatesChangedTasks_AddsNewOnes_AndRemovesTheItemsOfRemovedTasks()
+	{
+		string fields = switches(new FieldSwitch("DN", "", "Name", true, true), new FieldSwitch("PCD", "", "% Complete", true, true));
+		Workspace ws = sharedWorkspace(fields);
+		Task design = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Design");
+		Task build = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 1, "Build");
+		SP.Connection connection = new SP.Connection(ws);
+		Assert.True(connection.Export(true, false, fields, ProjectConfiguration.TaskFilters.AllTasks));
+		string buildServerID = build.ServerID;
+
+		design.DisplayName = "Design, reviewed";
+		Task test = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 2, "Test");
+		ProjectController.Remove(ws.Project, build.ID);
+		connection.TaskRequestor.MemberFieldSwitches = fields;
+		Assert.True(connection.TaskRequestor.Get());
+		Assert.True(connection.TaskRequestor.Post(ws));
+
+		Assert.Equal(new[] { "Design, reviewed", "Test" }, mList.Items.Select(i => (string)i.Values["Title"]).ToArray());
+		Assert.Equal(test.ServerID, mList.Items[1].ID.ToString());
+		Assert.DoesNotContain(mList.Items, i => i.ID.ToString() == buildServerID);
+	}
 }
