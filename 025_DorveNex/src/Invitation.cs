@@ -427,9 +427,7 @@ namespace DorveNex
 		}
 
 		/// <summary>
-		/// Content, Discussion and Hyperlinks all take the project's ID; only their server fields
-		/// come from the library, forum and hyperlink parts. A null Channel, Project, Library,
-		/// Forum or Hyperlinks throws here.
+		/// A null Channel, Project, Library, Forum or Hyperlinks throws here.
 		/// </summary>
 		public Invitation(IWorkspace iw)
 		{
@@ -455,17 +453,17 @@ namespace DorveNex
 			this.mProjectServerScopeID		= iw.Project.ServerScopeID;
 			this.mProjectServerURL			= iw.Project.ServerURL;
 
-			this.mContentID					= iw.Project.ID;
+			this.mContentID					= iw.Library.ID;
 			this.mContentServerID			= iw.Library.ServerID;
 			this.mContentServerScopeID		= iw.Library.ServerScopeID;
 			this.mContentServerURL			= iw.Library.ServerURL;
 
-			this.mDiscussionID				= iw.Project.ID;
+			this.mDiscussionID				= iw.Forum.ID;
 			this.mDiscussionServerID		= iw.Forum.ServerID;
 			this.mDiscussionServerScopeID	= iw.Forum.ServerScopeID;
 			this.mDiscussionServerURL		= iw.Forum.ServerURL;
 
-			this.mHyperlinksID				= iw.Project.ID;
+			this.mHyperlinksID				= iw.Hyperlinks.ID;
 			this.mHyperlinksServerID		= iw.Hyperlinks.ServerID;
 			this.mHyperlinksServerScopeID	= iw.Hyperlinks.ServerScopeID;
 			this.mHyperlinksServerURL		= iw.Hyperlinks.ServerURL;

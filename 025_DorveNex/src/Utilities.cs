@@ -80,31 +80,31 @@ namespace DorveNex
         {
             switch (taskFilter)
             {
-                case ProjectConfiguration.TaskFilters.BrowseTasksAll:
+                case ProjectConfiguration.TaskFilters.AllTasks:
                     return true;
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksBlocked:
+                case ProjectConfiguration.TaskFilters.Blocked:
                     return task.IndentLevel > 0 && task.IsBlocked == true;
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksCompleted:
+                case ProjectConfiguration.TaskFilters.Complete:
                     return task.IsCompleted == true;
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksIncomplete:
+                case ProjectConfiguration.TaskFilters.Incomplete:
                     return task.IsCompleted == false;
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksLate:
+                case ProjectConfiguration.TaskFilters.Late:
                     return task.IndentLevel > 0 && task.IsBehind == true;
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksNarrativeSummaries:
+                case ProjectConfiguration.TaskFilters.SummaryOnly:
                     return task.IsSummary == true;
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksNarrativeMilestones:
+                case ProjectConfiguration.TaskFilters.MilestonesOnly:
                     return task.IsMilestone == true;
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksNarrativeRegular:
+                case ProjectConfiguration.TaskFilters.TasksOnly:
                     return task.IsSummary == false && task.IsMilestone == false;
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksNextWeek:
+                case ProjectConfiguration.TaskFilters.NextWeeksTasks:
                     if (task.IndentLevel > 0)
                     {
                         // A task is in the week if it starts or finishes in it or spans it. For
@@ -119,16 +119,16 @@ namespace DorveNex
                         return false;
                     }
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksOnTrack:
+                case ProjectConfiguration.TaskFilters.OnTrack:
                     return task.IsOnTrack == true;
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksOverbooked:
+                case ProjectConfiguration.TaskFilters.OverBooked:
                     return task.IsOverbooked == true;
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksOverbudget:
+                case ProjectConfiguration.TaskFilters.OverBudget:
                     return task.CostActual > task.CostEstimate;
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksThisWeek:
+                case ProjectConfiguration.TaskFilters.ThisWeeksTasks:
                     if (task.IndentLevel > 0)
                     {
                         return task.DateStart.Week == thisWeek.Week
@@ -140,7 +140,7 @@ namespace DorveNex
                         return false;
                     }
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksToMe:
+                case ProjectConfiguration.TaskFilters.ToDo:
                     if (project.CurrentResource == null)
                     {
                         return false;
@@ -154,19 +154,16 @@ namespace DorveNex
 
                     return project.CurrentResource.HasTask(task);
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksUnknown:
+                case ProjectConfiguration.TaskFilters.Unknown:
                     return false;
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksUnread:
+                case ProjectConfiguration.TaskFilters.Unread:
                     return task.IsRead == false;
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksWithMessages:
-                    return false;
-
-                case ProjectConfiguration.TaskFilters.BrowseTasksWithReferences:
+                case ProjectConfiguration.TaskFilters.WithHyperlink:
                     return task.HasAssociations;
 
-                case ProjectConfiguration.TaskFilters.BrowseTasksNarrativeJustTasks:
+                case ProjectConfiguration.TaskFilters.TasksAndMilestones:
                     return task.IsSummary == false;
 
                 default:

@@ -196,7 +196,7 @@ public class Workspace : IWorkspace
 	private GaldaBex.ProjectConfiguration.TaskFilters mServerTaskFilter =
 		WorkspaceConfiguration.ServerTaskFilterDefault;
 	private GaldaBex.ProjectConfiguration.TaskFilters mDesktopTaskFilter =
-		GaldaBex.ProjectConfiguration.TaskFilters.CustomFilter;
+		GaldaBex.ProjectConfiguration.TaskFilters.Unknown;
 
 	private List<string> mResourceFilterIDs = new List<string>();
 	private List<string> mServerResourceFilterIDs = new List<string>();
@@ -1396,7 +1396,7 @@ public class Workspace : IWorkspace
 					filename = "//" + uri.Host + filename;
 				}
 			}
-			if ( File.Exists( filename ) )
+			if ( System.IO.File.Exists( filename ) )
 			{
 				C1ZipFile zipFile = new C1ZipFile( filename, false );
 				return FromZip( zipFile );
@@ -2099,22 +2099,13 @@ public class Workspace : IWorkspace
 	public GaldaBex.ProjectConfiguration.TaskFilters ServerTaskFilter
 	{
 		get { return mServerTaskFilter; }
-		// LastPages, MemberTasks and MemberDescendants are not kept as the server filter. Each one
-		// is stored as Normal.
+		// MyTasks is not kept as the server filter. It is stored as AllTasks.
 		set
 		{
 			mServerTaskFilter = value;
-			if ( mServerTaskFilter == GaldaBex.ProjectConfiguration.TaskFilters.LastPages )
+			if ( mServerTaskFilter == GaldaBex.ProjectConfiguration.TaskFilters.MyTasks )
 			{
-				mServerTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.Normal;
-			}
-			if ( mServerTaskFilter == GaldaBex.ProjectConfiguration.TaskFilters.MemberTasks )
-			{
-				mServerTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.Normal;
-			}
-			if ( mServerTaskFilter == GaldaBex.ProjectConfiguration.TaskFilters.MemberDescendants )
-			{
-				mServerTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.Normal;
+				mServerTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.AllTasks;
 			}
 		}
 	}
@@ -2122,21 +2113,13 @@ public class Workspace : IWorkspace
 	public GaldaBex.ProjectConfiguration.TaskFilters DesktopTaskFilter
 	{
 		get { return mDesktopTaskFilter; }
-		// Same mapping as ServerTaskFilter: those three filters are stored as Normal.
+		// Same mapping as ServerTaskFilter: MyTasks is stored as AllTasks.
 		set
 		{
 			mDesktopTaskFilter = value;
-			if ( mDesktopTaskFilter == GaldaBex.ProjectConfiguration.TaskFilters.LastPages )
+			if ( mDesktopTaskFilter == GaldaBex.ProjectConfiguration.TaskFilters.MyTasks )
 			{
-				mDesktopTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.Normal;
-			}
-			if ( mDesktopTaskFilter == GaldaBex.ProjectConfiguration.TaskFilters.MemberTasks )
-			{
-				mDesktopTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.Normal;
-			}
-			if ( mDesktopTaskFilter == GaldaBex.ProjectConfiguration.TaskFilters.MemberDescendants )
-			{
-				mDesktopTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.Normal;
+				mDesktopTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.AllTasks;
 			}
 		}
 	}
