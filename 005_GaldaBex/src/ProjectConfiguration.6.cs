@@ -297,6 +297,9 @@ namespace GaldaBex {
 			 if (key == "ID") {
 				   return "ID";
 			}
+			 if (key == cOrdinalName) {
+				   return cOrdinalDefault;
+			}
 			 if (key == "WBS") {
 				   return "WBS";
 			}
@@ -715,6 +718,9 @@ namespace GaldaBex {
 			}
 			 if (key == cNumber19Name) {
 				   return cNumber19Default;
+			}
+			 if (key == cNumber20Name) {
+				   return cNumber20Default;
 			}
 			 if (key == cDateTime1Name) {
 				   return cDateTime1Default;
