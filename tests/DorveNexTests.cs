@@ -26,8 +26,8 @@ public class DorveNexTests
 			ws.ServerType = ServerTypes.Local;
 			ws.ServerTaskFilter = ProjectConfiguration.TaskFilters.Late;
 			ws.DesktopResourceFilterContains = new List<string> { "ann", "bob" };
-			Task design = ProjectController.AddTask(ws.Project, "", 0, "Design");
-			Task build = ProjectController.AddTask(ws.Project, "", 1, "Build");
+			Task design = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Design");
+			Task build = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 1, "Build");
 
 			Assert.True(ws.ToFile(file));
 
@@ -43,6 +43,7 @@ public class DorveNexTests
 			Assert.Equal(ws.Library.ID, back.Library.ID);
 			Assert.Equal(ws.Forum.ID, back.Forum.ID);
 			Assert.Equal(ws.Hyperlinks.ID, back.Hyperlinks.ID);
+			Assert.Equal(2, back.Project.Tasks.Count);
 			Assert.Equal("Design", back.Project.FindTask(design.ID).DisplayName);
 			Assert.Equal("Build", back.Project.FindTask(build.ID).DisplayName);
 		}
@@ -58,6 +59,28 @@ public class DorveNexTests
 		Workspace missing = new Workspace(new Uri(tempFile(".igworkspace")));
 		Assert.Equal(GaldaBex.DomainConfiguration.NewWorkspace, missing.DisplayName);
 		Assert.False(missing.FromURI(new Uri("http://127.0.0.1/ws.igworkspace")));
+	}
+
+	[Fact]
+	public void PassFilter_ServerTaskFilters_PickTheirKindsOfTask_AndResourceFilterPicksAssignees()
+	{
+		Project project = new Project();
+		Task task = ProjectController.AddTask(project, project.TaskRoot.ID, 0, "Build");
+		Task milestone = ProjectController.AddTask(project, project.TaskRoot.ID, 1, "Done", new MelmeVex.Duration(0));
+		MelmeVex.ISODateTime now = new MelmeVex.ISODateTime(true);
+
+		Assert.True(DorveNex.Utilities.PassFilter(ProjectConfiguration.TaskFilters.TasksOnly, project, task, now, now));
+		Assert.False(DorveNex.Utilities.PassFilter(ProjectConfiguration.TaskFilters.TasksOnly, project, milestone, now, now));
+		Assert.True(DorveNex.Utilities.PassFilter(ProjectConfiguration.TaskFilters.MilestonesOnly, project, milestone, now, now));
+		Assert.False(DorveNex.Utilities.PassFilter(ProjectConfiguration.TaskFilters.MilestonesOnly, project, task, now, now));
+		Assert.True(DorveNex.Utilities.PassFilter(ProjectConfiguration.TaskFilters.TasksAndMilestones, project, milestone, now, now));
+		Assert.True(DorveNex.Utilities.PassFilter(ProjectConfiguration.TaskFilters.Incomplete, project, task, now, now));
+		Assert.False(DorveNex.Utilities.PassFilter(ProjectConfiguration.TaskFilters.Complete, project, task, now, now));
+
+		Resource ann = ProjectController.AddResource(project, project.TimeTable.ID, "ann", "ann@example.com", "Ann", "A", Resource.ROLES.Member);
+		ProjectController.AssignResource(project, task, ann, 0.0, 1.0);
+		Assert.True(DorveNex.Utilities.PassFilter(project, task, new List<string> { "gone", "ann" }));
+		Assert.False(DorveNex.Utilities.PassFilter(project, milestone, new List<string> { "gone", "ann" }));
 	}
 
 	[Fact]

@@ -86,6 +86,7 @@ namespace SymeRix
 
 		public virtual string ID
 		{
+			set { unsafe { ((tdiproject.Project *) m_pProject)->put_ID(value); } }
 			get
 			{
 				unsafe
@@ -167,6 +168,7 @@ namespace SymeRix
 		}
 		public virtual string ServerScopeID
 		{
+			set { unsafe { ((tdiproject.Project *) m_pProject)->put_ServerScopeID(value); } }
 			get
 			{
 				unsafe
@@ -244,6 +246,7 @@ namespace SymeRix
 
 		public virtual string DesktopScopeID
 		{
+			set { unsafe { ((tdiproject.Project *) m_pProject)->put_DesktopScopeID(value); } }
 			get
 			{
 				unsafe
@@ -298,6 +301,7 @@ namespace SymeRix
 		}
 		public virtual string ReportID
 		{
+			set { unsafe { ((tdiproject.Project *) m_pProject)->put_ReportID(value); } }
 			get
 			{
 				unsafe
@@ -319,6 +323,7 @@ namespace SymeRix
 		}
 		public virtual string ReportURL
 		{
+			set { unsafe { ((tdiproject.Project *) m_pProject)->put_ReportURL(value); } }
 			get
 			{
 				unsafe

@@ -81,6 +81,7 @@ namespace SymeRix
 		virtual unsafe public string	ServerID
 		{
 			get { return new string(Module1.asw(Module1.aca(m_pBase))); }
+			set { Module1.tdiproject_Base_SetServerID(m_pBase, value); }
 		}
 
 		/// <summary>

@@ -182,7 +182,8 @@ namespace DorveNex
 
             foreach (string s in resourceIDs)
             {
-                if (task.HasResourceID(s))
+                Resource resource = project.FindResource(s);
+                if (resource != null && task.HasResource(resource))
                 {
                     result = true;
                 }

@@ -785,12 +785,20 @@ namespace tdiproject
 		internal void FromRecordSet(tdipresto.RecordSet* pRecordSet)
 		{
 			int count = Module1.tdipresto_RecordSet_GetCount(pRecordSet);
+			// The set's ID is the ID of the project whose items it holds, and of its root task.
+			string projectID = new string(Module1.tdicore_String_CStr(Module1.tdipresto_RecordBase_GetID((tdipresto.RecordBase*)pRecordSet)));
 			List<KeyValuePair<BaseState, Func<string, string>>> read = new List<KeyValuePair<BaseState, Func<string, string>>>();
 			for (int index = 0; index < count; index++)
 			{
 				tdipresto.Record* pRecord = Module1.tdipresto_RecordSet_GetRecordByIndex(pRecordSet, index);
 				string id = new string(Module1.tdicore_String_CStr(Module1.tdipresto_RecordBase_GetID((tdipresto.RecordBase*)pRecord)));
 				Func<string, string> data = name => new string(Module1.tdicore_String_CStr(Module1.tdipresto_Record_GetData(pRecord, name)));
+				if (id == projectID && this.Find(id) == null)
+				{
+					// A project read into a new one takes the saved project's ID, on its root task.
+					this.ID = id;
+					this.Root.ID = id;
+				}
 				BaseState item = this.Find(id);
 				if (item == null)
 				{
