@@ -681,6 +681,7 @@ namespace SymeRix
 					return null;
 				}
 			}
+			set { unsafe { ((tdiproject.Project *) m_pProject)->put_CurrentResource((value == null) ? null : value.GetRawPointer()); } }
 		}
 
         #region Working Direction
