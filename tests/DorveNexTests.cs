@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using DorveNex;
 using GaldaBex;
 using IxlaRen;
@@ -46,6 +47,29 @@ public class DorveNexTests
 			Assert.Equal(2, back.Project.Tasks.Count);
 			Assert.Equal("Design", back.Project.FindTask(design.ID).DisplayName);
 			Assert.Equal("Build", back.Project.FindTask(build.ID).DisplayName);
+		}
+		finally
+		{
+			File.Delete(file);
+		}
+	}
+
+	[Fact]
+	public void Workspace_GivenNewModelIDs_SavesAndOpensUnderTheNewIDs()
+	{
+		string file = tempFile(".igtemplate");
+		try
+		{
+			Workspace ws = new Workspace();
+			ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Design");
+			string projectID = ws.Project.ID;
+			ws.GenerateNewModelIDs();
+			Assert.NotEqual(projectID, ws.Project.ID);
+			Assert.True(ws.ToFile(file));
+
+			Workspace back = new Workspace(new Uri(file));
+			Assert.Equal(ws.Project.ID, back.Project.ID);
+			Assert.Equal(new[] { "Design" }, back.Project.Tasks.Select(t => t.DisplayName));
 		}
 		finally
 		{

@@ -33,7 +33,6 @@ internal static unsafe partial class Module1
 	/// </summary>
 	internal static void tdiproject_Base_SetDisplayName(tdiproject.Base* p, string value) { B(p).DisplayName = value ?? ""; B(p).Touch(); }
 	internal static void tdiproject_Base_SetNotes(tdiproject.Base* p, string value) { B(p).Notes = value ?? ""; B(p).Touch(); }
-	internal static void tdiproject_Base_SetServerID(tdiproject.Base* p, string value) { B(p).ServerID = value ?? ""; B(p).Touch(); }
 	internal static void tdiproject_Base_SetServerURL(tdiproject.Base* p, string value) { B(p).ServerURL = value ?? ""; B(p).Touch(); }
 	internal static void tdiproject_Base_SetDesktopURL(tdiproject.Base* p, string value) { B(p).DesktopURL = value ?? ""; B(p).Touch(); }
 	internal static void tdiproject_Base_SetServerID(tdiproject.Base* p, string value) { B(p).ServerID = value ?? ""; B(p).Touch(); }

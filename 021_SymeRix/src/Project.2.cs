@@ -181,30 +181,6 @@ namespace SymeRix
 		}
 
 		/// <summary>
-		/// The links of the project: dependencies and assignments.
-		/// </summary>
-		public unsafe List<Link> Links
-		{
-			get
-			{
-				List<Link> links = new List<Link>();
-				foreach (tdiproject.LinkState link in state.Links)
-				{
-					links.Add(new Link((tdiproject.Link*)link.Self));
-				}
-				return links;
-			}
-		}
-
-		/// <summary>
-		/// Gives the project a new unique ID, so a copy can stand beside its source.
-		/// </summary>
-		public void GenerateNewModelID()
-		{
-			ID = Guid.NewGuid().ToString();
-		}
-
-		/// <summary>
 		/// The time sheets the resource reported.
 		/// </summary>
 		public unsafe List<TimeSheet> FindTimeSheetsForResource(Resource pResource)

@@ -79,17 +79,12 @@ namespace tdiproject
 		public CString get_ReportURL() { return this.Out("ReportURL", this.S.ReportURL); }
 		public CString get_LockedBy() { return this.Out("LockedBy", this.S.LockedBy); }
 		public CString get_TransactionName() { return this.Out("TransactionName", this.S.TransactionName); }
-		public void put_ID(string value) { this.S.ID = value; this.S.Root.ID = value; }
 		public void put_ServerID(string value) { this.S.ServerID = value ?? ""; }
-		public void put_ServerScopeID(string value) { this.S.ServerScopeID = value ?? ""; }
-		public void put_DesktopScopeID(string value) { this.S.DesktopScopeID = value ?? ""; }
-		public void put_ReportID(string value) { this.S.ReportID = value ?? ""; }
-		public void put_ReportURL(string value) { this.S.ReportURL = value ?? ""; }
 		public void put_ServerURL(string value) { this.S.ServerURL = value ?? ""; }
 		public void put_DesktopID(string value) { this.S.DesktopID = value ?? ""; }
 		public void put_DesktopURL(string value) { this.S.DesktopURL = value ?? ""; }
 		public void put_UserID(string value) { this.S.UserID = value ?? ""; }
-		public void put_ID(string value) { this.S.ID = value ?? ""; }
+		public void put_ID(string value) { this.S.ID = value ?? ""; this.S.Root.ID = this.S.ID; }
 		public void put_ServerScopeID(string value) { this.S.ServerScopeID = value ?? ""; }
 		public void put_DesktopScopeID(string value) { this.S.DesktopScopeID = value ?? ""; }
 		public void put_ReportID(string value) { this.S.ReportID = value ?? ""; }
