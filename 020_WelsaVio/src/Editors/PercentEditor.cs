@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Drawing.Design;
 using C1.Win.C1FlexGrid;
 using Infragistics.Win.UltraWinMaskedEdit;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using FenvoVan;
 using BelteVel;
 using MeldaNo;

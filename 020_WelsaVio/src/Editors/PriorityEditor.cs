@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Drawing.Design;
 using Infragistics.Win.UltraWinEditors;
 using C1.Win.C1FlexGrid;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using BelteVel;
 using MeldaNo;
 

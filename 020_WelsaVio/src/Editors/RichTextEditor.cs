@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing.Design;
 using C1.Win.C1FlexGrid;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using WelsaVio.Common.Forms;
 using WelsaVio.Common.Palette;
 using WelsaVio.Common.Controls;

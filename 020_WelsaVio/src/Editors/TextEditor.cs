@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Drawing.Design;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using FenvoVan;
 using MeldaNo;
 

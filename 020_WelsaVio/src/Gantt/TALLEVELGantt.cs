@@ -10,7 +10,7 @@ using MelmeVex;
 using MinoNor;
 using DorveNex;
 using SymeRix;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using ValtaTix;
 using WelsaVio.Common.Constants;
 using WelsaVio.Common.Constants.Painting;

@@ -7,7 +7,7 @@ using GaldaBex;
 
 using MinoNor;
 
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using SymeRix;
 using IxlaRen;
 using BelteVel.Controls;
@@ -673,7 +673,7 @@ namespace WelsaVio.Grid
         commandRemove.Enabled = false;
         commandOverbooked.Enabled = false;
         commandPrint.Enabled = false;
-        TaskGridHelper.ChangeEditableResourceColumns(grid, Member.ROLES.ACTIVITY_REPORTER, false, false);
+        TaskGridHelper.ChangeEditableResourceColumns(grid, Member.ROLES.Guest, false, false);
         return;
       }
 
@@ -685,7 +685,7 @@ namespace WelsaVio.Grid
       {
         commandAdd.Enabled = false;
         commandRemove.Enabled = false;
-        TaskGridHelper.ChangeEditableResourceColumns(grid, Member.ROLES.ACTIVITY_REPORTER, false,
+        TaskGridHelper.ChangeEditableResourceColumns(grid, Member.ROLES.Guest, false,
                                                      mWorkingContext.CurrentTask.IsSummary);
         return;
       }
@@ -696,7 +696,7 @@ namespace WelsaVio.Grid
       {
         commandAdd.Enabled = false;
         commandRemove.Enabled = false;
-        TaskGridHelper.ChangeEditableResourceColumns(grid, Member.ROLES.ACTIVITY_REPORTER, false,
+        TaskGridHelper.ChangeEditableResourceColumns(grid, Member.ROLES.Guest, false,
                                                      mWorkingContext.CurrentTask.IsSummary);
         return;
       }
@@ -712,13 +712,13 @@ namespace WelsaVio.Grid
         {
           resourceOwner = (bool) o;
 
-          if (member.Role == Member.ROLES.ACTIVITY_REPORTER)
+          if (member.Role == Member.ROLES.Guest)
             resourceOwner = false;
         }
       }
 
-      commandAdd.Enabled = member.Role == Member.ROLES.TASK_MANAGER ? true : resourceOwner;
-      commandRemove.Enabled = member.Role == Member.ROLES.TASK_MANAGER ? true : resourceOwner;
+      commandAdd.Enabled = member.Role == Member.ROLES.Manager ? true : resourceOwner;
+      commandRemove.Enabled = member.Role == Member.ROLES.Manager ? true : resourceOwner;
       TaskGridHelper.ChangeEditableResourceColumns(grid, member.Role, resourceOwner, mWorkingContext.CurrentTask.IsSummary);
     }
 

@@ -27,7 +27,7 @@ using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
 using Infragistics.Win.UltraWinEditors;
 using MeldaNo;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 
 namespace WelsaVio.Grid
 {
@@ -491,15 +491,15 @@ namespace WelsaVio.Grid
         {
             // Any subtype that is not one of the three tested here falls through to Start to
             // Finish.
-            if (link.SubType == Link.SubTypes.FINISH_TO_START)
+            if (link.SubType == Link.SubTypes.FinishToStart)
             {
                 return cFinishToStartInt;
             }
-            else if (link.SubType == Link.SubTypes.START_TO_START)
+            else if (link.SubType == Link.SubTypes.StartToStart)
             {
                 return cStartToStartInt;
             }
-            else if (link.SubType == Link.SubTypes.FINISH_TO_FINISH)
+            else if (link.SubType == Link.SubTypes.FinishToFinish)
             {
                 return cFinishToFinishInt;
             }
@@ -729,19 +729,19 @@ namespace WelsaVio.Grid
 
                 if (typeIndex == cFinishToStartInt)
                 {
-                    ProjectController.ChangeLinkSubType(mWorkingContext.CurrentProject, link, Link.SubTypes.FINISH_TO_START);
+                    ProjectController.ChangeLinkSubType(mWorkingContext.CurrentProject, link, Link.SubTypes.FinishToStart);
                 }
                 else if (typeIndex == cFinishToFinishInt)
                 {
-                    ProjectController.ChangeLinkSubType(mWorkingContext.CurrentProject, link, Link.SubTypes.FINISH_TO_FINISH);
+                    ProjectController.ChangeLinkSubType(mWorkingContext.CurrentProject, link, Link.SubTypes.FinishToFinish);
                 }
                 else if (typeIndex == cStartToStartInt)
                 {
-                    ProjectController.ChangeLinkSubType(mWorkingContext.CurrentProject, link, Link.SubTypes.START_TO_START);
+                    ProjectController.ChangeLinkSubType(mWorkingContext.CurrentProject, link, Link.SubTypes.StartToStart);
                 }
                 else if (typeIndex == cStartToFinishInt)
                 {
-                    ProjectController.ChangeLinkSubType(mWorkingContext.CurrentProject, link, Link.SubTypes.START_TO_FINISH);
+                    ProjectController.ChangeLinkSubType(mWorkingContext.CurrentProject, link, Link.SubTypes.StartToFinish);
                 }
 
                 mWorkingContext.FireRefreshLinks(this);
@@ -1347,7 +1347,7 @@ namespace WelsaVio.Grid
 
             // The current task is passed as the sink, that is, as the predecessor. A new link
             // always starts as Finish to Start with an empty lead or lag.
-            Link theLink = ProjectController.AssignSuccessor(mWorkingContext.CurrentProject, mWorkingContext.CurrentTask.ID, targetTask.ID, Link.SubTypes.FINISH_TO_START, new Duration(), true);
+            Link theLink = ProjectController.AssignSuccessor(mWorkingContext.CurrentProject, mWorkingContext.CurrentTask.ID, targetTask.ID, Link.SubTypes.FinishToStart, new Duration(), true);
 
             if (theLink == null)
             {

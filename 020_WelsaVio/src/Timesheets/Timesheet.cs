@@ -7,7 +7,7 @@ using MelmeVex;
 using GaldaBex;
 using MinoNor;
 using IxlaRen;
-using TALLEVELMemberModel;
+using TDINETMemberModel;
 using SymeRix;
 using FenvoVan.Forms.Project;
 using BelteVel;
@@ -393,12 +393,12 @@ namespace WelsaVio.Timesheets
 
             if (mWorkingContext.CurrentChannel != null && mWorkingContext.CurrentChannel.CurrentMember != null)
             {
-                if (mWorkingContext.CurrentChannel.CurrentMember.Role == Member.ROLES.PROJECT_MANAGER)
+                if (mWorkingContext.CurrentChannel.CurrentMember.Role == Member.ROLES.Manager)
                 {
                     isManager = true;
                     isAssigned = isResourceAssigned();
                 }
-                else if (mWorkingContext.CurrentChannel.CurrentMember.Role == Member.ROLES.TIMESHEET_APPROVER)
+                else if (mWorkingContext.CurrentChannel.CurrentMember.Role == Member.ROLES.Member)
                 {
                     isApprover = true;
                     isAssigned = isResourceAssigned();

@@ -6,7 +6,7 @@ namespace WelsaVio.Common.Palette
 	using MelmeVex;
 	using ValtaTix;
 	using IxlaRen;
-	using TALLEVELMemberModel;
+	using TDINETMemberModel;
 	using CymeRo;
 	using WelsaVio.Common.Constants.Painting;
 	using SymeRix;

@@ -135,7 +135,7 @@ namespace WelsaVio.Common.Palette
 			{
 				// These casts assume the source is a PaintableTask; any other paintable throws
 				// here.
-				if (this.SubType == Link.SubTypes.FinishStart || this.SubType == Link.SubTypes.StartStart)
+				if (this.SubType == Link.SubTypes.FinishToStart || this.SubType == Link.SubTypes.StartToStart)
 				{
 					if (!((PaintableTask)m_source).IsMilestone)
 					{
@@ -148,7 +148,7 @@ namespace WelsaVio.Common.Palette
 						return m_source.BitmapBodyBounds.Left + s_arrowBMPHalfWidth - 2;
 					}
 				}
-				else if (this.SubType == Link.SubTypes.FinishFinish || this.SubType == Link.SubTypes.StartFinish)
+				else if (this.SubType == Link.SubTypes.FinishToFinish || this.SubType == Link.SubTypes.StartToFinish)
 				{
 					if (!((PaintableTask)m_source).IsMilestone)
 					{
@@ -171,7 +171,7 @@ namespace WelsaVio.Common.Palette
 		{
 			get
 			{
-				if (this.SubType == Link.SubTypes.FinishStart || this.SubType == Link.SubTypes.StartStart)
+				if (this.SubType == Link.SubTypes.FinishToStart || this.SubType == Link.SubTypes.StartToStart)
 				{
 					// The arrow is compared by reference with the shared bitmaps, so it has to be
 					// one of those exact instances.
@@ -186,7 +186,7 @@ namespace WelsaVio.Common.Palette
 						return m_source.BitmapBodyBounds.Top - s_arrowBMPHeight;
 					}
 				}
-				else if (this.SubType == Link.SubTypes.FinishFinish || this.SubType == Link.SubTypes.StartFinish)
+				else if (this.SubType == Link.SubTypes.FinishToFinish || this.SubType == Link.SubTypes.StartToFinish)
 				{
 					if (m_arrowBMP == s_upArrowBMP)
 					{
@@ -343,15 +343,15 @@ namespace WelsaVio.Common.Palette
 			get
 			{
 				// ss or sf use start endpoint
-				if (m_link.SubType == Link.SubTypes.StartStart ||
-					m_link.SubType == Link.SubTypes.StartFinish)
+				if (m_link.SubType == Link.SubTypes.StartToStart ||
+					m_link.SubType == Link.SubTypes.StartToFinish)
 				{
 					return m_sink.IsStartWithinViewRange;
 				}
 
 				// ff or fs use finish endpoint
-				if (m_link.SubType == Link.SubTypes.FinishFinish ||
-					m_link.SubType == Link.SubTypes.FinishStart)
+				if (m_link.SubType == Link.SubTypes.FinishToFinish ||
+					m_link.SubType == Link.SubTypes.FinishToStart)
 				{
 					return m_sink.IsFinishWithinViewRange;
 				}
@@ -373,14 +373,14 @@ namespace WelsaVio.Common.Palette
 			get
 			{
 				// fs or ss use start endpoint
-				if (m_link.SubType == Link.SubTypes.FinishStart ||
-					m_link.SubType == Link.SubTypes.StartStart)
+				if (m_link.SubType == Link.SubTypes.FinishToStart ||
+					m_link.SubType == Link.SubTypes.StartToStart)
 				{
 					return m_source.IsStartWithinViewRange;
 				}
 
-				if (m_link.SubType == Link.SubTypes.StartFinish ||
-					m_link.SubType == Link.SubTypes.FinishFinish)
+				if (m_link.SubType == Link.SubTypes.StartToFinish ||
+					m_link.SubType == Link.SubTypes.FinishToFinish)
 				{
 					return m_source.IsFinishWithinViewRange;
 				}
@@ -510,7 +510,7 @@ namespace WelsaVio.Common.Palette
 			//                            [2]=== source.midpoint
 
 			// ff
-			if (subType == Link.SubTypes.FinishFinish) 
+			if (subType == Link.SubTypes.FinishToFinish) 
 			{
 				m_path = new Point[3];
 				return;
@@ -523,7 +523,7 @@ namespace WelsaVio.Common.Palette
 			//                 |  
 			//                 |       
 			// sink.midpoint   "===== [2]
-			if (subType == Link.SubTypes.FinishStart)
+			if (subType == Link.SubTypes.FinishToStart)
 			{
 				m_path = new Point[3];
 				return;
@@ -535,7 +535,7 @@ namespace WelsaVio.Common.Palette
 			//        ""=== [1]                 |
 			//                |                 |
 			// [0]=== [2]     |                [3]=== source.midpoint
-			if (subType == Link.SubTypes.StartFinish) 
+			if (subType == Link.SubTypes.StartToFinish) 
 			{
 				m_path = new Point[4];
 				return;
@@ -547,7 +547,7 @@ namespace WelsaVio.Common.Palette
 			//        ""=== [1]       |
 			//                |       |
 			// [0]=== [2]     "========
-			if (subType == Link.SubTypes.StartStart)  // ss
+			if (subType == Link.SubTypes.StartToStart)  // ss
 			{
 				m_path = new Point[4];
 				return;
@@ -965,19 +965,19 @@ namespace WelsaVio.Common.Palette
 			// points.
 			if (this.m_link.Type == Link.Types.dependency)
 			{
-				if (this.m_link.SubType == Link.SubTypes.FinishFinish)
+				if (this.m_link.SubType == Link.SubTypes.FinishToFinish)
 				{
 					this.computeFF(top, bottom);
 				}
-				else if (this.m_link.SubType == Link.SubTypes.FinishStart)
+				else if (this.m_link.SubType == Link.SubTypes.FinishToStart)
 				{
 					this.computeFS(top, bottom);
 				}
-				else if (this.m_link.SubType == Link.SubTypes.StartFinish)
+				else if (this.m_link.SubType == Link.SubTypes.StartToFinish)
 				{
 					this.computeSF(top, bottom);
 				}
-				else if (this.m_link.SubType == Link.SubTypes.StartStart)
+				else if (this.m_link.SubType == Link.SubTypes.StartToStart)
 				{
 					this.computeSS(top, bottom);
 				}

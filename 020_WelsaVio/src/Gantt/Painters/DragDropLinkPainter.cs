@@ -52,8 +52,8 @@ namespace WelsaVio.Gantt.Painters
 				if( m_selectedLink != null )
 				if( m_selectedLink.Sink != null )
 				{
-					if( (m_selectedLink.SubType == Link.SubTypes.FF) ||
-						(m_selectedLink.SubType == Link.SubTypes.SF))
+					if( (m_selectedLink.SubType == Link.SubTypes.FinishToFinish) ||
+						(m_selectedLink.SubType == Link.SubTypes.StartToFinish))
 						m_originX = m_selectedLink.Sink.Right;
 					else
 						m_originX = m_selectedLink.Sink.Left;

@@ -2248,7 +2248,7 @@ namespace WelsaVio.Grid.Task
 				// The current task becomes the finish-to-start predecessor of the new one, with a
 				// zero lag.
 				Link l = ProjectController.AssignSuccessor(cPT.Project, cPT.ModelID,
-					ppt.ModelID, Link.SubTypes.FinishStartFS_T1, new Duration());
+					ppt.ModelID, Link.SubTypes.FinishToStart, new Duration());
 
 				if (l != null)
 				{
@@ -2305,7 +2305,7 @@ namespace WelsaVio.Grid.Task
 
 				// Even when inserted above, the current task is the predecessor in the new link.
 				Link l = ProjectController.AssignSuccessor(cPT.Project, cPT.ModelID,
-					ppt.ModelID, Link.SubTypes.FinishStartFS_T1, new Duration());
+					ppt.ModelID, Link.SubTypes.FinishToStart, new Duration());
 
 				if (l != null)
 				{
