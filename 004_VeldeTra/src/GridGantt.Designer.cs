@@ -229,7 +229,7 @@ namespace VeldeTra
       this.taskGantt1.PaintableCollection = paintableCollection2;
       this.taskGantt1.Size = new System.Drawing.Size(580, 410);
       this.taskGantt1.TabIndex = 1;
-      this.taskGantt1.TimeScale = WelsaVio.Common.Constants.Painting.TimeScales.InDays;
+      this.taskGantt1.TimeScale = WelsaVio.Common.Constants.Painting.TimeScales.Days;
       this.taskGantt1.TopOffset = 0;
       this.taskGantt1.TopPaintable = null;
       this.taskGantt1.ViewActuals = false;

@@ -837,43 +837,43 @@ namespace VeldeTra
         // Same order as the filter branches. Checking the new scale also copies its text onto the
         // scale menu head.
         checkCommand(taskGantt1.TimeScale, false);
-        WorkspaceConfiguration.ActiveGanttScale = TimeScales.InHours.ToString();
-        taskGantt1.TimeScale = TimeScales.InHours;
+        WorkspaceConfiguration.ActiveGanttScale = TimeScales.Hours.ToString();
+        taskGantt1.TimeScale = TimeScales.Hours;
         checkCommand(taskGantt1.TimeScale, true);
       }
       else if (commandName == commandInDays.Name)
       {
         checkCommand(taskGantt1.TimeScale, false);
-        WorkspaceConfiguration.ActiveGanttScale = TimeScales.InDays.ToString();
-        taskGantt1.TimeScale = TimeScales.InDays;
+        WorkspaceConfiguration.ActiveGanttScale = TimeScales.Days.ToString();
+        taskGantt1.TimeScale = TimeScales.Days;
         checkCommand(taskGantt1.TimeScale, true);
       }
       else if (commandName == commandInWeeks.Name)
       {
         checkCommand(taskGantt1.TimeScale, false);
-        WorkspaceConfiguration.ActiveGanttScale = TimeScales.InWeeks.ToString();
-        taskGantt1.TimeScale = TimeScales.InWeeks;
+        WorkspaceConfiguration.ActiveGanttScale = TimeScales.Weeks.ToString();
+        taskGantt1.TimeScale = TimeScales.Weeks;
         checkCommand(taskGantt1.TimeScale, true);
       }
       else if (commandName == commandInMonths.Name)
       {
         checkCommand(taskGantt1.TimeScale, false);
-        WorkspaceConfiguration.ActiveGanttScale = TimeScales.InMonths.ToString();
-        taskGantt1.TimeScale = TimeScales.InMonths;
+        WorkspaceConfiguration.ActiveGanttScale = TimeScales.Months.ToString();
+        taskGantt1.TimeScale = TimeScales.Months;
         checkCommand(taskGantt1.TimeScale, true);
       }
       else if (commandName == commandInQuarters.Name)
       {
         checkCommand(taskGantt1.TimeScale, false);
-        WorkspaceConfiguration.ActiveGanttScale = TimeScales.InQuarters.ToString();
-        taskGantt1.TimeScale = TimeScales.InQuarters;
+        WorkspaceConfiguration.ActiveGanttScale = TimeScales.Quarters.ToString();
+        taskGantt1.TimeScale = TimeScales.Quarters;
         checkCommand(taskGantt1.TimeScale, true);
       }
       else if (commandName == commandInYears.Name)
       {
         checkCommand(taskGantt1.TimeScale, false);
-        WorkspaceConfiguration.ActiveGanttScale = TimeScales.InYears.ToString();
-        taskGantt1.TimeScale = TimeScales.InYears;
+        WorkspaceConfiguration.ActiveGanttScale = TimeScales.Years.ToString();
+        taskGantt1.TimeScale = TimeScales.Years;
         checkCommand(taskGantt1.TimeScale, true);
       }
       else
@@ -1053,32 +1053,32 @@ namespace VeldeTra
 
     private void checkCommand(TimeScales timeScale, bool check)
     {
-      if (timeScale == TimeScales.InHours)
+      if (timeScale == TimeScales.Hours)
       {
         commandInHours.Checked = check;
         if (check) commandScale.Text = commandInHours.Text;
       }
-      else if (timeScale == TimeScales.InDays)
+      else if (timeScale == TimeScales.Days)
       {
         commandInDays.Checked = check;
         if (check) commandScale.Text = commandInDays.Text;
       }
-      else if (timeScale == TimeScales.InWeeks)
+      else if (timeScale == TimeScales.Weeks)
       {
         commandInWeeks.Checked = check;
         if (check) commandScale.Text = commandInWeeks.Text;
       }
-      else if (timeScale == TimeScales.InMonths)
+      else if (timeScale == TimeScales.Months)
       {
         commandInMonths.Checked = check;
         if (check) commandScale.Text = commandInMonths.Text;
       }
-      else if (timeScale == TimeScales.InQuarters)
+      else if (timeScale == TimeScales.Quarters)
       {
         commandInQuarters.Checked = check;
         if (check) commandScale.Text = commandInQuarters.Text;
       }
-      else if (timeScale == TimeScales.InYears)
+      else if (timeScale == TimeScales.Years)
       {
         commandInYears.Checked = check;
         if (check) commandScale.Text = commandInYears.Text;

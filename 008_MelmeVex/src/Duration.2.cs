@@ -62,5 +62,21 @@ namespace MelmeVex
 		{
 			return new Duration(p1.InSeconds - p2.InSeconds, p1.DisplayFormat);
 		}
+
+		/// <summary>
+		/// A new duration of p1's seconds plus p2's, in p1's display format.
+		/// </summary>
+		public static Duration operator +(Duration p1, Duration p2)
+		{
+			return new Duration(p1.InSeconds + p2.InSeconds, p1.DisplayFormat);
+		}
+
+		/// <summary>
+		/// A new duration of the opposite sign, in the same display format.
+		/// </summary>
+		public static Duration operator -(Duration p1)
+		{
+			return new Duration(-p1.InSeconds, p1.DisplayFormat);
+		}
 	}
 }

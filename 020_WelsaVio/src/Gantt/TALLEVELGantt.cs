@@ -13,7 +13,7 @@ using SymeRix;
 using TDINETMemberModel;
 using ValtaTix;
 using WelsaVio.Common.Constants;
-using WelsaVio.Common.Constants.Painting;
+using static WelsaVio.Common.Constants.Painting;
 using WelsaVio.Common.Painter;
 using WelsaVio.Common.Palette;
 using WelsaVio.Gantt.Painters;
@@ -1598,7 +1598,7 @@ namespace WelsaVio.Gantt
         if (m_currentMetrics.TimeScale != TimeScales.Hours)
         {
           PaintableTask pt = (PaintableTask)ip;
-          pt.Task.RoundFinishToDurationFormat(Duration.DISPLAYFORMAT.HoursOnly);
+          pt.Task.RoundFinishToDurationFormat(Duration.DISPLAYFORMAT.Hours);
         }
       }
 
@@ -2016,14 +2016,14 @@ namespace WelsaVio.Gantt
             {
               // The draggable end depends on scheduling direction: the finish for forward
               // projects, the start for backward ones.
-              if (ip.Project.WorkingDirection == Project.WorkingDirections.Forward)
+              if (ip.Project.WorkingDirection == Project.WorkingDirections.StartToFinish)
               {
                 if (ip.HitDateFinish(x, y))
                 {
                   this.Cursor = ip.CanChangeDuration ? (Cursor = Cursors.PanEast) : (Cursor = Cursors.No);
                 }
               }
-              else if (ip.Project.WorkingDirection == Project.WorkingDirections.Backward)
+              else if (ip.Project.WorkingDirection == Project.WorkingDirections.FinishToStart)
               {
                 if (ip.HitDateStart(x, y))
                 {
@@ -2036,7 +2036,7 @@ namespace WelsaVio.Gantt
                 this.Cursor = TaskPainter.PercentCompleteCursor;
                 return;
               }
-              else if (ip.Project.WorkingDirection == Project.WorkingDirections.Forward)
+              else if (ip.Project.WorkingDirection == Project.WorkingDirections.StartToFinish)
               {
                 if (ip.HitDateFinish(x, y))
                 {
@@ -2044,7 +2044,7 @@ namespace WelsaVio.Gantt
                   return;
                 }
               }
-              else if (ip.Project.WorkingDirection == Project.WorkingDirections.Backward)
+              else if (ip.Project.WorkingDirection == Project.WorkingDirections.FinishToStart)
               {
                 if (ip.HitDateStart(x, y))
                 {
@@ -2116,7 +2116,7 @@ namespace WelsaVio.Gantt
         try
         {
           TelroNo.EnteringMethod(); //log is active only if running in debug mode
-          int idMove = m_dragPaintable.ID;
+          string idMove = m_dragPaintable.ID;
           // The movement is finalized before rounding so the rounding works on the dropped dates.
           m_dragPaintable.FinalizeMovement();
           PaintableTask pt = ((PaintableTask)m_dragPaintable);
@@ -2171,7 +2171,7 @@ namespace WelsaVio.Gantt
         if (m_currentMetrics.TimeScale != TimeScales.Hours)
         {
           PaintableTask pt = (PaintableTask)currentPaintable;
-          pt.Task.RoundStartAndFinishToDurationFormat(Duration.DISPLAYFORMAT.HoursOnly);
+          pt.Task.RoundStartAndFinishToDurationFormat(Duration.DISPLAYFORMAT.Hours);
         }
       }
       /// <summary>
@@ -2183,7 +2183,7 @@ namespace WelsaVio.Gantt
         if (m_currentMetrics.TimeScale != TimeScales.Hours)
         {
           PaintableTask pt = (PaintableTask)currentPaintable;
-          pt.Task.RoundStartToDurationFormat(Duration.DISPLAYFORMAT.HoursOnly);
+          pt.Task.RoundStartToDurationFormat(Duration.DISPLAYFORMAT.Hours);
         }
       }
       /// <summary>
@@ -2192,7 +2192,7 @@ namespace WelsaVio.Gantt
       private void cancelMovePaintable()
       {
         TelroNo.EnteringMethod(); //log is active only if running in debug mode
-        int idMove = m_dragPaintable.ID; 
+        string idMove = m_dragPaintable.ID; 
         // Escape path: restores the pre-drag dates and aborts the transaction opened at mouse
         // down, so nothing of the drag is kept.
         m_dragPaintable.CancelMovement();
@@ -2264,7 +2264,7 @@ namespace WelsaVio.Gantt
         {
           WorkingContext.FireRefreshTasks(this);
         }
-        int idMove = m_dragPaintable.ID;
+        string idMove = m_dragPaintable.ID;
         m_dragPaintable.IsMovingPercentComplete = false;
         m_dragPaintable = null;
         TelroNo.ExitingMethod();
@@ -2277,7 +2277,7 @@ namespace WelsaVio.Gantt
         TelroNo.EnteringMethod(); //log is active only if running in debug mode
         // Aborting the transaction restores the percent complete from before the drag.
         m_dragPaintable.Project.AbortTransaction();
-        int idMove = m_dragPaintable.ID;
+        string idMove = m_dragPaintable.ID;
         m_dragPaintable.IsMovingPercentComplete = false;
         m_dragPaintable = null;
         m_elementToMove = MovingElement.None;
@@ -2311,14 +2311,14 @@ namespace WelsaVio.Gantt
         m_elementToMove = MovingElement.DateStartAndDateFinish;
         if (!ip.IsContainer)
         {
-          if (ip.Project.WorkingDirection == Project.WorkingDirections.Forward)
+          if (ip.Project.WorkingDirection == Project.WorkingDirections.StartToFinish)
           {
             if (ip.HitDateFinish(x, y))
             {
               m_elementToMove = MovingElement.DateFinish;
             }
           }
-          else if (ip.Project.WorkingDirection == Project.WorkingDirections.Backward)
+          else if (ip.Project.WorkingDirection == Project.WorkingDirections.FinishToStart)
           {
             if (ip.HitDateStart(x, y))
             {
@@ -2347,7 +2347,7 @@ namespace WelsaVio.Gantt
         // The sink is the currently selected task, which is the task whose link handles were
         // grabbed.
         m_dragLink.Sink = mPaintableCollection.CurrentPaintableTask;
-        m_dragLink.Type = Link.Types.TaskToTask;
+        m_dragLink.Type = Link.Types.SuccessorOf;
         // The link subtype follows the cursor shown over the handle. Ctrl, handled in OnKeyDown
         // and OnKeyUp, swaps FS with FF and SS with SF.
         if (this.Cursor == m_dragDropLinkPainter.FSLink)

@@ -174,9 +174,9 @@ namespace WelsaVio.Grid
     /// <summary>
     /// Resources are matched by ID, not by reference.
     /// </summary>
-    private bool resourceInList(Resource resource, List<Resource> list)
+    private bool resourceInList(SymeRix.Resource resource, List<SymeRix.Resource> list)
     {
-      foreach (Resource r in list)
+      foreach (SymeRix.Resource r in list)
       {
         if (resource.ID == r.ID)
           return true;
@@ -190,7 +190,7 @@ namespace WelsaVio.Grid
     /// resource is not found, its row stays blank with no UserData, which the edit handlers then
     /// reject.
     /// </summary>
-    private void loadChildren(List<Resource> allResources)
+    private void loadChildren(List<SymeRix.Resource> allResources)
     {
       List<Link> assignments = mWorkingContext.CurrentTask.AllAssignments;
       grid.Rows.Count = assignments.Count + 1;
@@ -199,7 +199,7 @@ namespace WelsaVio.Grid
       foreach (Link l in assignments)
       {
         Row row = grid.Rows[i++];
-        Resource resource = mWorkingContext.CurrentWorkspace.Project.FindResource(l.SourceID);
+        SymeRix.Resource resource = mWorkingContext.CurrentWorkspace.Project.FindResource(l.SourceID);
         if (resource != null)
           resourceToRow(resource, row, true);
       }
@@ -211,13 +211,13 @@ namespace WelsaVio.Grid
     /// assigned, 3-5 unassigned. The bounds checks stop filling once the rows sized from
     /// allResources run out.
     /// </summary>
-    private void loadSelected(List<Resource> allResources)
+    private void loadSelected(List<SymeRix.Resource> allResources)
     {
-      List<Resource> assignedResources = mWorkingContext.CurrentTask.AssignedResources;
+      List<SymeRix.Resource> assignedResources = mWorkingContext.CurrentTask.AssignedResources;
       grid.Rows.Count = allResources.Count + 1;
 
       int i = 1;
-      foreach (Resource r in assignedResources)
+      foreach (SymeRix.Resource r in assignedResources)
       {
         if (i < grid.Rows.Count)
         {
@@ -226,7 +226,7 @@ namespace WelsaVio.Grid
         }
       }
 
-      foreach (Resource r in allResources)
+      foreach (SymeRix.Resource r in allResources)
       {
         if (!resourceInList(r, assignedResources))
         {
@@ -246,7 +246,7 @@ namespace WelsaVio.Grid
       if (mWorkingContext.CurrentProject != null
           && mWorkingContext.CurrentTask != null)
       {
-        List<Resource> allResources = mWorkingContext.CurrentProject.Resources;
+        List<SymeRix.Resource> allResources = mWorkingContext.CurrentProject.Resources;
 
         if (mShowChildren)
           loadChildren(allResources);
@@ -257,7 +257,7 @@ namespace WelsaVio.Grid
       updateState();
     }
 
-    private void resourceToRow(Resource resource, Row row, bool markAssigned)
+    private void resourceToRow(SymeRix.Resource resource, Row row, bool markAssigned)
     {
       row.UserData = resource;
       Link assignment = resource.GetAssignment(mWorkingContext.CurrentTask);
@@ -448,7 +448,7 @@ namespace WelsaVio.Grid
       loadGrid();
     }
 
-    private void OnBeforeTaskSelected(object sender, Task task)
+    private void OnBeforeTaskSelected(object sender, SymeRix.Task task)
     {
       if (mIsVisible)
       {
@@ -459,7 +459,7 @@ namespace WelsaVio.Grid
       }
     }
 
-    private void OnAfterTaskSelected(object sender, Task task)
+    private void OnAfterTaskSelected(object sender, SymeRix.Task task)
     {
       if (mIsVisible)
       {
@@ -490,7 +490,7 @@ namespace WelsaVio.Grid
     {
       foreach (Row r in grid.Rows)
       {
-        Resource resource = (Resource) r.UserData;
+        SymeRix.Resource resource = (SymeRix.Resource) r.UserData;
         if (resource != null && resource.ID == id)
         {
           grid.Rows.Count = 1;
@@ -542,7 +542,7 @@ namespace WelsaVio.Grid
     {
       Row row = grid.Rows[e.Row];
       Column column = grid.Cols[e.Col];
-      Resource resource = (Resource) row.UserData;
+      SymeRix.Resource resource = (SymeRix.Resource) row.UserData;
 
       // Header rows and blank rows carry no resource and cannot be edited.
       if (resource == null)
@@ -638,7 +638,7 @@ namespace WelsaVio.Grid
         }
         else if (row.Index > 0)
         {
-          Resource resource = (Resource) row.UserData;
+          SymeRix.Resource resource = (SymeRix.Resource) row.UserData;
 
           if (mWorkingContext != null)
           {
@@ -746,11 +746,11 @@ namespace WelsaVio.Grid
         return;
       
       Row row = grid.Rows[grid.RowSel];
-      Resource resource = (Resource) row.UserData;
+      SymeRix.Resource resource = (SymeRix.Resource) row.UserData;
       if (resource == null)
         return;
       
-      Task task = mWorkingContext.CurrentTask;
+      SymeRix.Task task = mWorkingContext.CurrentTask;
       if (task == null)
         return;
 
@@ -821,7 +821,7 @@ namespace WelsaVio.Grid
         }
       }
 
-      Resource resource = (Resource)row.UserData;
+      SymeRix.Resource resource = (SymeRix.Resource)row.UserData;
 
       if (resource == null)
       {
@@ -847,7 +847,7 @@ namespace WelsaVio.Grid
       pushCellData(column.Name, column.Index, row, mWorkingContext.CurrentTask, assignment);
     }
 
-    private void pushCellData(string colName, int colIndex, Row row, Task task, Link assignment)
+    private void pushCellData(string colName, int colIndex, Row row, SymeRix.Task task, Link assignment)
     {
       if (colName == "W")
         row[colIndex] = TelroFen.BuildDurationDisplayString(task.TimeTable, assignment.Work);

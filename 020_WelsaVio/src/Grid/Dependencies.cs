@@ -178,17 +178,17 @@ namespace WelsaVio.Grid
 
             // Toolbar
 
-            commandAdd.Image = CommonImages.GenericAdd24;
+            commandAdd.Image = BelteVel.CommonImages.GenericAdd24;
             commandAdd.ToolTipText = ProjectConfiguration.AddDependenciesToolTip;
 
-            commandUpdate.Image = CommonImages.GenericEdit24;
+            commandUpdate.Image = BelteVel.CommonImages.GenericEdit24;
 
-            commandRemove.Image = CommonImages.GenericSub24;
+            commandRemove.Image = BelteVel.CommonImages.GenericSub24;
             commandRemove.ToolTipText = ProjectConfiguration.DeleteDependenciesToolTip;
 
-            commandPrint.Image = CommonImages.GenericPrint24;
+            commandPrint.Image = BelteVel.CommonImages.GenericPrint24;
 
-            commandConfigure.Image = CommonImages.GenericConfigure24;
+            commandConfigure.Image = BelteVel.CommonImages.GenericConfigure24;
             commandConfigure.ToolTipText = ProjectConfiguration.ConfigureDependenciestoolTip;
 
             TelroNo.ExitingMethod();
@@ -320,7 +320,7 @@ namespace WelsaVio.Grid
             }
         }
 
-        private void OnBeforeTaskSelected(object sender, Task task)
+        private void OnBeforeTaskSelected(object sender, SymeRix.Task task)
         {
             // Clear the dependency grid
 
@@ -335,7 +335,7 @@ namespace WelsaVio.Grid
             updateState();
         }
 
-        private void OnAfterTaskSelected(object sender, Task task)
+        private void OnAfterTaskSelected(object sender, SymeRix.Task task)
         {
             if (mIsVisible)
             {
@@ -353,7 +353,7 @@ namespace WelsaVio.Grid
 
                     string nextID = task.NextSiblingID;
 
-                    Task target = mWorkingContext.CurrentProject.FindTask(nextID);
+                    SymeRix.Task target = mWorkingContext.CurrentProject.FindTask(nextID);
 
                     if (target != null)
                     {
@@ -634,7 +634,7 @@ namespace WelsaVio.Grid
         /// </summary>
         /// <param name="sourceTask"></param>
         /// <param name="workingDelta"></param>
-        private void adjustSourceTask(Task sourceTask, Duration workingDelta)
+        private void adjustSourceTask(SymeRix.Task sourceTask, Duration workingDelta)
         {
             if (sourceTask == null || workingDelta == null)
             {
@@ -694,7 +694,7 @@ namespace WelsaVio.Grid
                 }
                 else
                 {
-                    Task sink = mWorkingContext.CurrentProject.FindTask(link.SinkID);
+                    SymeRix.Task sink = mWorkingContext.CurrentProject.FindTask(link.SinkID);
 
                     if (sink != null)
                     {
@@ -712,7 +712,7 @@ namespace WelsaVio.Grid
                 }
                 else
                 {
-                    Task source = mWorkingContext.CurrentProject.FindTask(link.SourceID);
+                    SymeRix.Task source = mWorkingContext.CurrentProject.FindTask(link.SourceID);
 
                     if (source != null)
                     {
@@ -762,7 +762,7 @@ namespace WelsaVio.Grid
                     // We are negating the duration
                     Duration delta = duration - link.Lag;
 
-                    Task sourceTask = mWorkingContext.CurrentWorkspace.Project.FindTask(link.SourceID);
+                    SymeRix.Task sourceTask = mWorkingContext.CurrentWorkspace.Project.FindTask(link.SourceID);
 
                     // Invisible positive change adjustements that are not saved in the history
                     ProjectController.ChangeLag(mWorkingContext.CurrentProject, link, -duration);
@@ -799,7 +799,7 @@ namespace WelsaVio.Grid
                     // We are negating the duration
                     Duration delta = duration - link.Lag;
 
-                    Task sourceTask = mWorkingContext.CurrentWorkspace.Project.FindTask(link.SourceID);
+                    SymeRix.Task sourceTask = mWorkingContext.CurrentWorkspace.Project.FindTask(link.SourceID);
 
                     // Invisible positive change adjustements that are not saved in the history
                     ProjectController.ChangeLag(mWorkingContext.CurrentProject, link, duration);
@@ -910,7 +910,7 @@ namespace WelsaVio.Grid
             mWorkingContext.CurrentLink = link;
 
             // The target is whichever end of the link is not the current task.
-            Task target = null;
+            SymeRix.Task target = null;
 
             if(link.SourceID == mWorkingContext.CurrentTask.ID)
             {
@@ -1011,7 +1011,7 @@ namespace WelsaVio.Grid
                 return false;
             }
 
-            Task target = findTargetTask((int)numericTargetID.Value);
+            SymeRix.Task target = findTargetTask((int)numericTargetID.Value);
 
             if(target == null)
             {
@@ -1113,12 +1113,12 @@ namespace WelsaVio.Grid
             commandPrint.Enabled = grid.Rows.Count > 1;
         }
 
-        private Task findTargetTask(int uiOrdinal)
+        private SymeRix.Task findTargetTask(int uiOrdinal)
         {
             if(mWorkingContext != null && mWorkingContext.CurrentProject != null)
             {
                 // Linear scan by UI ordinal that returns the first match.
-                foreach(Task task in mWorkingContext.CurrentProject.Tasks)
+                foreach(SymeRix.Task task in mWorkingContext.CurrentProject.Tasks)
                 {
                     if(task.UIOrdinal == uiOrdinal)
                     {
@@ -1134,7 +1134,7 @@ namespace WelsaVio.Grid
         {
             if (mWorkingContext != null && mWorkingContext.CurrentProject != null)
             {
-                foreach (Task task in mWorkingContext.CurrentProject.Tasks)
+                foreach (SymeRix.Task task in mWorkingContext.CurrentProject.Tasks)
                 {
                     if (task.UIOrdinal == uiOrdinal)
                     {
@@ -1308,7 +1308,7 @@ namespace WelsaVio.Grid
                 numericTargetID.Value = 0;
             }
 
-            Task task = findTargetTask((int)numericTargetID.Value);
+            SymeRix.Task task = findTargetTask((int)numericTargetID.Value);
 
             if (task == null)
             {
@@ -1336,7 +1336,7 @@ namespace WelsaVio.Grid
         {
             TelroNo.EnteringMethod();
 
-            Task targetTask = findTargetTask((int)numericTargetID.Value);
+            SymeRix.Task targetTask = findTargetTask((int)numericTargetID.Value);
 
             if(targetTask == null)
             {

@@ -60,7 +60,8 @@ namespace WelsaVio.Common.Constants
             Weeks = 3,
             Months = 4,
             Quarters = 5,
-            Years = 6
+            Years = 6,
+            Minutes = 7
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace WelsaVio.Common.Palette
 	using IxlaRen;
 	using TDINETMemberModel;
 	using CymeRo;
-	using WelsaVio.Common.Constants.Painting;
+	using static WelsaVio.Common.Constants.Painting;
 	using SymeRix;
 	using FenvoVan;
 	using BelteVel;

@@ -2,7 +2,7 @@ namespace WelsaVio.Common.Palette
 {
 	using System.Drawing;
 	using MelmeVex;
-	using WelsaVio.Common.Constants.Painting;
+	using static WelsaVio.Common.Constants.Painting;
 
 	public class PaintableBlock : Paintable
 	{

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using MinoNor;
 using ValtaTix;
 using IxlaRen;
-using WelsaVio.Common.Constants.Painting;
+using static WelsaVio.Common.Constants.Painting;
 using SymeRix;
 using MeldaNo;
 using DorveNex;

@@ -12,7 +12,7 @@ using IxlaRen;
 using DorveNex;
 using SymeRix;
 
-using WelsaVio.Common.Constants.Painting;
+using static WelsaVio.Common.Constants.Painting;
 
 namespace WelsaVio.Common.Palette
 {
@@ -631,13 +631,13 @@ namespace WelsaVio.Common.Palette
 			}
 
 			// unspecified implies bad DateStart or DateFinish
-			if (m_sink.YAxis == YAxis.unspecified)
+			if (m_sink.YAxis == YAxis.Ether)
 			{
 				return;
 			}
 
 			// unspecified implies bad DateStart or DateFinish
-			if (m_source.YAxis == YAxis.unspecified)
+			if (m_source.YAxis == YAxis.Ether)
 			{
 				return;
 			}
@@ -963,7 +963,7 @@ namespace WelsaVio.Common.Palette
 		{
 			// Only dependency links get a path; for any other type the path keeps its previous
 			// points.
-			if (this.m_link.Type == Link.Types.dependency)
+			if (this.m_link.Type == Link.Types.SuccessorOf)
 			{
 				if (this.m_link.SubType == Link.SubTypes.FinishToFinish)
 				{

@@ -13,7 +13,7 @@ using SymeRix;
 using FenvoVan;
 
 using WelsaVio.Common;
-using WelsaVio.Common.Constants.Painting;
+using static WelsaVio.Common.Constants.Painting;
 
 using BelteVel;
 

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-using WelsaVio.Common.Constants.Painting;
+using static WelsaVio.Common.Constants.Painting;
 
 namespace WelsaVio.Gantt.Painters
 {

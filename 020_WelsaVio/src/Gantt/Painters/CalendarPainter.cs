@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using WelsaVio.Common.Painter;
-using WelsaVio.Common.Constants.Painting;
+using static WelsaVio.Common.Constants.Painting;
 using WelsaVio.Common.Palette;
 using WelsaVio.Common.Algorithms;
 using MelmeVex;
@@ -877,7 +877,7 @@ namespace WelsaVio.Gantt.Painters {
 
 					dayString = mDuration.ToDisplayString();
 
-					DateDisplayFormat displayFormat = mDuration.DisplayFormat;
+					Duration.DISPLAYFORMAT displayFormat = mDuration.DisplayFormat;
 
 					// This assignment replaces the result of ToDisplayString above, so this scale
 					// always shows the whole-day count.

@@ -10,6 +10,7 @@ using SymeRix; // For enums that define link types
 
 using WelsaVio.Common.Palette;
 using WelsaVio.Common.Constants;
+using Constants = WelsaVio.Common.Constants;
 
 namespace WelsaVio.Gantt.Painters
 {

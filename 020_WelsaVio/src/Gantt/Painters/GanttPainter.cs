@@ -4,6 +4,7 @@ using System.Windows.Forms; // For cursors
 using MelmeVex;
 
 using WelsaVio.Common.Constants;
+using Constants = WelsaVio.Common.Constants;
 
 namespace WelsaVio.Gantt.Painters
 {

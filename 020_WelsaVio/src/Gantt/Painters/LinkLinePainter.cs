@@ -5,6 +5,7 @@ using MelmeVex;
 
 using WelsaVio.Common.Palette;
 using WelsaVio.Common.Constants;
+using Constants = WelsaVio.Common.Constants;
 
 namespace WelsaVio.Gantt.Painters
 {

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
-using WelsaVio.Common.Constants.Painting;
+using static WelsaVio.Common.Constants.Painting;
 using WelsaVio.Common.Painter;
 using WelsaVio.Common.Palette;
 using DorveNex;

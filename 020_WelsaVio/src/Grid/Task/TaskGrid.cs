@@ -21,7 +21,7 @@ using MinoNor;
 using IxlaRen;
 using WelsaVio.Common.Painter;
 using WelsaVio.Common.Palette;
-using WelsaVio.Common.Constants.Painting;
+using static WelsaVio.Common.Constants.Painting;
 using GaldaBex;
 using FenvoVan.Forms.Project;
 using BelteVel.Forms;
@@ -40,7 +40,7 @@ namespace WelsaVio.Grid.Task
 		/// </summary>
 		private PainterMetrics mCurrentMetrics = new PainterMetrics();
 
-		private ProjectConfiguration.TaskFilters mCurrentTaskFilter = ProjectConfiguration.TaskFilters.DateRange;
+		private ProjectConfiguration.TaskFilters mCurrentTaskFilter = ProjectConfiguration.TaskFilters.AllTasks;
 
 		private List<string> mCurrentResourceIDs = new List<string>();
 
@@ -158,7 +158,7 @@ namespace WelsaVio.Grid.Task
 				// This tests the old filter before it is replaced. Leaving the overbooked view
 				// clears the overbooked marks on every workspace's project, so they do not linger
 				// under other filters.
-				if (this.mCurrentTaskFilter == ProjectConfiguration.TaskFilters.OverbookedTasks)
+				if (this.mCurrentTaskFilter == ProjectConfiguration.TaskFilters.OverBooked)
 				{
 					foreach (IWorkspace iw in this.WorkingContext.Workspaces)
 					{
@@ -171,7 +171,7 @@ namespace WelsaVio.Grid.Task
 				using (TDWaitCursor twc = new TDWaitCursor())
 				{
 					// compute, you must
-					if (this.mCurrentTaskFilter == ProjectConfiguration.TaskFilters.OverbookedTasks)
+					if (this.mCurrentTaskFilter == ProjectConfiguration.TaskFilters.OverBooked)
 					{
 						// All open projects are computed together, so overbooking is found across
 						// workspaces and not within one project at a time.
@@ -616,9 +616,9 @@ namespace WelsaVio.Grid.Task
 
 				if (pt != null)
 				{
-					// Only the DateRange filter keeps the tree. Every other filter shows a flat
+					// Only the AllTasks filter keeps the tree. Every other filter shows a flat
 					// list at level 0.
-					if (this.mCurrentTaskFilter == ProjectConfiguration.TaskFilters.DateRange)
+					if (this.mCurrentTaskFilter == ProjectConfiguration.TaskFilters.AllTasks)
 					{	// you expect to see a tree
 						r.Node.Level = pt.IndentLevel;
 					}
@@ -627,12 +627,12 @@ namespace WelsaVio.Grid.Task
 						r.Node.Level = 0;
 					}
 
-					// Summary tasks pass only under CriticalTasks and DateRange. Under every other
+					// Summary tasks pass only under SummaryOnly and AllTasks. Under every other
 					// filter they are hidden.
 					if (pt.Task.IsSummary == true)
 					{
-						if (mCurrentTaskFilter == ProjectConfiguration.TaskFilters.CriticalTasks ||
-							mCurrentTaskFilter == ProjectConfiguration.TaskFilters.DateRange)
+						if (mCurrentTaskFilter == ProjectConfiguration.TaskFilters.SummaryOnly ||
+							mCurrentTaskFilter == ProjectConfiguration.TaskFilters.AllTasks)
 						{	// special - pass to lowest in hierarchy
 							pt.Task.PassTaskFilter = DorveNex.Utilities.PassFilter(
 								this.mCurrentTaskFilter, pt.Project, pt.Task, now, next);
@@ -3220,7 +3220,7 @@ namespace WelsaVio.Grid.Task
 			if (pt == null)
 			{
 				// New tasks can only be typed while no resource filter is active and the filter is
-				// DateRange. These are the only states in which the blank rows sit directly under
+				// AllTasks. These are the only states in which the blank rows sit directly under
 				// the matching tree.
 				if (this.mCurrentResourceIDs.Count > 0)
 				{	// cannot do this at all
@@ -3242,7 +3242,7 @@ namespace WelsaVio.Grid.Task
 					return;
 				}
 
-				if (this.mCurrentTaskFilter != ProjectConfiguration.TaskFilters.DateRange)
+				if (this.mCurrentTaskFilter != ProjectConfiguration.TaskFilters.AllTasks)
 				{	// no new tasks if not date range, jeepers, there could be math
 					e.Cancel = true;
 					return;
