@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using BelteVel.Controls;
+using C1.Win.C1FlexGrid;
+using DorveNex;
+using MinoNor;
+using MelmeVex;
+using SymeRix;
+using WelsaVio.Common.Palette;
+using WelsaVio.Gantt.Painters;
+using WelsaVio.Grid.Task;
+using Xunit;
+using Task = SymeRix.Task;
+
+public class WelsaVioTests
+{
+	private const int cDay = 8 * 3600;
+
+	// Monday 1 January 2024, 08:00, the start of a working day of the five-day calendar.
+	private static ISODateTime monday(int addDays)
+	{
+		return new ISODateTime(new DateTime(2024, 1, 1, 8, 0, 0).AddDays(addDays));
+	}
+
+	private static Task addTask(Project project, string name, int days, int startDay)
+	{
+		return ProjectController.AddTask(project, project.TaskRoot.ID, -1, name, new Duration(days * cDay, Duration.DISPLAYFORMAT.Days), monday(startDay));
+	}
+
+	// The grid wired as the grid-and-Gantt view wires it: one enabled working context, one
+	// collection of paintables shared with the Gantt chart.
+	private static TaskGrid loadedGrid(Workspace ws)
+	{
+		WorkingContext wc = new WorkingContext();
+		wc.Enabled = true;
+		PaintableCollection pc = new PaintableCollection();
+		pc.WorkingContext = wc;
+		TaskGrid taskGrid = new TaskGrid();
+		taskGrid.PaintableCollection = pc;
+		taskGrid.WorkingContext = wc;
+		wc.AddWorkspace(ws);
+		return taskGrid;
+	}
+
+	private static Row rowOf(C1FlexGrid grid, Task task)
+	{
+		foreach (Row r in grid.Rows)
+		{
+			PaintableTask pt = r.UserData as PaintableTask;
+			if (pt != null && pt.Task.ID == task.ID)
+			{
+				return r;
+			}
+		}
+		return null;
+	}
+
+	[Fact]
+	public void TaskGrid_LoadedFromProject_ShowsOneRowPerTaskWithItsOutline()
+	{
+		Workspace ws = new Workspace();
+		Task parent = addTask(ws.Project, "Parent", 1, 0);
+		Task child = addTask(ws.Project, "Child", 2, 0);
+		Task next = addTask(ws.Project, "Next", 1, 3);
+		ProjectController.IndentTask(ws.Project, child.ID);
+
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		{
+			C1FlexGrid grid = taskGrid.FlexGrid;
+
+			List<string> names = new List<string>();
+			List<int> levels = new List<int>();
+			foreach (Row r in grid.Rows)
+			{
+				PaintableTask pt = r.UserData as PaintableTask;
+				if (pt != null)
+				{
+					names.Add(pt.DisplayName);
+					levels.Add(r.Node.Level);
+				}
+			}
+			Assert.Equal(new[] { "Parent", "Child", "Next" }, names);
+			Assert.Equal(new[] { 1, 2, 1 }, levels);
+		}
+	}
+
+	[Fact]
+	public void TaskGrid_DurationCellEdited_ChangesDurationAndFinish()
+	{
+		Workspace ws = new Workspace();
+		Task task = addTask(ws.Project, "Build", 1, 0);
+
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		{
+			C1FlexGrid grid = taskGrid.FlexGrid;
+			Assert.True(grid.StartEditing(rowOf(grid, task).Index, grid.Cols["D"].Index));
+			DurationEditor editor = (DurationEditor)grid.Editor;
+			// A working day of the task's calendar shows as one day.
+			Assert.Equal("1d", editor.C1EditorGetValue());
+
+			editor.C1EditorSetValue("3d");
+			grid.FinishEditing();
+
+			Assert.Equal(3 * cDay, task.Duration.InSeconds);
+			Assert.Equal(new DateTime(2024, 1, 3, 17, 0, 0), task.DateFinish.ToDateTime());
+		}
+	}
+
+	[Fact]
+	public void TaskPainter_DaysScale_LaysTaskBarOutFromItsDates()
+	{
+		Workspace ws = new Workspace();
+		Task task = addTask(ws.Project, "Build", 2, 1);
+
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		using (Bitmap bitmap = new Bitmap(600, 300))
+		using (Graphics g = Graphics.FromImage(bitmap))
+		{
+			TaskPainter painter = new TaskPainter();
+			painter.Paintables = taskGrid.PaintableCollection;
+			painter.Bounds = new Rectangle(0, 0, 600, 300);
+			painter.CurrentMetrics.TimeScale = WelsaVio.Common.Constants.Painting.TimeScales.Days;
+			ISODateTime startView = new ISODateTime(new DateTime(2024, 1, 1, 0, 0, 0));
+			ISODateTime stopView = new ISODateTime(new DateTime(2024, 1, 11, 0, 0, 0));
+
+			painter.Paint(g, 1, 1, startView, stopView);
+
+			// An hour a pixel: Tuesday 08:00 lies 32 hours into the view, and the bar runs to
+			// Wednesday 17:00, 33 hours on.
+			PaintableTask pt = (PaintableTask)rowOf(taskGrid.FlexGrid, task).UserData;
+			Assert.Equal(32, pt.BitmapBodyBounds.X);
+			Assert.Equal(33, pt.BitmapBodyBounds.Width);
+		}
+	}
+
+	[Fact]
+	public void TaskGrid_SummaryOnlyFilter_ShowsSummariesAsAFlatList()
+	{
+		Workspace ws = new Workspace();
+		Task parent = addTask(ws.Project, "Parent", 1, 0);
+		Task child = addTask(ws.Project, "Child", 2, 0);
+		Task next = addTask(ws.Project, "Next", 1, 3);
+		ProjectController.IndentTask(ws.Project, child.ID);
+
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		{
+			taskGrid.CurrentTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.SummaryOnly;
+
+			C1FlexGrid grid = taskGrid.FlexGrid;
+			Assert.True(rowOf(grid, parent).Visible);
+			Assert.Equal(0, rowOf(grid, parent).Node.Level);
+			Assert.False(rowOf(grid, child).Visible);
+			Assert.False(rowOf(grid, next).Visible);
+		}
+	}
+}
