@@ -322,11 +322,6 @@ namespace SymeRix {
             }
 
         unsafe public ISODateTime DateStartEstimate {
-            get {
-                m_pDateStartEstimate					    = new ISODateTime (tddll.belrolio_TaskGetDateStartEstimate (m_pTask));
-
-                return m_pDateStartEstimate;
-                }
             set {
                 tddll.belrolio_TaskSetDateStartEstimate (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
                 }
@@ -341,11 +336,6 @@ namespace SymeRix {
             }
 
         unsafe public ISODateTime DateStartActual {
-            get {
-                m_pDateStartActual					    = new ISODateTime (tddll.belrolio_TaskGetDateStartActual (m_pTask));
-
-                return m_pDateStartActual;
-                }
             set {
                 tddll.belrolio_TaskSetDateStartActual (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
                 }
@@ -379,11 +369,6 @@ namespace SymeRix {
             }
 
         unsafe public ISODateTime DateFinishEstimate {
-            get {
-                m_pDateFinishEstimate					    = new ISODateTime (tddll.belrolio_TaskGetDateFinishEstimate (m_pTask));
-
-                return m_pDateFinishEstimate;
-                }
             set {
                 tddll.belrolio_TaskSetDateFinishEstimate (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
                 }
@@ -398,11 +383,6 @@ namespace SymeRix {
             }
 
         unsafe public ISODateTime DateFinishActual {
-            get {
-                m_pDateFinishActual					    = new ISODateTime (tddll.belrolio_TaskGetDateFinishActual (m_pTask));
-
-                return m_pDateFinishActual;
-                }
             set {
                 tddll.belrolio_TaskSetDateFinishActual (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
                 }
@@ -444,22 +424,12 @@ namespace SymeRix {
             }
 
         unsafe public Duration MyWorkEstimate {
-            get {
-                m_pMyWorkEstimate					    = new Duration (tddll.belrolio_TaskGetMyWorkEstimate (m_pTask), Duration.DISPLAYFORMAT.Hours);
-
-                return m_pMyWorkEstimate;
-                }
             set {
                 tddll.belrolio_TaskSetMyWorkEstimate (m_pTask, (tdicore.Duration*) value.GetRawPointer ());
                 }
             }
 
         unsafe public Duration MyWorkActual {
-            get {
-                m_pMyWorkActual					    = new Duration (tddll.belrolio_TaskGetMyWorkActual (m_pTask), Duration.DISPLAYFORMAT.Hours);
-
-                return m_pMyWorkActual;
-                }
             set {
                 tddll.belrolio_TaskSetMyWorkActual (m_pTask, (tdicore.Duration*) value.GetRawPointer ());
                 }

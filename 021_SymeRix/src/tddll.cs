@@ -345,8 +345,6 @@ internal static unsafe class tddll
 	public static void belrolio_TaskSetWorkRemaining(tdiproject.Task* p, tdicore.Duration* pWork) { S(p).WorkRemaining = Seconds(pWork); S(p).Empty[7] = false; Changed(p); }
 	public static void belrolio_TaskChangeWorkEstimate(tdiproject.Task* p, tdicore.Duration* pDelta) { S(p).WorkEstimate = Math.Max(0, S(p).WorkEstimate + Seconds(pDelta)); Changed(p); }
 	public static void belrolio_TaskChangeWorkActual(tdiproject.Task* p, tdicore.Duration* pDelta) { S(p).WorkActual = Math.Max(0, S(p).WorkActual + Seconds(pDelta)); Changed(p); }
-	internal static int belrolio_TaskGetMyWorkEstimate(tdiproject.Task* p) { return S(p).MyWorkEstimate; }
-	internal static int belrolio_TaskGetMyWorkActual(tdiproject.Task* p) { return S(p).MyWorkActual; }
 	public static void belrolio_TaskSetMyWorkEstimate(tdiproject.Task* p, tdicore.Duration* pWork) { S(p).MyWorkEstimate = Seconds(pWork); S(p).Touch(); }
 	public static void belrolio_TaskSetMyWorkActual(tdiproject.Task* p, tdicore.Duration* pWork) { S(p).MyWorkActual = Seconds(pWork); S(p).Touch(); }
 

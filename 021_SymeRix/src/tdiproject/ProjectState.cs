@@ -782,50 +782,16 @@ namespace tdiproject
 		/// Reads the items from a record set as ToRecord writes them: the "Type" column tells the
 		/// kind, the others the fields.
 		/// </summary>
-		/// <summary>
-		/// The column keys of the fields a record changed in a task that was already here.
-		/// </summary>
-		private static List<string> changedFields(TaskState before, TaskState after)
-		{
-			List<string> fields = new List<string>();
-			if (before.DisplayName != after.DisplayName)
-			{
-				fields.Add("DN");
-			}
-			if (before.Notes != after.Notes)
-			{
-				fields.Add("N");
-			}
-			if (before.Start != after.Start)
-			{
-				fields.Add("DS");
-			}
-			if (before.Duration != after.Duration)
-			{
-				fields.Add("D");
-			}
-			if (before.Milestone != after.Milestone)
-			{
-				fields.Add("M");
-			}
-			return fields;
-		}
-
 		internal void FromRecordSet(tdipresto.RecordSet* pRecordSet)
 		{
 			int count = Module1.tdipresto_RecordSet_GetCount(pRecordSet);
 			List<KeyValuePair<BaseState, Func<string, string>>> read = new List<KeyValuePair<BaseState, Func<string, string>>>();
-			Dictionary<BaseState, BaseState> before = new Dictionary<BaseState, BaseState>();
 			for (int index = 0; index < count; index++)
 			{
 				tdipresto.Record* pRecord = Module1.tdipresto_RecordSet_GetRecordByIndex(pRecordSet, index);
 				string id = new string(Module1.tdicore_String_CStr(Module1.tdipresto_RecordBase_GetID((tdipresto.RecordBase*)pRecord)));
 				Func<string, string> data = name => new string(Module1.tdicore_String_CStr(Module1.tdipresto_Record_GetData(pRecord, name)));
 				BaseState item = this.Find(id);
-				if (item is TaskState)
-				{
-					before[item] = item.Snapshot();
-				}
 				if (item == null)
 				{
 					switch (data("Type"))
@@ -875,11 +841,6 @@ namespace tdiproject
 					}
 					int.TryParse(data("Ordinal"), out number);
 					this.Move(task, (this.Find(data("ParentID")) as TaskState) ?? this.Root, number);
-				}
-				BaseState old;
-				if (task != null && before.TryGetValue(task, out old))
-				{
-					task.UnreadFields = changedFields((TaskState)old, task);
 				}
 				ResourceState resource = pair.Key as ResourceState;
 				if (resource != null)
@@ -1013,19 +974,6 @@ namespace tdiproject
 			}
 			this.Items = new List<BaseState>(this.m_itemsBefore);
 			this.endTransaction();
-		}
-
-		/// <summary>
-		/// The item as it was when the open transaction began; null without one.
-		/// </summary>
-		internal BaseState BeforeTransaction(BaseState item)
-		{
-			BaseState before = null;
-			if (this.m_before != null)
-			{
-				this.m_before.TryGetValue(item, out before);
-			}
-			return before;
 		}
 
 		private void endTransaction()

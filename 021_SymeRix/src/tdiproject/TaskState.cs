@@ -96,21 +96,6 @@ namespace tdiproject
 
 		internal bool[] Flags = new bool[21];
 
-		/// <summary>
-		/// Index 1..30 (0 unused).
-		/// </summary>
-		internal string[] Texts = new string[31];
-
-		/// <summary>
-		/// The work breakdown code the user gave; empty for the outline number.
-		/// </summary>
-		internal string WBS = "";
-
-		/// <summary>
-		/// The fields (by their column keys) that the last read from a record set changed.
-		/// </summary>
-		internal List<string> UnreadFields = new List<string>();
-
 		internal double CostResource;
 
 		internal double CostResourceEstimate;
@@ -152,8 +137,6 @@ namespace tdiproject
 			copy.Dates = (DateTime[])this.Dates.Clone();
 			copy.Numbers = (double[])this.Numbers.Clone();
 			copy.Flags = (bool[])this.Flags.Clone();
-			copy.Texts = (string[])this.Texts.Clone();
-			copy.UnreadFields = new List<string>(this.UnreadFields);
 			return copy;
 		}
 
