@@ -990,6 +990,19 @@ namespace tdiproject
 			this.endTransaction();
 		}
 
+		/// <summary>
+		/// The item as it was when the open transaction began; null without one.
+		/// </summary>
+		internal BaseState BeforeTransaction(BaseState item)
+		{
+			BaseState before = null;
+			if (this.m_before != null)
+			{
+				this.m_before.TryGetValue(item, out before);
+			}
+			return before;
+		}
+
 		private void endTransaction()
 		{
 			this.HasTransaction = false;
