@@ -27,6 +27,11 @@ namespace tdiproject
 		/// </summary>
 		internal string CultureID = System.Globalization.CultureInfo.CurrentCulture.Name;
 
+		/// <summary>
+		/// The currency of the costs: its symbol and where it goes ("pjBefore", "pjAfter", ...).
+		/// </summary>
+		internal string CurrencySymbol = "", CurrencyFormat = "";
+
 		internal string ServerID = "", ServerScopeID = "", ServerURL = "", DesktopID = "", DesktopScopeID = "", DesktopURL = "", ReportID = "", ReportURL = "", LockedBy = "";
 
 		internal int SourceType, ServerType, DesktopType, ReportType;
@@ -785,12 +790,20 @@ namespace tdiproject
 		internal void FromRecordSet(tdipresto.RecordSet* pRecordSet)
 		{
 			int count = Module1.tdipresto_RecordSet_GetCount(pRecordSet);
+			// The set's ID is the ID of the project whose items it holds, and of its root task.
+			string projectID = new string(Module1.tdicore_String_CStr(Module1.tdipresto_RecordBase_GetID((tdipresto.RecordBase*)pRecordSet)));
 			List<KeyValuePair<BaseState, Func<string, string>>> read = new List<KeyValuePair<BaseState, Func<string, string>>>();
 			for (int index = 0; index < count; index++)
 			{
 				tdipresto.Record* pRecord = Module1.tdipresto_RecordSet_GetRecordByIndex(pRecordSet, index);
 				string id = new string(Module1.tdicore_String_CStr(Module1.tdipresto_RecordBase_GetID((tdipresto.RecordBase*)pRecord)));
 				Func<string, string> data = name => new string(Module1.tdicore_String_CStr(Module1.tdipresto_Record_GetData(pRecord, name)));
+				if (id == projectID && this.Find(id) == null)
+				{
+					// A project read into a new one takes the saved project's ID, on its root task.
+					this.ID = id;
+					this.Root.ID = id;
+				}
 				BaseState item = this.Find(id);
 				if (item == null)
 				{
@@ -838,6 +851,15 @@ namespace tdiproject
 					if (int.TryParse(data("Duration"), out number))
 					{
 						task.Duration = number;
+					}
+					task.WBS = data("WBS");
+					for (int i = 1; i < task.Texts.Length; i++)
+					{
+						task.Texts[i] = data("Text" + i);
+					}
+					for (int i = 1; i < task.Dates.Length; i++)
+					{
+						task.Dates[i] = DateTime.TryParse(data("Date" + i), out start) ? start : DateTime.MinValue;
 					}
 					int.TryParse(data("Ordinal"), out number);
 					this.Move(task, (this.Find(data("ParentID")) as TaskState) ?? this.Root, number);
@@ -974,6 +996,19 @@ namespace tdiproject
 			}
 			this.Items = new List<BaseState>(this.m_itemsBefore);
 			this.endTransaction();
+		}
+
+		/// <summary>
+		/// The item as it was when the open transaction began; null without one.
+		/// </summary>
+		internal BaseState BeforeTransaction(BaseState item)
+		{
+			BaseState before = null;
+			if (this.m_before != null)
+			{
+				this.m_before.TryGetValue(item, out before);
+			}
+			return before;
 		}
 
 		private void endTransaction()
