@@ -84,7 +84,10 @@ namespace tdiproject
 		public void put_DesktopID(string value) { this.S.DesktopID = value ?? ""; }
 		public void put_DesktopURL(string value) { this.S.DesktopURL = value ?? ""; }
 		public void put_UserID(string value) { this.S.UserID = value ?? ""; }
-		public void put_ID(string value) { this.S.ID = value ?? ""; }
+		/// <summary>
+		/// The root task is the project's own item and carries its ID, so it is renamed with it.
+		/// </summary>
+		public void put_ID(string value) { this.S.ID = value ?? ""; this.S.Root.ID = this.S.ID; }
 		public void put_ServerScopeID(string value) { this.S.ServerScopeID = value ?? ""; }
 		public void put_DesktopScopeID(string value) { this.S.DesktopScopeID = value ?? ""; }
 		public void put_ReportID(string value) { this.S.ReportID = value ?? ""; }
