@@ -49,4 +49,22 @@ public class ValsaFenTests
 		Assert.True(new ValsaFen.Implementations.Local.Connection(owner).Synchronize());
 		Assert.Equal("Design review", owner.Project.FindTask(design.ID).DisplayName);
 	}
+
+	[Fact]
+	public void LocalWorkgroup_StoreGone_SubscribeAndSynchronizeFail()
+	{
+		Workspace owner = new Workspace();
+		owner.ServerType = ServerTypes.Local;
+		string folder = newShare() + owner.ID + @"\";
+		IConnection publisher = new ValsaFen.Implementations.Local.Connection(owner);
+		Assert.True(publisher.Connect(new Uri(folder)));
+		Assert.True(publisher.Publish(false));
+		Workspace member = new Workspace(owner.ToInvitation());
+
+		Directory.Delete(folder, true);
+
+		Assert.False(new ValsaFen.Implementations.Local.Connection(member).Subscribe());
+		Assert.False(new ValsaFen.Implementations.Local.Connection(owner).Synchronize());
+		Assert.False(Directory.Exists(folder));
+	}
 }
