@@ -58,7 +58,7 @@ public class SharePointTests : IDisposable
 	}
 
 	[Fact]
-	public void Export_PublishesTheTasksToTheList_AndImportReadsThemIntoAnotherWorkspace()
+	public void Publish_PutsTheTasksOnTheList_AndImportReadsThemIntoAnotherWorkspace()
 	{
 		string fields = switches(new FieldSwitch("DN", "", "Name", true, true), new FieldSwitch("PRI", "", "Priority", true, true),
 			new FieldSwitch("PCD", "", "% Complete", true, true), new FieldSwitch("DS", "", "Start", true, true), new FieldSwitch("DF", "", "Finish", true, true));
@@ -69,8 +69,9 @@ public class SharePointTests : IDisposable
 		build.DurationPercentComplete = 50;
 
 		SP.Connection connection = new SP.Connection(ws);
-		Assert.True(connection.Export(true, false, fields, ProjectConfiguration.TaskFilters.AllTasks));
+		Assert.True(connection.Publish(false));
 
+		Assert.True(mList.OnQuickLaunch);
 		Assert.Equal(2, mList.Items.Count);
 		Assert.Equal("Design & <review>", item(design.ServerID).Values["Title"]);
 		Assert.Equal("(1) High", item(design.ServerID).Values["Priority"]);
@@ -109,15 +110,14 @@ public class SharePointTests : IDisposable
 		changed.Values["T1"] = "Bob";
 		changed.Values["Title"] = "Design (renamed on the site)";
 		changed.Modified = DateTime.UtcNow.AddMinutes(5);
-		Assert.True(connection.TaskRequestor.Get());
-		Assert.True(connection.TaskRequestor.Synchronize(ws));
+		Assert.True(connection.Synchronize());
 
 		Assert.Equal("Bob", design.Text1);
 		Assert.Equal("Design", design.DisplayName);
 	}
 
 	[Fact]
-	public void Post_UpdatesChangedTasks_AddsNewOnes_AndRemovesTheItemsOfRemovedTasks()
+	public void Synchronize_UpdatesChangedTasks_AddsNewOnes_AndRemovesTheItemsOfRemovedTasks()
 	{
 		string fields = switches(new FieldSwitch("DN", "", "Name", true, true), new FieldSwitch("PCD", "", "% Complete", true, true));
 		Workspace ws = sharedWorkspace(fields);
@@ -130,9 +130,7 @@ public class SharePointTests : IDisposable
 		design.DisplayName = "Design, reviewed";
 		Task test = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 2, "Test");
 		ProjectController.Remove(ws.Project, build.ID);
-		connection.TaskRequestor.MemberFieldSwitches = fields;
-		Assert.True(connection.TaskRequestor.Get());
-		Assert.True(connection.TaskRequestor.Post(ws));
+		Assert.True(connection.Synchronize());
 
 		Assert.Equal(new[] { "Design, reviewed", "Test" }, mList.Items.Select(i => (string)i.Values["Title"]).ToArray());
 		Assert.Equal(test.ServerID, mList.Items[1].ID.ToString());
