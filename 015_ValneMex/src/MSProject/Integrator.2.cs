@@ -45,7 +45,7 @@ namespace ValneMex.MSProject {
                 finally
                 {
                     if (doc != null)
-                        Marshal.ReleaseComObject(doc);
+                        ComObject.Release(doc);
                 }
             }
 
@@ -93,9 +93,9 @@ namespace ValneMex.MSProject {
             }
             finally
             {   if (openedByMe)
-                    Marshal.ReleaseComObject(mActiveProject);
+                    ComObject.Release(mActiveProject);
                 if (isNew)
-                    Marshal.ReleaseComObject(mApplication);
+                    ComObject.Release(mApplication);
             }
         }
 
@@ -127,9 +127,9 @@ namespace ValneMex.MSProject {
             }
             finally
             {   if (openedByMe)
-                    Marshal.ReleaseComObject(mActiveProject);
+                    ComObject.Release(mActiveProject);
                 if (isNew)
-                    Marshal.ReleaseComObject(mApplication);
+                    ComObject.Release(mApplication);
             }
         } 
 
@@ -164,9 +164,9 @@ namespace ValneMex.MSProject {
             }
             finally
             {    if (openedByMe)
-                    Marshal.ReleaseComObject(mActiveProject);
+                    ComObject.Release(mActiveProject);
                 if (isNew)
-                    Marshal.ReleaseComObject(mApplication);
+                    ComObject.Release(mApplication);
             }
         } // Export (string filename)
 
@@ -198,9 +198,9 @@ namespace ValneMex.MSProject {
             }
             finally
             {   if (openedByMe)
-                    Marshal.ReleaseComObject(mActiveProject);
+                    ComObject.Release(mActiveProject);
                 if (isNew)
-                    Marshal.ReleaseComObject(mApplication);
+                    ComObject.Release(mApplication);
             }
         } // UpdateDesktop (string filename)
 
@@ -392,7 +392,7 @@ namespace ValneMex.MSProject {
                 {
                     if (! isWithinScope(msTask))
                     {
-                        Marshal.ReleaseComObject(msTask);
+                        ComObject.Release(msTask);
                         continue;
                     }
 
@@ -406,7 +406,7 @@ namespace ValneMex.MSProject {
                         TelroNo.Log("No tdTask for "+msTask.Name+" ["+msTask.Guid+"]");
                     }
 
-                    Marshal.ReleaseComObject(msTask);
+                    ComObject.Release(msTask);
                 } // if msTask
             } // foreach msTask
 
@@ -462,7 +462,7 @@ namespace ValneMex.MSProject {
                 mWorkspace.Project.CommitTransaction();
             }
 
-            Marshal.ReleaseComObject(msTasks);
+            ComObject.Release(msTasks);
 
             return TelroNo.ExitingMethod(true);
         } // updateMSProjectTasks()
@@ -473,12 +473,12 @@ namespace ValneMex.MSProject {
             {
                 MS.Task msTaskFrom = msTaskDependency.From;
                 string fGuid = msTaskFrom.Guid;
-                Marshal.ReleaseComObject (msTaskFrom);
+                ComObject.Release(msTaskFrom);
                 if ( fGuid == fromGuid)
                 {
                     return msTaskDependency;
                 }
-                Marshal.ReleaseComObject (msTaskDependency);
+                ComObject.Release(msTaskDependency);
             }
             return null;
         } // getMSTaskDependency ()
@@ -536,8 +536,8 @@ namespace ValneMex.MSProject {
                     }
                 }
 
-                Marshal.ReleaseComObject(msTaskDependency);
-                Marshal.ReleaseComObject(msTaskDependencies);
+                ComObject.Release(msTaskDependency);
+                ComObject.Release(msTaskDependencies);
             } // foreach tdLink
 
             if (openTransaction)
@@ -572,18 +572,18 @@ namespace ValneMex.MSProject {
                                 }
                                 else
                                 {
-                                    Marshal.ReleaseComObject (msTaskDependency);
+                                    ComObject.Release(msTaskDependency);
                                 }
                             }
 
-                            Marshal.ReleaseComObject(msTaskFrom);
-                            Marshal.ReleaseComObject(msTaskTo);
+                            ComObject.Release(msTaskFrom);
+                            ComObject.Release(msTaskTo);
                         }
-                        Marshal.ReleaseComObject(msTaskDependencies);
-                        Marshal.ReleaseComObject(msTask);
+                        ComObject.Release(msTaskDependencies);
+                        ComObject.Release(msTask);
                     }
                 }
-                Marshal.ReleaseComObject(msTasks);
+                ComObject.Release(msTasks);
 
                 foreach (MS.TaskDependency msTaskDependency in tobedeleted.Values)
                 {
@@ -592,8 +592,8 @@ namespace ValneMex.MSProject {
                     string fromName = msTaskFrom.Name;
                     string toName = msTaskTo.Name;
 
-                    Marshal.ReleaseComObject(msTaskFrom);
-                    Marshal.ReleaseComObject(msTaskTo);
+                    ComObject.Release(msTaskFrom);
+                    ComObject.Release(msTaskTo);
                     mActivityReporter.Message = "    Removing Dependency: " + fromName + " <--> " + toName;
 
                     msTaskDependency.Delete ();
@@ -633,7 +633,7 @@ namespace ValneMex.MSProject {
                 {
                     if (! isWithinScope(msResource))
                     {
-                        Marshal.ReleaseComObject(msResource);
+                        ComObject.Release(msResource);
                         continue;
                     }
 
@@ -649,7 +649,7 @@ namespace ValneMex.MSProject {
                             mActivityReporter.Message = "    "+tdResource.DisplayName+" ["+msResource.Guid+"]";
                         }
                         TDResourceToMSResource (tdResource, msResource);
-                        Marshal.ReleaseComObject(msResource);
+                        ComObject.Release(msResource);
                     }
                     else
                     {
@@ -669,7 +669,7 @@ namespace ValneMex.MSProject {
                                 TDResourceToMSResource (tdResource, msResource);
                             }
                         }
-                        Marshal.ReleaseComObject(msResource);
+                        ComObject.Release(msResource);
                     }
                 } // if msResource
             } // foreach msResource
@@ -717,7 +717,7 @@ namespace ValneMex.MSProject {
                 mWorkspace.Project.CommitTransaction();
             }
 
-            Marshal.ReleaseComObject(msResources);
+            ComObject.Release(msResources);
 
             return TelroNo.ExitingMethod(true);
         } // updateMSProjectResources ()

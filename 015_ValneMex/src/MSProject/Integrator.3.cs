@@ -113,7 +113,7 @@ namespace ValneMex.MSProject
 					}
 					// Releases the matched or newly added assignment on both branches; after a
 					// skip by continue nothing is released because nothing was obtained.
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(matchingMSAssignment);
+					ComObject.Release(matchingMSAssignment);
 				}
 
 				// Doomed assignments are collected first and deleted afterwards, so the COM
@@ -153,7 +153,7 @@ namespace ValneMex.MSProject
 					}
 				}
 
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(msAssignments);
+				ComObject.Release(msAssignments);
 			}
 
 			if (isTransaction == true)
@@ -292,7 +292,7 @@ namespace ValneMex.MSProject
 
 				if (isWithinScope(msTask) == false)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(msTask);
+					ComObject.Release(msTask);
 					continue;
 				}
 
@@ -353,9 +353,9 @@ namespace ValneMex.MSProject
 					TelroNo.Log("tdTask == null for msTask: " + msTask.Name);
 				}
 
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(msTask);
+				ComObject.Release(msTask);
 			}
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(msTasks);
+			ComObject.Release(msTasks);
 
 
 			// delete bound tasks that are no longer in scope
@@ -410,7 +410,7 @@ namespace ValneMex.MSProject
 
 				if (isWithinScope(msTask) == false)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(msTask);
+					ComObject.Release(msTask);
 					continue;
 				}
 
@@ -425,8 +425,8 @@ namespace ValneMex.MSProject
 					string toGuid = msTaskDependency.To.Guid;
 					string desktopID = buildDesktopIDForMSTaskDependency(fromGuid, toGuid);
 
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(from);
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(to);
+					ComObject.Release(from);
+					ComObject.Release(to);
 
 					Link tdLink = mWorkspace.Project.FindLinkByDesktopID(desktopID);
 					if (tdLink == null)
@@ -460,12 +460,12 @@ namespace ValneMex.MSProject
 							tdLink.SubType = msTaskLinkTypeToTDLinkSubType(msTaskDependency.Type);
 						}
 					}
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(msTaskDependency);
+					ComObject.Release(msTaskDependency);
 				}
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(msTaskDependencies);
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(msTask);
+				ComObject.Release(msTaskDependencies);
+				ComObject.Release(msTask);
 			}
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(msTasks);
+			ComObject.Release(msTasks);
 
 			// build successor links for in scope tasks
 			SortedList<string, Link> tdLinks = new SortedList<string, Link>();
@@ -490,9 +490,9 @@ namespace ValneMex.MSProject
 						string toDesktopID = msSuccessorTask.Guid;
 						tdLinks.Remove(buildDesktopIDForMSTaskDependency(fromDesktopID, toDesktopID));
 
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(msSuccessorTask);
+						ComObject.Release(msSuccessorTask);
 					}
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(msSuccessorTasks);
+					ComObject.Release(msSuccessorTasks);
 				}
 			}
 
@@ -526,7 +526,7 @@ namespace ValneMex.MSProject
 
 				if (isWithinScope(msResource) == false)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(msResource);
+					ComObject.Release(msResource);
 					continue;
 				}
 
@@ -590,9 +590,9 @@ namespace ValneMex.MSProject
 				// gets here.
 				MSResourceToTDResource(msResource, tdResource);
 
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(msResource);
+				ComObject.Release(msResource);
 			}
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(msResources);
+			ComObject.Release(msResources);
 
 
 			// delete bound resources that no longer exist
@@ -634,7 +634,7 @@ namespace ValneMex.MSProject
 
 				if (isWithinScope(msTask) == false)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(msTask);
+					ComObject.Release(msTask);
 					continue;
 				}
 
@@ -667,11 +667,11 @@ namespace ValneMex.MSProject
 						double workInHours = (double)msAssignment.Work;
 						tdAssignment.Work = new Duration((int)workInHours * 60);
 					}
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(msAssignment);
+					ComObject.Release(msAssignment);
 				}
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(msAssignments);
+				ComObject.Release(msAssignments);
 			}
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(msTasks);
+			ComObject.Release(msTasks);
 
 			// delete bound assignments that no longer exist
 			List<Link> orphans = new List<Link>();
@@ -694,7 +694,7 @@ namespace ValneMex.MSProject
 							}
 						}
 					}
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(msAssignments);
+					ComObject.Release(msAssignments);
 				}
 			}
 			foreach (Link tdAssignment in orphans)
@@ -813,12 +813,12 @@ namespace ValneMex.MSProject
 			{
 				if (mineOpenedProject == true)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(mActiveProject);
+					ComObject.Release(mActiveProject);
 				}
 
 				if (applicationMyLoad == true)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(mApplication);
+					ComObject.Release(mApplication);
 				}
 			}
 		}

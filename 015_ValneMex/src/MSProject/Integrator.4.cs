@@ -53,9 +53,9 @@ namespace ValneMex.MSProject
 				// The COM references are released only when this call created them; an application
 				// or project supplied beforehand stays with its owner.
 				if(bAppOpenedProject)
-					Marshal.ReleaseComObject(mActiveProject);
+					ComObject.Release(mActiveProject);
 				if(bLoadApplication)
-					Marshal.ReleaseComObject(mApplication);
+					ComObject.Release(mApplication);
 			}
 		}
 
@@ -104,9 +104,9 @@ namespace ValneMex.MSProject
 			finally
 			{
 				if(bAppOpenedProject)
-					Marshal.ReleaseComObject(mActiveProject);
+					ComObject.Release(mActiveProject);
 				if(bLoadApplication)
-					Marshal.ReleaseComObject(mApplication);
+					ComObject.Release(mApplication);
 			}
 		}
 
@@ -144,9 +144,9 @@ namespace ValneMex.MSProject
 			finally
 			{
 				if(bAppOpenedProject)
-					Marshal.ReleaseComObject(mActiveProject);
+					ComObject.Release(mActiveProject);
 				if(bLoadApplication)
-					Marshal.ReleaseComObject(mApplication);
+					ComObject.Release(mApplication);
 			}
 		}
 		#endregion
@@ -268,7 +268,7 @@ namespace ValneMex.MSProject
 					// if SetIsWorkingDay throws, so Project is not kept alive by leaked
 					// references.
 					if(dayOfWeek != null)
-						Marshal.ReleaseComObject(dayOfWeek);
+						ComObject.Release(dayOfWeek);
 				}
 			}//for each day of standard week
 
@@ -309,7 +309,7 @@ namespace ValneMex.MSProject
 				// calendar day.
 				icalAdjustedStartDate = icalAdjustedStartDate.AddHours(24);
 				icalAdjustedEndDate2 = icalAdjustedEndDate2.AddHours(24);
-				Marshal.ReleaseComObject(msPeriod);
+				ComObject.Release(msPeriod);
 				
 				
 			}//while
@@ -417,7 +417,7 @@ namespace ValneMex.MSProject
 			finally
 			{
 				if(osParent != null)
-					Marshal.ReleaseComObject(osParent);
+					ComObject.Release(osParent);
 			}
 		}//getTDParent
 
@@ -444,7 +444,7 @@ namespace ValneMex.MSProject
 			finally
 			{
 				if(osParent != null)
-					Marshal.ReleaseComObject(osParent);
+					ComObject.Release(osParent);
 			}
 		}//getTDParentID
 		#endregion
@@ -485,10 +485,10 @@ namespace ValneMex.MSProject
 					if(resource.Guid == resourceGuid)
 						returnResource = resource;
 					else
-						Marshal.ReleaseComObject(resource);
+						ComObject.Release(resource);
 				}
 			}
-			Marshal.ReleaseComObject(resources);
+			ComObject.Release(resources);
 
 			return returnResource;
 		}

@@ -1006,7 +1006,7 @@ namespace ValneMex.MSProject
 						{
 							// Each COM object is released as soon as it has been used, so that
 							// references to Microsoft Project objects are not held.
-							System.Runtime.InteropServices.Marshal.ReleaseComObject(msWeekDay);
+							ComObject.Release(msWeekDay);
 						}
 					}
 					foreach(ISODateTime dt in tdCalendar.ExceptionDateTimes)
@@ -1031,7 +1031,7 @@ namespace ValneMex.MSProject
 						{
 							if (aPeriod != null)
 							{
-								System.Runtime.InteropServices.Marshal.ReleaseComObject(aPeriod);
+								ComObject.Release(aPeriod);
 							}
 						}
 					}
@@ -1040,7 +1040,7 @@ namespace ValneMex.MSProject
 				{
 					if (msCal != null)
 					{
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(msCal);
+						ComObject.Release(msCal);
 					}
 				}
 			}

@@ -398,7 +398,7 @@ namespace ValneMex.MSProject
 						// Each Task wrapper is released as soon as it has been used, so COM
 						// references do not build up across a large task list. The Tasks
 						// collection itself is released after the loop.
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(msTask);
+						ComObject.Release(msTask);
 					}
 					else
 					{
@@ -415,7 +415,7 @@ namespace ValneMex.MSProject
 			}
 			// The Tasks collection obtained at the start is released only here, after every task
 			// wrapper taken from it has been released.
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(msTasks);
+			ComObject.Release(msTasks);
 			return(TelroNo.ExitingMethod(true));
 		}
 
@@ -454,7 +454,7 @@ namespace ValneMex.MSProject
 						// Report the actuals
 						reportActuals(memberFieldHash, task, msTask);
 
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(msTask);
+						ComObject.Release(msTask);
 					}
 					else
 					{
@@ -469,7 +469,7 @@ namespace ValneMex.MSProject
 			// Commit comes before the COM collection is released, so the model changes are closed
 			// out regardless of the Project side.
 			mWorkspace.Project.CommitTransaction();
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(msTasks);
+			ComObject.Release(msTasks);
 			return(TelroNo.ExitingMethod(true));
 		}
 

@@ -169,13 +169,13 @@ namespace ValneMex.MSProject
 								// Tasks before the title task are out of scope and are released at
 								// once; only the tasks kept in the map stay alive until
 								// releaseScope.
-								System.Runtime.InteropServices.Marshal.ReleaseComObject(msTask);
+								ComObject.Release(msTask);
 							}
 						}
 					}
 				}
 			}
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(msTasks);
+			ComObject.Release(msTasks);
 
 			MSProject.Resources msResources = mActiveProject.Resources;
 			foreach(MSProject.Resource msResource in msResources)
@@ -200,20 +200,20 @@ namespace ValneMex.MSProject
 							}
 							else
 							{
-								System.Runtime.InteropServices.Marshal.ReleaseComObject(msAssignment);
+								ComObject.Release(msAssignment);
 							}
 						}
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(msAssignments);
+						ComObject.Release(msAssignments);
 					}
 					// Any resource not kept in the map is released here, because releaseScope only
 					// frees the objects held in the maps.
 					if (! m_msResourcesInScope.ContainsKey(msResource.Guid))
 					{
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(msResource);
+						ComObject.Release(msResource);
 					}
 				}
 			}
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(msResources);
+			ComObject.Release(msResources);
 
 			TelroNo.ExitingMethod();
 		}
@@ -227,13 +227,13 @@ namespace ValneMex.MSProject
 			TelroNo.EnteringMethod();
 			foreach(MSProject.Task msTask in m_msTasksInScope.Values)
 			{
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(msTask);
+				ComObject.Release(msTask);
 			}
 			m_msTasksInScope.Clear();
 
 			foreach(MSProject.Resource msResource in m_msResourcesInScope.Values)
 			{
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(msResource);
+				ComObject.Release(msResource);
 			}
 			m_msResourcesInScope.Clear();
 

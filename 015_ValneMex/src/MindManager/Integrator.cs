@@ -294,11 +294,11 @@ namespace ValneMex.MindManager
             {
                 if (loadedActiveDocument == true)
                 {
-                    Marshal.ReleaseComObject(mActiveDocument);
+                    ComObject.Release(mActiveDocument);
                 }
                 if (loadedApplication == true)
                 {
-                    Marshal.ReleaseComObject(mApplication);
+                    ComObject.Release(mApplication);
                 }
             }
 		}
@@ -348,7 +348,7 @@ namespace ValneMex.MindManager
 								break;
 							}
                         
-							Marshal.ReleaseComObject(l_doc);
+							ComObject.Release(l_doc);
 						}
 					}
 
@@ -436,23 +436,23 @@ namespace ValneMex.MindManager
                 }
 				if (l_documents != null)
 				{
-					Marshal.ReleaseComObject(l_documents);
+					ComObject.Release(l_documents);
 				}
 				if (l_mapTopic != null)
 				{
-					Marshal.ReleaseComObject(l_mapTopic);
+					ComObject.Release(l_mapTopic);
 				}
 				if (l_childTopics != null)
 				{
-					Marshal.ReleaseComObject(l_childTopics);
+					ComObject.Release(l_childTopics);
 				}
 				if (l_document != null)
 				{
-					Marshal.ReleaseComObject(l_document);
+					ComObject.Release(l_document);
 				}
 				if (l_application != null)
 				{
-					Marshal.ReleaseComObject(l_application);
+					ComObject.Release(l_application);
 				}
 			}
 		}
@@ -544,7 +544,7 @@ namespace ValneMex.MindManager
 					}
 					else 
 					{
-						Marshal.ReleaseComObject(mmTopic);
+						ComObject.Release(mmTopic);
 					}
 				}
 			}
@@ -580,7 +580,7 @@ namespace ValneMex.MindManager
 			m_mmTopics.Clear();
 			foreach(Mm.Topic topic in m_mmTopicsInScope.Values)
 			{
-				Marshal.ReleaseComObject(topic);
+				ComObject.Release(topic);
 			}
 
 			m_mmTopicsInScope.Clear();
@@ -731,10 +731,10 @@ namespace ValneMex.MindManager
 									// disk, so this method works on the saved file and its changes
 									// reach disk.
 									doc.Close();
-									Marshal.ReleaseComObject(doc);                                
+									ComObject.Release(doc);                                
 									break;
 								}
-								Marshal.ReleaseComObject(doc);                                
+								ComObject.Release(doc);                                
 							}
 						}
 
@@ -802,15 +802,15 @@ namespace ValneMex.MindManager
             {
                 if (theTopic != null)
                 {
-                    Marshal.ReleaseComObject(theTopic);
+                    ComObject.Release(theTopic);
                 }
                 if (document != null)
                 {
-                    Marshal.ReleaseComObject(document);
+                    ComObject.Release(document);
                 }
                 if (application != null)
                 {
-                    Marshal.ReleaseComObject(application);
+                    ComObject.Release(application);
                 }
             }
 		}
@@ -880,11 +880,11 @@ namespace ValneMex.MindManager
 			{
 				if (newDocument != null)
 				{
-					Marshal.ReleaseComObject(newDocument);
+					ComObject.Release(newDocument);
 				}
 				if (application != null)
 				{
-					Marshal.ReleaseComObject(application);
+					ComObject.Release(application);
 				}
 			}
 
@@ -945,11 +945,11 @@ namespace ValneMex.MindManager
 			{
 				if (newDocument != null)
 				{
-					Marshal.ReleaseComObject(newDocument);
+					ComObject.Release(newDocument);
 				}
 				if (application != null)
 				{
-					Marshal.ReleaseComObject(application);
+					ComObject.Release(application);
 				}
 			}
 		}
@@ -1003,11 +1003,11 @@ namespace ValneMex.MindManager
 			{
                 if(pvtAddTask(mWorkspace.Project, subtopic, theTask.ID, startDate) == false)
                 {
-                    Marshal.ReleaseComObject(subtopic);
+                    ComObject.Release(subtopic);
                     return false;
                 }
 
-				Marshal.ReleaseComObject(subtopic);
+				ComObject.Release(subtopic);
             }
 
             // Only leaf tasks take the topic's completion; summary tasks are left to whatever the
@@ -1016,7 +1016,7 @@ namespace ValneMex.MindManager
 			{
 				theTask.DurationPercentComplete = percentComplete;
 			}
-			Marshal.ReleaseComObject(topics);
+			ComObject.Release(topics);
 			return true;
 		}
 
@@ -1040,7 +1040,7 @@ namespace ValneMex.MindManager
 				}
 			}
 
-			Marshal.ReleaseComObject(theTopic);
+			ComObject.Release(theTopic);
 
 			return true;
 		}
@@ -1063,7 +1063,7 @@ namespace ValneMex.MindManager
 					resultTopic = pvtGetRootTopic(tempTopic, rootGuid);
 					if (resultTopic == null)
 					{
-						Marshal.ReleaseComObject(tempTopic);
+						ComObject.Release(tempTopic);
 						continue;
 					}
 					
@@ -1071,7 +1071,7 @@ namespace ValneMex.MindManager
 					// matched, it is the result and must stay alive.
 					if (tempTopic.Guid != resultTopic.Guid)
 					{ // resultTopic is a child, 
-						Marshal.ReleaseComObject(tempTopic);
+						ComObject.Release(tempTopic);
 					}
 					break;
 				}
@@ -1079,7 +1079,7 @@ namespace ValneMex.MindManager
 
 			if (topics != null)
 			{
-				Marshal.ReleaseComObject(topics);
+				ComObject.Release(topics);
 			}
 
 			return resultTopic;
@@ -1112,7 +1112,7 @@ namespace ValneMex.MindManager
 
 			if (topics != null)
 			{
-				Marshal.ReleaseComObject(topics);
+				ComObject.Release(topics);
 			}
 
 		}
@@ -1168,20 +1168,13 @@ namespace ValneMex.MindManager
 			int durationValue = 0;
 			switch(theTask.Duration.DisplayFormat)
 			{
-				case MelmeVex.Duration.DISPLAYFORMAT.HHMM: 
-				case MelmeVex.Duration.DISPLAYFORMAT.HOURS:
+				case MelmeVex.Duration.DISPLAYFORMAT.Hours:
 				{
 					durationUnit = Mindjet.MindManager.Interop.MmDurationUnit.mmDurationHours;
 					durationValue = (int)(theTask.Duration.InHours);
 					break;
 				}
-				case MelmeVex.Duration.DISPLAYFORMAT.ISO:
-				{
-					durationUnit = Mindjet.MindManager.Interop.MmDurationUnit.mmDurationHours;
-					durationValue = (int)(theTask.Duration.InHours);
-					break;
-				}
-				case MelmeVex.Duration.DISPLAYFORMAT.DAYS:
+				case MelmeVex.Duration.DISPLAYFORMAT.Days:
 				{
 					durationUnit = Mindjet.MindManager.Interop.MmDurationUnit.mmDurationDays;
 					// Day, week and month formats are converted from working time to calendar time
@@ -1189,15 +1182,13 @@ namespace ValneMex.MindManager
 					durationValue = (int)(theTask.TimeTable.WorkingToRelative(theTask.Duration).InDays);
 					break;
 				}
-				case MelmeVex.Duration.DISPLAYFORMAT.WEEKS:
+				case MelmeVex.Duration.DISPLAYFORMAT.Weeks:
 				{
 					durationUnit = Mindjet.MindManager.Interop.MmDurationUnit.mmDurationWeeks;
 					durationValue = (int)(theTask.TimeTable.WorkingToRelative(theTask.Duration).InWeeks);
 					break;
 				}
-				case MelmeVex.Duration.DISPLAYFORMAT.MONTHS:
-				case MelmeVex.Duration.DISPLAYFORMAT.MONTHSHORT:
-				case MelmeVex.Duration.DISPLAYFORMAT.MONISO:
+				case MelmeVex.Duration.DISPLAYFORMAT.Months:
 				{
 					durationUnit = Mindjet.MindManager.Interop.MmDurationUnit.mmDurationMonths;
 					durationValue = (int)(theTask.TimeTable.WorkingToRelative(theTask.Duration).InMonths);
@@ -1373,7 +1364,7 @@ namespace ValneMex.MindManager
 			{
 				if (isWithinScope(currentResource) == false)
 				{
-					Marshal.ReleaseComObject(currentResource);
+					ComObject.Release(currentResource);
 					continue;
 				}
 

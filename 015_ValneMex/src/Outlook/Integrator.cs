@@ -48,9 +48,9 @@ namespace ValneMex.Outlook
                         member.Email = ci.Email1Address;
                         contacts.Add(member);
                     }
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(ci);
+                    ComObject.Release(ci);
                 }
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(items);
+                ComObject.Release(items);
 
                 foreach (Folder folder in folders)
                 {
@@ -65,10 +65,10 @@ namespace ValneMex.Outlook
                             member.Email = ci.Email1Address;
                             contacts.Add(member);
                         }
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(ci);
+                        ComObject.Release(ci);
                     }
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(items);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(folder);
+                    ComObject.Release(items);
+                    ComObject.Release(folder);
                 }
             }
             catch (System.Exception ex)
@@ -76,9 +76,9 @@ namespace ValneMex.Outlook
                 TelroNo.LogException(ex);
             }
             // The folders collection is not in this release list.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(cf);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(ns);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(app);
+            ComObject.Release(cf);
+            ComObject.Release(ns);
+            ComObject.Release(app);
             return contacts;
         }
 
@@ -209,19 +209,19 @@ namespace ValneMex.Outlook
             // way through.
             if (oAttach != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oAttach);
+                ComObject.Release(oAttach);
             }
             if (oMailItem != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oMailItem);
+                ComObject.Release(oMailItem);
             }
 			if (ns != null)
 			{
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(ns);
+				ComObject.Release(ns);
 			}
             if (app != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(app);
+                ComObject.Release(app);
             }
 			if (! bReturn)	// open up default mail application
 			{
@@ -284,19 +284,19 @@ namespace ValneMex.Outlook
             }
             if (oAttach != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oAttach);
+                ComObject.Release(oAttach);
             }
             if (oMailItem != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oMailItem);
+                ComObject.Release(oMailItem);
             }
             if (ns != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(ns);
+                ComObject.Release(ns);
             }
             if (app != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(app);
+                ComObject.Release(app);
             }
             if (!bReturn)	// open up default mail application
             {
