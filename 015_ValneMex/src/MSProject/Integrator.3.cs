@@ -565,19 +565,19 @@ namespace ValneMex.MSProject
 						{
 							if (mWorkspace.Project.CurrentResource == null)
 							{
-								tdResource = ProjectController.AddResource(mWorkspace.Project, (mWorkspace.Project.FiveDayTimeTable as ProjectItem).ID, identifier, email, msResource.Name, msResource.Initials, "", msResource.Guid, Resource.ROLES.Owner);
+								tdResource = ProjectController.AddResource(mWorkspace.Project, (mWorkspace.Project.FiveDayTimeTable as ProjectItem).ID, identifier, email, msResource.Name, msResource.Initials, "", msResource.Guid, Resource.ROLES.Manager);
 							}
 							else
 							{
 								Resource existing = mWorkspace.Project.CurrentResource;
-								ProjectController.ChangeRole(mWorkspace.Project, existing, Resource.ROLES.Owner);
+								ProjectController.ChangeRole(mWorkspace.Project, existing, Resource.ROLES.Manager);
 								ProjectController.ChangeInitials(mWorkspace.Project, existing, msResource.Initials);
 								(existing as ProjectItem).DesktopID = msResource.Guid;
 							}
 						}
 						else
 						{
-							tdResource = ProjectController.AddResource(mWorkspace.Project, (mWorkspace.Project.FiveDayTimeTable as ProjectItem).ID, identifier, email, msResource.Name, msResource.Initials, "", msResource.Guid, Resource.ROLES.TeamMember);
+							tdResource = ProjectController.AddResource(mWorkspace.Project, (mWorkspace.Project.FiveDayTimeTable as ProjectItem).ID, identifier, email, msResource.Name, msResource.Initials, "", msResource.Guid, Resource.ROLES.Member);
 						}
 					}
 					else

@@ -62,7 +62,7 @@ namespace ValneMex.MSProject
 		/// This field defines the Activity Reporter interface pointer that the
 		/// Integrator uses to report activities back to the consumer.
 		/// </summary>
-		private IActivityReporter			mActivityReporter = new ActivityReporter();
+		private IActivityReporter			mActivityReporter = new BelteVel.Classes.ActivityReporter();
 
 		private bool	m_addTasksCreatedInService	= false;
 		private bool	m_markDesktopIDsOnExport	= false;

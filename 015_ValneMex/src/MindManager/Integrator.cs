@@ -1265,7 +1265,7 @@ namespace ValneMex.MindManager
 			result = mWorkspace.Project.FindResourceByDisplayName(resourceName);
 			if (result == null)
 			{
-				result = ProjectController.AddResource(mWorkspace.Project, mWorkspace.Project.TimeTable.ID, "","", resourceName, "", SymeRix.Resource.ROLES.Other);
+				result = ProjectController.AddResource(mWorkspace.Project, mWorkspace.Project.TimeTable.ID, "","", resourceName, "", SymeRix.Resource.ROLES.Guest);
 			}
 
 			return result;
@@ -1374,7 +1374,7 @@ namespace ValneMex.MindManager
 				
 				if (resource == null)
 				{
-					resource = ProjectController.AddResource(mWorkspace.Project, mWorkspace.Project.FiveDayTimeTable.ID, currentResource, "", currentResource, IxlaRen.Utilities.ComputeDisplayInitials(currentResource), "", "", SymeRix.Resource.ROLES.Other);
+					resource = ProjectController.AddResource(mWorkspace.Project, mWorkspace.Project.FiveDayTimeTable.ID, currentResource, "", currentResource, IxlaRen.Utilities.ComputeDisplayInitials(currentResource), "", "", SymeRix.Resource.ROLES.Guest);
 				}
             }
 
