@@ -328,95 +328,95 @@ namespace SymeRix {
             }
 
         /// <summary>
-        /// The custom dates of the task; an empty one is not valid (see HasDate1..10).
+        /// The custom dates of the task; an empty one is null, and null empties it.
         /// </summary>
         unsafe public ISODateTime Date1 {
             get {
-                return new ISODateTime (tddll.belrolio_TaskGetDate1 (m_pTask));
+                return HasDate1 ? new ISODateTime (tddll.belrolio_TaskGetDate1 (m_pTask)) : null;
                 }
             set {
-                tddll.belrolio_TaskSetDate1 (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
+                tddll.belrolio_TaskSetDate1 (m_pTask, (tdicore.ISODateTime*) (value ?? new ISODateTime (false)).GetRawPointer ());
                 }
             }
 
         unsafe public ISODateTime Date2 {
             get {
-                return new ISODateTime (tddll.belrolio_TaskGetDate2 (m_pTask));
+                return HasDate2 ? new ISODateTime (tddll.belrolio_TaskGetDate2 (m_pTask)) : null;
                 }
             set {
-                tddll.belrolio_TaskSetDate2 (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
+                tddll.belrolio_TaskSetDate2 (m_pTask, (tdicore.ISODateTime*) (value ?? new ISODateTime (false)).GetRawPointer ());
                 }
             }
 
         unsafe public ISODateTime Date3 {
             get {
-                return new ISODateTime (tddll.belrolio_TaskGetDate3 (m_pTask));
+                return HasDate3 ? new ISODateTime (tddll.belrolio_TaskGetDate3 (m_pTask)) : null;
                 }
             set {
-                tddll.belrolio_TaskSetDate3 (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
+                tddll.belrolio_TaskSetDate3 (m_pTask, (tdicore.ISODateTime*) (value ?? new ISODateTime (false)).GetRawPointer ());
                 }
             }
 
         unsafe public ISODateTime Date4 {
             get {
-                return new ISODateTime (tddll.belrolio_TaskGetDate4 (m_pTask));
+                return HasDate4 ? new ISODateTime (tddll.belrolio_TaskGetDate4 (m_pTask)) : null;
                 }
             set {
-                tddll.belrolio_TaskSetDate4 (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
+                tddll.belrolio_TaskSetDate4 (m_pTask, (tdicore.ISODateTime*) (value ?? new ISODateTime (false)).GetRawPointer ());
                 }
             }
 
         unsafe public ISODateTime Date5 {
             get {
-                return new ISODateTime (tddll.belrolio_TaskGetDate5 (m_pTask));
+                return HasDate5 ? new ISODateTime (tddll.belrolio_TaskGetDate5 (m_pTask)) : null;
                 }
             set {
-                tddll.belrolio_TaskSetDate5 (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
+                tddll.belrolio_TaskSetDate5 (m_pTask, (tdicore.ISODateTime*) (value ?? new ISODateTime (false)).GetRawPointer ());
                 }
             }
 
         unsafe public ISODateTime Date6 {
             get {
-                return new ISODateTime (tddll.belrolio_TaskGetDate6 (m_pTask));
+                return HasDate6 ? new ISODateTime (tddll.belrolio_TaskGetDate6 (m_pTask)) : null;
                 }
             set {
-                tddll.belrolio_TaskSetDate6 (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
+                tddll.belrolio_TaskSetDate6 (m_pTask, (tdicore.ISODateTime*) (value ?? new ISODateTime (false)).GetRawPointer ());
                 }
             }
 
         unsafe public ISODateTime Date7 {
             get {
-                return new ISODateTime (tddll.belrolio_TaskGetDate7 (m_pTask));
+                return HasDate7 ? new ISODateTime (tddll.belrolio_TaskGetDate7 (m_pTask)) : null;
                 }
             set {
-                tddll.belrolio_TaskSetDate7 (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
+                tddll.belrolio_TaskSetDate7 (m_pTask, (tdicore.ISODateTime*) (value ?? new ISODateTime (false)).GetRawPointer ());
                 }
             }
 
         unsafe public ISODateTime Date8 {
             get {
-                return new ISODateTime (tddll.belrolio_TaskGetDate8 (m_pTask));
+                return HasDate8 ? new ISODateTime (tddll.belrolio_TaskGetDate8 (m_pTask)) : null;
                 }
             set {
-                tddll.belrolio_TaskSetDate8 (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
+                tddll.belrolio_TaskSetDate8 (m_pTask, (tdicore.ISODateTime*) (value ?? new ISODateTime (false)).GetRawPointer ());
                 }
             }
 
         unsafe public ISODateTime Date9 {
             get {
-                return new ISODateTime (tddll.belrolio_TaskGetDate9 (m_pTask));
+                return HasDate9 ? new ISODateTime (tddll.belrolio_TaskGetDate9 (m_pTask)) : null;
                 }
             set {
-                tddll.belrolio_TaskSetDate9 (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
+                tddll.belrolio_TaskSetDate9 (m_pTask, (tdicore.ISODateTime*) (value ?? new ISODateTime (false)).GetRawPointer ());
                 }
             }
 
         unsafe public ISODateTime Date10 {
             get {
-                return new ISODateTime (tddll.belrolio_TaskGetDate10 (m_pTask));
+                return HasDate10 ? new ISODateTime (tddll.belrolio_TaskGetDate10 (m_pTask)) : null;
                 }
             set {
-                tddll.belrolio_TaskSetDate10 (m_pTask, (tdicore.ISODateTime*) value.GetRawPointer ());
+                tddll.belrolio_TaskSetDate10 (m_pTask, (tdicore.ISODateTime*) (value ?? new ISODateTime (false)).GetRawPointer ());
                 }
             }
 
