@@ -37,14 +37,10 @@ namespace Microsoft.Office.Interop.Outlook
 		}
 
 		/// <summary>
-		/// The store; "MAPI" is the only kind there is.
+		/// The store ("MAPI").
 		/// </summary>
 		public NameSpace GetNamespace(string Type)
 		{
-			if (Type != "MAPI")
-			{
-				throw new ArgumentException("Unknown namespace " + Type);
-			}
 			return new NameSpace();
 		}
 
