@@ -38,7 +38,7 @@ namespace ValsaFen.Implementations.Common {
 		protected ISODateTime mModifiedOn;
 		protected string mModifiedBy;
 		
-		protected IActivityReporter mActivityReporter = new ActivityReporter();
+		protected IActivityReporter mActivityReporter = new BelteVel.Classes.ActivityReporter();
 		protected System.Net.ICredentials m_credentials;
 		
 		
@@ -249,7 +249,7 @@ namespace ValsaFen.Implementations.Common {
 		}
 
 		/// <summary>
-		/// Administrators may always be assigned. Contributors may be assigned only to tasks that
+		/// Administrators may always be assigned. Members may be assigned only to tasks that
 		/// already have them. Any other role, or a null resource, fails.
 		/// </summary>
 		protected bool passMemberAssignmentEnforcement(Task task, Resource resource){
