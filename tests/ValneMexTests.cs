@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using DorveNex;
+using MelmeVex;
+using SymeRix;
+using TDINETMemberModel;
+using ValneMex;
+using Xunit;
+using Task = SymeRix.Task;
+
+public class ValneMexTests
+{
+	private const int cDay = 8 * 3600;
+
+	// Monday 1 January 2024, 08:00, the start of a working day of the five-day calendar.
+	private static ISODateTime monday(int addDays)
+	{
+		return new ISODateTime(new DateTime(2024, 1, 1, 8, 0, 0).AddDays(addDays));
+	}
+
+	/// <summary>
+	/// A shared workspace (its root has a server ID) with Design before Build, and Ann Lee on
+	/// Build.
+	/// </summary>
+	private static Workspace plan()
+	{
+		Workspace ws = new Workspace();
+		ws.Project.TaskRoot.ServerID = "root";
+		Task design = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Design", new Duration(2 * cDay, Duration.DISPLAYFORMAT.Days), monday(0));
+		Task build = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Build", new Duration(3 * cDay, Duration.DISPLAYFORMAT.Days), monday(0));
+		Assert.NotNull(ProjectController.AssignSuccessor(ws.Project, design.ID, build.ID, Link.SubTypes.FinishToStart, new Duration()));
+		Resource ann = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "ann@example.com", "ann@example.com", "Ann Lee", "AL", Resource.ROLES.Member);
+		Assert.NotNull(ProjectController.AssignResource(ws.Project, build, ann, ann.HourlyRate, 1.0));
+		return ws;
+	}
+
+	private static Task task(Workspace ws, string name)
+	{
+		return ws.Project.Tasks.Single(t => t.DisplayName == name);
+	}
+
+	private static void assertSameTask(Workspace expected, Workspace actual, string name)
+	{
+		Assert.Equal(task(expected, name).DateStart.ToDateTime(), task(actual, name).DateStart.ToDateTime());
+		Assert.Equal(task(expected, name).DateFinish.ToDateTime(), task(actual, name).DateFinish.ToDateTime());
+	}
+
+	private static void assertAnnOnBuild(Workspace ws)
+	{
+		Task build = task(ws, "Build");
+		Assert.Equal(new[] { "Ann Lee" }, build.AssignedResources.Select(r => r.DisplayName).ToArray());
+		Assert.Empty(task(ws, "Design").AssignedResources);
+	}
+
+	[Fact]
+	public void Workspace_ExportedToMSProject_ImportsIntoNewWorkspaceWithTasksLinksAndAssignment()
+	{
+		Workspace ws = plan();
+		ws.AddNewTasks = true;
+		ws.AddMembersAsResources = true;
+		ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(ws);
+		string file = null;
+		try
+		{
+			Assert.True(export.Export());
+			file = export.Filename;
+			Assert.True(File.Exists(file));
+
+			Workspace back = new Workspace();
+			IIntegrator import = new ValneMex.MSProject.Integrator(back);
+			Assert.True(import.UpdateIntelliGantt(file));
+
+			Assert.Equal(new[] { "Design", "Build" }, back.Project.Tasks.Where(t => t.ID != back.Project.TaskRoot.ID).Select(t => t.DisplayName).ToArray());
+			assertSameTask(ws, back, "Design");
+			assertSameTask(ws, back, "Build");
+			Link link = back.Project.SuccessorLinks.Single();
+			Link sent = ws.Project.SuccessorLinks.Single();
+			Assert.Equal(ws.Project.FindTask(sent.SinkID).DisplayName, back.Project.FindTask(link.SinkID).DisplayName);
+			Assert.Equal(ws.Project.FindTask(sent.SourceID).DisplayName, back.Project.FindTask(link.SourceID).DisplayName);
+			Assert.Equal(Link.SubTypes.FinishToStart, link.SubType);
+			assertAnnOnBuild(back);
+			Assert.Equal("ann@example.com", back.Project.FindResourceByDisplayName("Ann Lee").Email);
+		}
+		finally
+		{
+			if (file != null)
+			{
+				File.Delete(file);
+			}
+		}
+	}
+
+	[Fact]
+	public void MSProjectUpdate_FromMissingFile_FailsAndKeepsTheWorkspace()
+	{
+		Workspace ws = plan();
+		IIntegrator import = new ValneMex.MSProject.Integrator(ws);
+
+		Assert.False(import.UpdateIntelliGantt(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".mpp")));
+
+		Assert.Equal(2, ws.Project.Tasks.Count(t => t.ID != ws.Project.TaskRoot.ID));
+	}
+
+	[Fact]
+	public void Workspace_ExportedToMindManager_ImportsIntoNewWorkspaceWithTasksAndAssignment()
+	{
+		Workspace ws = plan();
+		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".mmap");
+		try
+		{
+			Assert.True(new ValneMex.MindManager.Integrator(ws).Export(file));
+
+			Workspace back = new Workspace();
+			Assert.True(new ValneMex.MindManager.Integrator(back).Import(file));
+
+			Assert.Equal(new[] { "Design", "Build" }, back.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
+			assertSameTask(ws, back, "Design");
+			assertSameTask(ws, back, "Build");
+			assertAnnOnBuild(back);
+		}
+		finally
+		{
+			File.Delete(file);
+		}
+	}
+
+	[Fact]
+	public void Invitation_ThroughOutlook_IsAMailToTheMembersWithAnEmail()
+	{
+		string drafts = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Outlook", "Drafts");
+		Directory.CreateDirectory(drafts);
+		string[] before = Directory.GetFiles(drafts);
+		List<Member> members = new List<Member>();
+		foreach (string email in new[] { "ann@example.com", "", "bob@example.com" })
+		{
+			Member member = new Member(Guid.NewGuid().ToString());
+			member.Email = email;
+			members.Add(member);
+		}
+
+		// As the workspace invitation sends it: HTML, shown to the user, no attachment.
+		Assert.True(new ValneMex.Outlook.Integrator().SendEmail(members, "Join Plan", "<b>Plan</b> is shared", true, false, true, null, "Plan"));
+
+		string mail = Directory.GetFiles(drafts).Except(before).Single();
+		try
+		{
+			string[] lines = File.ReadAllLines(mail);
+			Assert.Equal("To: ann@example.com;bob@example.com;", lines[0]);
+			Assert.Equal("Subject: Join Plan", lines[1]);
+			Assert.Equal("Format: HTML", lines[2]);
+			Assert.Equal("<b>Plan</b> is shared", lines.Last());
+		}
+		finally
+		{
+			File.Delete(mail);
+		}
+	}
+}
