@@ -3,6 +3,7 @@ using System.Text;
 using System.IO;
 
 using GaldaBex;
+using MelmeVex;
 using ValsaFen.Common;
 using ValsaFen.Implementations.Common;
 using P = CymeRo;
@@ -115,7 +116,7 @@ namespace ValsaFen.Implementations.Basecamp {
 
 			FileInfo fi = new FileInfo(tempPath);
 			// Renamed so the uploaded object can be recognized in the bucket
-			string sExtension = Configuration.WorkspaceFileExtension;
+			string sExtension = BaseConfiguration.WorkspaceFileExtension;
 			fi.MoveTo(Path.Combine(fi.DirectoryName, model.ID + sExtension));
 
 			string fileName = fi.Name;

@@ -10,7 +10,7 @@ using ValsaFen.Implementations.SmartSheet ;
 using ValsaFen.Information ;
 using MelmeVex ;
 using GaldaBex ;
-using GaldaBex.ProjectConfiguration ;
+using static GaldaBex.ProjectConfiguration ;
 using TDINETMemberModel;
 using CymeRo ;
 using SymeRix ;
@@ -385,7 +385,7 @@ namespace ValsaFen.Implementations.Basecamp
 				{
 					tdTask = ProjectController.AddTask ( iw.Project, ((ProjectItem)iw.Project.TaskRoot).ID, -1 );
 				}
-				else if ( iw.ServerTaskFilter == ProjectConfiguration.TaskFilters.AllTasksMilestonesPinned )
+				else if ( iw.ServerTaskFilter == ProjectConfiguration.TaskFilters.TasksAndMilestones )
 				{
 					tdTask = ProjectController.AddTask ( iw.Project, ((ProjectItem)iw.Project.TaskRoot).ID, -1 );
 				}
@@ -1275,32 +1275,31 @@ namespace ValsaFen.Implementations.Basecamp
 		private string getDisplayNameFormat ( BasecampConfiguration.DateTimeFormatting f, Task tdTask )
 		{
 			string displayName = ((ProjectItem)tdTask).DisplayName;
-			if ( f == BasecampConfiguration.DateTimeFormatting.Start )
+			if ( f == BasecampConfiguration.DateTimeFormatting.PrependStart )
 			{
 				System.DateTime dt = tdTask.DateStart.ToDateTime ();
 				displayName = dt.ToShortDateString () + " " + ((ProjectItem)tdTask).DisplayName;
 			}
-			else if ( f == BasecampConfiguration.DateTimeFormatting.Finish )
+			else if ( f == BasecampConfiguration.DateTimeFormatting.PrependFinish )
 			{
 				System.DateTime dt = tdTask.DateFinish.ToDateTime ();
 				displayName = dt.ToShortDateString () + " " + ((ProjectItem)tdTask).DisplayName;
 			}
-			else if ( f == BasecampConfiguration.DateTimeFormatting.PostfixMilestoneFinish )
+			else if ( f == BasecampConfiguration.DateTimeFormatting.AppendStart )
 			{
-				// The Postfix formats put the date after the name. PostfixMilestoneFinish writes
-				// DateStart, and PostfixMilestoneStart writes DateFinish. ungetDisplayNameFormat
-				// compares them against the same fields, so the two sides stay consistent.
+				// The Append formats put the date after the name. ungetDisplayNameFormat compares
+				// it against the same field, so the two sides stay consistent.
 				displayName = ((ProjectItem)tdTask).DisplayName + " " + tdTask.DateStart.ToDateTime ().ToShortDateString ();
 			}
-			else if ( f == BasecampConfiguration.DateTimeFormatting.PostfixMilestoneStart )
+			else if ( f == BasecampConfiguration.DateTimeFormatting.AppendFinish )
 			{
 				displayName = ((ProjectItem)tdTask).DisplayName + " " + tdTask.DateFinish.ToDateTime ().ToShortDateString ();
 			}
-			else if ( f == BasecampConfiguration.DateTimeFormatting.StartFinish )
+			else if ( f == BasecampConfiguration.DateTimeFormatting.PrependStartFinish )
 			{
 				displayName = tdTask.DateStart.ToDateTime ().ToShortDateString () + " " + tdTask.DateFinish.ToDateTime ().ToShortDateString () + " " + ((ProjectItem)tdTask).DisplayName;
 			}
-			else if ( f == BasecampConfiguration.DateTimeFormatting.FinishStart )
+			else if ( f == BasecampConfiguration.DateTimeFormatting.AppendStartFinish )
 			{
 				displayName = ((ProjectItem)tdTask).DisplayName + " " + tdTask.DateStart.ToDateTime ().ToShortDateString () + " " + tdTask.DateFinish.ToDateTime ().ToShortDateString ();
 			}
@@ -1322,7 +1321,7 @@ namespace ValsaFen.Implementations.Basecamp
 		/// Strips the date text that generateDisplayName adds to titles so the bare local name can
 		/// be compared and stored, and sets ptd.Updatable when the date in the server title is
 		/// missing or no longer matches the local task, so the title gets rewritten on the next
-		/// post. Splitting is on single spaces, so a title of "3/4/2024 Design" under Start gives
+		/// post. Splitting is on single spaces, so a title of "3/4/2024 Design" under PrependStart gives
 		/// pLeast "3/4/2024" and the title "Design".
 		/// </summary>
 		private string ungetDisplayNameFormat ( BasecampConfiguration.DateTimeFormatting f, PartialTaskData ptd, Task tdTask )
@@ -1335,15 +1334,15 @@ namespace ValsaFen.Implementations.Basecamp
 			System.DateTime dtToday;
 
 			string title = ptd.DisplayName;
-			if ( f == BasecampConfiguration.DateTimeFormatting.Start
-			  || f == BasecampConfiguration.DateTimeFormatting.Finish )
+			if ( f == BasecampConfiguration.DateTimeFormatting.PrependStart
+			  || f == BasecampConfiguration.DateTimeFormatting.PrependFinish )
 			{
 				if ( System.DateTime.TryParse ( pLeast, out dtToday ) == true )
 				{
 					// Skips the date and the one space that follows it, which is the layout
-					// getDisplayNameFormat builds for Start and Finish.
+					// getDisplayNameFormat builds for PrependStart and PrependFinish.
 					title = title.Substring ( pLeast.Length + 1 );
-					if ( f == BasecampConfiguration.DateTimeFormatting.Start )
+					if ( f == BasecampConfiguration.DateTimeFormatting.PrependStart )
 					{
 						if ( sameYearMonthDay ( dtToday, tdTask.DateStart ) == false )
 						{
@@ -1360,15 +1359,15 @@ namespace ValsaFen.Implementations.Basecamp
 					ptd.Updatable = true;
 				}
 			}
-			else if ( f == BasecampConfiguration.DateTimeFormatting.PostfixMilestoneFinish
-				   || f == BasecampConfiguration.DateTimeFormatting.PostfixMilestoneStart )
+			else if ( f == BasecampConfiguration.DateTimeFormatting.AppendStart
+				   || f == BasecampConfiguration.DateTimeFormatting.AppendFinish )
 			{
 				if ( System.DateTime.TryParse ( pGreatest, out dtToday ) == true )
 				{
 					// Only the date is cut off here, so the space before it stays at the end of
 					// the returned title.
 					title = title.Substring ( 0, title.Length - pGreatest.Length );
-					if ( f == BasecampConfiguration.DateTimeFormatting.PostfixMilestoneFinish )
+					if ( f == BasecampConfiguration.DateTimeFormatting.AppendStart )
 					{
 						if ( sameYearMonthDay ( dtToday, tdTask.DateStart ) == false )
 						{
@@ -1385,7 +1384,7 @@ namespace ValsaFen.Implementations.Basecamp
 					ptd.Updatable = true;
 				}
 			}
-			else if ( f == BasecampConfiguration.DateTimeFormatting.StartFinish )
+			else if ( f == BasecampConfiguration.DateTimeFormatting.PrependStartFinish )
 			{
 				if ( pieces.Length > 1 )
 				{
@@ -1396,9 +1395,9 @@ namespace ValsaFen.Implementations.Basecamp
 						// Removes both leading dates and their two separating spaces. dtToday
 						// holds the second parsed date, so only that one is compared below.
 						title = title.Substring ( pLeast.Length + 1 + next.Length + 1 );
-						// f is always StartFinish inside this branch, so this test is never true
+						// f is always PrependStartFinish inside this branch, so this test is never true
 						// and the comparison always uses DateFinish.
-						if ( f == BasecampConfiguration.DateTimeFormatting.PostfixMilestoneFinish )
+						if ( f == BasecampConfiguration.DateTimeFormatting.AppendStart )
 						{
 							if ( sameYearMonthDay ( dtToday, tdTask.DateStart ) == false )
 							{
@@ -1416,7 +1415,7 @@ namespace ValsaFen.Implementations.Basecamp
 					}
 				}
 			}
-			else if ( f == BasecampConfiguration.DateTimeFormatting.FinishStart )
+			else if ( f == BasecampConfiguration.DateTimeFormatting.AppendStartFinish )
 			{
 				if ( pieces.Length > 1 )
 				{
@@ -1427,9 +1426,9 @@ namespace ValsaFen.Implementations.Basecamp
 						// Removes both trailing dates and the space between them. The space before
 						// the first date stays on the title.
 						title = title.Substring ( 0, title.Length - ( next.Length + 1 + pGreatest.Length ) );
-						// f is always FinishStart inside this branch, so this test is never true
+						// f is always AppendStartFinish inside this branch, so this test is never true
 						// and the comparison always uses DateFinish.
-						if ( f == BasecampConfiguration.DateTimeFormatting.PostfixMilestoneFinish )
+						if ( f == BasecampConfiguration.DateTimeFormatting.AppendStart )
 						{
 							if ( sameYearMonthDay ( dtToday, tdTask.DateStart ) == false )
 							{
@@ -1787,7 +1786,7 @@ namespace ValsaFen.Implementations.Basecamp
 		/// updates and reordering. The server hashtable is rebuilt between the steps, so each step
 		/// sees what the step before it changed. Any step that fails stops the post.
 		/// </summary>
-		private bool internalPost ( IWorkspace iw, Project project )
+		private bool internalPost ( IWorkspace iw, SymeRix.Project project )
 		{
 			// Get the tasks
 			if ( mNativeTasks == null )
