@@ -41,7 +41,7 @@ namespace SymeRix
 		}
 
 		/// <summary>
-		/// When the item was last changed.
+		/// When the item was last changed. Null (a server that gives no time) leaves it with no date.
 		/// </summary>
 		virtual unsafe public ISODateTime ModifiedOn
 		{
@@ -50,11 +50,11 @@ namespace SymeRix
 				tdiproject.BaseState item = Module1.Of<tdiproject.BaseState>(m_pBase);
 				return new ISODateTime(item.DateOut("ModifiedOn", item.ModifiedOn));
 			}
-			set { Module1.Of<tdiproject.BaseState>(m_pBase).ModifiedOn = value.ToDateTime(); }
+			set { Module1.Of<tdiproject.BaseState>(m_pBase).ModifiedOn = value == null ? DateTime.MinValue : value.ToDateTime(); }
 		}
 
 		/// <summary>
-		/// When the item was created.
+		/// When the item was created; null leaves it with no date.
 		/// </summary>
 		virtual unsafe public ISODateTime CreatedOn
 		{
@@ -63,7 +63,7 @@ namespace SymeRix
 				tdiproject.BaseState item = Module1.Of<tdiproject.BaseState>(m_pBase);
 				return new ISODateTime(item.DateOut("CreatedOn", item.CreatedOn));
 			}
-			set { Module1.Of<tdiproject.BaseState>(m_pBase).CreatedOn = value.ToDateTime(); }
+			set { Module1.Of<tdiproject.BaseState>(m_pBase).CreatedOn = value == null ? DateTime.MinValue : value.ToDateTime(); }
 		}
 
 		/// <summary>

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DorveNex;
+using GaldaBex;
+using IxlaRen;
+using SymeRix;
+using ValsaFen.Implementations.Basecamp.BasecampAPI;
+using ValsaFen.Interfaces;
+using Xunit;
+using Task = SymeRix.Task;
+
+public class BasecampTests : IDisposable
+{
+	private readonly global::Basecamp.BasecampServer mServer = new global::Basecamp.BasecampServer(0);
+	private readonly string mProjectID;
+	private readonly BasecampManager mBasecamp;
+
+	// A Basecamp account on this machine with one project, whose login the program has cached
+	// from an earlier session.
+	public BasecampTests()
+	{
+		mProjectID = mServer.AddProject("Launch", "active");
+		mServer.AddPerson(mServer.AddCompany("Acme"), "Ann", "Lee", "ann@acme.example", "ann", "secret", mProjectID);
+		mServer.Start();
+		mBasecamp = new BasecampManager { Url = mServer.Url, Username = "ann", Password = "secret" };
+		mBasecamp.AddCredentialCache();
+	}
+
+	public void Dispose()
+	{
+		mServer.Dispose();
+	}
+
+	// As the import/export dialog does for a Basecamp site, once connected: the site's projects
+	// listed, one picked.
+	private ValsaFen.Implementations.Basecamp.Connection connect(Workspace ws)
+	{
+		ws.ServerType = ServerTypes.Basecamp;
+		ws.ServerURL = mServer.Url;
+		ValsaFen.Implementations.Basecamp.Connection c = new ValsaFen.Implementations.Basecamp.Connection(ws);
+		Assert.True(c.Login(new Uri(mServer.Url)));
+		Assert.True(c.AcquireModels());
+		c.TaskRequestor = c.TaskRequestors.Single(r => r.ServerID == mProjectID);
+		return c;
+	}
+
+	private static Workspace plan()
+	{
+		Workspace ws = new Workspace();
+		ws.ServerTaskFilter = ProjectConfiguration.TaskFilters.AllTasks;
+		Task design = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Design");
+		ProjectController.AddTask(ws.Project, design.ID, 0, "Sketch");
+		ProjectController.AddTask(ws.Project, design.ID, 1, "Review");
+		return ws;
+	}
+
+	private List<string> items(TodoList list)
+	{
+		return mBasecamp.GetTodoItems(list.ID).Select(i => i.Content).ToList();
+	}
+
+	[Fact]
+	public void Export_TasksBecomeTodoListsAndItems_ThatImportReadsBack()
+	{
+		Workspace ws = plan();
+		ws.TodoItemDateFormatting = BasecampConfiguration.DateTimeFormatting.PrependStart;
+		Task sketch = ws.Project.Tasks.Single(t => t.DisplayName == "Sketch");
+		string start = sketch.DateStart.ToDateTime().ToShortDateString();
+
+		Assert.True(connect(ws).Export(true, false, ws.MemberFieldSwitches, ProjectConfiguration.TaskFilters.AllTasks));
+		Assert.Equal(ServerTypes.Basecamp, ws.ServerType);
+		Assert.Equal(mProjectID, ws.Project.ServerID);
+
+		// A summary task is a list of its own, its subtasks the list's items.
+		List<TodoList> lists = mBasecamp.GetTodoListsForProject(mProjectID);
+		Assert.Equal(new[] { "Design" }, lists.Select(l => l.Name));
+		Assert.Equal(new[] { start + " Sketch", start + " Review" }, items(lists[0]));
+
+		Workspace back = new Workspace();
+		back.TodoItemDateFormatting = BasecampConfiguration.DateTimeFormatting.PrependStart;
+		Assert.True(connect(back).Import(true, back.MemberFieldSwitches));
+		Task design = back.Project.FindTaskByServerID(lists[0].ID);
+		Assert.Equal("Design", design.DisplayName);
+		Assert.Equal(new[] { "Sketch", "Review" }, design.SubTasks.Select(t => t.DisplayName));
+		Assert.Contains(back.Project.Resources, r => r.DisplayName == "Ann Lee");
+	}
+
+	[Fact]
+	public void Export_ClearingTheTaskList_LeavesOneCopyOnTheServer()
+	{
+		Workspace ws = plan();
+		Task launch = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 1, "Go live", new MelmeVex.Duration());
+		launch.IsMilestone = true;
+
+		Assert.True(connect(ws).Export(false, false, ws.MemberFieldSwitches, ProjectConfiguration.TaskFilters.AllTasks));
+		Assert.True(connect(ws).Export(false, true, ws.MemberFieldSwitches, ProjectConfiguration.TaskFilters.AllTasks));
+
+		List<TodoList> lists = mBasecamp.GetTodoListsForProject(mProjectID);
+		Assert.Equal(new[] { "Design" }, lists.Select(l => l.Name));
+		Assert.Equal(new[] { "Sketch", "Review" }, items(lists[0]));
+		Assert.Equal(new[] { "Go live" }, mBasecamp.GetMilestones(mProjectID).Select(m => m.Title));
+	}
+
+	[Fact]
+	public void Synchronize_ServerRenameComesIn_LocalTaskGoesOut()
+	{
+		Workspace ws = plan();
+		ValsaFen.Implementations.Basecamp.Connection c = connect(ws);
+		Assert.True(c.Export(true, false, ws.MemberFieldSwitches, ProjectConfiguration.TaskFilters.AllTasks));
+		Task design = ws.Project.Tasks.Single(t => t.DisplayName == "Design");
+		Task sketch = ws.Project.Tasks.Single(t => t.DisplayName == "Sketch");
+
+		mBasecamp.UpdateTodoItem(sketch.ServerID, "Rough sketch", "", false);
+		ProjectController.AddTask(ws.Project, design.ID, 2, "Test");
+
+		// The task steps of Connection.Synchronize, after its connection test.
+		ITaskRequestor tasks = c.TaskRequestor;
+		tasks.MemberFieldSwitches = ws.MemberFieldSwitches;
+		Assert.True(tasks.Get());
+		Assert.True(tasks.Synchronize(ws));
+		Assert.True(tasks.Post(ws));
+
+		Assert.Equal("Rough sketch", sketch.DisplayName);
+		Assert.Equal(new[] { "Rough sketch", "Review", "Test" }, mBasecamp.GetTodoItems(design.ServerID).Select(i => i.Content));
+	}
+}
