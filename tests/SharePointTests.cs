@@ -8,6 +8,7 @@ using IxlaRen;
 using MeldaNo;
 using SharePointStandIn;
 using SymeRix;
+using ValsaFen.Interfaces;
 using Xunit;
 using SP = ValsaFen.Implementations.SharePoint2007;
 
@@ -123,7 +124,8 @@ public class SharePointTests : IDisposable
 		Workspace ws = sharedWorkspace(fields);
 		Task design = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Design");
 		Task build = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 1, "Build");
-		SP.Connection connection = new SP.Connection(ws);
+		IConnection connection = ConnectionFactory.CreateConnection(ws);
+		Assert.IsType<SP.Connection>(connection);
 		Assert.True(connection.Export(true, false, fields, ProjectConfiguration.TaskFilters.AllTasks));
 		string buildServerID = build.ServerID;
 
