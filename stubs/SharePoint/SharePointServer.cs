@@ -169,7 +169,7 @@ namespace SharePointStandIn
 					case "UpdateListItems": return result(name, Site.FindList(text(call, "listName")).UpdateListItems(Site, node(call, "updates")));
 					case "AddList": return result(name, Site.AddList(text(call, "listName"), text(call, "description"), Int32.Parse(text(call, "templateID"))).ToXml(Site.Path, true));
 					case "DeleteList": Site.DeleteList(text(call, "listName")); return "";
-					case "UpdateList": return result(name, Site.FindList(text(call, "listName")).UpdateList(node(call, "listProperties"), node(call, "newFields"), node(call, "updateFields"), node(call, "deleteFields"), text(call, "listVersion")));
+					case "UpdateList": return result(name, Site.FindList(text(call, "listName")).UpdateList(node(call, "listProperties"), node(call, "newFields"), node(call, "updateFields"), text(call, "listVersion")));
 				}
 			}
 			else if (service == "views.asmx")

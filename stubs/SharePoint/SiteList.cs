@@ -24,7 +24,6 @@ namespace SharePointStandIn
 			public string Type;
 			public string Description = "";
 			public bool IsSystem;
-			public string[] Choices;
 
 			/// <summary>
 			/// The other attributes the field was made or last changed with (Format, Percentage,
@@ -92,8 +91,8 @@ namespace SharePointStandIn
 			addField("Editor", "Modified By", "User", true);
 			if ((serverTemplate == 107) || (serverTemplate == 150))
 			{
-				addField("Priority", "Priority", "Choice", false).Choices = new string[] { "(1) High", "(2) Normal", "(3) Low" };
-				addField("Status", "Status", "Choice", false).Choices = new string[] { "Not Started", "In Progress", "Completed", "Deferred", "Waiting on someone else" };
+				addField("Priority", "Priority", "Choice", false);
+				addField("Status", "Status", "Choice", false);
 				Field percent = addField("PercentComplete", "% Complete", "Number", false);
 				percent.Attributes["Percentage"] = "TRUE";
 				percent.Attributes["Min"] = "0";
@@ -103,11 +102,6 @@ namespace SharePointStandIn
 				addField("StartDate", "Start Date", "DateTime", false).Attributes["Format"] = "DateOnly";
 				addField("DueDate", "Due Date", "DateTime", false).Attributes["Format"] = "DateOnly";
 				addField("Predecessors", "Predecessors", "LookupMulti", false);
-			}
-			else if (serverTemplate == 103)
-			{
-				addField("URL", "URL", "URL", false);
-				addField("Comments", "Notes", "Note", false);
 			}
 		}
 
@@ -166,17 +160,7 @@ namespace SharePointStandIn
 			{
 				sb.Append(" ReadOnly=\"TRUE\"");
 			}
-			sb.Append(">");
-			if (field.Choices != null)
-			{
-				sb.Append("<CHOICES>");
-				foreach (string choice in field.Choices)
-				{
-					sb.Append("<CHOICE>" + SecurityElement.Escape(choice) + "</CHOICE>");
-				}
-				sb.Append("</CHOICES>");
-			}
-			return sb.Append("</Field>").ToString();
+			return sb.Append(" />").ToString();
 		}
 
 		public string GetViewCollection(string sitePath)
@@ -186,11 +170,12 @@ namespace SharePointStandIn
 		}
 
 		/// <summary>
-		/// Changes the list's properties and columns. A listVersion other than the list's own is a
-		/// save conflict. A new column is named from its display name; an updated one keeps its
-		/// name and type. Each method answers on its own, and a change raises the version.
+		/// Changes the list's quick launch setting and columns (the program deletes none). A
+		/// listVersion other than the list's own is a save conflict. A new column is named from its
+		/// display name; an updated one keeps its name and type. Each method answers on its own,
+		/// and a change raises the version.
 		/// </summary>
-		public string UpdateList(XmlElement listProperties, XmlElement newFields, XmlElement updateFields, XmlElement deleteFields, string listVersion)
+		public string UpdateList(XmlElement listProperties, XmlElement newFields, XmlElement updateFields, string listVersion)
 		{
 			if ((listVersion.Length > 0) && (listVersion != Version.ToString()))
 			{
@@ -227,39 +212,10 @@ namespace SharePointStandIn
 					return field;
 				}));
 			}
-			sb.Append("</UpdateFields><DeleteFields>");
-			foreach (XmlElement method in methods(deleteFields))
-			{
-				sb.Append(fieldMethod(method, ref changed, delegate(XmlElement given)
-				{
-					Field field = findField(given.GetAttribute("Name"));
-					if ((field == null) || field.IsSystem)
-					{
-						throw new MethodError(cNoSuchField, "Field not found.");
-					}
-					Fields.Remove(field);
-					foreach (Item item in Items)
-					{
-						item.Values.Remove(field.Name);
-					}
-					return field;
-				}));
-			}
-			sb.Append("</DeleteFields>");
+			sb.Append("</UpdateFields>");
 			if (listProperties != null)
 			{
-				if (listProperties.HasAttribute("Title"))
-				{
-					Title = listProperties.GetAttribute("Title");
-				}
-				if (listProperties.HasAttribute("Description"))
-				{
-					Description = listProperties.GetAttribute("Description");
-				}
-				if (listProperties.HasAttribute("OnQuickLaunch"))
-				{
-					OnQuickLaunch = String.Equals(listProperties.GetAttribute("OnQuickLaunch"), "True", StringComparison.OrdinalIgnoreCase);
-				}
+				OnQuickLaunch = String.Equals(listProperties.GetAttribute("OnQuickLaunch"), "True", StringComparison.OrdinalIgnoreCase);
 			}
 			if (changed)
 			{
@@ -443,12 +399,11 @@ namespace SharePointStandIn
 
 		/// <summary>
 		/// Runs a Batch of New, Update and Delete methods. Each answers with a Result "ID,Cmd":
-		/// error code 0x00000000 and the item's row, or SharePoint's error code and text. With
-		/// OnError="Return" the batch stops at the first method that fails.
+		/// error code 0x00000000 and the item's row, or SharePoint's error code and text; the
+		/// methods after a failed one still run (the program's batches say OnError="Continue").
 		/// </summary>
 		public string UpdateListItems(Site site, XmlElement batch)
 		{
-			bool stopOnError = (batch != null) && (batch.GetAttribute("OnError") == "Return");
 			StringBuilder sb = new StringBuilder("<Results xmlns=\"" + SharePointServer.ListsNamespace + "\">");
 			foreach (XmlElement method in methods(batch))
 			{
@@ -472,10 +427,6 @@ namespace SharePointStandIn
 				catch (MethodError e)
 				{
 					sb.Append("<ErrorCode>" + e.Code + "</ErrorCode><ErrorText>" + SecurityElement.Escape(e.Message) + "</ErrorText></Result>");
-					if (stopOnError)
-					{
-						break;
-					}
 				}
 			}
 			return sb.Append("</Results>").ToString();
