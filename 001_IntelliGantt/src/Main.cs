@@ -465,7 +465,7 @@ namespace IntelliGantt
         /// Workspace commands are switched off before every selection. The after-selection handler
         /// turns on only those that suit the new item.
         /// </summary>
-        private void OnBeforeItemSelected(object sender, Item item)
+        private void OnBeforeItemSelected(object sender, MinoNor.Item item)
         {
             commandShare.Enabled = false;
             commandSynchronize.Enabled = false;
@@ -474,13 +474,13 @@ namespace IntelliGantt
             commandWorkspaceSettings.Enabled = false;
         }
 
-        private void OnAfterItemSelected(object sender, Item item)
+        private void OnAfterItemSelected(object sender, MinoNor.Item item)
         {
             if (item != null)
             {
                 if (item is Leaf)
                 {
-                    Leaf l = (Item)item as Leaf;
+                    Leaf l = (MinoNor.Item)item as Leaf;
 
                     // People and templates leave all five commands disabled.
                     if (l.IsPerson)    // if we selected a person
@@ -502,7 +502,7 @@ namespace IntelliGantt
                         commandWorkspaceSettings.Enabled = true;
                     }
                 }
-                else if (item is Folder)
+                else if (item is MinoNor.Folder)
                 {
                     // For a folder all five commands are enabled, whatever the projects inside it
                     // are.
@@ -1710,7 +1710,7 @@ namespace IntelliGantt
             TelroNo.EnteringMethod();
 
             // Only Leaf items hold data; folders are skipped.
-            foreach (Item item in Domain.Workspaces)
+            foreach (MinoNor.Item item in Domain.Workspaces)
             {
                 if (item is Leaf)
                 {
@@ -2143,7 +2143,7 @@ namespace IntelliGantt
         private void commandShowMembers_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
             this.gridGanttTabs1.ActiveTool = GridGanttTabs.Tools.Association;
-            this.gridGanttTabs1.Associations.ActiveTool = TDINETAssociationTabs.AssociationTabs.Tools.MembersResources;
+            this.gridGanttTabs1.Associations.ActiveTool = TDINETAssociationTabs.AssociationTabs.Tools.Members;
         }
 
         private void commandShowTimesheets_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
@@ -2253,7 +2253,7 @@ namespace IntelliGantt
         {
             // Unlike the other association commands, this selects only the inner tab.
             // gridGanttTabs1.ActiveTool is left unchanged.
-            gridGanttTabs1.Associations.ActiveTool = TDINETAssociationTabs.AssociationTabs.Tools.MembersResources;
+            gridGanttTabs1.Associations.ActiveTool = TDINETAssociationTabs.AssociationTabs.Tools.Members;
             gridGanttTabs1.Associations.Members.EditMember();
         }
 
@@ -2832,7 +2832,7 @@ namespace IntelliGantt
             workspace161.DesktopResourceFilterIDs = ((System.Collections.Generic.List<string>)(resources.GetObject("workspace161.DesktopResourceFilterIDs")));
             workspace161.DesktopResourceFilterStartsWith = ((System.Collections.Generic.List<string>)(resources.GetObject("workspace161.DesktopResourceFilterStartsWith")));
             workspace161.DesktopScopeID = "";
-            workspace161.DesktopTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.IncompleteTasks;
+            workspace161.DesktopTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.Incomplete;
             workspace161.DesktopType = IxlaRen.DesktopTypes.None;
             workspace161.DesktopURL = "";
             workspace161.DisplayName = "Test 1";
@@ -2882,8 +2882,8 @@ namespace IntelliGantt
             workspace161.ServerURL = "http://team.basecamp.example/";
             workspace161.SmartMilestones = false;
             workspace161.SourceType = IxlaRen.SourceTypes.Server;
-            workspace161.TodoItemDateFormatting = GaldaBex.BasecampConfiguration.DateTimeFormatting.None;
-            workspace161.TodoListDateFormatting = GaldaBex.BasecampConfiguration.DateTimeFormatting.None;
+            workspace161.TodoItemDateFormatting = GaldaBex.BasecampConfiguration.DateTimeFormatting.Hide;
+            workspace161.TodoListDateFormatting = GaldaBex.BasecampConfiguration.DateTimeFormatting.Hide;
             workspace161.UpdateMemberAndResourceDisplayNames = true;
             workspace161.UpdateMSPActuals = false;
             workspace161.UpdateMSPEstimates = false;
