@@ -32,14 +32,14 @@ public class BasecampTests : IDisposable
 		mServer.Dispose();
 	}
 
-	// As the import/export dialog does for a Basecamp site, once connected: the site's projects
-	// listed, one picked.
+	// As the import/export dialog does for a Basecamp site: connected (the server reached, the
+	// cached login checked), the site's projects listed, one picked.
 	private ValsaFen.Implementations.Basecamp.Connection connect(Workspace ws)
 	{
 		ws.ServerType = ServerTypes.Basecamp;
 		ws.ServerURL = mServer.Url;
 		ValsaFen.Implementations.Basecamp.Connection c = new ValsaFen.Implementations.Basecamp.Connection(ws);
-		Assert.True(c.Login(new Uri(mServer.Url)));
+		Assert.True(c.Connect(new Uri(mServer.Url)));
 		Assert.True(c.AcquireModels());
 		c.TaskRequestor = c.TaskRequestors.Single(r => r.ServerID == mProjectID);
 		return c;
