@@ -34,8 +34,8 @@ public class SymeRixTests
 		Task a = addTask(project, "A", 1, 0);
 		Task b = addTask(project, "B", 1, 0);
 		Task c = addTask(project, "C", 1, 0);
-		Assert.NotNull(ProjectController.AssignSuccessor(project, b.ID, a.ID, Link.SubTypes.FinishToStart, new Duration()));
-		Assert.NotNull(ProjectController.AssignSuccessor(project, c.ID, b.ID, Link.SubTypes.FinishToStart, new Duration()));
+		Assert.NotNull(ProjectController.AssignSuccessor(project, a.ID, b.ID, Link.SubTypes.FinishToStart, new Duration()));
+		Assert.NotNull(ProjectController.AssignSuccessor(project, b.ID, c.ID, Link.SubTypes.FinishToStart, new Duration()));
 		Assert.Equal(new DateTime(2024, 1, 3, 8, 0, 0), date(c.DateStart));
 
 		ProjectController.ChangeDuration(project, a, new Duration(4 * cDay, Duration.DISPLAYFORMAT.Days));
@@ -92,7 +92,7 @@ public class SymeRixTests
 		Project project = new Project();
 		Task a = addTask(project, "A", 1, 0);
 		Task b = addTask(project, "B", 1, 0);
-		ProjectController.AssignSuccessor(project, b.ID, a.ID, Link.SubTypes.FinishToStart, new Duration());
+		ProjectController.AssignSuccessor(project, a.ID, b.ID, Link.SubTypes.FinishToStart, new Duration());
 		History history = new History();
 		project.OpenTransaction("lengthen");
 		ProjectController.ChangeDuration(project, a, new Duration(3 * cDay, Duration.DISPLAYFORMAT.Days));
@@ -128,9 +128,9 @@ public class SymeRixTests
 		Project project = new Project();
 		Task a = addTask(project, "A", 1, 0);
 		Task b = addTask(project, "B", 1, 0);
-		Link link = ProjectController.AssignSuccessor(project, b.ID, a.ID, Link.SubTypes.FinishToStart, new Duration());
+		Link link = ProjectController.AssignSuccessor(project, a.ID, b.ID, Link.SubTypes.FinishToStart, new Duration());
 
-		Assert.Null(ProjectController.AssignSuccessor(project, a.ID, b.ID, Link.SubTypes.FinishToStart, new Duration()));
+		Assert.Null(ProjectController.AssignSuccessor(project, b.ID, a.ID, Link.SubTypes.FinishToStart, new Duration()));
 		Assert.False(ProjectController.Remove(project, "no such item"));
 		Assert.True(ProjectController.Remove(project, link.ID));
 
@@ -148,7 +148,7 @@ public class SymeRixTests
 		Task next = addTask(project, "N", 1, 0);
 		ProjectController.IndentTask(project, child.ID);
 		ProjectController.IndentTask(project, next.ID);
-		ProjectController.AssignSuccessor(project, next.ID, child.ID, Link.SubTypes.FinishToStart, new Duration());
+		ProjectController.AssignSuccessor(project, child.ID, next.ID, Link.SubTypes.FinishToStart, new Duration());
 		RecordSet copy = parent.ToRecordSet(Project.SchemaID, "clipboard");
 
 		ProjectController.AddRecordSet(project, "", -1, copy);
@@ -202,5 +202,34 @@ public class SymeRixTests
 		Assert.True(b.IsOverbooked);
 		Assert.False(later.IsOverbooked);
 		Assert.True(r1.Overbooked);
+	}
+
+	[Fact]
+	public void ProjectServerFields_SavedAndReopened_KeptApartFromRootTask()
+	{
+		Project project = new Project();
+		project.ServerType = IxlaRen.ServerTypes.Basecamp;
+		project.ServerID = "p-42";
+		project.ServerScopeID = "scope";
+		project.ServerURL = "http://127.0.0.1/p/42";
+		project.DesktopType = IxlaRen.DesktopTypes.MindManager2;
+		project.DesktopID = "plan.mmap";
+		project.ReportType = IxlaRen.ReportTypes.Bamboo;
+		project.ReportURL = "http://127.0.0.1/r";
+		project.TaskRoot.DesktopID = "topic";
+
+		Project reopened = new Project();
+		reopened.FromRecordSet(new RecordSet(project.ToRecordSet().ToString()));
+
+		Assert.Equal(project.ID, reopened.ID);
+		Assert.Equal(IxlaRen.ServerTypes.Basecamp, reopened.ServerType);
+		Assert.Equal("p-42", reopened.ServerID);
+		Assert.Equal("scope", reopened.ServerScopeID);
+		Assert.Equal("http://127.0.0.1/p/42", reopened.ServerURL);
+		Assert.Equal(IxlaRen.DesktopTypes.MindManager2, reopened.DesktopType);
+		Assert.Equal("plan.mmap", reopened.DesktopID);
+		Assert.Equal(IxlaRen.ReportTypes.Bamboo, reopened.ReportType);
+		Assert.Equal("http://127.0.0.1/r", reopened.ReportURL);
+		Assert.Equal("topic", reopened.TaskRoot.DesktopID);
 	}
 }

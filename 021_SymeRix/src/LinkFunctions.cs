@@ -8,8 +8,8 @@ using tdiproject;
 public static unsafe class LinkFunctions
 {
 	/// <summary>
-	/// Makes the link a dependency of pSink on pSource with a subtype and lag, and moves the
-	/// successor; false (and nothing joined) when the two may not be linked.
+	/// Makes the link a dependency of pSource on pSink (pSink is the predecessor) with a subtype
+	/// and lag, and moves the successor; false (and nothing joined) when the two may not be linked.
 	/// </summary>
 	public static bool Link(this ref tdiproject.Link self, Base* pSink, Base* pSource, tdiproject.Link.LINKTYPES type, tdiproject.Link.LINKSUBTYPES subType, tdicore.Duration* pLag)
 	{
@@ -65,17 +65,17 @@ public static unsafe class LinkFunctions
 		{
 			return source is ResourceState && sink is TaskState && !project.Links.Any(l => l != link && l.IsAssignment && l.IsLive && l.Source == source && l.Sink == sink);
 		}
-		TaskState from = source as TaskState;
-		TaskState to = sink as TaskState;
-		if (from == null || to == null || from == project.Root || to == project.Root || from.IsAncestorOf(to) || to.IsAncestorOf(from))
+		TaskState successor = source as TaskState;
+		TaskState predecessor = sink as TaskState;
+		if (successor == null || predecessor == null || successor == project.Root || predecessor == project.Root || successor.IsAncestorOf(predecessor) || predecessor.IsAncestorOf(successor))
 		{
 			return false;
 		}
-		if (project.Links.Any(l => l != link && l.IsDependency && l.IsLive && l.Source == from && l.Sink == to))
+		if (project.Links.Any(l => l != link && l.IsDependency && l.IsLive && l.Source == successor && l.Sink == predecessor))
 		{
 			return false;
 		}
-		return !Reaches(project, to, from);
+		return !Reaches(project, successor, predecessor);
 	}
 
 	/// <summary>
@@ -99,7 +99,7 @@ public static unsafe class LinkFunctions
 			}
 			foreach (LinkState link in project.Successors(task))
 			{
-				stack.Push((TaskState)link.Sink);
+				stack.Push((TaskState)link.Source);
 			}
 		}
 		return false;

@@ -1769,8 +1769,8 @@ namespace SymeRix {
         #region  Link
 
         /// <summary>
-        /// Creates a successor link from pSourceID to pSinkID. Returns null when the project or
-        /// either task is missing, or when the engine rejects the link.
+        /// Creates a successor link: pSourceID becomes the successor of pSinkID. Returns null when
+        /// the project or either task is missing, or when the engine rejects the link.
         /// </summary>
         static public unsafe Link AssignSuccessor(Project pProject, string pSinkID, string pSourceID, Link.SubTypes subType, Duration pLag, bool validate) {
             if (pProject == null) {

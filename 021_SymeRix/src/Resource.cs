@@ -767,7 +767,7 @@ namespace SymeRix
 			// wrappers whose native pointer is already null.
 			if (ptci == null || ptcm == null)
 				return false;
-			// The sink becomes the successor of the source, so the order of the arguments decides
+			// The sink becomes the predecessor of the source, so the order of the arguments decides
 			// the direction of the dependency.
 			bool ok = m_pLink->Link((tdiproject.Base*)ptci, (tdiproject.Base*)ptcm, tdiproject.Link.LINKTYPES.LT_SUCCESSOR_OF, (tdiproject.Link.LINKSUBTYPES)subType, pLag.GetRawPointer());
 			return ok;

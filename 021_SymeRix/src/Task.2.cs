@@ -565,7 +565,7 @@ namespace SymeRix {
                 List<Task> tasks                                    = new List<Task> ();
 
                 foreach (tdiproject.LinkState link in state.Project.Predecessors (state)) {
-                    tasks.Add (new Task ((tdiproject.Task*) link.Source.Self));
+                    tasks.Add (new Task ((tdiproject.Task*) link.Sink.Self));
                     }
 
                 return tasks;
@@ -580,7 +580,7 @@ namespace SymeRix {
                 List<Task> tasks                                    = new List<Task> ();
 
                 foreach (tdiproject.LinkState link in state.Project.Successors (state)) {
-                    tasks.Add (new Task ((tdiproject.Task*) link.Sink.Self));
+                    tasks.Add (new Task ((tdiproject.Task*) link.Source.Self));
                     }
 
                 return tasks;

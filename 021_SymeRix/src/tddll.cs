@@ -114,12 +114,12 @@ internal static unsafe class tddll
 	/// <summary>
 	/// True when the other task is a predecessor of this one.
 	/// </summary>
-	public static bool belrolio_TaskIsPredecessor(tdiproject.Task* p, tdiproject.Task* pOther) { TaskState other = S(pOther); return S(p).Project.Predecessors(S(p)).Any(l => l.Source == other); }
+	public static bool belrolio_TaskIsPredecessor(tdiproject.Task* p, tdiproject.Task* pOther) { TaskState other = S(pOther); return S(p).Project.Predecessors(S(p)).Any(l => l.Sink == other); }
 
 	/// <summary>
 	/// True when the other task is a successor of this one.
 	/// </summary>
-	public static bool belrolio_TaskIsSuccessor(tdiproject.Task* p, tdiproject.Task* pOther) { TaskState other = S(pOther); return S(p).Project.Successors(S(p)).Any(l => l.Sink == other); }
+	public static bool belrolio_TaskIsSuccessor(tdiproject.Task* p, tdiproject.Task* pOther) { TaskState other = S(pOther); return S(p).Project.Successors(S(p)).Any(l => l.Source == other); }
 
 	public static int belrolio_TaskGetAssignmentCount(tdiproject.Task* p) { return S(p).Project.Assignments(S(p)).Count(); }
 	public static bool belrolio_TaskIsAssigned(tdiproject.Task* p) { return S(p).Project.Assignments(S(p)).Any(); }
@@ -136,7 +136,7 @@ internal static unsafe class tddll
 	{
 		TaskState task = S(p);
 		int delta = Seconds(pDelta);
-		foreach (TaskState source in task.Project.Predecessors(task).Select(l => (TaskState)l.Source).ToList())
+		foreach (TaskState source in task.Project.Predecessors(task).Select(l => (TaskState)l.Sink).ToList())
 		{
 			source.Start = source.TimeTable.AddWorking(source.Start, delta);
 			source.Touch();

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace tdiproject
 {
 	/// <summary>
-	/// The state of a native Link: a dependency from a predecessor (Source) to a successor (Sink)
+	/// The state of a native Link: a dependency from a predecessor (Sink) to a successor (Source)
 	/// with its subtype and lag, or an assignment of a resource (Source) to a task (Sink) with
 	/// units, hourly rate, work and costs.
 	/// </summary>

@@ -255,8 +255,9 @@ namespace tdiproject
 		public static Link.LINKTYPES GetLinkType(Link* p) { return Module1.Of<LinkState>(p).LinkType; }
 
 		/// <summary>
-		/// Makes the link a dependency of pSink on pSource and moves the successor; with validate,
-		/// a link that would close a cycle or join a task to its own summary is refused.
+		/// Makes the link a dependency of pSource on pSink (pSink is the predecessor) and moves the
+		/// successor; with validate, a link that would close a cycle or join a task to its own
+		/// summary is refused.
 		/// </summary>
 		public static bool AssignSuccessor(Link* pLink, Task* pSink, Task* pSource, Link.LINKTYPES type, Link.LINKSUBTYPES subType, tdicore.Duration* pLag, bool validate)
 		{

@@ -446,7 +446,7 @@ namespace tdiproject
 			ProjectState s = this.S;
 			foreach (LinkState link in s.Links.Where(l => l.IsDependency && l.IsLive))
 			{
-				link.CycleIssue = link.CycleIssue || ((TaskState)link.Sink).Start < s.RequiredStart(link, (TaskState)link.Sink);
+				link.CycleIssue = link.CycleIssue || ((TaskState)link.Source).Start < s.RequiredStart(link, (TaskState)link.Source);
 			}
 		}
 		#endregion

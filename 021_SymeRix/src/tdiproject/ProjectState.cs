@@ -235,12 +235,12 @@ namespace tdiproject
 
 		internal IEnumerable<LinkState> Predecessors(TaskState task)
 		{
-			return this.Links.Where(l => l.IsDependency && l.IsLive && l.Sink == task);
+			return this.Links.Where(l => l.IsDependency && l.IsLive && l.Source == task);
 		}
 
 		internal IEnumerable<LinkState> Successors(TaskState task)
 		{
-			return this.Links.Where(l => l.IsDependency && l.IsLive && l.Source == task);
+			return this.Links.Where(l => l.IsDependency && l.IsLive && l.Sink == task);
 		}
 
 		internal IEnumerable<LinkState> Assignments(TaskState task)
@@ -334,20 +334,20 @@ namespace tdiproject
 		/// <summary>
 		/// The earliest start a dependency allows its successor, in the successor's calendar.
 		/// </summary>
-		internal DateTime RequiredStart(LinkState link, TaskState sink)
+		internal DateTime RequiredStart(LinkState link, TaskState successor)
 		{
-			TaskState source = (TaskState)link.Source;
-			TimeTableState table = sink.TimeTable;
+			TaskState predecessor = (TaskState)link.Sink;
+			TimeTableState table = successor.TimeTable;
 			switch (link.SubType)
 			{
 			case Link.LINKSUBTYPES.LST_START_TO_START:
-				return table.NextWorking(table.AddWorking(source.Start, link.Lag));
+				return table.NextWorking(table.AddWorking(predecessor.Start, link.Lag));
 			case Link.LINKSUBTYPES.LST_FINISH_TO_FINISH:
-				return table.NextWorking(table.AddWorking(table.AddWorking(source.Finish, link.Lag), -sink.Duration));
+				return table.NextWorking(table.AddWorking(table.AddWorking(predecessor.Finish, link.Lag), -successor.Duration));
 			case Link.LINKSUBTYPES.LST_START_TO_FINISH:
-				return table.NextWorking(table.AddWorking(table.AddWorking(source.Start, link.Lag), -sink.Duration));
+				return table.NextWorking(table.AddWorking(table.AddWorking(predecessor.Start, link.Lag), -successor.Duration));
 			default:
-				return table.NextWorking(table.AddWorking(source.Finish, link.Lag));
+				return table.NextWorking(table.AddWorking(predecessor.Finish, link.Lag));
 			}
 		}
 
@@ -383,21 +383,21 @@ namespace tdiproject
 			DateTime? start = null;
 			foreach (LinkState link in predecessors)
 			{
-				TaskState source = link.Source as TaskState;
-				if (source == null)
+				TaskState predecessor = link.Sink as TaskState;
+				if (predecessor == null)
 				{
 					continue;
 				}
-				int sourceMark;
-				if (state.TryGetValue(source, out sourceMark) && sourceMark == 1)
+				int predecessorMark;
+				if (state.TryGetValue(predecessor, out predecessorMark) && predecessorMark == 1)
 				{
 					link.CycleIssue = true;
 					continue;
 				}
-				this.schedule(source, state);
-				if (source.IsSummary)
+				this.schedule(predecessor, state);
+				if (predecessor.IsSummary)
 				{
-					this.rollUp(source);
+					this.rollUp(predecessor);
 				}
 				DateTime required = this.RequiredStart(link, task);
 				if (start == null || required > start.Value)
@@ -577,7 +577,7 @@ namespace tdiproject
 				{
 					task.Status = Base.STATUSES.Behind;
 				}
-				else if (task.Start < now && this.Predecessors(task).Any(l => !((TaskState)l.Source).IsCompleted))
+				else if (task.Start < now && this.Predecessors(task).Any(l => !((TaskState)l.Sink).IsCompleted))
 				{
 					task.Status = Base.STATUSES.Blocked;
 				}
@@ -802,6 +802,47 @@ namespace tdiproject
 		}
 
 		/// <summary>
+		/// The project's own fields, as its record (that of its root task) holds them beside the
+		/// root's: under the names the models use, after "Project".
+		/// </summary>
+		internal Dictionary<string, string> Columns()
+		{
+			Dictionary<string, string> columns = new Dictionary<string, string>();
+			columns["ProjectSourceType"] = this.SourceType.ToString();
+			columns["ProjectServerType"] = this.ServerType.ToString();
+			columns["ProjectServerID"] = this.ServerID;
+			columns["ProjectServerScopeID"] = this.ServerScopeID;
+			columns["ProjectServerURL"] = this.ServerURL;
+			columns["ProjectDesktopType"] = this.DesktopType.ToString();
+			columns["ProjectDesktopID"] = this.DesktopID;
+			columns["ProjectDesktopScopeID"] = this.DesktopScopeID;
+			columns["ProjectDesktopURL"] = this.DesktopURL;
+			columns["ProjectReportType"] = this.ReportType.ToString();
+			columns["ProjectReportID"] = this.ReportID;
+			columns["ProjectReportURL"] = this.ReportURL;
+			return columns;
+		}
+
+		/// <summary>
+		/// Reads the project's own fields from its record, as Columns writes them.
+		/// </summary>
+		private void FromColumns(Func<string, string> data)
+		{
+			int.TryParse(data("ProjectSourceType"), out this.SourceType);
+			int.TryParse(data("ProjectServerType"), out this.ServerType);
+			this.ServerID = data("ProjectServerID");
+			this.ServerScopeID = data("ProjectServerScopeID");
+			this.ServerURL = data("ProjectServerURL");
+			int.TryParse(data("ProjectDesktopType"), out this.DesktopType);
+			this.DesktopID = data("ProjectDesktopID");
+			this.DesktopScopeID = data("ProjectDesktopScopeID");
+			this.DesktopURL = data("ProjectDesktopURL");
+			int.TryParse(data("ProjectReportType"), out this.ReportType);
+			this.ReportID = data("ProjectReportID");
+			this.ReportURL = data("ProjectReportURL");
+		}
+
+		/// <summary>
 		/// Reads the items from a record set as ToRecord writes them: the "Type" column tells the
 		/// kind, the others the fields.
 		/// </summary>
@@ -851,6 +892,10 @@ namespace tdiproject
 				item.ServerURL = data("ServerURL");
 				item.DesktopID = data("DesktopID");
 				item.DesktopURL = data("DesktopURL");
+				if (item == this.Root)
+				{
+					this.FromColumns(data);
+				}
 				stamps.Add(Tuple.Create(item, new string(Module1.tdicore_String_CStr(Module1.tdipresto_Record_GetModifiedBy(pRecord))), Module1.Of<tdicore.ISODateTimeState>(Module1.tdipresto_Record_GetModifiedOn(pRecord)).ToDateTime()));
 				read.Add(new KeyValuePair<BaseState, Func<string, string>>(item, data));
 			}
@@ -1107,7 +1152,15 @@ namespace tdiproject
 			tdipresto.Record* pRecord = Module1.tdipresto_Record_Ctor(item.ID);
 			using (MelmeVex.ISODateTime modifiedOn = new MelmeVex.ISODateTime(item.ModifiedOn))
 			{
-				foreach (KeyValuePair<string, string> column in item.Columns())
+				Dictionary<string, string> columns = item.Columns();
+				if (item.Project != null && item == item.Project.Root)
+				{
+					foreach (KeyValuePair<string, string> column in item.Project.Columns())
+					{
+						columns[column.Key] = column.Value;
+					}
+				}
+				foreach (KeyValuePair<string, string> column in columns)
 				{
 					Module1.tdipresto_Record_ModifyData(pRecord, item.ModifiedBy, (tdicore.ISODateTime*)modifiedOn.GetRawPointer(), column.Key, column.Value, false);
 				}
