@@ -131,6 +131,15 @@ namespace GaldaBex
 		public const string cConnectionWizardHelpURLDisplayNameName = "ConnectionWizardHelpURLDisplayName";
 		public const string cConnectionWizardHelpURLDisplayNameDefault = "What is a Cloud Workgroup?";
 		private static string sConnectionWizardHelpURLDisplayName = cConnectionWizardHelpURLDisplayNameDefault;
+
+		/// <summary>
+		/// Address of the S3 store the Cloud and Google Docs connections share workspaces through;
+		/// its SOAP service answers at "/soap" under it. The environment variable of the same name,
+		/// when set, replaces the default, so a run can point the program at another store.
+		/// </summary>
+		public const string cS3URLName = "S3URL";
+		public const string cS3URLDefault = "https://s3.amazonaws.com";
+		private static string sS3URL = System.Environment.GetEnvironmentVariable(cS3URLName) ?? cS3URLDefault;
 		
 		/// <summary>
 		/// Setters take any value, including null. saveRequester would then write an empty
@@ -164,6 +173,12 @@ namespace GaldaBex
 		{
 			get { return sConnectionWizardHelpURLDisplayName; }
 			set { sConnectionWizardHelpURLDisplayName = value; }
+		}
+
+		public static string S3URL
+		{
+			get { return sS3URL; }
+			set { sS3URL = value; }
 		}
 
 		public static string CloudPost

@@ -23,7 +23,7 @@ namespace ValsaFen.Implementations.Cloud
 	public class Connection : ValsaFen.Implementations.Common.Connection
 	{
         #region Constants
-        const string sAmazonURI = "http://s3.amazon.com";
+        static string sAmazonURI { get { return CloudWorkGroupConfiguration.S3URL; } }
         const string sAmazonTestURI = "http://aws.amazon.com";
         #endregion
 
@@ -151,7 +151,7 @@ namespace ValsaFen.Implementations.Cloud
             string sType = "tdiweek" + wk.ToString();
 
             string bucketName = sType;
-            string waypointServer = "http://s3.amazon.com/" + bucketName + "/" + mWorkspace.ID + "." + BaseConfiguration.WorkspaceFileExtension;
+            string waypointServer = sAmazonURI + "/" + bucketName + "/" + mWorkspace.ID + "." + BaseConfiguration.WorkspaceFileExtension;
 
             try
             {

@@ -19,7 +19,7 @@ using DorveNex;
 
 namespace ValsaFen.Implementations.GoogleDocs {
 	public class Connection : ValsaFen.Implementations.Common.Connection {
-		private const string sAmazonURI = "http://s3.amazon.com";
+		private static string sAmazonURI { get { return CloudWorkGroupConfiguration.S3URL; } }
 		private const string sAmazonTestURI = "http://aws.amazon.com";
 
 		private static ValsaFen.Implementations.Common.S3 sAmazon;

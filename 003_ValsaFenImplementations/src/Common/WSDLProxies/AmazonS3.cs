@@ -11,7 +11,7 @@ namespace ValsaFen.Implementations.Common.WSDLProxies {
     public class AmazonS3 : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         public AmazonS3() {
-            this.Url = "https://s3.amazonaws.com/soap";
+            this.Url = GaldaBex.CloudWorkGroupConfiguration.S3URL + "/soap";
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://s3.amazonaws.com/doc/2006-03-01/", ResponseNamespace="http://s3.amazonaws.com/doc/2006-03-01/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]

@@ -1,0 +1,99 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using DorveNex;
+using GaldaBex;
+using IxlaRen;
+using S3StandIn;
+using ValsaFen.Implementations.Common;
+using SymeRix;
+using ValsaFen.Common;
+using ValsaFen.Interfaces;
+using Xunit;
+using Cloud = ValsaFen.Implementations.Cloud;
+using Task = SymeRix.Task;
+
+/// <summary>
+/// The Cloud work group against the stand-in S3 store (stubs/S3) on 127.0.0.1.
+/// </summary>
+public class CloudTests
+{
+	// One store for the run: the connections' S3 clients are made once, with the address the
+	// setting holds then.
+	private static readonly S3Server sStore = startStore();
+
+	private static S3Server startStore()
+	{
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		S3Server store = new S3Server(port);
+		store.Start();
+		CloudWorkGroupConfiguration.S3URL = store.Url;
+		return store;
+	}
+
+	private static Workspace published(params string[] tasks)
+	{
+		Workspace owner = new Workspace();
+		for (int i = 0; i < tasks.Length; i++)
+			ProjectController.AddTask(owner.Project, owner.Project.TaskRoot.ID, i, tasks[i]);
+		owner.ServerType = ServerTypes.Cloud;
+		Assert.True(new Cloud.Connection(owner).Publish(false));
+		return owner;
+	}
+
+	// The workspace's object in the store: its key is the workspace's ID, its bucket the ServerID.
+	private static string postCount(Workspace ws)
+	{
+		S3Server.StoredObject stored = sStore.Buckets[ws.ServerID][ws.ID + "." + BaseConfiguration.WorkspaceFileExtension];
+		return stored.Metadata.Single(m => m.Key == "PostCount").Value;
+	}
+
+	[Fact]
+	public void CloudWorkgroup_Published_Subscribed_ChangeSynchronizedBack()
+	{
+		Workspace owner = published("Design", "Build");
+		Task design = owner.Project.Tasks.Cast<Task>().Single(t => t.DisplayName == "Design");
+		Assert.Equal(CloudWorkGroupConfiguration.S3URL + "/" + owner.ServerID + "/" + owner.ID + "." + BaseConfiguration.WorkspaceFileExtension, owner.ServerURL);
+		Assert.Equal("1", postCount(owner));
+
+		Workspace member = new Workspace(owner.ToInvitation());
+		Assert.True(new Cloud.Connection(member).Subscribe());
+		Task memberDesign = member.Project.FindTask(design.ID);
+		Assert.Equal("Design", memberDesign.DisplayName);
+
+		Thread.Sleep(1100);
+		ProjectController.ChangeDisplayName(member.Project, memberDesign, "Design review");
+		Assert.True(new Cloud.Connection(member).Synchronize());
+		// Each post counts on from the one it read.
+		Assert.Equal("2", postCount(member));
+
+		Assert.True(new Cloud.Connection(owner).Synchronize());
+		Assert.Equal("Design review", owner.Project.FindTask(design.ID).DisplayName);
+	}
+
+	[Fact]
+	public void CloudWorkgroup_AccountSuspended_SynchronizeRefusedNothingPosted()
+	{
+		Workspace owner = published("Design");
+		// The store's suspendedUserIDs bucket names suspended licences, <licence ID>.txt.
+		S3 store = new S3("", "");
+		store.EnsureBucketIsCreated("suspendedUserIDs");
+		store.PutObjectInline("suspendedUserIDs", ".txt", new byte[0], "text/plain");
+		try
+		{
+			IConnection connection = new Cloud.Connection(owner);
+			Assert.False(connection.Synchronize());
+			Assert.Equal(ErrorCodes.AccountSuspended, connection.ActivityReporter.Status);
+			Assert.Equal("1", postCount(owner));
+		}
+		finally
+		{
+			store.DeleteObject("suspendedUserIDs", ".txt");
+		}
+	}
+}
