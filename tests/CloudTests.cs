@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using DorveNex;
 using GaldaBex;
@@ -26,11 +24,7 @@ public class CloudTests
 
 	private static S3Server startStore()
 	{
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
-		S3Server store = new S3Server(port);
+		S3Server store = new S3Server(0);
 		store.Start();
 		CloudWorkGroupConfiguration.S3URL = store.Url;
 		return store;

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using DorveNex;
 using GaldaBex;
 using IxlaRen;
@@ -22,11 +20,7 @@ public class SharePointTests : IDisposable
 
 	public SharePointTests()
 	{
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
-		mServer = new SharePointServer(port);
+		mServer = new SharePointServer(0);
 		mServer.Start();
 		mList = mServer.Site.AddList("Tasks", "", 107);
 	}

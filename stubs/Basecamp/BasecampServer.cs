@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml;
@@ -18,7 +17,7 @@ namespace Basecamp {
 	/// password of a person (HTTP Basic).
 	/// </summary>
 	public class BasecampServer : IDisposable {
-		readonly HttpListener mListener = new HttpListener();
+		readonly StandIn.HttpHost mHost;
 		readonly XmlDocument mDoc = new XmlDocument();
 		readonly List<XmlElement> mCompanies = new List<XmlElement>(), mPeople = new List<XmlElement>(), mProjects = new List<XmlElement>();
 		readonly List<XmlElement> mLists = new List<XmlElement>(), mItems = new List<XmlElement>(), mMilestones = new List<XmlElement>();
@@ -32,14 +31,16 @@ namespace Basecamp {
 		public string Url { get; private set; }
 
 		public BasecampServer(int port) {
-			if (port == 0) {
-				TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-				l.Start();
-				port = ((IPEndPoint)l.LocalEndpoint).Port;
-				l.Stop();
-			}
-			Url = "http://127.0.0.1:" + port + "/";
-			mListener.Prefixes.Add(Url);
+			mHost = new StandIn.HttpHost(port, context => {
+				lock (this) {
+					try {
+						serve(context);
+					} catch (Exception) {
+						// The client went away before the answer was written.
+					}
+				}
+			});
+			Url = mHost.Url + "/";
 		}
 
 		public static void Main(string[] args) {
@@ -77,30 +78,11 @@ namespace Basecamp {
 		#endregion
 
 		public void Start() {
-			mListener.Start();
-			Thread thread = new Thread(() => {
-				while (true) {
-					HttpListenerContext context;
-					try {
-						context = mListener.GetContext();
-					} catch (Exception) {
-						return;
-					}
-					lock (this) {
-						try {
-							serve(context);
-						} catch (Exception) {
-							// The client went away before the answer was written.
-						}
-					}
-				}
-			});
-			thread.IsBackground = true;
-			thread.Start();
+			mHost.Start();
 		}
 
 		public void Dispose() {
-			mListener.Close();
+			mHost.Dispose();
 		}
 
 		#region Requests

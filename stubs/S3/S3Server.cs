@@ -26,8 +26,7 @@ namespace S3StandIn
 		private static readonly XNamespace s3 = S3Namespace;
 		private static readonly XNamespace soap = cSoapNamespace;
 
-		private readonly HttpListener mListener = new HttpListener();
-		private Thread mThread;
+		private readonly StandIn.HttpHost mHost;
 
 		/// <summary>
 		/// The store's address without a closing slash, as the program's S3URL setting takes it.
@@ -52,22 +51,19 @@ namespace S3StandIn
 
 		public S3Server(int port)
 		{
-			Url = "http://127.0.0.1:" + port;
+			mHost = new StandIn.HttpHost(port, serve);
+			Url = mHost.Url;
 			Buckets = new Dictionary<string, SortedDictionary<string, StoredObject>>(StringComparer.Ordinal);
-			mListener.Prefixes.Add(Url + "/");
 		}
 
 		public void Start()
 		{
-			mListener.Start();
-			mThread = new Thread(serve);
-			mThread.IsBackground = true;
-			mThread.Start();
+			mHost.Start();
 		}
 
 		public void Dispose()
 		{
-			mListener.Close();
+			mHost.Dispose();
 		}
 
 		/// <summary>
@@ -82,46 +78,30 @@ namespace S3StandIn
 			Thread.Sleep(Timeout.Infinite);
 		}
 
-		private void serve()
+		private void serve(HttpListenerContext context)
 		{
-			while (mListener.IsListening)
+			XElement body;
+			try
 			{
-				HttpListenerContext context;
-				try
-				{
-					context = mListener.GetContext();
-				}
-				catch (HttpListenerException)
-				{
-					return;
-				}
-				catch (ObjectDisposedException)
-				{
-					return;
-				}
-				XElement body;
-				try
-				{
-					XElement request = XDocument.Load(context.Request.InputStream).Root.Element(soap + "Body").Elements().First();
-					lock (Buckets)
-						body = call(request);
-				}
-				catch (Fault f)
-				{
-					context.Response.StatusCode = 500;
-					body = new XElement(soap + "Fault", new XElement("faultcode", "soap:Client." + f.Code), new XElement("faultstring", f.Message));
-				}
-				catch (Exception e)
-				{
-					context.Response.StatusCode = 500;
-					body = new XElement(soap + "Fault", new XElement("faultcode", "soap:Server.InternalError"), new XElement("faultstring", e.Message));
-				}
-				context.Response.ContentType = "text/xml; charset=utf-8";
-				XDocument response = new XDocument(new XElement(soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", cSoapNamespace), new XElement(soap + "Body", body)));
-				using (StreamWriter writer = new StreamWriter(context.Response.OutputStream))
-					response.Save(writer);
-				context.Response.Close();
+				XElement request = XDocument.Load(context.Request.InputStream).Root.Element(soap + "Body").Elements().First();
+				lock (Buckets)
+					body = call(request);
 			}
+			catch (Fault f)
+			{
+				context.Response.StatusCode = 500;
+				body = new XElement(soap + "Fault", new XElement("faultcode", "soap:Client." + f.Code), new XElement("faultstring", f.Message));
+			}
+			catch (Exception e)
+			{
+				context.Response.StatusCode = 500;
+				body = new XElement(soap + "Fault", new XElement("faultcode", "soap:Server.InternalError"), new XElement("faultstring", e.Message));
+			}
+			context.Response.ContentType = "text/xml; charset=utf-8";
+			XDocument response = new XDocument(new XElement(soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", cSoapNamespace), new XElement(soap + "Body", body)));
+			using (StreamWriter writer = new StreamWriter(context.Response.OutputStream))
+				response.Save(writer);
+			context.Response.Close();
 		}
 
 		private XElement call(XElement request)

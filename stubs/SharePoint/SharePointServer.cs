@@ -23,30 +23,26 @@ namespace SharePointStandIn
 		public const string DirectoryNamespace = "http://schemas.microsoft.com/sharepoint/soap/directory/";
 		private const string cSoapNamespace = "http://schemas.xmlsoap.org/soap/envelope/";
 
-		private readonly HttpListener mListener = new HttpListener();
-		private Thread mThread;
+		private readonly StandIn.HttpHost mHost;
 
 		public Site Site { get; private set; }
 		public string Url { get; private set; }
 
 		public SharePointServer(int port)
 		{
-			Url = "http://127.0.0.1:" + port + "/";
+			mHost = new StandIn.HttpHost(port, serve);
+			Url = mHost.Url + "/";
 			Site = new Site("/");
-			mListener.Prefixes.Add(Url);
 		}
 
 		public void Start()
 		{
-			mListener.Start();
-			mThread = new Thread(serve);
-			mThread.IsBackground = true;
-			mThread.Start();
+			mHost.Start();
 		}
 
 		public void Dispose()
 		{
-			mListener.Close();
+			mHost.Dispose();
 		}
 
 		/// <summary>
@@ -61,33 +57,17 @@ namespace SharePointStandIn
 			Thread.Sleep(Timeout.Infinite);
 		}
 
-		private void serve()
+		private void serve(HttpListenerContext context)
 		{
-			while (mListener.IsListening)
+			try
 			{
-				HttpListenerContext context;
-				try
-				{
-					context = mListener.GetContext();
-				}
-				catch (HttpListenerException)
-				{
-					return;
-				}
-				catch (ObjectDisposedException)
-				{
-					return;
-				}
-				try
-				{
-					handle(context);
-				}
-				catch (Exception)
-				{
-					context.Response.StatusCode = 500;
-				}
-				context.Response.Close();
+				handle(context);
 			}
+			catch (Exception)
+			{
+				context.Response.StatusCode = 500;
+			}
+			context.Response.Close();
 		}
 
 		private void handle(HttpListenerContext context)
