@@ -16,8 +16,7 @@ namespace Basecamp {
 	/// of the lists and items in memory is their position. Requests need the user name and
 	/// password of a person (HTTP Basic).
 	/// </summary>
-	public class BasecampServer : IDisposable {
-		readonly StandIn.HttpHost mHost;
+	public class BasecampServer : StandIn.HttpServer {
 		readonly XmlDocument mDoc = new XmlDocument();
 		readonly List<XmlElement> mCompanies = new List<XmlElement>(), mPeople = new List<XmlElement>(), mProjects = new List<XmlElement>();
 		readonly List<XmlElement> mLists = new List<XmlElement>(), mItems = new List<XmlElement>(), mMilestones = new List<XmlElement>();
@@ -26,21 +25,9 @@ namespace Basecamp {
 		int mNextID = 1001;
 
 		/// <summary>
-		/// The account's address, ending with "/"; port 0 takes a free port.
+		/// An account whose address ends with "/"; port 0 takes a free port.
 		/// </summary>
-		public string Url { get; private set; }
-
-		public BasecampServer(int port) {
-			mHost = new StandIn.HttpHost(port, context => {
-				lock (this) {
-					try {
-						serve(context);
-					} catch (Exception) {
-						// The client went away before the answer was written.
-					}
-				}
-			});
-			Url = mHost.Url + "/";
+		public BasecampServer(int port) : base(port, "/") {
 		}
 
 		public static void Main(string[] args) {
@@ -77,17 +64,19 @@ namespace Basecamp {
 
 		#endregion
 
-		public void Start() {
-			mHost.Start();
-		}
-
-		public void Dispose() {
-			mHost.Dispose();
+		protected override void Serve(HttpListenerContext context) {
+			lock (this) {
+				try {
+					answer(context);
+				} catch (Exception) {
+					// The client went away before the answer was written.
+				}
+			}
 		}
 
 		#region Requests
 
-		void serve(HttpListenerContext context) {
+		void answer(HttpListenerContext context) {
 			HttpListenerRequest request = context.Request;
 			HttpListenerResponse response = context.Response;
 			try {

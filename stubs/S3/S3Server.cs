@@ -18,7 +18,7 @@ namespace S3StandIn
 	/// Serves the store's SOAP service at http://127.0.0.1:port/soap: buckets of objects (data and
 	/// metadata) kept in memory. Requests are handled one at a time.
 	/// </summary>
-	public class S3Server : IDisposable
+	public class S3Server : StandIn.HttpServer
 	{
 		public const string S3Namespace = "http://s3.amazonaws.com/doc/2006-03-01/";
 		private const string cSoapNamespace = "http://schemas.xmlsoap.org/soap/envelope/";
@@ -26,12 +26,6 @@ namespace S3StandIn
 		private static readonly XNamespace s3 = S3Namespace;
 		private static readonly XNamespace soap = cSoapNamespace;
 
-		private readonly StandIn.HttpHost mHost;
-
-		/// <summary>
-		/// The store's address without a closing slash, as the program's S3URL setting takes it.
-		/// </summary>
-		public string Url { get; private set; }
 		/// <summary>Bucket name to its objects, by key in key order.</summary>
 		public Dictionary<string, SortedDictionary<string, StoredObject>> Buckets { get; private set; }
 
@@ -49,21 +43,12 @@ namespace S3StandIn
 			public Fault(string code, string message) : base(message) { Code = code; }
 		}
 
-		public S3Server(int port)
+		/// <summary>
+		/// A store whose address has no closing slash, as the program's S3URL setting takes it.
+		/// </summary>
+		public S3Server(int port) : base(port, "")
 		{
-			mHost = new StandIn.HttpHost(port, serve);
-			Url = mHost.Url;
 			Buckets = new Dictionary<string, SortedDictionary<string, StoredObject>>(StringComparer.Ordinal);
-		}
-
-		public void Start()
-		{
-			mHost.Start();
-		}
-
-		public void Dispose()
-		{
-			mHost.Dispose();
 		}
 
 		/// <summary>
@@ -78,7 +63,7 @@ namespace S3StandIn
 			Thread.Sleep(Timeout.Infinite);
 		}
 
-		private void serve(HttpListenerContext context)
+		protected override void Serve(HttpListenerContext context)
 		{
 			XElement body;
 			try

@@ -16,33 +16,18 @@ namespace SharePointStandIn
 	/// views.asmx, dws.asmx and usergroup.asmx are SOAP calls on the site, and any page answers a
 	/// HEAD with the server's Date. Requests are handled one at a time.
 	/// </summary>
-	public class SharePointServer : IDisposable
+	public class SharePointServer : StandIn.HttpServer
 	{
 		public const string ListsNamespace = "http://schemas.microsoft.com/sharepoint/soap/";
 		public const string DwsNamespace = "http://schemas.microsoft.com/sharepoint/soap/dws/";
 		public const string DirectoryNamespace = "http://schemas.microsoft.com/sharepoint/soap/directory/";
 		private const string cSoapNamespace = "http://schemas.xmlsoap.org/soap/envelope/";
 
-		private readonly StandIn.HttpHost mHost;
-
 		public Site Site { get; private set; }
-		public string Url { get; private set; }
 
-		public SharePointServer(int port)
+		public SharePointServer(int port) : base(port, "/")
 		{
-			mHost = new StandIn.HttpHost(port, serve);
-			Url = mHost.Url + "/";
 			Site = new Site("/");
-		}
-
-		public void Start()
-		{
-			mHost.Start();
-		}
-
-		public void Dispose()
-		{
-			mHost.Dispose();
 		}
 
 		/// <summary>
@@ -57,7 +42,7 @@ namespace SharePointStandIn
 			Thread.Sleep(Timeout.Infinite);
 		}
 
-		private void serve(HttpListenerContext context)
+		protected override void Serve(HttpListenerContext context)
 		{
 			try
 			{

@@ -10,17 +10,16 @@ namespace StandIn
 {
 	/// <summary>
 	/// Listens on http://127.0.0.1:port/ (a free port when port is 0) and passes each request to
-	/// the server's handler on a background thread, one at a time, until disposed.
+	/// Serve on a background thread, one at a time, until disposed.
 	/// </summary>
-	internal class HttpHost : IDisposable
+	public abstract class HttpServer : IDisposable
 	{
 		private readonly HttpListener mListener = new HttpListener();
-		private readonly Action<HttpListenerContext> mServe;
 
-		/// <summary>The address served, without a closing slash.</summary>
-		public readonly string Url;
+		/// <summary>The server's address, ending as the program's setting for it takes it.</summary>
+		public string Url { get; private set; }
 
-		public HttpHost(int port, Action<HttpListenerContext> serve)
+		protected HttpServer(int port, string urlEnd)
 		{
 			if (port == 0)
 			{
@@ -29,10 +28,11 @@ namespace StandIn
 				port = ((IPEndPoint)probe.LocalEndpoint).Port;
 				probe.Stop();
 			}
-			Url = "http://127.0.0.1:" + port;
-			mListener.Prefixes.Add(Url + "/");
-			mServe = serve;
+			Url = "http://127.0.0.1:" + port + urlEnd;
+			mListener.Prefixes.Add("http://127.0.0.1:" + port + "/");
 		}
+
+		protected abstract void Serve(HttpListenerContext context);
 
 		public void Start()
 		{
@@ -60,7 +60,7 @@ namespace StandIn
 				{
 					return;
 				}
-				mServe(context);
+				Serve(context);
 			}
 		}
 	}
