@@ -1,9 +1,6 @@
 using System;
-using System.Drawing;
 using System.Collections;
-using System.ComponentModel;
 using System.Windows.Forms;
-using System.Drawing.Design;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
 using MelmeVex;
@@ -12,16 +9,15 @@ using SymeRix;
 namespace BelteVel.Controls
 {
     /// <summary>
-    /// Grid cell editor for a duration or an amount of work. The value is edited as its display
+    /// Grid cell editor for a duration or an amount of work: the grid's text editor, right-aligned,
+    /// which loads the cell's value and takes the cell's bounds. The value is edited as its display
     /// text ("5d", "3h"), which the grid hands back to the model to be parsed.
     /// </summary>
-    public class DurationEditor : System.Windows.Forms.UserControl, IC1EmbeddedEditor
+    public class DurationEditor : WelsaVio.Editors.TextEditor, IC1EmbeddedEditor
     {
         #region Fields
 
-        private C1.Win.C1FlexGrid.C1FlexGrid mGrid;
         private C1.Win.C1Input.C1TextBox textBox;
-        private System.ComponentModel.Container components = null;
 
         /// <summary>
         /// The key that opened the editor; a digit key starts the text from that digit.
@@ -34,25 +30,12 @@ namespace BelteVel.Controls
 
         #region Constructors and Destructors
 
-        public DurationEditor(C1.Win.C1FlexGrid.C1FlexGrid grid)
+        public DurationEditor(C1.Win.C1FlexGrid.C1FlexGrid grid) : base(grid)
         {
-            InitializeComponent();
-            this.mGrid = grid;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                if (components != null)
-                {
-                    components.Dispose();
-                }
-
-                this.mGrid = null;
-            }
-
-            base.Dispose(disposing);
+            this.textBox = (C1TextBox)this.Controls[0];
+            this.textBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.Name = "DurationEditor";
+            this.Size = new System.Drawing.Size(104, 20);
         }
 
         #endregion
@@ -70,36 +53,6 @@ namespace BelteVel.Controls
         #endregion
 
         #region Code
-
-        private void InitializeComponent()
-        {
-            this.textBox = new C1.Win.C1Input.C1TextBox();
-            ((System.ComponentModel.ISupportInitialize)(this.textBox)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // textBox
-            // 
-            this.textBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.textBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.textBox.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBox.Location = new System.Drawing.Point(1, 1);
-            this.textBox.Name = "textBox";
-            this.textBox.Size = new System.Drawing.Size(102, 18);
-            this.textBox.TabIndex = 0;
-            this.textBox.Tag = null;
-            this.textBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.textBox.VisualStyle = C1.Win.C1Input.VisualStyle.Office2007Blue;
-            this.textBox.VisualStyleBaseStyle = C1.Win.C1Input.VisualStyle.Office2007Blue;
-            // 
-            // DurationEditor
-            // 
-            this.Controls.Add(this.textBox);
-            this.Name = "DurationEditor";
-            this.Padding = new System.Windows.Forms.Padding(1);
-            this.Size = new System.Drawing.Size(104, 20);
-            ((System.ComponentModel.ISupportInitialize)(this.textBox)).EndInit();
-            this.ResumeLayout(false);
-        }
 
         /// <summary>
         /// Shows the duration being edited in the time table's display units. A digit key that
@@ -126,53 +79,17 @@ namespace BelteVel.Controls
             this.textBox.SelectionStart = this.textBox.Text.Length;
         }
 
-        #region IC1EmbeddedEditor Members
+        #region IC1EmbeddedEditor Members (the rest are the text editor's)
 
-        public void C1EditorInitialize(object value, IDictionary editorAttributes)
+        public new void C1EditorInitialize(object value, IDictionary editorAttributes)
         {
             this.mOriginalText = (value == null) ? "" : value.ToString();
             this.textBox.Text = this.mOriginalText;
         }
 
-        /// <summary>
-        /// Returns the display text without leading and trailing spaces.
-        /// </summary>
-        public object C1EditorGetValue()
-        {
-            return this.textBox.Text.Trim();
-        }
-
-        public void C1EditorSetValue(object o)
-        {
-            this.textBox.Text = (string)o;
-        }
-
-        public bool C1EditorValueIsValid()
-        {
-            return true;
-        }
-
-        public System.Drawing.Design.UITypeEditorEditStyle C1EditorGetStyle()
-        {
-            return UITypeEditorEditStyle.None;
-        }
-
-        public void C1EditorUpdateBounds(System.Drawing.Rectangle rc)
+        public new void C1EditorUpdateBounds(System.Drawing.Rectangle rc)
         {
             this.Bounds = rc;
-        }
-
-        // This works while the editor has focus
-        public bool C1EditorKeyDownFinishEdit(KeyEventArgs e)
-        {
-            // Enter ends the edit; every other key stays in the text box.
-            return e.KeyCode == System.Windows.Forms.Keys.Enter;
-        }
-
-        public string C1EditorFormat(object value, string mask)
-        {
-            // Don't need to implement unless using maskbox
-            return "";
         }
 
         #endregion
