@@ -125,7 +125,7 @@ namespace ValsaFen.Implementations.Local
 
             // sometimes the file path is put into the uri as if it is a file, so chop off a segment
             string path = mURI.AbsolutePath;
-            if (File.Exists(path))
+            if (System.IO.File.Exists(path))
             {
                 mURI = Utilities.ChopLastSegment(mURI);
             }
@@ -187,7 +187,7 @@ namespace ValsaFen.Implementations.Local
                 DirectoryInfo dirInfo = Directory.CreateDirectory(path);
                 return dirInfo.Exists;
             }
-            catch(Exception ex)
+            catch(System.Exception ex)
             {
                 mActivityReporter.ReportError(ErrorCodes.ConnectionFailed, ex.Message);
                 TelroNo.LogException(ex);
@@ -217,7 +217,7 @@ namespace ValsaFen.Implementations.Local
                 mAmNotAuthorized = true;
                 return false;
             }
-            catch(Exception ex)
+            catch(System.Exception ex)
             {
                 TelroNo.LogException(ex);
             }
@@ -244,7 +244,7 @@ namespace ValsaFen.Implementations.Local
                 }
                 return false;
             }
-            catch(Exception ex)
+            catch(System.Exception ex)
             {
                 mActivityReporter.ReportError(ErrorCodes.LockFailed, ex.Message + Utilities.CarriageReturnLineFeed + Utilities.CarriageReturnLineFeed + ex.StackTrace);
 				return false;
@@ -299,10 +299,10 @@ namespace ValsaFen.Implementations.Local
             {
                 // Deleting the lock file releases the lock for other users; File.Delete does not
                 // throw when the file is already gone.
-                File.Delete(fileName);
+                System.IO.File.Delete(fileName);
                 return true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 mActivityReporter.ReportError(ErrorCodes.SystemException, ex.Message + Utilities.CarriageReturnLineFeed +
                     Utilities.CarriageReturnLineFeed + ex.StackTrace);
@@ -329,7 +329,7 @@ namespace ValsaFen.Implementations.Local
                 DirectoryInfo dir = Directory.CreateDirectory(LocalWorkgroupDirectory);
                 return dir.Exists;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 TelroNo.LogException(ex);
                 mActivityReporter.ReportError(ErrorCodes.SystemException, ex.Message);
@@ -349,14 +349,14 @@ namespace ValsaFen.Implementations.Local
                     return false;
                 }
                 mActivityReporter.Message = "Directory Found";
-                if (!File.Exists(LocalWorkgroupStore))
+                if (!System.IO.File.Exists(LocalWorkgroupStore))
                 {
                     mActivityReporter.Message = "Data not found: " + LocalWorkgroupStore;
                     return false;
                 }
                 mActivityReporter.Message = "Data Found";
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 TelroNo.LogException(ex);
                 mActivityReporter.ReportError(ErrorCodes.SystemException, ex.Message);
@@ -476,7 +476,7 @@ namespace ValsaFen.Implementations.Local
                 zipFile = null;
                 mActivityReporter.Message = "Finished posting data";
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 mActivityReporter.Message = ex.Message;
                 TelroNo.LogException(ex);
@@ -516,7 +516,7 @@ namespace ValsaFen.Implementations.Local
             mActivityReporter.Steps = 7;
             mActivityReporter.AddStep("Initializing");
 
-            if (!File.Exists(LocalWorkgroupStore))
+            if (!System.IO.File.Exists(LocalWorkgroupStore))
             {
                 mActivityReporter.Message = "IntelliGantt data file does not exist: " + LocalWorkgroupStore;
                 TelroNo.LogError("LocalWorkgroupStore: " + LocalWorkgroupStore + " was not found for workspace " + ID);
@@ -540,7 +540,7 @@ namespace ValsaFen.Implementations.Local
                 zipFile.Close();
                 mActivityReporter.Message = "Project data retrieved";
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 mActivityReporter.Message = ex.Message;
                 return TelroNo.ExitingMethod(false);
@@ -665,7 +665,7 @@ namespace ValsaFen.Implementations.Local
 				Directory.Delete(mWorkspace.ServerURL, true);
 				return TelroNo.ExitingMethod(true);
 			}
-			catch(Exception ex)
+			catch(System.Exception ex)
 			{
 				mActivityReporter.ReportError(ErrorCodes.DeleteFileFailed, ex.Message);
 				return TelroNo.ExitingMethod(false);
