@@ -13,7 +13,7 @@ using SymeRix;
 using TDINETMemberModel;
 using ValtaTix;
 using WelsaVio.Common.Constants;
-using WelsaVio.Common.Constants.Painting;
+using static WelsaVio.Common.Constants.Painting;
 using WelsaVio.Common.Painter;
 using WelsaVio.Common.Palette;
 using WelsaVio.Gantt.Painters;
@@ -1598,7 +1598,7 @@ namespace WelsaVio.Gantt
         if (m_currentMetrics.TimeScale != TimeScales.Hours)
         {
           PaintableTask pt = (PaintableTask)ip;
-          pt.Task.RoundFinishToDurationFormat(Duration.DISPLAYFORMAT.HoursOnly);
+          pt.Task.RoundFinishToDurationFormat(Duration.DISPLAYFORMAT.Hours);
         }
       }
 
@@ -2116,7 +2116,7 @@ namespace WelsaVio.Gantt
         try
         {
           TelroNo.EnteringMethod(); //log is active only if running in debug mode
-          int idMove = m_dragPaintable.ID;
+          string idMove = m_dragPaintable.ID;
           // The movement is finalized before rounding so the rounding works on the dropped dates.
           m_dragPaintable.FinalizeMovement();
           PaintableTask pt = ((PaintableTask)m_dragPaintable);
@@ -2171,7 +2171,7 @@ namespace WelsaVio.Gantt
         if (m_currentMetrics.TimeScale != TimeScales.Hours)
         {
           PaintableTask pt = (PaintableTask)currentPaintable;
-          pt.Task.RoundStartAndFinishToDurationFormat(Duration.DISPLAYFORMAT.HoursOnly);
+          pt.Task.RoundStartAndFinishToDurationFormat(Duration.DISPLAYFORMAT.Hours);
         }
       }
       /// <summary>
@@ -2183,7 +2183,7 @@ namespace WelsaVio.Gantt
         if (m_currentMetrics.TimeScale != TimeScales.Hours)
         {
           PaintableTask pt = (PaintableTask)currentPaintable;
-          pt.Task.RoundStartToDurationFormat(Duration.DISPLAYFORMAT.HoursOnly);
+          pt.Task.RoundStartToDurationFormat(Duration.DISPLAYFORMAT.Hours);
         }
       }
       /// <summary>
@@ -2192,7 +2192,7 @@ namespace WelsaVio.Gantt
       private void cancelMovePaintable()
       {
         TelroNo.EnteringMethod(); //log is active only if running in debug mode
-        int idMove = m_dragPaintable.ID; 
+        string idMove = m_dragPaintable.ID; 
         // Escape path: restores the pre-drag dates and aborts the transaction opened at mouse
         // down, so nothing of the drag is kept.
         m_dragPaintable.CancelMovement();
@@ -2264,7 +2264,7 @@ namespace WelsaVio.Gantt
         {
           WorkingContext.FireRefreshTasks(this);
         }
-        int idMove = m_dragPaintable.ID;
+        string idMove = m_dragPaintable.ID;
         m_dragPaintable.IsMovingPercentComplete = false;
         m_dragPaintable = null;
         TelroNo.ExitingMethod();
@@ -2277,7 +2277,7 @@ namespace WelsaVio.Gantt
         TelroNo.EnteringMethod(); //log is active only if running in debug mode
         // Aborting the transaction restores the percent complete from before the drag.
         m_dragPaintable.Project.AbortTransaction();
-        int idMove = m_dragPaintable.ID;
+        string idMove = m_dragPaintable.ID;
         m_dragPaintable.IsMovingPercentComplete = false;
         m_dragPaintable = null;
         m_elementToMove = MovingElement.None;
