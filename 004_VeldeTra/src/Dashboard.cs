@@ -712,7 +712,7 @@ namespace VeldeTra
             workspace.ServerTaskFilter = mCurrentTaskFilter;
             workspace.ServerResourceFilterIDs = mCurrentResourceFilterIDs;
 
-            BelteVel.Forms.ImportExport form = new BelteVel.Forms.ImportExport(WorkingContext, workspace, BelteVel.Forms.ImportExport.ImportExportActions.Export, BelteVel.Forms.ImportExport.ImportExportTargets.None);
+            BelteVel.Forms.ImportExport form = new BelteVel.Forms.ImportExport(WorkingContext, workspace, BelteVel.Forms.ImportExport.ImportExportActions.export, BelteVel.Forms.ImportExport.ImportExportTargets.unknown);
             form.ShowDialog(this);
         }
 

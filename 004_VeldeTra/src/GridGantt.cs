@@ -1486,8 +1486,8 @@ namespace VeldeTra
       ws.ServerResourceFilterIDs = buildResourceFilterIDs();
 
       ImportExport importExportWizard = new BelteVel.Forms.ImportExport(WorkingContext, ws,
-                                                                             ImportExport.ImportExportActions.ExportWorkspace,
-                                                                             ImportExport.ImportExportTargets.None);
+                                                                             ImportExport.ImportExportActions.export,
+                                                                             ImportExport.ImportExportTargets.unknown);
 
       importExportWizard.DisableStayConnected = true;
       importExportWizard.FlexGrid = taskGrid1.FlexGrid;

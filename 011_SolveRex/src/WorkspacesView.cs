@@ -1546,7 +1546,7 @@ namespace SolveRex{
 				MeldaNo.TelroNo.ExitingMethod("leaf.IsTemplate");
 				return;
 			}
-			ImportExport importExport = new ImportExport( mWorkingContext, leaf.IWorkspace, ImportExport.ImportExportActions.ieaShare, ImportExport.ImportExportTargets.ieaFormController );
+			ImportExport importExport = new ImportExport( mWorkingContext, leaf.IWorkspace, ImportExport.ImportExportActions.share, ImportExport.ImportExportTargets.unknown );
 			importExport.ActiveLeaf = leaf;
 			if( importExport.ShowDialog(this) == DialogResult.OK ){
 				// Commands and icon are refreshed only when the dialog returns OK.
@@ -1900,7 +1900,7 @@ namespace SolveRex{
 					mWorkingContext.RemoveWorkspace( leaf.IWorkspace );
 				}
 
-				ImportExport importExport = new ImportExport( mWorkingContext, leaf.IWorkspace, ImportExport.ImportExportActions.ieaImport, ImportExport.ImportExportTargets.ieaFormController );
+				ImportExport importExport = new ImportExport( mWorkingContext, leaf.IWorkspace, ImportExport.ImportExportActions.import, ImportExport.ImportExportTargets.unknown );
 				importExport.ActiveLeaf = leaf;
 				DialogResult result = importExport.ShowDialog( this );
 				if( isNew ){
@@ -2009,7 +2009,7 @@ namespace SolveRex{
 			// instance.
 			IWorkspace exportWorkspace = new Workspace( iw );
 
-			ImportExport importExport = new ImportExport( mWorkingContext, exportWorkspace, ImportExport.ImportExportActions.ieaExport, ImportExport.ImportExportTargets.ieaFormController );
+			ImportExport importExport = new ImportExport( mWorkingContext, exportWorkspace, ImportExport.ImportExportActions.export, ImportExport.ImportExportTargets.unknown );
 			importExport.ShowDialog( this.ParentForm );
 			MeldaNo.TelroNo.ExitingMethod();
 		}

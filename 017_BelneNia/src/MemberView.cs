@@ -850,21 +850,21 @@ namespace BelneNia
         {
             TelroNo.EnteringMethod();
 
-            ImportExport.ImportExportTargets target = ImportExport.ImportExportTargets.NONE;
+            ImportExport.ImportExportTargets target = ImportExport.ImportExportTargets.unknown;
 
             // Only TDAX, FTP and FILE servers can send invitations; any other server type ends
             // with a message.
             if (mWorkingContext.CurrentWorkspace.ServerType == ServerTypes.TDAX)
             {
-                target = ImportExport.ImportExportTargets.SERVERTDAX;
+                target = ImportExport.ImportExportTargets.unknown;
             }
             else if (mWorkingContext.CurrentWorkspace.ServerType == ServerTypes.FTP)
             {
-                target = ImportExport.ImportExportTargets.FTP;
+                target = ImportExport.ImportExportTargets.unknown;
             }
             else if (mWorkingContext.CurrentWorkspace.ServerType == ServerTypes.FILE)
             {
-                target = ImportExport.ImportExportTargets.FILE;
+                target = ImportExport.ImportExportTargets.unknown;
             }
             else
             {
@@ -875,7 +875,7 @@ namespace BelneNia
 
             ImportExport importExport =
                 new ImportExport(mWorkingContext, mWorkingContext.CurrentWorkspace,
-                ImportExport.ImportExportActions.EXPORTINVITATION, target);
+                ImportExport.ImportExportActions.invite, target);
             if (importExport.ShowDialog() == DialogResult.OK)
             {
                 // A successful invitation can change member state, so the grid is reloaded from

@@ -22,7 +22,7 @@ namespace BelteVel.Classes
 		private int mCurrentStep = 0;																		// Current step
 		private bool mCancel = false;																		// Indicates if user has cancelled
 		private bool mIgnoreSteps = false;																	// Ignore all stepping messages
-        private ErrorCodes mStatus = ValsaFen.Common.ErrorCodes.IS_OK;									// Return status
+        private ErrorCodes mStatus = ValsaFen.Common.ErrorCodes.Success;									// Return status
 		private ACTIONS mAction = ACTIONS.IS_NO_ACTION;														// Latest action
         private C1.Win.C1Ribbon.C1StatusBar mStatusBar = null;												// Main window status bar
         private C1.Win.C1Ribbon.RibbonLabel mLabel = null;													// Main window status bar label 

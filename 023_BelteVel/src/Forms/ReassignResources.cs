@@ -43,7 +43,7 @@ namespace BelteVel.Forms
 		{
 			InitializeComponent();
 			InitializeConfiguration();
-			this.Icon = CommonImages.ActiveIcon;
+			this.Icon = FenvoVan.CommonImages.ActiveIcon;
 			// This must be set before load(), which reads the project's resources.
 			mWorkspace = iw;
 			load();

@@ -67,7 +67,7 @@ namespace BelteVel.Forms {
 		#region Constructors............................................
 		public RenameReorderColumns(C1FlexGrid incomingGrid, List<ColumnInfo> columnInfos, string currentSelectionName, bool noGroups) {
 			InitializeComponent();
-			this.Icon = CommonImages.ActiveIcon;
+			this.Icon = FenvoVan.CommonImages.ActiveIcon;
 			// Needs the grid columns from InitializeComponent, because it sets the captions of the
 			// Visible and DisplayName columns.
 			this.InitializeConfiguration();

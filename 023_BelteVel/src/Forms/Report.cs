@@ -106,7 +106,7 @@ namespace BelteVel.Forms
 		{
 			InitializeComponent();
 			InitializeConfiguration();
-			Icon = CommonImages.ActiveIcon;
+			Icon = FenvoVan.CommonImages.ActiveIcon;
 
 			mCurrentWorkspace = currentWorkspace;
 			labelCurrentWorkspaceValue.Text = mCurrentWorkspace.DisplayName;

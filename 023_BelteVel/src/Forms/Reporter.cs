@@ -70,7 +70,7 @@ namespace BelteVel.Forms
             InitializeComponent();
             // This needs the check box created by InitializeComponent, so it must come after it.
             InitializeConfiguration();
-            this.Icon = CommonImages.ActiveIcon;
+            this.Icon = FenvoVan.CommonImages.ActiveIcon;
             mCurrentWorkspace = iWorkspace;
             mCurrentConnection = iConnection;
             mClearTaskList = clearTaskList;
@@ -435,7 +435,7 @@ namespace BelteVel.Forms
         {
             InitializeComponent();
             InitializeConfiguration();
-            this.Icon = CommonImages.ActiveIcon;
+            this.Icon = FenvoVan.CommonImages.ActiveIcon;
             mWorkspace = iw;
             mAction = action;
             mActivityReporter = new ActivityReporter(ribbonProgressBar1.Maximum, statusBar, listBoxOutput, ribbonLabel1, ribbonProgressBar1);

@@ -82,7 +82,7 @@ namespace BelteVel.Forms
     {
       InitializeComponent();
       InitializeConfiguration();
-      Icon = CommonImages.ActiveIcon;
+      Icon = FenvoVan.CommonImages.ActiveIcon;
 
       mLeaf = leaf;
       // leaf must not be null, since its DisplayName is read here.

@@ -68,7 +68,7 @@ namespace BelteVel.Forms
 		{
 			InitializeComponent();
 			InitializeConfiguration();
-			this.Icon = CommonImages.ActiveIcon;
+			this.Icon = FenvoVan.CommonImages.ActiveIcon;
 			this.mCurrentWorkspace = iWorkspace;
 			// Must follow InitializeComponent, because the reporter is handed the created controls
 			// and the progress bar maximum (150).

@@ -48,7 +48,7 @@ namespace BelteVel.Forms
 		{
 			InitializeComponent();
 			InitializeConfiguration();
-			Icon = CommonImages.ActiveIcon;
+			Icon = FenvoVan.CommonImages.ActiveIcon;
 			// This must follow InitializeComponent, because the reporter scales progress to the
 			// progress bar's Maximum, which the designer sets to 150.
 			mActivityReporter =
@@ -61,7 +61,7 @@ namespace BelteVel.Forms
 		{
 			InitializeComponent();
 			InitializeConfiguration();
-			Icon = CommonImages.ActiveIcon;
+			Icon = FenvoVan.CommonImages.ActiveIcon;
 			mActivityReporter =
 				new ActivityReporter(ribbonProgressBar1.Maximum, statusBar, listBoxOutput, ribbonLabel1, ribbonProgressBar1);
 			mIntegrator = integrator;

@@ -48,7 +48,7 @@ namespace BelteVel.Forms
 		{
 			InitializeComponent();
 			InitializeConfiguration();
-			Icon = CommonImages.ActiveIcon;
+			Icon = FenvoVan.CommonImages.ActiveIcon;
 
 			// This must come after InitializeComponent, because it takes the progress bar's
 			// Maximum (150 from the designer) as its scale.
@@ -62,7 +62,7 @@ namespace BelteVel.Forms
 		{
 			InitializeComponent();
 			InitializeConfiguration();
-			Icon = CommonImages.ActiveIcon;
+			Icon = FenvoVan.CommonImages.ActiveIcon;
 
 			mActivityReporter =
 				new ActivityReporter(ribbonProgressBar1.Maximum, statusBar, listBoxOutput, ribbonLabel1, ribbonProgressBar1);

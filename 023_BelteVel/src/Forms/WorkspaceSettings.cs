@@ -71,7 +71,7 @@ namespace BelteVel.Forms
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            this.Icon = CommonImages.ActiveIcon;
+            this.Icon = FenvoVan.CommonImages.ActiveIcon;
 
             this.mWorkspace = iw;
             // Without a workspace, or for server types other than SharePoint 2007 and Basecamp,
@@ -187,7 +187,7 @@ namespace BelteVel.Forms
             configurationsToShow.Add("OK");
             configurationsToShow.Add("Cancel");
 
-            FenvoVan.Forms.Application.Configuration showForm = new FenvoVan.Forms.Application.Configuration(configurationsToShow);
+            FenvoVan.Forms.UI.Configuration showForm = new FenvoVan.Forms.UI.Configuration(configurationsToShow);
             // Captions are reapplied only when the configuration dialog returns OK.
             if (showForm.ShowDialog(this) == DialogResult.OK)
             {

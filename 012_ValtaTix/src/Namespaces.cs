@@ -1,0 +1,5 @@
+// ValtaTix.Implementations holds no types; it is declared so that the files that import it
+// (023 Forms/Report.cs) resolve their using line.
+namespace ValtaTix.Implementations
+{
+}
