@@ -565,7 +565,7 @@ namespace BelteVel
 			// Non-percentage strings end in one unit character, which is swapped for the UI
 			// abbreviation indexed by the DisplayFormat value, so that enum's order must match the
 			// abbreviation array.
-			if (duration.DisplayFormat != Duration.DISPLAYFORMAT.PERCENTAGE)
+			if (duration.DisplayFormat != Duration.DISPLAYFORMAT.Percentage)
 			{
 				temp = temp.Substring(0, temp.Length - 1);
 				temp = temp + ProjectConfiguration.DurationUnitAbbreviations[(int)duration.DisplayFormat];

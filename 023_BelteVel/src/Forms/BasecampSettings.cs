@@ -152,7 +152,7 @@ namespace BelteVel.Forms
 				return BasecampConfiguration.DateTimeFormatting.AppendFinish;
 			// Reached for No Date and also when no button in the group is checked, so a value is
 			// always returned.
-			return BasecampConfiguration.DateTimeFormatting.NoFormatting;
+			return BasecampConfiguration.DateTimeFormatting.Hide;
 		}
 
 		private BasecampConfiguration.DateTimeFormatting getTodoItemValue()
@@ -166,7 +166,7 @@ namespace BelteVel.Forms
 				return BasecampConfiguration.DateTimeFormatting.AppendStart;
 			if(radioButtonTodoItemAppendFinish.Checked)
 				return BasecampConfiguration.DateTimeFormatting.AppendFinish;
-			return BasecampConfiguration.DateTimeFormatting.NoFormatting;
+			return BasecampConfiguration.DateTimeFormatting.Hide;
 		}
 
 		private void buttonOK_Click(object sender, System.EventArgs e)

@@ -510,49 +510,49 @@ namespace BelteVel.Forms
         {
             if (listBoxBaselines.SelectedIndex == 0)
             {
-                return Baselines.BASELINE;
+                return Baselines.Baseline;
             }
             if (listBoxBaselines.SelectedIndex == 1)
             {
-                return Baselines.BASELINE1;
+                return Baselines.Baseline1;
             }
             if (listBoxBaselines.SelectedIndex == 2)
             {
-                return Baselines.BASELINE2;
+                return Baselines.Baseline2;
             }
             if (listBoxBaselines.SelectedIndex == 3)
             {
-                return Baselines.BASELINE3;
+                return Baselines.Baseline3;
             }
             if (listBoxBaselines.SelectedIndex == 4)
             {
-                return Baselines.BASELINE4;
+                return Baselines.Baseline4;
             }
             if (listBoxBaselines.SelectedIndex == 5)
             {
-                return Baselines.BASELINE5;
+                return Baselines.Baseline5;
             }
             if (listBoxBaselines.SelectedIndex == 6)
             {
-                return Baselines.BASELINE6;
+                return Baselines.Baseline6;
             }
             if (listBoxBaselines.SelectedIndex == 7)
             {
-                return Baselines.BASELINE7;
+                return Baselines.Baseline7;
             }
             if (listBoxBaselines.SelectedIndex == 8)
             {
-                return Baselines.BASELINE8;
+                return Baselines.Baseline8;
             }
             if (listBoxBaselines.SelectedIndex == 9)
             {
-                return Baselines.BASELINE9;
+                return Baselines.Baseline9;
             }
             if (listBoxBaselines.SelectedIndex == 10)
             {
-                return Baselines.BASELINE10;
+                return Baselines.Baseline10;
             }
-            return Baselines.none;
+            return Baselines.Unknown;
         }
 
         private void DesktopReporter_Shown(object sender, EventArgs e)

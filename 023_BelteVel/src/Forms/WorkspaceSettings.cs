@@ -125,7 +125,7 @@ namespace BelteVel.Forms
             this.tabControl.SelectedTab = tabPageMember.Tab;
         }
 
-        ProjectConfiguration.TaskFilters mTaskFilter = ProjectConfiguration.TaskFilters.ShowAll;
+        ProjectConfiguration.TaskFilters mTaskFilter = ProjectConfiguration.TaskFilters.AllTasks;
 
         public ProjectConfiguration.TaskFilters TaskFilter
         {
@@ -150,7 +150,7 @@ namespace BelteVel.Forms
                     }
                     index++;
                 }
-                this.mTaskFilter = ProjectConfiguration.TaskFilters.ShowAll;
+                this.mTaskFilter = ProjectConfiguration.TaskFilters.AllTasks;
                 this.comboBoxFilters.SelectedIndex = 0;
             }
         }
@@ -256,21 +256,21 @@ namespace BelteVel.Forms
             this.comboBoxFilters.Items.Add(ProjectConfiguration.CommandShowMilestonesOnly);
             this.comboBoxFilters.Items.Add(ProjectConfiguration.CommandShowTasksAndMilestones);
 
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowAll);
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowToDoTasks);
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowThisWeeksTasks);
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowNextWeeksTasks);
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowLateTasks);
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowBlockedTasks);
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowIncompleteTasks);
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowOnTrackTasks);
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowCompletedTasks);
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowUnderBudgetTasks);
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowOverBudgetTasks);
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowSummaryTasksOnly);
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowTasksOnly);
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowMilestonesOnly);
-            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ShowTasksAndMilestones);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.AllTasks);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ToDo);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.ThisWeeksTasks);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.NextWeeksTasks);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.Late);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.Blocked);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.Incomplete);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.OnTrack);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.Complete);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.UnderBudget);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.OverBudget);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.SummaryOnly);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.TasksOnly);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.MilestonesOnly);
+            mTaskFilterList.Add(ProjectConfiguration.TaskFilters.TasksAndMilestones);
         }
 
         private void initFieldSwitches(string fieldSwitches, Hashtable fieldHashes)
@@ -1111,8 +1111,8 @@ namespace BelteVel.Forms
                 // filter rejects it outright.
                 if (item.IsSummary)
                 {
-                    if (mTaskFilter == ProjectConfiguration.TaskFilters.ShowSummaryTasksOnly ||
-                        mTaskFilter == ProjectConfiguration.TaskFilters.ShowAll)
+                    if (mTaskFilter == ProjectConfiguration.TaskFilters.SummaryOnly ||
+                        mTaskFilter == ProjectConfiguration.TaskFilters.AllTasks)
                     {
                         item.PassServerTaskFilter = DorveNex.Utilities.PassFilter(mTaskFilter, mWorkspace.Project, item, now, nextWeek);
                     }
@@ -1193,7 +1193,7 @@ namespace BelteVel.Forms
             initGrid(this.guestGrid, FieldSwitch.GuestFieldSwitches);
             this.checkboxAddNewTasks.Checked = false;
             this.checkboxEnforceMemberAssignments.Checked = false;
-            this.TaskFilter = ProjectConfiguration.TaskFilters.ShowTasksAndMilestones;
+            this.TaskFilter = ProjectConfiguration.TaskFilters.TasksAndMilestones;
         }
 
         /// <summary>
