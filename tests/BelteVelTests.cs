@@ -93,9 +93,11 @@ public class BelteVelTests
 		}
 	}
 
-	// The rows the helper loads from a workspace, as the dashboard grid loads them.
+	// The rows the helper loads from a workspace, as the Excel export loads them: in the columns
+	// of the task grid, which stores its layout when the main window makes it.
 	private static C1FlexGrid loadedGrid(Workspace ws)
 	{
+		new WelsaVio.Grid.Task.TaskGrid().Dispose();
 		C1FlexGrid grid = new C1FlexGrid();
 		TaskGridHelper.InitializeProjectColumns(grid);
 		TaskGridHelper.LoadWorkspace(grid, ws);
