@@ -84,7 +84,7 @@ namespace tdiproject
 		public void put_DesktopID(string value) { this.S.DesktopID = value ?? ""; }
 		public void put_DesktopURL(string value) { this.S.DesktopURL = value ?? ""; }
 		public void put_UserID(string value) { this.S.UserID = value ?? ""; }
-		public void put_ID(string value) { this.S.ID = value ?? ""; }
+		public void put_ID(string value) { this.S.ID = value ?? ""; this.S.Root.ID = this.S.ID; }
 		public void put_ServerScopeID(string value) { this.S.ServerScopeID = value ?? ""; }
 		public void put_DesktopScopeID(string value) { this.S.DesktopScopeID = value ?? ""; }
 		public void put_ReportID(string value) { this.S.ReportID = value ?? ""; }
@@ -446,7 +446,7 @@ namespace tdiproject
 			ProjectState s = this.S;
 			foreach (LinkState link in s.Links.Where(l => l.IsDependency && l.IsLive))
 			{
-				link.CycleIssue = link.CycleIssue || ((TaskState)link.Sink).Start < s.RequiredStart(link, (TaskState)link.Sink);
+				link.CycleIssue = link.CycleIssue || ((TaskState)link.Source).Start < s.RequiredStart(link, (TaskState)link.Source);
 			}
 		}
 		#endregion
