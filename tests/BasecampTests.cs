@@ -72,15 +72,16 @@ public class BasecampTests : IDisposable
 		Assert.Equal(ServerTypes.Basecamp, ws.ServerType);
 		Assert.Equal(mProjectID, ws.Project.ServerID);
 
-		// A summary task is a list of its own, its subtasks the list's items.
+		// The root task (unnamed) is the default list; a summary task is a list of its own, its
+		// subtasks the list's items.
 		List<TodoList> lists = mBasecamp.GetTodoListsForProject(mProjectID);
-		Assert.Equal(new[] { "Design" }, lists.Select(l => l.Name));
-		Assert.Equal(new[] { start + " Sketch", start + " Review" }, items(lists[0]));
+		Assert.Equal(new[] { "", "Design" }, lists.Select(l => l.Name));
+		Assert.Equal(new[] { start + " Sketch", start + " Review" }, items(lists[1]));
 
 		Workspace back = new Workspace();
 		back.TodoItemDateFormatting = BasecampConfiguration.DateTimeFormatting.PrependStart;
 		Assert.True(connect(back).Import(true, back.MemberFieldSwitches));
-		Task design = back.Project.FindTaskByServerID(lists[0].ID);
+		Task design = back.Project.FindTaskByServerID(lists[1].ID);
 		Assert.Equal("Design", design.DisplayName);
 		Assert.Equal(new[] { "Sketch", "Review" }, design.SubTasks.Select(t => t.DisplayName));
 		Assert.Contains(back.Project.Resources, r => r.DisplayName == "Ann Lee");
@@ -97,8 +98,8 @@ public class BasecampTests : IDisposable
 		Assert.True(connect(ws).Export(false, true, ws.MemberFieldSwitches, ProjectConfiguration.TaskFilters.AllTasks));
 
 		List<TodoList> lists = mBasecamp.GetTodoListsForProject(mProjectID);
-		Assert.Equal(new[] { "Design" }, lists.Select(l => l.Name));
-		Assert.Equal(new[] { "Sketch", "Review" }, items(lists[0]));
+		Assert.Equal(new[] { "", "Design" }, lists.Select(l => l.Name));
+		Assert.Equal(new[] { "Sketch", "Review" }, items(lists[1]));
 		Assert.Equal(new[] { "Go live" }, mBasecamp.GetMilestones(mProjectID).Select(m => m.Title));
 	}
 

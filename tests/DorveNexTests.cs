@@ -44,7 +44,7 @@ public class DorveNexTests
 			Assert.Equal(ws.Library.ID, back.Library.ID);
 			Assert.Equal(ws.Forum.ID, back.Forum.ID);
 			Assert.Equal(ws.Hyperlinks.ID, back.Hyperlinks.ID);
-			Assert.Equal(2, back.Project.Tasks.Count);
+			Assert.Equal(3, back.Project.Tasks.Count);
 			Assert.Equal("Design", back.Project.FindTask(design.ID).DisplayName);
 			Assert.Equal("Build", back.Project.FindTask(build.ID).DisplayName);
 		}
@@ -69,7 +69,7 @@ public class DorveNexTests
 
 			Workspace back = new Workspace(new Uri(file));
 			Assert.Equal(ws.Project.ID, back.Project.ID);
-			Assert.Equal(new[] { "Design" }, back.Project.Tasks.Select(t => t.DisplayName));
+			Assert.Equal(new[] { "", "Design" }, back.Project.Tasks.Select(t => t.DisplayName));
 		}
 		finally
 		{

@@ -67,13 +67,13 @@ public class SharePointTests : IDisposable
 		Task design = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Design & <review>");
 		Task build = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 1, "Build");
 		design.Priority = 800;
-		build.DurationPercentComplete = 50;
+		build.DurationPercentComplete = 0.5;
 
 		SP.Connection connection = new SP.Connection(ws);
 		Assert.True(connection.Publish(false));
 
 		Assert.True(mList.OnQuickLaunch);
-		Assert.Equal(2, mList.Items.Count);
+		Assert.Equal(3, mList.Items.Count);
 		Assert.Equal("Design & <review>", item(design.ServerID).Values["Title"]);
 		Assert.Equal("(1) High", item(design.ServerID).Values["Priority"]);
 		Assert.Equal(0.5, item(build.ServerID).Values["PercentComplete"]);
@@ -88,7 +88,7 @@ public class SharePointTests : IDisposable
 		Assert.Equal(800, designBack.Priority);
 		Assert.Equal(design.DateStart.ToDateTime(), designBack.DateStart.ToDateTime());
 		Assert.Equal(design.DateFinish.ToDateTime(), designBack.DateFinish.ToDateTime());
-		Assert.Equal(50.0, buildBack.DurationPercentComplete);
+		Assert.Equal(0.5, buildBack.DurationPercentComplete);
 	}
 
 	[Fact]
@@ -134,8 +134,8 @@ public class SharePointTests : IDisposable
 		ProjectController.Remove(ws.Project, build.ID);
 		Assert.True(connection.Synchronize());
 
-		Assert.Equal(new[] { "Design, reviewed", "Test" }, mList.Items.Select(i => (string)i.Values["Title"]).ToArray());
-		Assert.Equal(test.ServerID, mList.Items[1].ID.ToString());
+		Assert.Equal(new[] { "Design, reviewed", "Test" }, mList.Items.Skip(1).Select(i => (string)i.Values["Title"]).ToArray());
+		Assert.Equal(test.ServerID, mList.Items[2].ID.ToString());
 		Assert.DoesNotContain(mList.Items, i => i.ID.ToString() == buildServerID);
 	}
 }

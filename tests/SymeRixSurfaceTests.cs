@@ -27,7 +27,7 @@ public class SymeRixSurfaceTests
 
 		ProjectController.AddRecordSet(project, "", -1, copy);
 
-		Task added = project.Tasks[1];
+		Task added = project.Tasks[2];
 		Assert.Equal("seven", added.Text7);
 		Assert.Equal(new DateTime(2024, 2, 3, 10, 0, 0), added.Date3.ToDateTime());
 		Assert.Equal("A-1", added.WBS);

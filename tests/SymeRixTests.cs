@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CymeRo;
 using MelmeVex;
 using SymeRix;
@@ -118,7 +119,7 @@ public class SymeRixTests
 		ProjectController.Undo(project, history);
 
 		Assert.Null(project.FindTask(a.ID));
-		Assert.Empty(project.Tasks);
+		Assert.Equal(new[] { project.TaskRoot.ID }, project.Tasks.Select(t => t.ID));
 		Assert.Equal(0, project.TaskRoot.ChildrenCount);
 	}
 
@@ -154,13 +155,33 @@ public class SymeRixTests
 		ProjectController.AddRecordSet(project, "", -1, copy);
 
 		List<Task> tasks = project.Tasks;
-		Assert.Equal(6, tasks.Count);
-		Task parentCopy = tasks[3];
+		Assert.Equal(7, tasks.Count);
+		Task parentCopy = tasks[4];
 		Assert.Equal("P", parentCopy.DisplayName);
 		Assert.NotEqual(parent.ID, parentCopy.ID);
-		Assert.Equal(parentCopy.ID, tasks[5].ParentID);
-		Assert.True(tasks[5].HasPredecessors);
+		Assert.Equal(parentCopy.ID, tasks[6].ParentID);
+		Assert.True(tasks[6].HasPredecessors);
 		Assert.Equal(date(next.DateFinish), date(parentCopy.DateFinish));
+	}
+
+	[Fact]
+	public void DurationPercentComplete_OneCompletesTask_SummaryRollsUpTheFractions()
+	{
+		Project project = new Project();
+		Task parent = addTask(project, "P", 1, 0);
+		Task first = addTask(project, "C1", 1, 0);
+		Task second = addTask(project, "C2", 3, 0);
+		ProjectController.IndentTask(project, first.ID);
+		ProjectController.IndentTask(project, second.ID);
+
+		ProjectController.ChangeDurationPercentComplete(project, first, 1.0);
+		ProjectController.ChangeDurationPercentComplete(project, second, 0.5);
+
+		Assert.True(first.IsCompleted);
+		Assert.False(second.IsCompleted);
+		Assert.Equal(12 * 3600, second.DurationActual.InSeconds);
+		Assert.Equal(0.625, parent.DurationPercentComplete, 6);
+		Assert.False(parent.IsCompleted);
 	}
 
 	[Fact]

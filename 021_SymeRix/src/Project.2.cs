@@ -149,7 +149,7 @@ namespace SymeRix
 		}
 
 		/// <summary>
-		/// The tasks below the root, in outline order.
+		/// The root task and the tasks below it, in outline order.
 		/// </summary>
 		public unsafe List<Task> Tasks
 		{
@@ -158,10 +158,7 @@ namespace SymeRix
 				List<Task> tasks = new List<Task>();
 				foreach (tdiproject.TaskState task in state.Outline())
 				{
-					if (task != state.Root)
-					{
-						tasks.Add(new Task((tdiproject.Task*)task.Self));
-					}
+					tasks.Add(new Task((tdiproject.Task*)task.Self));
 				}
 				return tasks;
 			}

@@ -19,7 +19,7 @@ namespace SymeRix {
             }
 
         /// <summary>
-        /// The share of the duration done, the change made by the given user; 100 completes the
+        /// The share of the duration done, the change made by the given user; 1 completes the
         /// task in that user's name, less reopens it.
         /// </summary>
         unsafe public void ChangeDurationPercentComplete (

@@ -429,16 +429,16 @@ internal static unsafe class tddll
 	public static bool belrolio_TaskIsCompleted(tdiproject.Task* p) { return S(p).IsCompleted; }
 
 	/// <summary>
-	/// The share of the duration done; the actual duration follows, and 100 % completes the
+	/// The share of the duration done, 0 to 1; the actual duration follows, and 1 completes the
 	/// task.
 	/// </summary>
 	public static void belrolio_TaskSetDurationPercentComplete(tdiproject.Task* p, double percent)
 	{
 		TaskState task = S(p);
 		task.DurationPercentComplete = percent;
-		task.DurationActual = (int)Math.Round(task.Duration * percent / 100.0);
+		task.DurationActual = (int)Math.Round(task.Duration * percent);
 		task.DurationRemaining = Math.Max(0, task.Duration - task.DurationActual);
-		if (percent < 100.0)
+		if (percent < 1.0)
 		{
 			task.CompletedOn = DateTime.MinValue;
 			task.CompletedBy = "";
@@ -453,7 +453,7 @@ internal static unsafe class tddll
 
 	/// <summary>
 	/// As setting the percent complete, the change stamped with the given user, who also
-	/// completes the task at 100 %.
+	/// completes the task at 1.
 	/// </summary>
 	internal static void belrolio_TaskChangeDurationPercentComplete(tdiproject.Task* p, double percent, string pUserID)
 	{
@@ -477,7 +477,7 @@ internal static unsafe class tddll
 	{
 		TaskState task = S(p);
 		task.WorkPercentComplete = percent;
-		task.WorkActual = (int)Math.Round(task.Work * percent / 100.0);
+		task.WorkActual = (int)Math.Round(task.Work * percent);
 		task.WorkRemaining = Math.Max(0, task.Work - task.WorkActual);
 		Changed(p);
 	}
@@ -490,7 +490,7 @@ internal static unsafe class tddll
 		TaskState task = S(p);
 		task.CompletedOn = D(pDate);
 		task.CompletedBy = task.Project.UserID;
-		task.DurationPercentComplete = 100.0;
+		task.DurationPercentComplete = 1.0;
 		task.DurationActual = task.Duration;
 		task.DurationRemaining = 0;
 		task.DateFinishActual = task.CompletedOn;

@@ -555,17 +555,17 @@ namespace ValsaFen.Implementations.SharePoint2007
 		}
 
 		/// <summary>
-		/// The list keeps a percentage as a fraction (Percentage='TRUE' Min='0' Max='1'); the plan
-		/// keeps 0 to 100.
+		/// The list keeps a percentage as a fraction (Percentage='TRUE' Min='0' Max='1'), as the plan
+		/// does.
 		/// </summary>
 		private double toMyPercentComplete(string value)
 		{
-			return toMyDouble(value) * 100.0;
+			return toMyDouble(value);
 		}
 
 		private string fromMyPercentComplete(double percentComplete)
 		{
-			return (percentComplete / 100.0).ToString(CultureInfo.InvariantCulture);
+			return percentComplete.ToString(CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>
@@ -707,7 +707,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 		/// </summary>
 		private string fromMyStatus(Task.Statuses status, double percentComplete)
 		{
-			if ((status == Task.Statuses.Completed) || (percentComplete >= 100.0))
+			if ((status == Task.Statuses.Completed) || (percentComplete >= 1.0))
 			{
 				return s_vfStatuses[2];
 			}
@@ -761,7 +761,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 		/// </summary>
 		private bool equivalentPercentComplete(double left, double right)
 		{
-			return Math.Round(left, 2) == Math.Round(right, 2);
+			return Math.Round(left, 4) == Math.Round(right, 4);
 		}
 
 		/// <summary>

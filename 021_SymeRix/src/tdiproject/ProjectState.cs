@@ -547,7 +547,7 @@ namespace tdiproject
 		{
 			if (!task.IsSummary)
 			{
-				task.WorkPercentComplete = (task.Work > 0) ? Math.Min(100.0, 100.0 * task.WorkActual / task.Work) : task.WorkPercentComplete;
+				task.WorkPercentComplete = (task.Work > 0) ? Math.Min(1.0, (double)task.WorkActual / task.Work) : task.WorkPercentComplete;
 				return;
 			}
 			foreach (TaskState child in task.Children)

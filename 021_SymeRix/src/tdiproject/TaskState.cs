@@ -194,7 +194,7 @@ namespace tdiproject
 
 		internal bool IsCompleted
 		{
-			get { return this.CompletedOn != DateTime.MinValue || this.DurationPercentComplete >= 100.0; }
+			get { return this.CompletedOn != DateTime.MinValue || this.DurationPercentComplete >= 1.0; }
 		}
 
 		/// <summary>
