@@ -80,8 +80,9 @@ public class WelsaVioTests
 					levels.Add(r.Node.Level);
 				}
 			}
-			Assert.Equal(new[] { "Parent", "Child", "Next" }, names);
-			Assert.Equal(new[] { 1, 2, 1 }, levels);
+			// The project's root task heads the outline.
+			Assert.Equal(new[] { ws.Project.TaskRoot.DisplayName, "Parent", "Child", "Next" }, names);
+			Assert.Equal(new[] { 0, 1, 2, 1 }, levels);
 		}
 	}
 
