@@ -152,6 +152,8 @@ public class BelteVelTests
 	// with the given file as soon as it shows.
 	private static Timer answerOpenFileDialog(string file)
 	{
+		// Mono's dialog opens on the desktop folder and stops on a message box when it is missing.
+		Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 		Timer timer = new Timer();
 		timer.Interval = 100;
 		timer.Tick += delegate
