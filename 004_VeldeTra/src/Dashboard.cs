@@ -34,7 +34,7 @@ namespace VeldeTra
         /// Set while grid_AfterSelChange updates the context.
         /// </summary>
         private bool mHoldYourFire;
-        private ProjectConfiguration.TaskFilters mCurrentTaskFilter = ProjectConfiguration.TaskFilters.All;
+        private ProjectConfiguration.TaskFilters mCurrentTaskFilter = ProjectConfiguration.TaskFilters.AllTasks;
         /// <summary>
         /// An empty list means no resource filter.
         /// </summary>
@@ -72,7 +72,7 @@ namespace VeldeTra
                 // The field still holds the old filter at this point. Leaving Overbooked clears
                 // what was computed for it from every project. Choosing Overbooked again clears
                 // that data and then recomputes it.
-                if (mCurrentTaskFilter == ProjectConfiguration.TaskFilters.Overbooked)
+                if (mCurrentTaskFilter == ProjectConfiguration.TaskFilters.OverBooked)
                 {
                     foreach (IWorkspace iw in WorkingContext.Workspaces)
                     {
@@ -88,7 +88,7 @@ namespace VeldeTra
 
                 using (new TDWaitCursor())
                 {
-                    if (mCurrentTaskFilter == ProjectConfiguration.TaskFilters.Overbooked)
+                    if (mCurrentTaskFilter == ProjectConfiguration.TaskFilters.OverBooked)
                     {
                         // The projects of all open workspaces go into one call, made before
                         // applyTaskFilter evaluates the rows.
@@ -712,7 +712,7 @@ namespace VeldeTra
             workspace.ServerTaskFilter = mCurrentTaskFilter;
             workspace.ServerResourceFilterIDs = mCurrentResourceFilterIDs;
 
-            BelteVel.Forms.ImportExport form = new BelteVel.Forms.ImportExport(WorkingContext, workspace, BelteVel.Forms.ImportExport.ImportExportActions.Export, BelteVel.Forms.ImportExport.ImportExportTargets.None);
+            BelteVel.Forms.ImportExport form = new BelteVel.Forms.ImportExport(WorkingContext, workspace, BelteVel.Forms.ImportExport.ImportExportActions.export, BelteVel.Forms.ImportExport.ImportExportTargets.unknown);
             form.ShowDialog(this);
         }
 
@@ -747,13 +747,13 @@ namespace VeldeTra
             C1Command command = null;
             switch (taskFilter)
             {
-                case ProjectConfiguration.TaskFilters.All:
+                case ProjectConfiguration.TaskFilters.AllTasks:
                     command = commandShowAllTasks;
                     break;
                 case ProjectConfiguration.TaskFilters.Blocked:
                     command = commandShowBlockedTasks;
                     break;
-                case ProjectConfiguration.TaskFilters.Completed:
+                case ProjectConfiguration.TaskFilters.Complete:
                     command = commandShowCompletedTasks;
                     break;
                 case ProjectConfiguration.TaskFilters.Incomplete:
@@ -765,19 +765,19 @@ namespace VeldeTra
                 case ProjectConfiguration.TaskFilters.MilestonesOnly:
                     command = commandShowMilestonesOnly;
                     break;
-                case ProjectConfiguration.TaskFilters.NextWeek:
+                case ProjectConfiguration.TaskFilters.NextWeeksTasks:
                     command = commandShowNextWeeksTasks;
                     break;
                 case ProjectConfiguration.TaskFilters.OnTrack:
                     command = commandShowOnTrackTasks;
                     break;
-                case ProjectConfiguration.TaskFilters.Overbooked:
+                case ProjectConfiguration.TaskFilters.OverBooked:
                     command = commandShowOverbooked;
                     break;
                 case ProjectConfiguration.TaskFilters.OverBudget:
                     command = commandShowOverBudgetTasks;
                     break;
-                case ProjectConfiguration.TaskFilters.SummaryTasksOnly:
+                case ProjectConfiguration.TaskFilters.SummaryOnly:
                     command = commandShowSummaryTasksOnly;
                     break;
                 case ProjectConfiguration.TaskFilters.TasksOnly:
@@ -786,7 +786,7 @@ namespace VeldeTra
                 case ProjectConfiguration.TaskFilters.TasksAndMilestones:
                     command = commandShowTasksAndMilestones;
                     break;
-                case ProjectConfiguration.TaskFilters.ThisWeek:
+                case ProjectConfiguration.TaskFilters.ThisWeeksTasks:
                     command = commandShowThisWeeksTasks;
                     break;
                 case ProjectConfiguration.TaskFilters.ToDo:
@@ -795,7 +795,7 @@ namespace VeldeTra
                 case ProjectConfiguration.TaskFilters.UnderBudget:
                     command = commandShowUnderBudgetTasks;
                     break;
-                case ProjectConfiguration.TaskFilters.Updated:
+                case ProjectConfiguration.TaskFilters.Unread:
                     command = commandShowUpdatedTasks;
                     break;
             }
@@ -906,7 +906,7 @@ namespace VeldeTra
             }
             else if (name == commandShowAllTasks.Name)
             {
-                CurrentTaskFilter = ProjectConfiguration.TaskFilters.All;
+                CurrentTaskFilter = ProjectConfiguration.TaskFilters.AllTasks;
             }
             else if (name == commandShowToDoTasks.Name)
             {
@@ -918,7 +918,7 @@ namespace VeldeTra
             }
             else if (name == commandShowCompletedTasks.Name)
             {
-                CurrentTaskFilter = ProjectConfiguration.TaskFilters.Completed;
+                CurrentTaskFilter = ProjectConfiguration.TaskFilters.Complete;
             }
             else if (name == commandShowIncompleteTasks.Name)
             {
@@ -942,7 +942,7 @@ namespace VeldeTra
             }
             else if (name == commandShowNextWeeksTasks.Name)
             {
-                CurrentTaskFilter = ProjectConfiguration.TaskFilters.NextWeek;
+                CurrentTaskFilter = ProjectConfiguration.TaskFilters.NextWeeksTasks;
             }
             else if (name == commandShowOnTrackTasks.Name)
             {
@@ -950,7 +950,7 @@ namespace VeldeTra
             }
             else if (name == commandShowOverbooked.Name)
             {
-                CurrentTaskFilter = ProjectConfiguration.TaskFilters.Overbooked;
+                CurrentTaskFilter = ProjectConfiguration.TaskFilters.OverBooked;
             }
             else if (name == commandShowOverBudgetTasks.Name)
             {
@@ -958,11 +958,11 @@ namespace VeldeTra
             }
             else if (name == commandShowSummaryTasksOnly.Name)
             {
-                CurrentTaskFilter = ProjectConfiguration.TaskFilters.SummaryTasksOnly;
+                CurrentTaskFilter = ProjectConfiguration.TaskFilters.SummaryOnly;
             }
             else if (name == commandShowThisWeeksTasks.Name)
             {
-                CurrentTaskFilter = ProjectConfiguration.TaskFilters.ThisWeek;
+                CurrentTaskFilter = ProjectConfiguration.TaskFilters.ThisWeeksTasks;
             }
             else if (name == commandShowUnderBudgetTasks.Name)
             {
@@ -970,7 +970,7 @@ namespace VeldeTra
             }
             else if (name == commandShowUpdatedTasks.Name)
             {
-                CurrentTaskFilter = ProjectConfiguration.TaskFilters.Updated;
+                CurrentTaskFilter = ProjectConfiguration.TaskFilters.Unread;
             }
             else
             {
@@ -1211,11 +1211,11 @@ namespace VeldeTra
                     continue;
                 }
 
-                // Summary tasks are tested only under All and SummaryTasksOnly. Under any other
+                // Summary tasks are tested only under AllTasks and SummaryOnly. Under any other
                 // filter they are hidden.
                 if (task.IsSummary)
                 {
-                    if (mCurrentTaskFilter == ProjectConfiguration.TaskFilters.SummaryTasksOnly || mCurrentTaskFilter == ProjectConfiguration.TaskFilters.All)
+                    if (mCurrentTaskFilter == ProjectConfiguration.TaskFilters.SummaryOnly || mCurrentTaskFilter == ProjectConfiguration.TaskFilters.AllTasks)
                     {
                         task.PassTaskFilter = DorveNex.Utilities.PassFilter(mCurrentTaskFilter, project, task, now, nextWeek);
                     }

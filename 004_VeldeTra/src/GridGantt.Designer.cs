@@ -169,13 +169,13 @@ namespace VeldeTra
       // 
       this.taskGrid1.BackColor = System.Drawing.Color.White;
       this.taskGrid1.CurrentResourceIDs = ((System.Collections.Generic.List<string>)(resources.GetObject("taskGrid1.CurrentResourceIDs")));
-      this.taskGrid1.CurrentTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.ShowAll;
+      this.taskGrid1.CurrentTaskFilter = GaldaBex.ProjectConfiguration.TaskFilters.AllTasks;
       this.taskGrid1.Dock = System.Windows.Forms.DockStyle.Fill;
       this.taskGrid1.Font = new System.Drawing.Font("Corbel", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       this.taskGrid1.Location = new System.Drawing.Point(0, 0);
       this.taskGrid1.Name = "taskGrid1";
       paintableCollection1.CurrentPaintableTask = null;
-      paintableCollection1.DisplayMode = WelsaVio.Common.Constants.Painting.DisplayModes.Schedule;
+      paintableCollection1.DisplayMode = WelsaVio.Common.Constants.Painting.DisplayModes.Projects;
       workingContext1.CurrentLink = null;
       workingContext1.CurrentMember = null;
       workingContext1.CurrentPeopleFolder = null;
@@ -202,7 +202,7 @@ namespace VeldeTra
       // 
       this.taskGantt1.AllowDrop = true;
       this.taskGantt1.ConfirmPullinIsUp = false;
-      this.taskGantt1.CurrentDisplayMode = WelsaVio.Common.Constants.Painting.DisplayModes.Schedule;
+      this.taskGantt1.CurrentDisplayMode = WelsaVio.Common.Constants.Painting.DisplayModes.Projects;
       this.taskGantt1.Cursor = System.Windows.Forms.Cursors.No;
       this.taskGantt1.Dock = System.Windows.Forms.DockStyle.Fill;
       this.taskGantt1.Font = new System.Drawing.Font("Corbel", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -211,7 +211,7 @@ namespace VeldeTra
       this.taskGantt1.Location = new System.Drawing.Point(0, 0);
       this.taskGantt1.Name = "taskGantt1";
       paintableCollection2.CurrentPaintableTask = null;
-      paintableCollection2.DisplayMode = WelsaVio.Common.Constants.Painting.DisplayModes.Schedule;
+      paintableCollection2.DisplayMode = WelsaVio.Common.Constants.Painting.DisplayModes.Projects;
       workingContext2.CurrentLink = null;
       workingContext2.CurrentMember = null;
       workingContext2.CurrentPeopleFolder = null;

@@ -662,8 +662,8 @@ namespace VeldeTra
         // Only then is the new filter stored as its enum name, applied to the grid and checked.
         // Every filter branch keeps this order.
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowAll.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowAll;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.AllTasks.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.AllTasks;
         commandTaskFilter.Text = commandShowAllTasks.Text;
         // The filter menu head takes the chosen item's text and name. Clicking the head again
         // therefore reapplies the current filter.
@@ -673,8 +673,8 @@ namespace VeldeTra
       else if (commandName == commandShowToDoTasks.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowToDo.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowToDo;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ToDo.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ToDo;
         commandTaskFilter.Text = commandShowToDoTasks.Text;
         commandTaskFilter.UserData = commandShowToDoTasks.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -682,8 +682,8 @@ namespace VeldeTra
       else if (commandName == commandShowBlockedTasks.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowBlocked.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowBlocked;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.Blocked.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.Blocked;
         commandTaskFilter.Text = commandShowBlockedTasks.Text;
         commandTaskFilter.UserData = commandShowBlockedTasks.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -691,8 +691,8 @@ namespace VeldeTra
       else if (commandName == commandShowCompletedTasks.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowCompleted.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowCompleted;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.Complete.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.Complete;
         commandTaskFilter.Text = commandShowCompletedTasks.Text;
         commandTaskFilter.UserData = commandShowCompletedTasks.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -700,8 +700,8 @@ namespace VeldeTra
       else if (commandName == commandShowIncompleteTasks.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowIncomplete.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowIncomplete;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.Incomplete.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.Incomplete;
         commandTaskFilter.Text = commandShowIncompleteTasks.Text;
         commandTaskFilter.UserData = commandShowIncompleteTasks.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -709,8 +709,8 @@ namespace VeldeTra
       else if (commandName == commandShowLateTasks.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowLate.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowLate;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.Late.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.Late;
         commandTaskFilter.Text = commandShowLateTasks.Text;
         commandTaskFilter.UserData = commandShowLateTasks.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -718,8 +718,8 @@ namespace VeldeTra
       else if (commandName == commandShowTasksOnly.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowTasksOnly.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowTasksOnly;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.TasksOnly.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.TasksOnly;
         commandTaskFilter.Text = commandShowTasksOnly.Text;
         commandTaskFilter.UserData = commandShowTasksOnly.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -727,8 +727,8 @@ namespace VeldeTra
       else if (commandName == commandShowMilestonesOnly.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowMilestonesOnly.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowMilestonesOnly;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.MilestonesOnly.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.MilestonesOnly;
         commandTaskFilter.Text = commandShowMilestonesOnly.Text;
         commandTaskFilter.UserData = commandShowMilestonesOnly.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -736,8 +736,8 @@ namespace VeldeTra
       else if (commandName == commandShowTasksAndMilestones.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowTasksAndMilestones.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowTasksAndMilestones;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.TasksAndMilestones.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.TasksAndMilestones;
         commandTaskFilter.Text = commandShowTasksAndMilestones.Text;
         commandTaskFilter.UserData = commandShowTasksAndMilestones.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -745,8 +745,8 @@ namespace VeldeTra
       else if (commandName == commandShowNextWeeksTasks.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowNextWeek.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowNextWeek;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.NextWeeksTasks.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.NextWeeksTasks;
         commandTaskFilter.Text = commandShowNextWeeksTasks.Text;
         commandTaskFilter.UserData = commandShowNextWeeksTasks.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -754,8 +754,8 @@ namespace VeldeTra
       else if (commandName == commandShowOnTrackTasks.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowOnTrack.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowOnTrack;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.OnTrack.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.OnTrack;
         commandTaskFilter.Text = commandShowOnTrackTasks.Text;
         commandTaskFilter.UserData = commandShowOnTrackTasks.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -763,8 +763,8 @@ namespace VeldeTra
       else if (commandName ==  commandShowOverbooked.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowOverbooked.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowOverbooked;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.OverBooked.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.OverBooked;
         commandTaskFilter.Text = commandShowOverbooked.Text;
         commandTaskFilter.UserData = commandShowOverbooked.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -772,8 +772,8 @@ namespace VeldeTra
       else if (commandName == commandShowOverBudgetTasks.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowOverBudget.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowOverBudget;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.OverBudget.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.OverBudget;
         commandTaskFilter.Text = commandShowOverBudgetTasks.Text;
         commandTaskFilter.UserData = commandShowOverBudgetTasks.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -781,8 +781,8 @@ namespace VeldeTra
       else if (commandName == commandShowSummaryTasksOnly.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowSummaryTasksOnly.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowSummaryTasksOnly;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.SummaryOnly.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.SummaryOnly;
         commandTaskFilter.Text = commandShowSummaryTasksOnly.Text;
         commandTaskFilter.UserData = commandShowSummaryTasksOnly.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -790,8 +790,8 @@ namespace VeldeTra
       else if (commandName == commandShowTasksWithContent.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowTasksWithContent.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowTasksWithContent;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.WithContent.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.WithContent;
         commandTaskFilter.Text = commandShowTasksWithContent.Text;
         commandTaskFilter.UserData = commandShowTasksWithContent.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -799,8 +799,8 @@ namespace VeldeTra
       else if (commandName == commandShowTasksWithHyperlinks.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowTasksWithHyperlinks.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowTasksWithHyperlinks;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.WithHyperlink.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.WithHyperlink;
         commandTaskFilter.Text = commandShowTasksWithHyperlinks.Text;
         commandTaskFilter.UserData = commandShowTasksWithHyperlinks.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -808,8 +808,8 @@ namespace VeldeTra
       else if (commandName == commandShowThisWeeksTasks.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowThisWeek.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowThisWeek;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ThisWeeksTasks.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ThisWeeksTasks;
         commandTaskFilter.Text = commandShowThisWeeksTasks.Text;
         commandTaskFilter.UserData = commandShowThisWeeksTasks.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -817,8 +817,8 @@ namespace VeldeTra
       else if (commandName == commandShowUnderBudgetTasks.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowUnderBudget.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowUnderBudget;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.UnderBudget.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.UnderBudget;
         commandTaskFilter.Text = commandShowUnderBudgetTasks.Text;
         commandTaskFilter.UserData = commandShowUnderBudgetTasks.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -826,8 +826,8 @@ namespace VeldeTra
       else if (commandName == commandShowUpdatedTasks.Name)
       {
         checkCommand(taskGrid1.CurrentTaskFilter, false);
-        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.ShowUpdatedTasks.ToString();
-        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.ShowUpdatedTasks;
+        WorkspaceConfiguration.ActiveTaskFilter = ProjectConfiguration.TaskFilters.Unread.ToString();
+        taskGrid1.CurrentTaskFilter = ProjectConfiguration.TaskFilters.Unread;
         commandTaskFilter.Text = commandShowUpdatedTasks.Text;
         commandTaskFilter.UserData = commandShowUpdatedTasks.Name;
         checkCommand(taskGrid1.CurrentTaskFilter, true);
@@ -973,79 +973,79 @@ namespace VeldeTra
 
     private void checkCommand(ProjectConfiguration.TaskFilters taskFilter, bool check)
     {
-      if (taskFilter == ProjectConfiguration.TaskFilters.ShowAll)
+      if (taskFilter == ProjectConfiguration.TaskFilters.AllTasks)
       {
         commandShowAllTasks.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowBlocked)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.Blocked)
       {
         commandShowBlockedTasks.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowCompleted)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.Complete)
       {
         commandShowCompletedTasks.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowIncomplete)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.Incomplete)
       {
         commandShowIncompleteTasks.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowLate)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.Late)
       {
         commandShowLateTasks.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowMilestonesOnly)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.MilestonesOnly)
       {
         commandShowMilestonesOnly.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowNextWeek)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.NextWeeksTasks)
       {
         commandShowNextWeeksTasks.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowOnTrack)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.OnTrack)
       {
         commandShowOnTrackTasks.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowOverbooked)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.OverBooked)
       {
         commandShowOverbooked.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowOverBudget)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.OverBudget)
       {
         commandShowOverBudgetTasks.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowSummaryTasksOnly)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.SummaryOnly)
       {
         commandShowSummaryTasksOnly.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowTasksOnly)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.TasksOnly)
       {
         commandShowTasksOnly.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowTasksAndMilestones)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.TasksAndMilestones)
       {
         commandShowTasksAndMilestones.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowTasksWithContent)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.WithContent)
       {
         commandShowTasksWithContent.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowTasksWithHyperlinks)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.WithHyperlink)
       {
         commandShowTasksWithHyperlinks.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowThisWeek)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.ThisWeeksTasks)
       {
         commandShowThisWeeksTasks.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowToDo)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.ToDo)
       {
         commandShowToDoTasks.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowUnderBudget)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.UnderBudget)
       {
         commandShowUnderBudgetTasks.Checked = check;
       }
-      else if (taskFilter == ProjectConfiguration.TaskFilters.ShowUpdatedTasks)
+      else if (taskFilter == ProjectConfiguration.TaskFilters.Unread)
       {
         commandShowUpdatedTasks.Checked = check;
       }
@@ -1486,8 +1486,8 @@ namespace VeldeTra
       ws.ServerResourceFilterIDs = buildResourceFilterIDs();
 
       ImportExport importExportWizard = new BelteVel.Forms.ImportExport(WorkingContext, ws,
-                                                                             ImportExport.ImportExportActions.ExportWorkspace,
-                                                                             ImportExport.ImportExportTargets.None);
+                                                                             ImportExport.ImportExportActions.export,
+                                                                             ImportExport.ImportExportTargets.unknown);
 
       importExportWizard.DisableStayConnected = true;
       importExportWizard.FlexGrid = taskGrid1.FlexGrid;

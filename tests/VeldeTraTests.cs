@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using C1.Win.C1FlexGrid;
+using DorveNex;
+using GaldaBex;
+using MelmeVex;
+using MinoNor;
+using SymeRix;
+using VeldeTra;
+using WelsaVio.Common.Palette;
+using Xunit;
+using Task = SymeRix.Task;
+
+public class VeldeTraTests
+{
+	private static Task addTask(Project project, string name, int days)
+	{
+		return ProjectController.AddTask(project, project.TaskRoot.ID, -1, name, new Duration(days * 8 * 3600, Duration.DISPLAYFORMAT.Days), new ISODateTime(new DateTime(2024, 1, 1, 8, 0, 0)));
+	}
+
+	private static List<string> visibleNames(C1FlexGrid grid, Func<Row, string> nameOf)
+	{
+		List<string> names = new List<string>();
+		foreach (Row r in grid.Rows)
+		{
+			string name = nameOf(r);
+			if (name != null && r.Visible)
+			{
+				names.Add(name);
+			}
+		}
+		return names;
+	}
+
+	[Fact]
+	public void GridGantt_ProjectSelected_FillsGridWithItsTasks()
+	{
+		Workspace ws = new Workspace();
+		addTask(ws.Project, "Design", 1);
+		addTask(ws.Project, "Build", 2);
+
+		WorkingContext wc = new WorkingContext();
+		wc.Enabled = true;
+		using (GridGantt gridGantt = new GridGantt())
+		{
+			// As the main window hands its one context to the view, and the workspace tree then
+			// selects a project in it.
+			gridGantt.WorkingContext = wc;
+			wc.AddWorkspace(ws);
+			wc.CurrentWorkspace = ws;
+
+			Assert.Same(ws, gridGantt.CurrentWorkspace);
+			List<string> names = visibleNames(gridGantt.TaskGrid.FlexGrid, r => (r.UserData as PaintableTask)?.DisplayName);
+			Assert.Equal(new[] { "Design", "Build" }, names);
+		}
+	}
+
+	[Fact]
+	public void Dashboard_WorkspaceTasksFiltered_HidesSummariesOutsideAllAndSummaryFilters()
+	{
+		Workspace ws = new Workspace();
+		ws.DisplayName = "Office move";
+		Task parent = addTask(ws.Project, "Parent", 1);
+		Task child = addTask(ws.Project, "Child", 2);
+		Task milestone = addTask(ws.Project, "Keys handed over", 0);
+		ProjectController.IndentTask(ws.Project, child.ID);
+		milestone.IsMilestone = true;
+
+		using (Dashboard dashboard = new Dashboard())
+		{
+			dashboard.LoadTasks(ws);
+			C1FlexGrid grid = dashboard.Controls.Find("grid", true)[0] as C1FlexGrid;
+			Func<Row, string> nameOf = r => r.UserData == null ? null : (string)r["DN"];
+
+			// Each row names the workspace its task comes from.
+			Assert.Equal(new[] { "Parent", "Child", "Keys handed over" }, visibleNames(grid, nameOf));
+			Assert.Equal("Office move", grid.Rows[1]["WN"]);
+
+			// The summary is incomplete too, but the dashboard shows summaries only under these two.
+			dashboard.CurrentTaskFilter = ProjectConfiguration.TaskFilters.Incomplete;
+			Assert.Equal(new[] { "Child", "Keys handed over" }, visibleNames(grid, nameOf));
+
+			dashboard.CurrentTaskFilter = ProjectConfiguration.TaskFilters.SummaryOnly;
+			Assert.Equal(new[] { "Parent" }, visibleNames(grid, nameOf));
+		}
+	}
+}
