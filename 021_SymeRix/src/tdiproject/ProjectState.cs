@@ -761,20 +761,38 @@ namespace tdiproject
 		}
 
 		/// <summary>
-		/// Takes the items of another project that this one lacks; true when any was taken.
+		/// Takes the items of another project that this one lacks, and the values of those the other
+		/// changed later; true when any was taken.
 		/// </summary>
 		internal bool Merge(ProjectState other)
 		{
-			bool any = false;
+			// An item both projects hold takes the other's values when the other changed it later.
+			List<BaseState> newer = other.Items.Where(i => i != other.Root && !(i is TimeTableState) && this.Find(i.ID) != null && i.ModifiedOn > this.Find(i.ID).ModifiedOn).ToList();
+			bool any = newer.Count > 0;
+			if (any)
+			{
+				using (CymeRo.RecordSet recordSet = new CymeRo.RecordSet("", this.Root.ID))
+				{
+					foreach (BaseState item in newer)
+					{
+						tdipresto.Record* pRecord = ProjectState.ToRecord(item);
+						recordSet.AddRecord(new CymeRo.Record(pRecord));
+						Module1.tdipresto_Record_Dtor(pRecord, 1u);
+					}
+					this.FromRecordSet(recordSet.GetRawPointer());
+				}
+			}
+			bool added = false;
 			foreach (BaseState item in other.Items)
 			{
 				if (item != other.Root && this.Find(item.ID) == null)
 				{
-					any = true;
+					added = true;
 				}
 			}
-			if (any)
+			if (added)
 			{
+				any = true;
 				List<BaseState> keep = other.Items;
 				other.Items = other.Items.Where(i => i == other.Root || this.Find(i.ID) == null || i is TimeTableState).ToList();
 				this.Import(other, true);
@@ -790,12 +808,21 @@ namespace tdiproject
 		internal void FromRecordSet(tdipresto.RecordSet* pRecordSet)
 		{
 			int count = Module1.tdipresto_RecordSet_GetCount(pRecordSet);
+			// The set's ID is the ID of the project whose items it holds, and of its root task.
+			string projectID = new string(Module1.tdicore_String_CStr(Module1.tdipresto_RecordBase_GetID((tdipresto.RecordBase*)pRecordSet)));
 			List<KeyValuePair<BaseState, Func<string, string>>> read = new List<KeyValuePair<BaseState, Func<string, string>>>();
+			List<Tuple<BaseState, string, DateTime>> stamps = new List<Tuple<BaseState, string, DateTime>>();
 			for (int index = 0; index < count; index++)
 			{
 				tdipresto.Record* pRecord = Module1.tdipresto_RecordSet_GetRecordByIndex(pRecordSet, index);
 				string id = new string(Module1.tdicore_String_CStr(Module1.tdipresto_RecordBase_GetID((tdipresto.RecordBase*)pRecord)));
 				Func<string, string> data = name => new string(Module1.tdicore_String_CStr(Module1.tdipresto_Record_GetData(pRecord, name)));
+				if (id == projectID && this.Find(id) == null)
+				{
+					// A project read into a new one takes the saved project's ID, on its root task.
+					this.ID = id;
+					this.Root.ID = id;
+				}
 				BaseState item = this.Find(id);
 				if (item == null)
 				{
@@ -824,6 +851,7 @@ namespace tdiproject
 				item.ServerURL = data("ServerURL");
 				item.DesktopID = data("DesktopID");
 				item.DesktopURL = data("DesktopURL");
+				stamps.Add(Tuple.Create(item, new string(Module1.tdicore_String_CStr(Module1.tdipresto_Record_GetModifiedBy(pRecord))), Module1.Of<tdicore.ISODateTimeState>(Module1.tdipresto_Record_GetModifiedOn(pRecord)).ToDateTime()));
 				read.Add(new KeyValuePair<BaseState, Func<string, string>>(item, data));
 			}
 			foreach (KeyValuePair<BaseState, Func<string, string>> pair in read)
@@ -900,6 +928,12 @@ namespace tdiproject
 				}
 			}
 			this.ComputeAll();
+			// The items keep the stamps of their records, not the time they were read.
+			foreach (Tuple<BaseState, string, DateTime> stamp in stamps)
+			{
+				stamp.Item1.ModifiedBy = stamp.Item2;
+				stamp.Item1.ModifiedOn = stamp.Item3;
+			}
 		}
 		#endregion
 
