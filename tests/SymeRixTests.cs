@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CymeRo;
 using MelmeVex;
 using SymeRix;
@@ -34,8 +35,8 @@ public class SymeRixTests
 		Task a = addTask(project, "A", 1, 0);
 		Task b = addTask(project, "B", 1, 0);
 		Task c = addTask(project, "C", 1, 0);
-		Assert.NotNull(ProjectController.AssignSuccessor(project, b.ID, a.ID, Link.SubTypes.FinishToStart, new Duration()));
-		Assert.NotNull(ProjectController.AssignSuccessor(project, c.ID, b.ID, Link.SubTypes.FinishToStart, new Duration()));
+		Assert.NotNull(ProjectController.AssignSuccessor(project, a.ID, b.ID, Link.SubTypes.FinishToStart, new Duration()));
+		Assert.NotNull(ProjectController.AssignSuccessor(project, b.ID, c.ID, Link.SubTypes.FinishToStart, new Duration()));
 		Assert.Equal(new DateTime(2024, 1, 3, 8, 0, 0), date(c.DateStart));
 
 		ProjectController.ChangeDuration(project, a, new Duration(4 * cDay, Duration.DISPLAYFORMAT.Days));
@@ -92,7 +93,7 @@ public class SymeRixTests
 		Project project = new Project();
 		Task a = addTask(project, "A", 1, 0);
 		Task b = addTask(project, "B", 1, 0);
-		ProjectController.AssignSuccessor(project, b.ID, a.ID, Link.SubTypes.FinishToStart, new Duration());
+		ProjectController.AssignSuccessor(project, a.ID, b.ID, Link.SubTypes.FinishToStart, new Duration());
 		History history = new History();
 		project.OpenTransaction("lengthen");
 		ProjectController.ChangeDuration(project, a, new Duration(3 * cDay, Duration.DISPLAYFORMAT.Days));
@@ -118,7 +119,7 @@ public class SymeRixTests
 		ProjectController.Undo(project, history);
 
 		Assert.Null(project.FindTask(a.ID));
-		Assert.Empty(project.Tasks);
+		Assert.Equal(new[] { project.TaskRoot.ID }, project.Tasks.Select(t => t.ID));
 		Assert.Equal(0, project.TaskRoot.ChildrenCount);
 	}
 
@@ -128,9 +129,9 @@ public class SymeRixTests
 		Project project = new Project();
 		Task a = addTask(project, "A", 1, 0);
 		Task b = addTask(project, "B", 1, 0);
-		Link link = ProjectController.AssignSuccessor(project, b.ID, a.ID, Link.SubTypes.FinishToStart, new Duration());
+		Link link = ProjectController.AssignSuccessor(project, a.ID, b.ID, Link.SubTypes.FinishToStart, new Duration());
 
-		Assert.Null(ProjectController.AssignSuccessor(project, a.ID, b.ID, Link.SubTypes.FinishToStart, new Duration()));
+		Assert.Null(ProjectController.AssignSuccessor(project, b.ID, a.ID, Link.SubTypes.FinishToStart, new Duration()));
 		Assert.False(ProjectController.Remove(project, "no such item"));
 		Assert.True(ProjectController.Remove(project, link.ID));
 
@@ -148,19 +149,39 @@ public class SymeRixTests
 		Task next = addTask(project, "N", 1, 0);
 		ProjectController.IndentTask(project, child.ID);
 		ProjectController.IndentTask(project, next.ID);
-		ProjectController.AssignSuccessor(project, next.ID, child.ID, Link.SubTypes.FinishToStart, new Duration());
+		ProjectController.AssignSuccessor(project, child.ID, next.ID, Link.SubTypes.FinishToStart, new Duration());
 		RecordSet copy = parent.ToRecordSet(Project.SchemaID, "clipboard");
 
 		ProjectController.AddRecordSet(project, "", -1, copy);
 
 		List<Task> tasks = project.Tasks;
-		Assert.Equal(6, tasks.Count);
-		Task parentCopy = tasks[3];
+		Assert.Equal(7, tasks.Count);
+		Task parentCopy = tasks[4];
 		Assert.Equal("P", parentCopy.DisplayName);
 		Assert.NotEqual(parent.ID, parentCopy.ID);
-		Assert.Equal(parentCopy.ID, tasks[5].ParentID);
-		Assert.True(tasks[5].HasPredecessors);
+		Assert.Equal(parentCopy.ID, tasks[6].ParentID);
+		Assert.True(tasks[6].HasPredecessors);
 		Assert.Equal(date(next.DateFinish), date(parentCopy.DateFinish));
+	}
+
+	[Fact]
+	public void DurationPercentComplete_OneCompletesTask_SummaryRollsUpTheFractions()
+	{
+		Project project = new Project();
+		Task parent = addTask(project, "P", 1, 0);
+		Task first = addTask(project, "C1", 1, 0);
+		Task second = addTask(project, "C2", 3, 0);
+		ProjectController.IndentTask(project, first.ID);
+		ProjectController.IndentTask(project, second.ID);
+
+		ProjectController.ChangeDurationPercentComplete(project, first, 1.0);
+		ProjectController.ChangeDurationPercentComplete(project, second, 0.5);
+
+		Assert.True(first.IsCompleted);
+		Assert.False(second.IsCompleted);
+		Assert.Equal(12 * 3600, second.DurationActual.InSeconds);
+		Assert.Equal(0.625, parent.DurationPercentComplete, 6);
+		Assert.False(parent.IsCompleted);
 	}
 
 	[Fact]
@@ -202,5 +223,34 @@ public class SymeRixTests
 		Assert.True(b.IsOverbooked);
 		Assert.False(later.IsOverbooked);
 		Assert.True(r1.Overbooked);
+	}
+
+	[Fact]
+	public void ProjectServerFields_SavedAndReopened_KeptApartFromRootTask()
+	{
+		Project project = new Project();
+		project.ServerType = IxlaRen.ServerTypes.Basecamp;
+		project.ServerID = "p-42";
+		project.ServerScopeID = "scope";
+		project.ServerURL = "http://127.0.0.1/p/42";
+		project.DesktopType = IxlaRen.DesktopTypes.MindManager2;
+		project.DesktopID = "plan.mmap";
+		project.ReportType = IxlaRen.ReportTypes.Bamboo;
+		project.ReportURL = "http://127.0.0.1/r";
+		project.TaskRoot.DesktopID = "topic";
+
+		Project reopened = new Project();
+		reopened.FromRecordSet(new RecordSet(project.ToRecordSet().ToString()));
+
+		Assert.Equal(project.ID, reopened.ID);
+		Assert.Equal(IxlaRen.ServerTypes.Basecamp, reopened.ServerType);
+		Assert.Equal("p-42", reopened.ServerID);
+		Assert.Equal("scope", reopened.ServerScopeID);
+		Assert.Equal("http://127.0.0.1/p/42", reopened.ServerURL);
+		Assert.Equal(IxlaRen.DesktopTypes.MindManager2, reopened.DesktopType);
+		Assert.Equal("plan.mmap", reopened.DesktopID);
+		Assert.Equal(IxlaRen.ReportTypes.Bamboo, reopened.ReportType);
+		Assert.Equal("http://127.0.0.1/r", reopened.ReportURL);
+		Assert.Equal("topic", reopened.TaskRoot.DesktopID);
 	}
 }

@@ -149,7 +149,7 @@ namespace SymeRix
 		}
 
 		/// <summary>
-		/// The tasks below the root, in outline order.
+		/// The root task and the tasks below it, in outline order.
 		/// </summary>
 		public unsafe List<Task> Tasks
 		{
@@ -158,10 +158,7 @@ namespace SymeRix
 				List<Task> tasks = new List<Task>();
 				foreach (tdiproject.TaskState task in state.Outline())
 				{
-					if (task != state.Root)
-					{
-						tasks.Add(new Task((tdiproject.Task*)task.Self));
-					}
+					tasks.Add(new Task((tdiproject.Task*)task.Self));
 				}
 				return tasks;
 			}
@@ -202,9 +199,22 @@ namespace SymeRix
 			get { return toTable(state.CreatedIDs); }
 		}
 
+		/// <summary>
+		/// The IDs of the items removed, each to the server ID the item had (as IModel's other
+		/// models keep them), so a connection can remove them on the server too.
+		/// </summary>
 		public virtual Hashtable RemovedIDs
 		{
-			get { return toTable(state.RemovedIDs); }
+			get
+			{
+				Hashtable table = new Hashtable();
+				foreach (string id in state.RemovedIDs)
+				{
+					tdiproject.BaseState item = state.All.LastOrDefault(i => i.ID == id);
+					table[id] = (item == null) ? "" : item.ServerID;
+				}
+				return table;
+			}
 		}
 
 		private static Hashtable toTable(List<string> ids)

@@ -19,7 +19,7 @@ namespace SymeRix {
             }
 
         /// <summary>
-        /// The share of the duration done, the change made by the given user; 100 completes the
+        /// The share of the duration done, the change made by the given user; 1 completes the
         /// task in that user's name, less reopens it.
         /// </summary>
         unsafe public void ChangeDurationPercentComplete (
@@ -565,7 +565,7 @@ namespace SymeRix {
                 List<Task> tasks                                    = new List<Task> ();
 
                 foreach (tdiproject.LinkState link in state.Project.Predecessors (state)) {
-                    tasks.Add (new Task ((tdiproject.Task*) link.Source.Self));
+                    tasks.Add (new Task ((tdiproject.Task*) link.Sink.Self));
                     }
 
                 return tasks;
@@ -580,7 +580,7 @@ namespace SymeRix {
                 List<Task> tasks                                    = new List<Task> ();
 
                 foreach (tdiproject.LinkState link in state.Project.Successors (state)) {
-                    tasks.Add (new Task ((tdiproject.Task*) link.Sink.Self));
+                    tasks.Add (new Task ((tdiproject.Task*) link.Source.Self));
                     }
 
                 return tasks;
