@@ -51,7 +51,8 @@ public class VeldeTraTests
 
 			Assert.Same(ws, gridGantt.CurrentWorkspace);
 			List<string> names = visibleNames(gridGantt.TaskGrid.FlexGrid, r => (r.UserData as PaintableTask)?.DisplayName);
-			Assert.Equal(new[] { "Design", "Build" }, names);
+			// The project's root task heads its tasks.
+			Assert.Equal(new[] { ws.Project.TaskRoot.DisplayName, "Design", "Build" }, names);
 		}
 	}
 
@@ -72,16 +73,19 @@ public class VeldeTraTests
 			C1FlexGrid grid = dashboard.Controls.Find("grid", true)[0] as C1FlexGrid;
 			Func<Row, string> nameOf = r => r.UserData == null ? null : (string)r["DN"];
 
-			// Each row names the workspace its task comes from.
-			Assert.Equal(new[] { "Parent", "Child", "Keys handed over" }, visibleNames(grid, nameOf));
-			Assert.Equal("Office move", grid.Rows[1]["WN"]);
+			// The root task, named after the project, heads the rows; each row names the workspace
+			// its task comes from.
+			string root = ws.Project.TaskRoot.DisplayName;
+			Assert.Equal(new[] { root, "Parent", "Child", "Keys handed over" }, visibleNames(grid, nameOf));
+			Assert.Equal("Office move", grid.Rows[2]["WN"]);
 
-			// The summary is incomplete too, but the dashboard shows summaries only under these two.
+			// The summaries are incomplete too, but the dashboard shows summaries only under the
+			// all-tasks and summary filters.
 			dashboard.CurrentTaskFilter = ProjectConfiguration.TaskFilters.Incomplete;
 			Assert.Equal(new[] { "Child", "Keys handed over" }, visibleNames(grid, nameOf));
 
 			dashboard.CurrentTaskFilter = ProjectConfiguration.TaskFilters.SummaryOnly;
-			Assert.Equal(new[] { "Parent" }, visibleNames(grid, nameOf));
+			Assert.Equal(new[] { root, "Parent" }, visibleNames(grid, nameOf));
 		}
 	}
 }
