@@ -253,4 +253,54 @@ public class SymeRixTests
 		Assert.Equal("http://127.0.0.1/r", reopened.ReportURL);
 		Assert.Equal("topic", reopened.TaskRoot.DesktopID);
 	}
+
+	[Fact]
+	public void SavedWorkspace_ReopenedUnderDecimalComma_KeepsProgressActualsAssignmentLagAndTimeSheet()
+	{
+		System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+		System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		try
+		{
+			Project project = new Project();
+			Task done = addTask(project, "D", 1, 0);
+			Task task = addTask(project, "T", 4, 0);
+			Resource resource = ProjectController.AddResource(project, project.TimeTable.ID, "ann", "ann@example.com", "Ann", "A", Resource.ROLES.Member);
+			Link assignment = ProjectController.AssignResource(project, task, resource, 12.5, 0.75);
+			Link link = ProjectController.AssignSuccessor(project, done.ID, task.ID, Link.SubTypes.FinishToStart, new Duration(2 * 3600, Duration.DISPLAYFORMAT.Hours));
+			TimeSheet sheet = ProjectController.AddTimeSheet(project, resource, task);
+			ProjectController.UpdateTimesheetHours(project, sheet, new Duration(6 * 3600, Duration.DISPLAYFORMAT.Hours));
+			done.CompletedOn = monday(0);
+			done.CompletedBy = "ann";
+			ProjectController.ChangeDurationPercentComplete(project, task, 0.35);
+			task.DateStartActual = monday(2);
+			task.DurationEstimate = new Duration(5 * cDay, Duration.DISPLAYFORMAT.Days);
+			task.WorkActual = new Duration(3 * 3600, Duration.DISPLAYFORMAT.Hours);
+			task.CostActual = 12.25;
+			task.CostEstimate = 99.5;
+
+			Project reopened = new Project();
+			reopened.FromRecordSet(new RecordSet(project.ToRecordSet().ToString()));
+
+			Task t = reopened.FindTask(task.ID);
+			Assert.Equal(0.35, t.DurationPercentComplete, 6);
+			Assert.Equal(task.DurationActual.InSeconds, t.DurationActual.InSeconds);
+			Assert.Equal(new DateTime(2024, 1, 3, 8, 0, 0), date(t.DateStartActual));
+			Assert.Equal(5 * cDay, t.DurationEstimate.InSeconds);
+			Assert.Equal(3 * 3600, t.WorkActual.InSeconds);
+			Assert.Equal(12.25, t.CostActual, 6);
+			Assert.Equal(99.5, t.CostEstimate, 6);
+			Task d = reopened.FindTask(done.ID);
+			Assert.True(d.IsCompleted);
+			Assert.Equal("ann", d.CompletedBy);
+			Assert.Equal(new DateTime(2024, 1, 1, 8, 0, 0), date(d.DateFinishActual));
+			Assert.Equal(0.75, reopened.FindLink(assignment.ID).Units, 6);
+			Assert.Equal(12.5, reopened.FindLink(assignment.ID).HourlyRate, 6);
+			Assert.Equal(2 * 3600, reopened.FindLink(link.ID).Lag.InSeconds);
+			Assert.Equal(6 * 3600, reopened.FindTimeSheetsForResource(reopened.FindResource(resource.ID))[0].Hours.InSeconds);
+		}
+		finally
+		{
+			System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+		}
+	}
 }

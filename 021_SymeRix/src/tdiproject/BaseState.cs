@@ -202,11 +202,12 @@ namespace tdiproject
 		}
 
 		/// <summary>
-		/// The item's fields by name, as text: the columns of its record.
+		/// The item's fields by name: the columns of its record. A number is an int or a double,
+		/// a date ISO text, the rest text.
 		/// </summary>
-		internal virtual Dictionary<string, string> Columns()
+		internal virtual Dictionary<string, object> Columns()
 		{
-			Dictionary<string, string> columns = new Dictionary<string, string>();
+			Dictionary<string, object> columns = new Dictionary<string, object>();
 			columns["Type"] = this.Type.ToString();
 			columns["DisplayName"] = this.DisplayName;
 			columns["Notes"] = this.Notes;

@@ -75,16 +75,25 @@ namespace tdiproject
 			get { return this.Connected && !this.IsRemoved && this.Source != null && this.Sink != null && !this.Source.IsRemoved && !this.Sink.IsRemoved; }
 		}
 
-		internal override Dictionary<string, string> Columns()
+		internal override Dictionary<string, object> Columns()
 		{
-			Dictionary<string, string> columns = base.Columns();
+			Dictionary<string, object> columns = base.Columns();
 			columns["LinkType"] = this.LinkType.ToString();
 			columns["SubType"] = this.SubType.ToString();
 			columns["SourceID"] = (this.Source == null) ? "" : this.Source.ID;
 			columns["SinkID"] = (this.Sink == null) ? "" : this.Sink.ID;
-			columns["Lag"] = this.Lag.ToString();
-			columns["Units"] = this.Units.ToString("R");
-			columns["HourlyRate"] = this.HourlyRate.ToString("R");
+			columns["Lag"] = this.Lag;
+			columns["Units"] = this.Units;
+			columns["HourlyRate"] = this.HourlyRate;
+			columns["LevelOfEffort"] = this.LevelOfEffort;
+			columns["WorkEstimate"] = this.WorkEstimate;
+			columns["WorkActual"] = this.WorkActual;
+			for (int i = 0; i < this.Costs.Length; i++)
+			{
+				columns["Cost" + i] = this.Costs[i];
+				columns["CostEstimate" + i] = this.CostsEstimate[i];
+				columns["CostActual" + i] = this.CostsActual[i];
+			}
 			return columns;
 		}
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace tdiproject
@@ -881,6 +882,12 @@ namespace tdiproject
 					case "TASK_TIMETABLE":
 						item = new TimeTableState(this);
 						break;
+					case "TASK_TIMESHEET":
+						item = new TimeSheetState(this);
+						break;
+					case "TASK_MEETING":
+						item = new MeetingState(this);
+						break;
 					default:
 						continue;
 					}
@@ -902,21 +909,39 @@ namespace tdiproject
 			foreach (KeyValuePair<BaseState, Func<string, string>> pair in read)
 			{
 				Func<string, string> data = pair.Value;
+				// Numbers and dates as ToRecord writes them, whatever the culture; a field whose
+				// column is missing keeps its value.
+				Func<string, double, double> number = (name, value) => double.TryParse(data(name), NumberStyles.Float, CultureInfo.InvariantCulture, out double read) ? read : value;
+				Func<string, int, int> whole = (name, value) => int.TryParse(data(name), NumberStyles.Integer, CultureInfo.InvariantCulture, out int read) ? read : value;
+				Func<string, DateTime, DateTime> date = (name, value) => DateTime.TryParse(data(name), CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime read) ? read : value;
 				TaskState task = pair.Key as TaskState;
 				if (task != null && task != this.Root)
 				{
-					DateTime start;
-					int number;
 					task.TimeTableID = data("TimeTableID");
 					task.Milestone = data("Milestone") == bool.TrueString;
-					if (DateTime.TryParse(data("DateStart"), out start))
+					task.Start = date("DateStart", task.Start);
+					task.Duration = whole("Duration", task.Duration);
+					if (Enum.TryParse(data("DurationFormat"), out tdicore.Duration.FORMATS format))
 					{
-						task.Start = start;
+						task.DurationFormat = format;
 					}
-					if (int.TryParse(data("Duration"), out number))
-					{
-						task.Duration = number;
-					}
+					task.DurationEstimate = whole("DurationEstimate", task.DurationEstimate);
+					task.DurationActual = whole("DurationActual", task.DurationActual);
+					task.DurationRemaining = whole("DurationRemaining", task.DurationRemaining);
+					task.Work = whole("Work", task.Work);
+					task.WorkEstimate = whole("WorkEstimate", task.WorkEstimate);
+					task.WorkActual = whole("WorkActual", task.WorkActual);
+					task.MyWorkEstimate = whole("MyWorkEstimate", task.MyWorkEstimate);
+					task.MyWorkActual = whole("MyWorkActual", task.MyWorkActual);
+					task.DateStartEstimate = date("DateStartEstimate", task.DateStartEstimate);
+					task.DateFinishEstimate = date("DateFinishEstimate", task.DateFinishEstimate);
+					task.DateStartActual = date("DateStartActual", task.DateStartActual);
+					task.DateFinishActual = date("DateFinishActual", task.DateFinishActual);
+					task.CompletedOn = date("CompletedOn", task.CompletedOn);
+					task.CompletedBy = data("CompletedBy");
+					task.Priority = whole("Priority", task.Priority);
+					task.DurationPercentComplete = number("DurationPercentComplete", task.DurationPercentComplete);
+					task.WorkPercentComplete = number("WorkPercentComplete", task.WorkPercentComplete);
 					task.WBS = data("WBS");
 					for (int i = 1; i < task.Texts.Length; i++)
 					{
@@ -924,29 +949,44 @@ namespace tdiproject
 					}
 					for (int i = 1; i < task.Dates.Length; i++)
 					{
-						task.Dates[i] = DateTime.TryParse(data("Date" + i), out start) ? start : DateTime.MinValue;
+						task.Dates[i] = date("Date" + i, DateTime.MinValue);
 					}
-					int.TryParse(data("Ordinal"), out number);
-					this.Move(task, (this.Find(data("ParentID")) as TaskState) ?? this.Root, number);
+					for (int i = 1; i < task.Numbers.Length; i++)
+					{
+						task.Numbers[i] = number("Number" + i, task.Numbers[i]);
+						task.Flags[i] = data("Flag" + i) == bool.TrueString;
+					}
+					for (int i = 0; i < task.Costs.Length; i++)
+					{
+						task.Costs[i] = number("Cost" + i, task.Costs[i]);
+						task.CostsEstimate[i] = number("CostEstimate" + i, task.CostsEstimate[i]);
+						task.CostsActual[i] = number("CostActual" + i, task.CostsActual[i]);
+					}
+					this.Move(task, (this.Find(data("ParentID")) as TaskState) ?? this.Root, whole("Ordinal", 0));
 				}
 				ResourceState resource = pair.Key as ResourceState;
 				if (resource != null)
 				{
-					double rate;
 					resource.Email = data("Email");
-					resource.TimeTableID = data("TimeTableID");
-					if (double.TryParse(data("HourlyRate"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out rate))
+					resource.Initials = data("Initials");
+					if (Enum.TryParse(data("Role"), out Resource.RESOURCETYPES role))
 					{
-						resource.HourlyRate = rate;
+						resource.Role = role;
 					}
+					resource.TimeTableID = data("TimeTableID");
+					resource.HourlyRate = number("HourlyRate", resource.HourlyRate);
+					resource.LevelOfEffort = number("LevelOfEffort", resource.LevelOfEffort);
+					resource.AutoNotify = data("AutoNotify") == bool.TrueString;
+					resource.WorkReported = whole("WorkReported", resource.WorkReported);
+					resource.PublishedOn = date("PublishedOn", resource.PublishedOn);
+					resource.SubscribedOn = date("SubscribedOn", resource.SubscribedOn);
+					resource.SynchronizedOn = date("SynchronizedOn", resource.SynchronizedOn);
 				}
 				LinkState link = pair.Key as LinkState;
 				if (link != null)
 				{
 					Link.LINKTYPES type;
 					Link.LINKSUBTYPES subType;
-					double units;
-					int lag;
 					link.Source = this.Find(data("SourceID"));
 					link.Sink = this.Find(data("SinkID"));
 					link.Connected = link.Source != null && link.Sink != null;
@@ -958,18 +998,54 @@ namespace tdiproject
 					{
 						link.SubType = subType;
 					}
-					if (int.TryParse(data("Lag"), out lag))
+					link.Lag = whole("Lag", link.Lag);
+					link.Units = number("Units", link.Units);
+					link.HourlyRate = number("HourlyRate", link.HourlyRate);
+					link.LevelOfEffort = number("LevelOfEffort", link.LevelOfEffort);
+					link.WorkEstimate = whole("WorkEstimate", link.WorkEstimate);
+					link.WorkActual = whole("WorkActual", link.WorkActual);
+					for (int i = 0; i < link.Costs.Length; i++)
 					{
-						link.Lag = lag;
+						link.Costs[i] = number("Cost" + i, link.Costs[i]);
+						link.CostsEstimate[i] = number("CostEstimate" + i, link.CostsEstimate[i]);
+						link.CostsActual[i] = number("CostActual" + i, link.CostsActual[i]);
 					}
-					if (double.TryParse(data("Units"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out units))
+				}
+				TimeSheetState sheet = pair.Key as TimeSheetState;
+				if (sheet != null)
+				{
+					sheet.Resource = this.Find(data("ResourceID"));
+					sheet.Task = this.Find(data("TaskID"));
+					sheet.ActivityID = data("ActivityID");
+					sheet.ReportedBy = data("ReportedBy");
+					sheet.ReporterNotes = data("ReporterNotes");
+					sheet.EditedBy = data("EditedBy");
+					sheet.EditorNotes = data("EditorNotes");
+					sheet.Approved = data("Approved") == bool.TrueString;
+					sheet.ApprovedBy = data("ApprovedBy");
+					sheet.ApproverNotes = data("ApproverNotes");
+					sheet.Start = date("DateStart", sheet.Start);
+					sheet.Finish = date("DateFinish", sheet.Finish);
+					sheet.ReportedOn = date("ReportedOn", sheet.ReportedOn);
+					sheet.EditedOn = date("EditedOn", sheet.EditedOn);
+					sheet.Hours = whole("Hours", sheet.Hours);
+					for (int i = 0; i < sheet.CostsActual.Length; i++)
 					{
-						link.Units = units;
+						sheet.CostsActual[i] = number("CostActual" + i, sheet.CostsActual[i]);
 					}
-					if (double.TryParse(data("HourlyRate"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out units))
+				}
+				TimeTableState table = pair.Key as TimeTableState;
+				if (table != null)
+				{
+					for (int day = 0; day < data("WorkingDays").Length && day < table.WorkingDays.Length; day++)
 					{
-						link.HourlyRate = units;
+						table.WorkingDays[day] = data("WorkingDays")[day] == '1';
 					}
+					table.Shift1Start = whole("Shift1Start", table.Shift1Start);
+					table.Shift1Finish = whole("Shift1Finish", table.Shift1Finish);
+					table.Shift2Start = whole("Shift2Start", table.Shift2Start);
+					table.Shift2Finish = whole("Shift2Finish", table.Shift2Finish);
+					table.ExceptionDates = data("ExceptionDates").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(d => DateTime.Parse(d, CultureInfo.InvariantCulture)).ToList();
 				}
 			}
 			this.ComputeAll();
@@ -1152,7 +1228,7 @@ namespace tdiproject
 			tdipresto.Record* pRecord = Module1.tdipresto_Record_Ctor(item.ID);
 			using (MelmeVex.ISODateTime modifiedOn = new MelmeVex.ISODateTime(item.ModifiedOn))
 			{
-				Dictionary<string, string> columns = item.Columns();
+				Dictionary<string, object> columns = item.Columns();
 				if (item.Project != null && item == item.Project.Root)
 				{
 					foreach (KeyValuePair<string, string> column in item.Project.Columns())
@@ -1160,9 +1236,21 @@ namespace tdiproject
 						columns[column.Key] = column.Value;
 					}
 				}
-				foreach (KeyValuePair<string, string> column in columns)
+				foreach (KeyValuePair<string, object> column in columns)
 				{
-					Module1.tdipresto_Record_ModifyData(pRecord, item.ModifiedBy, (tdicore.ISODateTime*)modifiedOn.GetRawPointer(), column.Key, column.Value, false);
+					// Numbers go through the record's own number forms, which write them culture-free.
+					if (column.Value is double)
+					{
+						Module1.tdipresto_Record_ModifyData(pRecord, item.ModifiedBy, (tdicore.ISODateTime*)modifiedOn.GetRawPointer(), column.Key, (double)column.Value);
+					}
+					else if (column.Value is int)
+					{
+						Module1.tdipresto_Record_ModifyData(pRecord, item.ModifiedBy, (tdicore.ISODateTime*)modifiedOn.GetRawPointer(), column.Key, (int)column.Value);
+					}
+					else
+					{
+						Module1.tdipresto_Record_ModifyData(pRecord, item.ModifiedBy, (tdicore.ISODateTime*)modifiedOn.GetRawPointer(), column.Key, (string)column.Value, false);
+					}
 				}
 			}
 			return pRecord;

@@ -37,14 +37,20 @@ namespace tdiproject
 		{
 		}
 
-		internal override Dictionary<string, string> Columns()
+		internal override Dictionary<string, object> Columns()
 		{
-			Dictionary<string, string> columns = base.Columns();
+			Dictionary<string, object> columns = base.Columns();
 			columns["Email"] = this.Email;
+			columns["Initials"] = this.Initials;
 			columns["Role"] = this.Role.ToString();
-			columns["HourlyRate"] = this.HourlyRate.ToString("R");
-			columns["LevelOfEffort"] = this.LevelOfEffort.ToString("R");
+			columns["HourlyRate"] = this.HourlyRate;
+			columns["LevelOfEffort"] = this.LevelOfEffort;
 			columns["TimeTableID"] = this.TimeTableID;
+			columns["AutoNotify"] = this.AutoNotify.ToString();
+			columns["WorkReported"] = this.WorkReported;
+			columns["PublishedOn"] = this.PublishedOn.ToString("s");
+			columns["SubscribedOn"] = this.SubscribedOn.ToString("s");
+			columns["SynchronizedOn"] = this.SynchronizedOn.ToString("s");
 			return columns;
 		}
 	}

@@ -238,18 +238,34 @@ namespace tdiproject
 			this.Start = (this.Duration <= 0) ? this.Finish : table.NextWorking(table.AddWorking(this.Finish, -this.Duration));
 		}
 
-		internal override Dictionary<string, string> Columns()
+		internal override Dictionary<string, object> Columns()
 		{
-			Dictionary<string, string> columns = base.Columns();
+			Dictionary<string, object> columns = base.Columns();
 			columns["ParentID"] = (this.Parent == null) ? "" : this.Parent.ID;
-			columns["Ordinal"] = this.Ordinal.ToString();
+			columns["Ordinal"] = this.Ordinal;
 			columns["DateStart"] = this.Start.ToString("s");
 			columns["DateFinish"] = this.Finish.ToString("s");
-			columns["Duration"] = this.Duration.ToString();
-			columns["Work"] = this.Work.ToString();
+			columns["Duration"] = this.Duration;
+			columns["DurationFormat"] = this.DurationFormat.ToString();
+			columns["DurationEstimate"] = this.DurationEstimate;
+			columns["DurationActual"] = this.DurationActual;
+			columns["DurationRemaining"] = this.DurationRemaining;
+			columns["Work"] = this.Work;
+			columns["WorkEstimate"] = this.WorkEstimate;
+			columns["WorkActual"] = this.WorkActual;
+			columns["MyWorkEstimate"] = this.MyWorkEstimate;
+			columns["MyWorkActual"] = this.MyWorkActual;
+			columns["DateStartEstimate"] = this.DateStartEstimate.ToString("s");
+			columns["DateFinishEstimate"] = this.DateFinishEstimate.ToString("s");
+			columns["DateStartActual"] = this.DateStartActual.ToString("s");
+			columns["DateFinishActual"] = this.DateFinishActual.ToString("s");
+			columns["CompletedOn"] = this.CompletedOn.ToString("s");
+			columns["CompletedBy"] = this.CompletedBy;
+			columns["Priority"] = this.Priority;
 			columns["TimeTableID"] = this.TimeTableID;
 			columns["Milestone"] = this.Milestone.ToString();
-			columns["DurationPercentComplete"] = this.DurationPercentComplete.ToString("R");
+			columns["DurationPercentComplete"] = this.DurationPercentComplete;
+			columns["WorkPercentComplete"] = this.WorkPercentComplete;
 			columns["WBS"] = this.WBS;
 			for (int i = 1; i < this.Texts.Length; i++)
 			{
@@ -258,6 +274,17 @@ namespace tdiproject
 			for (int i = 1; i < this.Dates.Length; i++)
 			{
 				columns["Date" + i] = (this.Dates[i] == DateTime.MinValue) ? "" : this.Dates[i].ToString("s");
+			}
+			for (int i = 1; i < this.Numbers.Length; i++)
+			{
+				columns["Number" + i] = this.Numbers[i];
+				columns["Flag" + i] = this.Flags[i].ToString();
+			}
+			for (int i = 0; i < this.Costs.Length; i++)
+			{
+				columns["Cost" + i] = this.Costs[i];
+				columns["CostEstimate" + i] = this.CostsEstimate[i];
+				columns["CostActual" + i] = this.CostsActual[i];
 			}
 			return columns;
 		}

@@ -81,6 +81,31 @@ namespace tdiproject
 		{
 		}
 
+		internal override System.Collections.Generic.Dictionary<string, object> Columns()
+		{
+			System.Collections.Generic.Dictionary<string, object> columns = base.Columns();
+			columns["ResourceID"] = (this.Resource == null) ? "" : this.Resource.ID;
+			columns["TaskID"] = (this.Task == null) ? "" : this.Task.ID;
+			columns["ActivityID"] = this.ActivityID;
+			columns["ReportedBy"] = this.ReportedBy;
+			columns["ReporterNotes"] = this.ReporterNotes;
+			columns["EditedBy"] = this.EditedBy;
+			columns["EditorNotes"] = this.EditorNotes;
+			columns["Approved"] = this.Approved.ToString();
+			columns["ApprovedBy"] = this.ApprovedBy;
+			columns["ApproverNotes"] = this.ApproverNotes;
+			columns["DateStart"] = this.Start.ToString("s");
+			columns["DateFinish"] = this.Finish.ToString("s");
+			columns["ReportedOn"] = this.ReportedOn.ToString("s");
+			columns["EditedOn"] = this.EditedOn.ToString("s");
+			columns["Hours"] = this.Hours;
+			for (int i = 0; i < this.CostsActual.Length; i++)
+			{
+				columns["CostActual" + i] = this.CostsActual[i];
+			}
+			return columns;
+		}
+
 		internal override BaseState Snapshot()
 		{
 			TimeSheetState copy = (TimeSheetState)base.Snapshot();

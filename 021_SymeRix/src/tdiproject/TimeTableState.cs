@@ -38,6 +38,18 @@ namespace tdiproject
 			return copy;
 		}
 
+		internal override Dictionary<string, object> Columns()
+		{
+			Dictionary<string, object> columns = base.Columns();
+			columns["WorkingDays"] = string.Concat(Array.ConvertAll(this.WorkingDays, d => d ? "1" : "0"));
+			columns["Shift1Start"] = this.Shift1Start;
+			columns["Shift1Finish"] = this.Shift1Finish;
+			columns["Shift2Start"] = this.Shift2Start;
+			columns["Shift2Finish"] = this.Shift2Finish;
+			columns["ExceptionDates"] = string.Join(" ", this.ExceptionDates.ConvertAll(d => d.ToString("s")));
+			return columns;
+		}
+
 		/// <summary>
 		/// The working seconds of one working day.
 		/// </summary>
