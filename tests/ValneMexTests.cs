@@ -108,6 +108,7 @@ public class ValneMexTests
 	{
 		Workspace ws = plan();
 		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".mmap");
+		Mindjet.MindManager.Interop.ApplicationClass.TrialExpired = false;
 		try
 		{
 			Assert.True(new ValneMex.MindManager.Integrator(ws).Export(file));
@@ -122,6 +123,7 @@ public class ValneMexTests
 		}
 		finally
 		{
+			Mindjet.MindManager.Interop.ApplicationClass.TrialExpired = true;
 			File.Delete(file);
 		}
 	}

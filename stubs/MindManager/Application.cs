@@ -70,9 +70,15 @@ namespace Mindjet.MindManager.Interop
 			return new Documents(this, visibleOnly);
 		}
 
+		/// <summary>
+		/// The host's trial state. The stand-in is a host whose trial has run out, so the
+		/// integrators' check stops them; only a test's own call sets it otherwise.
+		/// </summary>
+		public static bool TrialExpired = true;
+
 		public bool GetTrialExpired()
 		{
-			return false;
+			return TrialExpired;
 		}
 	}
 
