@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CymeRo;
 using MelmeVex;
 using SymeRix;
@@ -118,7 +119,7 @@ public class SymeRixTests
 		ProjectController.Undo(project, history);
 
 		Assert.Null(project.FindTask(a.ID));
-		Assert.Empty(project.Tasks);
+		Assert.Equal(new[] { project.TaskRoot.ID }, project.Tasks.Select(t => t.ID));
 		Assert.Equal(0, project.TaskRoot.ChildrenCount);
 	}
 
@@ -154,13 +155,33 @@ public class SymeRixTests
 		ProjectController.AddRecordSet(project, "", -1, copy);
 
 		List<Task> tasks = project.Tasks;
-		Assert.Equal(6, tasks.Count);
-		Task parentCopy = tasks[3];
+		Assert.Equal(7, tasks.Count);
+		Task parentCopy = tasks[4];
 		Assert.Equal("P", parentCopy.DisplayName);
 		Assert.NotEqual(parent.ID, parentCopy.ID);
-		Assert.Equal(parentCopy.ID, tasks[5].ParentID);
-		Assert.True(tasks[5].HasPredecessors);
+		Assert.Equal(parentCopy.ID, tasks[6].ParentID);
+		Assert.True(tasks[6].HasPredecessors);
 		Assert.Equal(date(next.DateFinish), date(parentCopy.DateFinish));
+	}
+
+	[Fact]
+	public void DurationPercentComplete_OneCompletesTask_SummaryRollsUpTheFractions()
+	{
+		Project project = new Project();
+		Task parent = addTask(project, "P", 1, 0);
+		Task first = addTask(project, "C1", 1, 0);
+		Task second = addTask(project, "C2", 3, 0);
+		ProjectController.IndentTask(project, first.ID);
+		ProjectController.IndentTask(project, second.ID);
+
+		ProjectController.ChangeDurationPercentComplete(project, first, 1.0);
+		ProjectController.ChangeDurationPercentComplete(project, second, 0.5);
+
+		Assert.True(first.IsCompleted);
+		Assert.False(second.IsCompleted);
+		Assert.Equal(12 * 3600, second.DurationActual.InSeconds);
+		Assert.Equal(0.625, parent.DurationPercentComplete, 6);
+		Assert.False(parent.IsCompleted);
 	}
 
 	[Fact]
@@ -231,5 +252,55 @@ public class SymeRixTests
 		Assert.Equal(IxlaRen.ReportTypes.Bamboo, reopened.ReportType);
 		Assert.Equal("http://127.0.0.1/r", reopened.ReportURL);
 		Assert.Equal("topic", reopened.TaskRoot.DesktopID);
+	}
+
+	[Fact]
+	public void SavedWorkspace_ReopenedUnderDecimalComma_KeepsProgressActualsAssignmentLagAndTimeSheet()
+	{
+		System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+		System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		try
+		{
+			Project project = new Project();
+			Task done = addTask(project, "D", 1, 0);
+			Task task = addTask(project, "T", 4, 0);
+			Resource resource = ProjectController.AddResource(project, project.TimeTable.ID, "ann", "ann@example.com", "Ann", "A", Resource.ROLES.Member);
+			Link assignment = ProjectController.AssignResource(project, task, resource, 12.5, 0.75);
+			Link link = ProjectController.AssignSuccessor(project, done.ID, task.ID, Link.SubTypes.FinishToStart, new Duration(2 * 3600, Duration.DISPLAYFORMAT.Hours));
+			TimeSheet sheet = ProjectController.AddTimeSheet(project, resource, task);
+			ProjectController.UpdateTimesheetHours(project, sheet, new Duration(6 * 3600, Duration.DISPLAYFORMAT.Hours));
+			done.CompletedOn = monday(0);
+			done.CompletedBy = "ann";
+			ProjectController.ChangeDurationPercentComplete(project, task, 0.35);
+			task.DateStartActual = monday(2);
+			task.DurationEstimate = new Duration(5 * cDay, Duration.DISPLAYFORMAT.Days);
+			task.WorkActual = new Duration(3 * 3600, Duration.DISPLAYFORMAT.Hours);
+			task.CostActual = 12.25;
+			task.CostEstimate = 99.5;
+
+			Project reopened = new Project();
+			reopened.FromRecordSet(new RecordSet(project.ToRecordSet().ToString()));
+
+			Task t = reopened.FindTask(task.ID);
+			Assert.Equal(0.35, t.DurationPercentComplete, 6);
+			Assert.Equal(task.DurationActual.InSeconds, t.DurationActual.InSeconds);
+			Assert.Equal(new DateTime(2024, 1, 3, 8, 0, 0), date(t.DateStartActual));
+			Assert.Equal(5 * cDay, t.DurationEstimate.InSeconds);
+			Assert.Equal(3 * 3600, t.WorkActual.InSeconds);
+			Assert.Equal(12.25, t.CostActual, 6);
+			Assert.Equal(99.5, t.CostEstimate, 6);
+			Task d = reopened.FindTask(done.ID);
+			Assert.True(d.IsCompleted);
+			Assert.Equal("ann", d.CompletedBy);
+			Assert.Equal(new DateTime(2024, 1, 1, 8, 0, 0), date(d.DateFinishActual));
+			Assert.Equal(0.75, reopened.FindLink(assignment.ID).Units, 6);
+			Assert.Equal(12.5, reopened.FindLink(assignment.ID).HourlyRate, 6);
+			Assert.Equal(2 * 3600, reopened.FindLink(link.ID).Lag.InSeconds);
+			Assert.Equal(6 * 3600, reopened.FindTimeSheetsForResource(reopened.FindResource(resource.ID))[0].Hours.InSeconds);
+		}
+		finally
+		{
+			System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+		}
 	}
 }

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml;
@@ -17,8 +16,7 @@ namespace Basecamp {
 	/// of the lists and items in memory is their position. Requests need the user name and
 	/// password of a person (HTTP Basic).
 	/// </summary>
-	public class BasecampServer : IDisposable {
-		readonly HttpListener mListener = new HttpListener();
+	public class BasecampServer : StandIn.HttpServer {
 		readonly XmlDocument mDoc = new XmlDocument();
 		readonly List<XmlElement> mCompanies = new List<XmlElement>(), mPeople = new List<XmlElement>(), mProjects = new List<XmlElement>();
 		readonly List<XmlElement> mLists = new List<XmlElement>(), mItems = new List<XmlElement>(), mMilestones = new List<XmlElement>();
@@ -27,19 +25,9 @@ namespace Basecamp {
 		int mNextID = 1001;
 
 		/// <summary>
-		/// The account's address, ending with "/"; port 0 takes a free port.
+		/// An account whose address ends with "/"; port 0 takes a free port.
 		/// </summary>
-		public string Url { get; private set; }
-
-		public BasecampServer(int port) {
-			if (port == 0) {
-				TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-				l.Start();
-				port = ((IPEndPoint)l.LocalEndpoint).Port;
-				l.Stop();
-			}
-			Url = "http://127.0.0.1:" + port + "/";
-			mListener.Prefixes.Add(Url);
+		public BasecampServer(int port) : base(port, "/") {
 		}
 
 		public static void Main(string[] args) {
@@ -76,36 +64,19 @@ namespace Basecamp {
 
 		#endregion
 
-		public void Start() {
-			mListener.Start();
-			Thread thread = new Thread(() => {
-				while (true) {
-					HttpListenerContext context;
-					try {
-						context = mListener.GetContext();
-					} catch (Exception) {
-						return;
-					}
-					lock (this) {
-						try {
-							serve(context);
-						} catch (Exception) {
-							// The client went away before the answer was written.
-						}
-					}
+		protected override void Serve(HttpListenerContext context) {
+			lock (this) {
+				try {
+					answer(context);
+				} catch (Exception) {
+					// The client went away before the answer was written.
 				}
-			});
-			thread.IsBackground = true;
-			thread.Start();
-		}
-
-		public void Dispose() {
-			mListener.Close();
+			}
 		}
 
 		#region Requests
 
-		void serve(HttpListenerContext context) {
+		void answer(HttpListenerContext context) {
 			HttpListenerRequest request = context.Request;
 			HttpListenerResponse response = context.Response;
 			try {

@@ -18,7 +18,7 @@ namespace S3StandIn
 	/// Serves the store's SOAP service at http://127.0.0.1:port/soap: buckets of objects (data and
 	/// metadata) kept in memory. Requests are handled one at a time.
 	/// </summary>
-	public class S3Server : IDisposable
+	public class S3Server : StandIn.HttpServer
 	{
 		public const string S3Namespace = "http://s3.amazonaws.com/doc/2006-03-01/";
 		private const string cSoapNamespace = "http://schemas.xmlsoap.org/soap/envelope/";
@@ -26,13 +26,6 @@ namespace S3StandIn
 		private static readonly XNamespace s3 = S3Namespace;
 		private static readonly XNamespace soap = cSoapNamespace;
 
-		private readonly HttpListener mListener = new HttpListener();
-		private Thread mThread;
-
-		/// <summary>
-		/// The store's address without a closing slash, as the program's S3URL setting takes it.
-		/// </summary>
-		public string Url { get; private set; }
 		/// <summary>Bucket name to its objects, by key in key order.</summary>
 		public Dictionary<string, SortedDictionary<string, StoredObject>> Buckets { get; private set; }
 
@@ -50,24 +43,12 @@ namespace S3StandIn
 			public Fault(string code, string message) : base(message) { Code = code; }
 		}
 
-		public S3Server(int port)
+		/// <summary>
+		/// A store whose address has no closing slash, as the program's S3URL setting takes it.
+		/// </summary>
+		public S3Server(int port) : base(port, "")
 		{
-			Url = "http://127.0.0.1:" + port;
 			Buckets = new Dictionary<string, SortedDictionary<string, StoredObject>>(StringComparer.Ordinal);
-			mListener.Prefixes.Add(Url + "/");
-		}
-
-		public void Start()
-		{
-			mListener.Start();
-			mThread = new Thread(serve);
-			mThread.IsBackground = true;
-			mThread.Start();
-		}
-
-		public void Dispose()
-		{
-			mListener.Close();
 		}
 
 		/// <summary>
@@ -82,46 +63,30 @@ namespace S3StandIn
 			Thread.Sleep(Timeout.Infinite);
 		}
 
-		private void serve()
+		protected override void Serve(HttpListenerContext context)
 		{
-			while (mListener.IsListening)
+			XElement body;
+			try
 			{
-				HttpListenerContext context;
-				try
-				{
-					context = mListener.GetContext();
-				}
-				catch (HttpListenerException)
-				{
-					return;
-				}
-				catch (ObjectDisposedException)
-				{
-					return;
-				}
-				XElement body;
-				try
-				{
-					XElement request = XDocument.Load(context.Request.InputStream).Root.Element(soap + "Body").Elements().First();
-					lock (Buckets)
-						body = call(request);
-				}
-				catch (Fault f)
-				{
-					context.Response.StatusCode = 500;
-					body = new XElement(soap + "Fault", new XElement("faultcode", "soap:Client." + f.Code), new XElement("faultstring", f.Message));
-				}
-				catch (Exception e)
-				{
-					context.Response.StatusCode = 500;
-					body = new XElement(soap + "Fault", new XElement("faultcode", "soap:Server.InternalError"), new XElement("faultstring", e.Message));
-				}
-				context.Response.ContentType = "text/xml; charset=utf-8";
-				XDocument response = new XDocument(new XElement(soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", cSoapNamespace), new XElement(soap + "Body", body)));
-				using (StreamWriter writer = new StreamWriter(context.Response.OutputStream))
-					response.Save(writer);
-				context.Response.Close();
+				XElement request = XDocument.Load(context.Request.InputStream).Root.Element(soap + "Body").Elements().First();
+				lock (Buckets)
+					body = call(request);
 			}
+			catch (Fault f)
+			{
+				context.Response.StatusCode = 500;
+				body = new XElement(soap + "Fault", new XElement("faultcode", "soap:Client." + f.Code), new XElement("faultstring", f.Message));
+			}
+			catch (Exception e)
+			{
+				context.Response.StatusCode = 500;
+				body = new XElement(soap + "Fault", new XElement("faultcode", "soap:Server.InternalError"), new XElement("faultstring", e.Message));
+			}
+			context.Response.ContentType = "text/xml; charset=utf-8";
+			XDocument response = new XDocument(new XElement(soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", cSoapNamespace), new XElement(soap + "Body", body)));
+			using (StreamWriter writer = new StreamWriter(context.Response.OutputStream))
+				response.Save(writer);
+			context.Response.Close();
 		}
 
 		private XElement call(XElement request)
