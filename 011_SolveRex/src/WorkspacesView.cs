@@ -619,15 +619,15 @@ namespace SolveRex{
 
 		TelroFen.TreeViews treeViewToEnum(TreeView treeView) {
 			if (treeView == treeProjects) {
-				return TelroFen.TreeViews.tvTree;
+				return TelroFen.TreeViews.Workspace;
 			}
 			if (treeView == treeTemplates) {
-				return TelroFen.TreeViews.tvTemplates;
+				return TelroFen.TreeViews.Template;
 			}
 			if (treeView == treePeople) {
-				return TelroFen.TreeViews.tvPeople;
+				return TelroFen.TreeViews.People;
 			}
-			return TelroFen.TreeViews.tvNone;
+			return TelroFen.TreeViews.Unknown;
 		}
 		
 		#endregion
@@ -1494,7 +1494,7 @@ namespace SolveRex{
 			// With no selection, the group goes under the first node.
 			Folder f = Domain.CreatePeopleFolder( parentID );
 			TreeNode newNode = sn.Nodes.Add( f.ID, f.DisplayName ); 
-			TelroFen.SetImageToItem(TelroFen.TreeViews.tvPeople,f,newNode);
+			TelroFen.SetImageToItem(TelroFen.TreeViews.People,f,newNode);
 			sn.Expand();
 			treePeople.SelectedNode = newNode;
 			MinoNor.Domain.SavePeople();
@@ -1511,7 +1511,7 @@ namespace SolveRex{
 			Leaf l = null;			
 			l = Domain.CreateTemplate( parentID );
 			TreeNode newNode = sn.Nodes.Add( l.ID, l.DisplayName ); 
-			TelroFen.SetImageToItem(TelroFen.TreeViews.tvTemplates,l,newNode);
+			TelroFen.SetImageToItem(TelroFen.TreeViews.Template,l,newNode);
 			sn.Expand();
 			treeTemplates.SelectedNode = newNode;
 			// Checking raises workspaceTreeView_AfterCheck, which marks the template active, adds
@@ -1551,7 +1551,7 @@ namespace SolveRex{
 			if( importExport.ShowDialog(this) == DialogResult.OK ){
 				// Commands and icon are refreshed only when the dialog returns OK.
 				updateCommands();
-				TelroFen.SetImageToItem(TelroFen.TreeViews.tvTree,leaf,node);
+				TelroFen.SetImageToItem(TelroFen.TreeViews.Workspace,leaf,node);
 				treeProjects.Refresh();
 			}
 			MeldaNo.TelroNo.ExitingMethod();
@@ -1678,7 +1678,7 @@ namespace SolveRex{
 			// Both Yes and OK count as unshared.
 			if( dr == DialogResult.Yes || dr == DialogResult.OK ){
 				updateCommands();
-				TelroFen.SetImageToItem(TelroFen.TreeViews.tvTree,leaf,node);
+				TelroFen.SetImageToItem(TelroFen.TreeViews.Workspace,leaf,node);
 				treeProjects.Refresh();
 			}
 			MeldaNo.TelroNo.ExitingMethod();
@@ -2136,7 +2136,7 @@ namespace SolveRex{
 
 			if( leaf != null ){
 				TreeNode tn = treeTemplates.Nodes[ 0 ].Nodes.Add( leaf.ID, leaf.DisplayName );
-				TelroFen.SetImageToItem(TelroFen.TreeViews.tvTemplates,leaf,tn);
+				TelroFen.SetImageToItem(TelroFen.TreeViews.Template,leaf,tn);
 				leaf.SaveLocalData();
 				MinoNor.Domain.SaveTemplates();
 			}
