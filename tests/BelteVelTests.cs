@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -70,27 +69,6 @@ public class BelteVelTests
 		});
 		ApplicationConfiguration.UserEmailValue = ApplicationConfiguration.cUserEmailValueDefault;
 		ApplicationConfiguration.UserDisplayNameValue = ApplicationConfiguration.cUserDisplayNameValueDefault;
-	}
-
-	[Fact]
-	public void ConfigurationDialog_OK_WritesTheEditedTextsOfItsKeys()
-	{
-		string before = UIConfiguration.OK;
-		try
-		{
-			using (FenvoVan.Forms.UI.Configuration dialog = new FenvoVan.Forms.UI.Configuration(new List<string> { UIConfiguration.cOKName }))
-			{
-				dialog.Show();
-				DataGridView grid = control<DataGridView>(dialog, "grid");
-				grid.Rows[0].Cells[1].Value = "Go ahead";
-				control<Button>(dialog, "buttonOK").PerformClick();
-			}
-			Assert.Equal("Go ahead", UIConfiguration.OK);
-		}
-		finally
-		{
-			UIConfiguration.OK = before;
-		}
 	}
 
 	// The rows the helper loads from a workspace, as the Excel export loads them: in the columns

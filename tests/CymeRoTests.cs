@@ -69,22 +69,12 @@ public class CymeRoTests
 		Assert.False(newer.Merge(older));
 		Assert.Equal("new", newer.GetData("DN"));
 
+		// A later commit that leaves the name as it was keeps its stamp, so it does not win.
+		older.ModifyData("ann", new ISODateTime("2020-01-03T10:00:00Z"), "DN", "old", true);
 		Assert.True(older.Merge(newer));
 		Assert.Equal("new", older.GetData("DN"));
 		Assert.Equal("bob", older.ModifiedBy);
 		Assert.False(older.IsRead);
-	}
-
-	[Fact]
-	public void ModifyData_SameValue_KeepsItsStampSoItDoesNotWinAMerge()
-	{
-		Record mine = record("t1", "ann", "2020-01-01T10:00:00Z", "old");
-		Record theirs = record("t1", "bob", "2020-01-02T10:00:00Z", "new");
-		// A later commit that leaves the name as it was.
-		mine.ModifyData("ann", new ISODateTime("2020-01-03T10:00:00Z"), "DN", "old", true);
-
-		Assert.True(mine.Merge(theirs));
-		Assert.Equal("new", mine.GetData("DN"));
 	}
 
 	[Fact]

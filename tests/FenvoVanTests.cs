@@ -1,33 +1,47 @@
-using System;
+using System.Linq;
 using System.Windows.Forms;
+using BelteVel.Forms;
+using DorveNex;
+using GaldaBex;
 using Xunit;
 
 public class FenvoVanTests
 {
 	[Fact]
-	public void BannerConfigureButtonRaisesConfigurationClicked()
+	public void BannerConfigure_EditedTextConfirmed_RelabelsTheDialog()
 	{
-		using (Form form = new Form())
+		string before = UIConfiguration.ReassignReassign;
+		// Answers the settings dialog as soon as it shows: a new text for the Reassign button, OK.
+		Timer timer = new Timer();
+		timer.Interval = 100;
+		timer.Tick += delegate
 		{
-			FenvoVan.Banner banner = new FenvoVan.Banner();
-			banner.Dock = DockStyle.Fill;
-			banner.DisplayText = "What is a Share Reporter?";
-			int clicks = 0;
-			banner.ConfigurationClicked += new EventHandler(delegate (object sender, EventArgs e) { Assert.Same(banner, sender); clicks++; });
-			form.Controls.Add(banner);
-			form.Show();
-
-			Button configure = null;
-			foreach (Control control in banner.Controls)
+			Form dialog = Application.OpenForms.OfType<FenvoVan.Forms.UI.Configuration>().SingleOrDefault();
+			if (dialog == null)
 			{
-				if (control is Button)
-				{
-					configure = (Button)control;
-				}
+				return;
 			}
-			configure.PerformClick();
+			timer.Stop();
+			DataGridView grid = (DataGridView)dialog.Controls.Find("grid", true).Single();
+			grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == UIConfiguration.cReassignReassignName).Cells[1].Value = "Move";
+			((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick();
+		};
+		try
+		{
+			using (ReassignResources form = new ReassignResources(new Workspace()))
+			using (timer)
+			{
+				form.Show();
+				timer.Start();
+				Control banner = form.Controls.Find("banner1", true).Single();
+				banner.Controls.OfType<Button>().Single().PerformClick();
 
-			Assert.Equal(1, clicks);
+				Assert.Equal("Move", form.Controls.Find("buttonReassign", true).Single().Text);
+			}
+		}
+		finally
+		{
+			UIConfiguration.ReassignReassign = before;
 		}
 	}
 }

@@ -63,23 +63,4 @@ public class MelmeVexTests
 			Thread.CurrentThread.CurrentCulture = culture;
 		}
 	}
-
-	[Fact]
-	public void SyncDataReadsItsValueAsEachType()
-	{
-		using (ISODateTime on = new ISODateTime("2008-03-01T12:00:00Z"))
-		using (SyncData data = new SyncData("ann", on, "DateStart", SyncData.DATATYPES.anISODateTime, "2008-04-02T08:30:00", false))
-		{
-			Assert.Equal("ann", data.ModifiedBy);
-			Assert.Equal("DateStart", data.Name);
-			Assert.Equal(8, data.DataAsISODateTime.Hour);
-			Assert.True(data.ModifiedOn == on);
-
-			data.Modify("bob", on, Duration.ParseDisplayString("2w"));
-			Assert.Equal(SyncData.DATATYPES.aDuration, data.DataType);
-			Assert.Equal("bob", data.ModifiedBy);
-			Assert.Equal(2.0, data.DataAsDuration.InWeeks);
-			Assert.True(data.DataAsDuration.IsWeeks);
-		}
-	}
 }

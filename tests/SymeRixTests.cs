@@ -65,6 +65,13 @@ public class SymeRixTests
 		Assert.Equal(new DateTime(2024, 1, 2, 8, 0, 0), date(parent.DateStart));
 		Assert.Equal(new DateTime(2024, 1, 8, 17, 0, 0), date(parent.DateFinish));
 		Assert.Equal(5 * cDay, parent.Duration.InSeconds);
+		Assert.Equal("1.2", second.WBSDefault);
+		Assert.Equal("001.002", second.WBSSortable);
+		Assert.Equal("1", second.ParentWBSDefault);
+		Assert.Equal(second.ID, first.NextSiblingID);
+		Assert.Equal("", first.PrevSiblingID);
+		Assert.Equal(3, parent.GetLineage((int)Project.GraphCopies.WITH_ROOT).Count);
+		Assert.Equal(2, parent.GetLineage((int)Project.GraphCopies.WITHOUT_ROOT).Count);
 
 		ProjectController.OutdentTask(project, first.ID);
 
@@ -105,22 +112,6 @@ public class SymeRixTests
 		Assert.Equal(cDay, a.Duration.InSeconds);
 		Assert.Equal(new DateTime(2024, 1, 2, 8, 0, 0), date(b.DateStart));
 		Assert.Equal(0, history.Count);
-	}
-
-	[Fact]
-	public void Undo_OfAddedTask_TakesItOutOfOutline()
-	{
-		Project project = new Project();
-		History history = new History();
-		project.OpenTransaction("add");
-		Task a = addTask(project, "A", 1, 0);
-		history.AddTransaction(project.CommitTransaction());
-
-		ProjectController.Undo(project, history);
-
-		Assert.Null(project.FindTask(a.ID));
-		Assert.Equal(new[] { project.TaskRoot.ID }, project.Tasks.Select(t => t.ID));
-		Assert.Equal(0, project.TaskRoot.ChildrenCount);
 	}
 
 	[Fact]
@@ -226,36 +217,7 @@ public class SymeRixTests
 	}
 
 	[Fact]
-	public void ProjectServerFields_SavedAndReopened_KeptApartFromRootTask()
-	{
-		Project project = new Project();
-		project.ServerType = IxlaRen.ServerTypes.Basecamp;
-		project.ServerID = "p-42";
-		project.ServerScopeID = "scope";
-		project.ServerURL = "http://127.0.0.1/p/42";
-		project.DesktopType = IxlaRen.DesktopTypes.MindManager2;
-		project.DesktopID = "plan.mmap";
-		project.ReportType = IxlaRen.ReportTypes.Bamboo;
-		project.ReportURL = "http://127.0.0.1/r";
-		project.TaskRoot.DesktopID = "topic";
-
-		Project reopened = new Project();
-		reopened.FromRecordSet(new RecordSet(project.ToRecordSet().ToString()));
-
-		Assert.Equal(project.ID, reopened.ID);
-		Assert.Equal(IxlaRen.ServerTypes.Basecamp, reopened.ServerType);
-		Assert.Equal("p-42", reopened.ServerID);
-		Assert.Equal("scope", reopened.ServerScopeID);
-		Assert.Equal("http://127.0.0.1/p/42", reopened.ServerURL);
-		Assert.Equal(IxlaRen.DesktopTypes.MindManager2, reopened.DesktopType);
-		Assert.Equal("plan.mmap", reopened.DesktopID);
-		Assert.Equal(IxlaRen.ReportTypes.Bamboo, reopened.ReportType);
-		Assert.Equal("http://127.0.0.1/r", reopened.ReportURL);
-		Assert.Equal("topic", reopened.TaskRoot.DesktopID);
-	}
-
-	[Fact]
-	public void SavedWorkspace_ReopenedUnderDecimalComma_KeepsProgressActualsAssignmentLagAndTimeSheet()
+	public void SavedProject_ReopenedUnderDecimalComma_KeepsProgressActualsAssignmentLagTimeSheetAndServerFields()
 	{
 		System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
 		System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
@@ -277,6 +239,16 @@ public class SymeRixTests
 			task.WorkActual = new Duration(3 * 3600, Duration.DISPLAYFORMAT.Hours);
 			task.CostActual = 12.25;
 			task.CostEstimate = 99.5;
+			// The project's own fields, kept apart from its root task's.
+			project.ServerType = IxlaRen.ServerTypes.Basecamp;
+			project.ServerID = "p-42";
+			project.ServerScopeID = "scope";
+			project.ServerURL = "http://127.0.0.1/p/42";
+			project.DesktopType = IxlaRen.DesktopTypes.MindManager2;
+			project.DesktopID = "plan.mmap";
+			project.ReportType = IxlaRen.ReportTypes.Bamboo;
+			project.ReportURL = "http://127.0.0.1/r";
+			project.TaskRoot.DesktopID = "topic";
 
 			Project reopened = new Project();
 			reopened.FromRecordSet(new RecordSet(project.ToRecordSet().ToString()));
@@ -297,10 +269,54 @@ public class SymeRixTests
 			Assert.Equal(12.5, reopened.FindLink(assignment.ID).HourlyRate, 6);
 			Assert.Equal(2 * 3600, reopened.FindLink(link.ID).Lag.InSeconds);
 			Assert.Equal(6 * 3600, reopened.FindTimeSheetsForResource(reopened.FindResource(resource.ID))[0].Hours.InSeconds);
+			Assert.Equal(project.ID, reopened.ID);
+			Assert.Equal(IxlaRen.ServerTypes.Basecamp, reopened.ServerType);
+			Assert.Equal("p-42", reopened.ServerID);
+			Assert.Equal("scope", reopened.ServerScopeID);
+			Assert.Equal("http://127.0.0.1/p/42", reopened.ServerURL);
+			Assert.Equal(IxlaRen.DesktopTypes.MindManager2, reopened.DesktopType);
+			Assert.Equal("plan.mmap", reopened.DesktopID);
+			Assert.Equal(IxlaRen.ReportTypes.Bamboo, reopened.ReportType);
+			Assert.Equal("http://127.0.0.1/r", reopened.ReportURL);
+			Assert.Equal("topic", reopened.TaskRoot.DesktopID);
 		}
 		finally
 		{
 			System.Threading.Thread.CurrentThread.CurrentCulture = culture;
 		}
+	}
+
+	[Fact]
+	public void ChangeAssignment_MovesTasks_DropsOneTheTargetHas()
+	{
+		Project project = new Project();
+		Task a = addTask(project, "A", 1, 0);
+		Task b = addTask(project, "B", 1, 0);
+		Resource ann = ProjectController.AddResource(project, project.TimeTable.ID, "ann", "ann@example.com", "Ann", "A", Resource.ROLES.Member);
+		Resource bob = ProjectController.AddResource(project, project.TimeTable.ID, "bob", "bob@example.com", "Bob", "B", Resource.ROLES.Member);
+		ProjectController.AssignResource(project, a, ann, 0.0, 1.0);
+		ProjectController.AssignResource(project, b, ann, 0.0, 1.0);
+		ProjectController.AssignResource(project, b, bob, 0.0, 1.0);
+
+		Assert.True(project.ChangeAssignment(ann.ID, bob.ID));
+
+		Assert.True(a.HasResourceID(bob.ID));
+		Assert.Single(b.AssignedResources);
+		Assert.False(b.HasResourceID(ann.ID));
+		Assert.False(project.ChangeAssignment("nobody", bob.ID));
+	}
+
+	[Fact]
+	public void MarkUnread_FieldUnreadUntilItemRead()
+	{
+		Project project = new Project();
+		Task task = addTask(project, "T", 1, 0);
+
+		task.MarkUnread("W");
+
+		Assert.True(task.IsUnreadField("W"));
+		Assert.False(task.IsUnreadField("D"));
+		task.IsRead = true;
+		Assert.False(task.IsUnreadField("W"));
 	}
 }

@@ -1,52 +1,30 @@
-using CymeRo;
-using MelmeVex;
+using System.Linq;
+using DorveNex;
+using SymeRix;
 using ValtaTix;
 using Xunit;
-using Record = CymeRo.Record;
+using Task = SymeRix.Task;
 
-public unsafe class ValtaTixTests
+public class ValtaTixTests
 {
-	private static readonly ISODateTime s_on = new ISODateTime("2020-03-31T14:05:00Z");
-
-	private static Record record(string id, string displayName)
-	{
-		Record r = new Record(id);
-		r.ModifyData("ann", s_on, "DN", displayName, true);
-		return r;
-	}
-
 	[Fact]
-	public void CommittedTransaction_Undone_GivesBackOldStates()
+	public void WorkspaceHistory_KeepsTheProjectsChange_UndoTakesTheAddedTaskOut()
 	{
-		RecordSet rs = new RecordSet("schema", "p1");
-		rs.AddRecord(record("t1", "Old"));
-		rs.AddRecord(record("t0", "Kept"));
-		Transaction t = new Transaction("Edit");
-		tdihistory.Delta* pDelta = tdihistory.Transaction_Delta(t.GetRawPointer());
+		Workspace ws = new Workspace();
+		Project project = ws.Project;
+		int count = ws.ProjectHistory.Count;
+		project.OpenTransaction("add");
+		Task a = ProjectController.AddTask(project, project.TaskRoot.ID, 0, "A");
+		project.CommitTransaction();
+		Assert.Equal("add", ws.ProjectHistory.LastTransaction.Name);
 
-		Record before = new Record(rs.GetRecord("t1"));
-		rs.GetRecord("t1").ModifyData("bob", s_on, "DN", "New", true);
-		tdihistory.Delta_Add(pDelta, tdihistory.State.OPERATIONS.OP_UPDATE, before.GetRawPointer(), rs.GetRecord("t1").GetRawPointer());
-		Record created = rs.AddRecord(record("t2", "Created"));
-		tdihistory.Delta_Add(pDelta, tdihistory.State.OPERATIONS.OP_CREATE, null, created.GetRawPointer());
+		// As the grid and Gantt view's Undo does.
+		ProjectController.Undo(project, ws.ProjectHistory);
 
-		History history = new History();
-		history.AddTransaction(t);
-		// The history owns the transaction now; the wrapper going away leaves it.
-		t.Dispose();
-
-		Transaction last = history.LastTransaction;
-		Assert.Equal("Edit", last.Name);
-		Assert.Equal(2, last.StateCount);
-		Assert.Equal(1, last.UpdateCount);
-		Assert.Equal(1, last.CreateCount);
-		Assert.Equal(0, last.RemoveCount);
-
-		tdihistory.Transaction_Undo(last.GetRawPointer(), rs.GetRawPointer());
-
-		Assert.Equal("Old", rs.GetRecord("t1").GetData("DN"));
-		Assert.Null(rs.GetRecord("t2"));
-		Assert.Equal(new[] { "t1", "t0" }, new[] { rs.GetRecordByIndex(0).ID, rs.GetRecordByIndex(1).ID });
+		Assert.Null(project.FindTask(a.ID));
+		Assert.Equal(new[] { project.TaskRoot.ID }, project.Tasks.Select(t => t.ID));
+		Assert.Equal(0, project.TaskRoot.ChildrenCount);
+		Assert.Equal(count, ws.ProjectHistory.Count);
 	}
 
 	[Fact]

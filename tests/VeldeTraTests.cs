@@ -88,4 +88,33 @@ public class VeldeTraTests
 			Assert.Equal(new[] { root, "Parent" }, visibleNames(grid, nameOf));
 		}
 	}
+
+	[Fact]
+	public void Dashboard_ColumnLayout_SavedAndLoadedIntoTheNextDashboard()
+	{
+		string before = UIConfiguration.DashboardGridColumnInfo;
+		try
+		{
+			using (Dashboard dashboard = new Dashboard())
+			{
+				C1FlexGrid grid = (C1FlexGrid)dashboard.Controls.Find("grid", true)[0];
+				grid.Cols["WN"].Move(1);
+				grid.Cols["WN"].Width = 240;
+				grid.Cols["D"].Visible = false;
+				dashboard.SaveWindowSettings(System.Windows.Forms.FormWindowState.Normal);
+			}
+			using (Dashboard dashboard = new Dashboard())
+			{
+				dashboard.LoadWindowSettings();
+				C1FlexGrid grid = (C1FlexGrid)dashboard.Controls.Find("grid", true)[0];
+				Assert.Equal(1, grid.Cols["WN"].Index);
+				Assert.Equal(240, grid.Cols["WN"].Width);
+				Assert.False(grid.Cols["D"].Visible);
+			}
+		}
+		finally
+		{
+			UIConfiguration.DashboardGridColumnInfo = before;
+		}
+	}
 }
