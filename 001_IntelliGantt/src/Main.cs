@@ -2143,7 +2143,7 @@ namespace IntelliGantt
         private void commandShowMembers_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
             this.gridGanttTabs1.ActiveTool = GridGanttTabs.Tools.Association;
-            this.gridGanttTabs1.Associations.ActiveTool = TDINETAssociationTabs.AssociationTabs.Tools.MembersResources;
+            this.gridGanttTabs1.Associations.ActiveTool = TDINETAssociationTabs.AssociationTabs.Tools.Members;
         }
 
         private void commandShowTimesheets_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
@@ -2253,7 +2253,7 @@ namespace IntelliGantt
         {
             // Unlike the other association commands, this selects only the inner tab.
             // gridGanttTabs1.ActiveTool is left unchanged.
-            gridGanttTabs1.Associations.ActiveTool = TDINETAssociationTabs.AssociationTabs.Tools.MembersResources;
+            gridGanttTabs1.Associations.ActiveTool = TDINETAssociationTabs.AssociationTabs.Tools.Members;
             gridGanttTabs1.Associations.Members.EditMember();
         }
 

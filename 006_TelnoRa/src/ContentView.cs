@@ -155,7 +155,7 @@ namespace TelnoRa
             // DragEnter. CurrentLibrary and CurrentWorkspace must be non-null here.
             if (mWorkingContext.CurrentLibrary.CanAddFiles == true)
             {
-                Item workspace = Domain.GetItem(mWorkingContext.CurrentWorkspace.ID);
+                MinoNor.Item workspace = Domain.GetItem(mWorkingContext.CurrentWorkspace.ID);
                 string ws_dir = workspace.LocalDataDirectory;
 
                 // GetData returns null when the dragged data holds no file list, such as plain

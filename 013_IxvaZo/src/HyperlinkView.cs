@@ -101,10 +101,10 @@ namespace IxvaZo
 
         public void InitializeConfiguration()
         {
-            commandAdd.Image = CommonImages.GenericAdd24; 
-            commandEdit.Image = CommonImages.GenericEdit24; 
-            commandRemove.Image = CommonImages.GenericSub24; 
-            commandConfigure.Image = CommonImages.GenericConfigure24; 
+            commandAdd.Image = BelteVel.CommonImages.GenericAdd24; 
+            commandEdit.Image = BelteVel.CommonImages.GenericEdit24; 
+            commandRemove.Image = BelteVel.CommonImages.GenericSub24; 
+            commandConfigure.Image = BelteVel.CommonImages.GenericConfigure24; 
         }
 
         private void attachWorkingContext(WorkingContext wc)
@@ -324,7 +324,7 @@ namespace IxvaZo
             }
             else
             {
-                Icon img = FileImages.GetFileIcon(fileExt);
+                Icon img = FenvoVan.FileImages.GetFileIcon(fileExt);
 
                 // add to the list of images
                 imageList1.Images.Add(fileExt, img.ToBitmap());

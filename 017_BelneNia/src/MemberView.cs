@@ -221,7 +221,7 @@ namespace BelneNia
                     var row = grid.Rows[i++];
                     // Reported work is rebuilt on every load from the project's time sheets,
                     // starting from zero minutes, and overwrites the resource's WorkReported.
-                    Duration total = new Duration(0, Duration.DISPLAYFORMAT.MINUTES);
+                    Duration total = new Duration(0, Duration.DISPLAYFORMAT.Minutes);
                     List<TimeSheet> theseTimeSheets = mWorkingContext.CurrentProject.FindTimeSheetsForResource(resource);
                     foreach (TimeSheet ts in theseTimeSheets)
                     {

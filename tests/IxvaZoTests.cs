@@ -1,0 +1,64 @@
+using System.Windows.Forms;
+using DorveNex;
+using ElteNo;
+using IxvaZo;
+using MinoNor;
+using SymeRix;
+using Xunit;
+using Task = SymeRix.Task;
+
+public class IxvaZoTests
+{
+	// Fills the link dialog as a person would once it is open, then presses OK.
+	private static Timer answerLinkDialog(string url, string displayName, string description)
+	{
+		Timer timer = new Timer();
+		timer.Interval = 50;
+		timer.Tick += (s, e) =>
+		{
+			foreach (Form form in Application.OpenForms)
+			{
+				if (form is AddEditLink && form.Visible)
+				{
+					timer.Stop();
+					form.Controls["textURL"].Text = url;
+					form.Controls["textDisplayName"].Text = displayName;
+					form.Controls["textDescription"].Text = description;
+					((Button)form.Controls["buttonOK"]).PerformClick();
+					return;
+				}
+			}
+		};
+		timer.Start();
+		return timer;
+	}
+
+	[Fact]
+	public void HyperlinkView_Add_PutsLinkInLibraryAndOnTask()
+	{
+		Workspace ws = new Workspace();
+		Task task = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Build");
+		WorkingContext wc = new WorkingContext();
+		wc.Enabled = true;
+
+		using (HyperlinkView view = new HyperlinkView())
+		using (Timer timer = answerLinkDialog("http://127.0.0.1/specs/plan.pdf", "Plan", "The build plan"))
+		{
+			view.WorkingContext = wc;
+			wc.CurrentWorkspace = ws;
+			wc.CurrentTask = task;
+			view.IsVisible = true;
+
+			view.Add();
+
+			Assert.Single(task.AssociationIDs);
+			Hyperlink link = ws.Hyperlinks.FindLink((string)task.AssociationIDs[0]);
+			Assert.Equal("http://127.0.0.1/specs/plan.pdf", link.URL);
+			Assert.Equal("Plan", link.DisplayName);
+			Assert.Equal("The build plan", link.Notes);
+			ListView list = (ListView)view.Controls["listView1"];
+			Assert.Equal(new[] { "Plan" }, new[] { list.Items[0].Text });
+			Assert.Single(list.Items);
+		}
+	}
+}
