@@ -21,10 +21,18 @@ public class IxvaZoTests
 				if (form is AddEditLink && form.Visible)
 				{
 					timer.Stop();
-					form.Controls["textURL"].Text = url;
-					form.Controls["textDisplayName"].Text = displayName;
-					form.Controls["textDescription"].Text = description;
-					((Button)form.Controls["buttonOK"]).PerformClick();
+					try
+					{
+						form.Controls["textURL"].Text = url;
+						form.Controls["textDisplayName"].Text = displayName;
+						form.Controls["textDescription"].Text = description;
+						((Button)form.Controls["buttonOK"]).PerformClick();
+					}
+					catch
+					{
+						// Cancelled rather than left open: the test then fails instead of hanging.
+						form.Close();
+					}
 					return;
 				}
 			}
@@ -57,8 +65,8 @@ public class IxvaZoTests
 			Assert.Equal("Plan", link.DisplayName);
 			Assert.Equal("The build plan", link.Notes);
 			ListView list = (ListView)view.Controls["listView1"];
-			Assert.Equal(new[] { "Plan" }, new[] { list.Items[0].Text });
 			Assert.Single(list.Items);
+			Assert.Equal("Plan", list.Items[0].Text);
 		}
 	}
 }

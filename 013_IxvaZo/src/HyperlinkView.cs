@@ -324,7 +324,7 @@ namespace IxvaZo
             }
             else
             {
-                Icon img = FenvoVan.FileImages.GetFileIcon(fileExt);
+                Icon img = FileImages.GetFileIcon(fileExt);
 
                 // add to the list of images
                 imageList1.Images.Add(fileExt, img.ToBitmap());
