@@ -16,37 +16,18 @@ namespace SharePointStandIn
 	/// views.asmx, dws.asmx and usergroup.asmx are SOAP calls on the site, and any page answers a
 	/// HEAD with the server's Date. Requests are handled one at a time.
 	/// </summary>
-	public class SharePointServer : IDisposable
+	public class SharePointServer : StandIn.HttpServer
 	{
 		public const string ListsNamespace = "http://schemas.microsoft.com/sharepoint/soap/";
 		public const string DwsNamespace = "http://schemas.microsoft.com/sharepoint/soap/dws/";
 		public const string DirectoryNamespace = "http://schemas.microsoft.com/sharepoint/soap/directory/";
 		private const string cSoapNamespace = "http://schemas.xmlsoap.org/soap/envelope/";
 
-		private readonly HttpListener mListener = new HttpListener();
-		private Thread mThread;
-
 		public Site Site { get; private set; }
-		public string Url { get; private set; }
 
-		public SharePointServer(int port)
+		public SharePointServer(int port) : base(port, "/")
 		{
-			Url = "http://127.0.0.1:" + port + "/";
 			Site = new Site("/");
-			mListener.Prefixes.Add(Url);
-		}
-
-		public void Start()
-		{
-			mListener.Start();
-			mThread = new Thread(serve);
-			mThread.IsBackground = true;
-			mThread.Start();
-		}
-
-		public void Dispose()
-		{
-			mListener.Close();
 		}
 
 		/// <summary>
@@ -61,33 +42,17 @@ namespace SharePointStandIn
 			Thread.Sleep(Timeout.Infinite);
 		}
 
-		private void serve()
+		protected override void Serve(HttpListenerContext context)
 		{
-			while (mListener.IsListening)
+			try
 			{
-				HttpListenerContext context;
-				try
-				{
-					context = mListener.GetContext();
-				}
-				catch (HttpListenerException)
-				{
-					return;
-				}
-				catch (ObjectDisposedException)
-				{
-					return;
-				}
-				try
-				{
-					handle(context);
-				}
-				catch (Exception)
-				{
-					context.Response.StatusCode = 500;
-				}
-				context.Response.Close();
+				handle(context);
 			}
+			catch (Exception)
+			{
+				context.Response.StatusCode = 500;
+			}
+			context.Response.Close();
 		}
 
 		private void handle(HttpListenerContext context)
