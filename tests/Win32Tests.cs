@@ -25,12 +25,11 @@ public class Win32Tests
 		Assert.Equal(ValsaFen.Common.ErrorCodes.ServerNotFound, c.ActivityReporter.Status);
 	}
 
-	// As the hyperlink view lists a task's links: the icon of each link's file type, and with no
-	// type the folder icon, as bitmaps.
+	// As the hyperlink view lists a task's links (its test takes a file type's icon): a link with
+	// no file type gets the folder icon, as a bitmap.
 	[Fact]
-	public void FileImages_IconsOfAFileTypeAndOfAFolder()
+	public void FileImages_NoFileType_GivesTheFolderIcon()
 	{
-		Assert.Equal(new Size(32, 32), FenvoVan.FileImages.GetFileIcon("pdf").ToBitmap().Size);
 		Assert.Equal(new Size(32, 32), FenvoVan.FileImages.GetFileIcon("").ToBitmap().Size);
 	}
 }
