@@ -56,19 +56,6 @@ internal unsafe class DeltaData : IDisposable
 		}
 	}
 
-	/// <summary>
-	/// Puts each recorded item of the record set back as it was before the delta, last change
-	/// first.
-	/// </summary>
-	internal void Undo(tdipresto.RecordSet* pRecordSet)
-	{
-		tdipresto.RecordSetState set = Module1.Of<tdipresto.RecordSetState>(pRecordSet);
-		for (int index = States.Count - 1; index >= 0; index--)
-		{
-			Module1.Of<StateData>((void*)States[index]).Undo(set);
-		}
-	}
-
 	internal void Clear()
 	{
 		foreach (IntPtr p in States)

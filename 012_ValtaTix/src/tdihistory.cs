@@ -186,13 +186,6 @@ public static unsafe class tdihistory
 		Module1.Of<TransactionData>(pTransaction).Operation = operation;
 	}
 
-	/// <summary>
-	/// Puts the records the transaction changed back as they were before it, last change first.
-	/// </summary>
-	public static void Transaction_Undo(Transaction* pTransaction, tdipresto.RecordSet* pRecordSet)
-	{
-		Module1.Of<DeltaData>(Module1.Of<TransactionData>(pTransaction).Delta).Undo(pRecordSet);
-	}
 	#endregion
 
 	#region Delta
