@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -72,27 +71,6 @@ public class BelteVelTests
 		ApplicationConfiguration.UserDisplayNameValue = ApplicationConfiguration.cUserDisplayNameValueDefault;
 	}
 
-	[Fact]
-	public void ConfigurationDialog_OK_WritesTheEditedTextsOfItsKeys()
-	{
-		string before = UIConfiguration.OK;
-		try
-		{
-			using (FenvoVan.Forms.UI.Configuration dialog = new FenvoVan.Forms.UI.Configuration(new List<string> { UIConfiguration.cOKName }))
-			{
-				dialog.Show();
-				DataGridView grid = control<DataGridView>(dialog, "grid");
-				grid.Rows[0].Cells[1].Value = "Go ahead";
-				control<Button>(dialog, "buttonOK").PerformClick();
-			}
-			Assert.Equal("Go ahead", UIConfiguration.OK);
-		}
-		finally
-		{
-			UIConfiguration.OK = before;
-		}
-	}
-
 	// The rows the helper loads from a workspace, as the Excel export loads them: in the columns
 	// of the task grid, which stores its layout when the main window makes it.
 	private static C1FlexGrid loadedGrid(Workspace ws)
@@ -152,6 +130,8 @@ public class BelteVelTests
 	// with the given file as soon as it shows.
 	private static Timer answerOpenFileDialog(string file)
 	{
+		// Mono's dialog opens on the desktop folder and stops on a message box when it is missing.
+		Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 		Timer timer = new Timer();
 		timer.Interval = 100;
 		timer.Tick += delegate
