@@ -673,6 +673,7 @@ namespace C1.Win.C1FlexGrid
 				FinishEditing(true);
 			}
 			clampSelection(mRows.Count, ref mRow, ref mRowSel);
+			placeCursor();
 			OnLayoutChanged();
 		}
 
@@ -683,7 +684,21 @@ namespace C1.Win.C1FlexGrid
 				FinishEditing(true);
 			}
 			clampSelection(mCols.Count, ref mCol, ref mColSel);
+			placeCursor();
 			OnLayoutChanged();
+		}
+
+		/// <summary>
+		/// A grid with scrollable cells keeps its cursor on one: the first, until a user or the
+		/// code moves it.
+		/// </summary>
+		private void placeCursor()
+		{
+			if ((mRow < 0 || mCol < 0) && mRows.Count > mRows.Fixed && mCols.Count > mCols.Fixed)
+			{
+				mRow = mRowSel = Math.Max(mRow, mRows.Fixed);
+				mCol = mColSel = Math.Max(mCol, mCols.Fixed);
+			}
 		}
 
 		private static void clampSelection(int count, ref int cursor, ref int sel)
