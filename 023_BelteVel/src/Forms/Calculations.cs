@@ -12,7 +12,7 @@ namespace BelteVel.Forms
 	/// writes them to the workspace (the caller then recomputes it) and, when Set as Default is
 	/// ticked, to the WorkspaceConfiguration defaults that new workspaces start with.
 	/// </summary>
-	public class Calculations : System.Windows.Forms.Form
+	public class Calculations : OptionsDialog
 	{
 		private const int cIncludeTaskCosts = 0;
 		private const int cIncludeResourceCosts = 1;
@@ -25,18 +25,10 @@ namespace BelteVel.Forms
 		private const int cUpdateMSPActuals = 8;
 
 		private IWorkspace mWorkspace;
-		private System.Windows.Forms.CheckedListBox checkedListBoxOptions;
-		private System.Windows.Forms.CheckBox checkBoxSetAsDefault;
-		private System.Windows.Forms.Button buttonOK;
-		private System.Windows.Forms.Button buttonCancel;
 
 		public Calculations(IWorkspace iw)
+			: base("Calculations", 154)
 		{
-			InitializeComponent();
-
-			this.Icon = FenvoVan.CommonImages.ActiveIcon;
-			this.Text = BaseConfiguration.IntelliGanttDisplayName;
-
 			mWorkspace = iw;
 
 			// In the order of the index constants above.
@@ -51,63 +43,7 @@ namespace BelteVel.Forms
 			this.checkedListBoxOptions.Items.Add(WorkspaceConfiguration.cUpdateMSPActualsDefault, mWorkspace.UpdateMSPActuals);
 		}
 
-		private void InitializeComponent()
-		{
-			this.checkedListBoxOptions = new System.Windows.Forms.CheckedListBox();
-			this.checkBoxSetAsDefault = new System.Windows.Forms.CheckBox();
-			this.buttonOK = new System.Windows.Forms.Button();
-			this.buttonCancel = new System.Windows.Forms.Button();
-			this.SuspendLayout();
-			// 
-			// checkedListBoxOptions
-			// 
-			this.checkedListBoxOptions.CheckOnClick = true;
-			this.checkedListBoxOptions.Location = new System.Drawing.Point(12, 12);
-			this.checkedListBoxOptions.Name = "checkedListBoxOptions";
-			this.checkedListBoxOptions.Size = new System.Drawing.Size(376, 154);
-			// 
-			// checkBoxSetAsDefault
-			// 
-			this.checkBoxSetAsDefault.Location = new System.Drawing.Point(12, 174);
-			this.checkBoxSetAsDefault.Name = "checkBoxSetAsDefault";
-			this.checkBoxSetAsDefault.Size = new System.Drawing.Size(200, 24);
-			this.checkBoxSetAsDefault.Text = "Set as Default";
-			// 
-			// buttonOK
-			// 
-			this.buttonOK.Location = new System.Drawing.Point(232, 208);
-			this.buttonOK.Name = "buttonOK";
-			this.buttonOK.Size = new System.Drawing.Size(75, 23);
-			this.buttonOK.Text = UIConfiguration.OK;
-			this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
-			// 
-			// buttonCancel
-			// 
-			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.buttonCancel.Location = new System.Drawing.Point(313, 208);
-			this.buttonCancel.Name = "buttonCancel";
-			this.buttonCancel.Size = new System.Drawing.Size(75, 23);
-			this.buttonCancel.Text = UIConfiguration.Cancel;
-			// 
-			// Calculations
-			// 
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new System.Drawing.Size(400, 243);
-			this.Controls.Add(this.checkedListBoxOptions);
-			this.Controls.Add(this.checkBoxSetAsDefault);
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "Calculations";
-			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.ResumeLayout(false);
-		}
-
-		private void buttonOK_Click(object sender, EventArgs e)
+		protected override void ApplyOptions()
 		{
 			mWorkspace.IncludeTaskCosts = this.checkedListBoxOptions.GetItemChecked(cIncludeTaskCosts);
 			mWorkspace.IncludeResourceCosts = this.checkedListBoxOptions.GetItemChecked(cIncludeResourceCosts);
@@ -131,8 +67,6 @@ namespace BelteVel.Forms
 				WorkspaceConfiguration.UpdateMSPEstimatesDefault = mWorkspace.UpdateMSPEstimates;
 				WorkspaceConfiguration.UpdateMSPActualsDefault = mWorkspace.UpdateMSPActuals;
 			}
-			this.DialogResult = DialogResult.OK;
-			this.Close();
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace BelteVel.Forms
 	/// changed. OK writes the choices to the workspace and, when Set as Default is ticked, to the
 	/// WorkspaceConfiguration defaults. With no workspace only the defaults are edited.
 	/// </summary>
-	public class DesktopResources : System.Windows.Forms.Form
+	public class DesktopResources : OptionsDialog
 	{
 		private const int cAddMembersAsResources = 0;
 		private const int cUpdateMemberAndResourceDisplayNames = 1;
@@ -22,18 +22,10 @@ namespace BelteVel.Forms
 		private const int cModifyResourceEmail = 5;
 
 		private IWorkspace mWorkspace;
-		private System.Windows.Forms.CheckedListBox checkedListBoxOptions;
-		private System.Windows.Forms.CheckBox checkBoxSetAsDefault;
-		private System.Windows.Forms.Button buttonOK;
-		private System.Windows.Forms.Button buttonCancel;
 
 		public DesktopResources(IWorkspace iw)
+			: base("DesktopResources", 109)
 		{
-			InitializeComponent();
-
-			this.Icon = FenvoVan.CommonImages.ActiveIcon;
-			this.Text = BaseConfiguration.IntelliGanttDisplayName;
-
 			mWorkspace = iw;
 
 			// In the order of the index constants above.
@@ -61,63 +53,7 @@ namespace BelteVel.Forms
 			}
 		}
 
-		private void InitializeComponent()
-		{
-			this.checkedListBoxOptions = new System.Windows.Forms.CheckedListBox();
-			this.checkBoxSetAsDefault = new System.Windows.Forms.CheckBox();
-			this.buttonOK = new System.Windows.Forms.Button();
-			this.buttonCancel = new System.Windows.Forms.Button();
-			this.SuspendLayout();
-			// 
-			// checkedListBoxOptions
-			// 
-			this.checkedListBoxOptions.CheckOnClick = true;
-			this.checkedListBoxOptions.Location = new System.Drawing.Point(12, 12);
-			this.checkedListBoxOptions.Name = "checkedListBoxOptions";
-			this.checkedListBoxOptions.Size = new System.Drawing.Size(376, 109);
-			// 
-			// checkBoxSetAsDefault
-			// 
-			this.checkBoxSetAsDefault.Location = new System.Drawing.Point(12, 129);
-			this.checkBoxSetAsDefault.Name = "checkBoxSetAsDefault";
-			this.checkBoxSetAsDefault.Size = new System.Drawing.Size(200, 24);
-			this.checkBoxSetAsDefault.Text = "Set as Default";
-			// 
-			// buttonOK
-			// 
-			this.buttonOK.Location = new System.Drawing.Point(232, 163);
-			this.buttonOK.Name = "buttonOK";
-			this.buttonOK.Size = new System.Drawing.Size(75, 23);
-			this.buttonOK.Text = UIConfiguration.OK;
-			this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
-			// 
-			// buttonCancel
-			// 
-			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.buttonCancel.Location = new System.Drawing.Point(313, 163);
-			this.buttonCancel.Name = "buttonCancel";
-			this.buttonCancel.Size = new System.Drawing.Size(75, 23);
-			this.buttonCancel.Text = UIConfiguration.Cancel;
-			// 
-			// DesktopResources
-			// 
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new System.Drawing.Size(400, 198);
-			this.Controls.Add(this.checkedListBoxOptions);
-			this.Controls.Add(this.checkBoxSetAsDefault);
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "DesktopResources";
-			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.ResumeLayout(false);
-		}
-
-		private void buttonOK_Click(object sender, EventArgs e)
+		protected override void ApplyOptions()
 		{
 			if (mWorkspace != null)
 			{
@@ -137,8 +73,6 @@ namespace BelteVel.Forms
 				WorkspaceConfiguration.ModifyResourceLastCommaFirstDefault = this.checkedListBoxOptions.GetItemChecked(cModifyResourceLastCommaFirst);
 				WorkspaceConfiguration.ModifyResourceEmailDefault = this.checkedListBoxOptions.GetItemChecked(cModifyResourceEmail);
 			}
-			this.DialogResult = DialogResult.OK;
-			this.Close();
 		}
 	}
 }
