@@ -1,5 +1,3 @@
-using System;
-using System.Drawing;
 using System.Windows.Forms;
 using GaldaBex;
 
@@ -8,30 +6,12 @@ namespace IntelliGantt
     /// <summary>
     /// Shown once after the program was updated to a new version.
     /// </summary>
-    public class VersionUpdate : Form
+    public class VersionUpdate : NoticeDialog
     {
         public VersionUpdate()
+            : base(BaseConfiguration.IntelliGanttDisplayName + " has been updated to version " + typeof(VersionUpdate).Assembly.GetName().Version + ".",
+                BaseConfiguration.IntelliGanttDisplayName, FormStartPosition.CenterScreen)
         {
-            Label label = new Label();
-            label.SetBounds(12, 12, 296, 60);
-            label.Text = BaseConfiguration.IntelliGanttDisplayName + " has been updated to version " + typeof(VersionUpdate).Assembly.GetName().Version + ".";
-            Button buttonOK = new Button();
-            buttonOK.SetBounds(233, 80, 75, 23);
-            buttonOK.Text = ApplicationConfiguration.OK;
-            buttonOK.DialogResult = DialogResult.OK;
-
-            this.Controls.Add(label);
-            this.Controls.Add(buttonOK);
-            this.AcceptButton = buttonOK;
-            this.CancelButton = buttonOK;
-            this.ClientSize = new Size(320, 115);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Icon = FenvoVan.CommonImages.ActiveIcon;
-            this.Text = BaseConfiguration.IntelliGanttDisplayName;
         }
     }
 }
