@@ -44,4 +44,18 @@ public class FenvoVanTests
 			UIConfiguration.ReassignReassign = before;
 		}
 	}
+
+	[Fact]
+	public void SharePointSettings_OKAndCancel_LieOnTheDialog()
+	{
+		using (Form dialog = new FenvoVan.Forms.Sharepoint.Configuration(SharepointConfiguration.PriorityAndStatusKeys))
+		{
+			dialog.Show();
+			foreach (string name in new[] { "buttonOK", "buttonCancel" })
+			{
+				Control button = dialog.Controls.Find(name, true).Single();
+				Assert.True(dialog.ClientRectangle.Contains(dialog.RectangleToClient(button.RectangleToScreen(button.ClientRectangle))), name);
+			}
+		}
+	}
 }

@@ -81,10 +81,10 @@ namespace FenvoVan.Forms
 			// 
 			// panelButtons
 			// 
+			panelButtons.Size = new Size(456, 40);
 			panelButtons.Controls.Add(this.buttonOK);
 			panelButtons.Controls.Add(this.buttonCancel);
 			panelButtons.Dock = DockStyle.Bottom;
-			panelButtons.Height = 40;
 			// 
 			// ConfigurationDialog
 			// 
