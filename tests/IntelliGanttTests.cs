@@ -162,4 +162,45 @@ public class IntelliGanttTests
 			call(program, null, "LoadConfigurations");
 		}
 	}
+
+	[Fact]
+	public void FreshInstall_ExpandMenus_ShowsTheHiddenMenusAtOnce()
+	{
+		int expanded = UIConfiguration.MainWindowExpandedMenus;
+		UIConfiguration.MainWindowExpandedMenus = -1;
+		bool shown = false;
+		try
+		{
+			using (Main main = new Main(new string[0]))
+			using (Form host = new Form())
+			using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+			{
+				// The menu bar run alone: showing the main window would start the licensing.
+				MenuStrip menu = field<MenuStrip>(main, "c1MainMenu1");
+				host.Size = main.Size;
+				host.Controls.Add(menu);
+				int ticks = 0;
+				timer.Tick += delegate
+				{
+					if (++ticks == 1)
+					{
+						field<C1.Win.C1Command.C1Command>(main, "commandExpandMenus").PerformClick();
+						return;
+					}
+					foreach (ToolStripItem item in menu.Items)
+					{
+						if (item.Text == ApplicationConfiguration.MenuMembersCommand) shown = item.Visible;
+					}
+					host.Close();
+				};
+				timer.Start();
+				host.ShowDialog();
+			}
+		}
+		finally
+		{
+			UIConfiguration.MainWindowExpandedMenus = expanded;
+		}
+		Assert.True(shown);
+	}
 }

@@ -282,7 +282,8 @@ namespace C1.Win.C1Command
 			if (mCommand != null)
 			{
 				mItem.Enabled = mCommand.Enabled;
-				mItem.Available = mCommand.Visible;
+				// Not Available: Mono never shows again an item made unavailable before it was shown.
+				mItem.Visible = mCommand.Visible;
 				mItem.Image = mCommand.ShownImage;
 
 				ToolStripMenuItem menuItem = mItem as ToolStripMenuItem;
