@@ -139,8 +139,18 @@ namespace C1.Win.C1Input
 		public VisualStyle VisualStyleBaseStyle { get; set; }
 	}
 
+	/// <summary>
+	/// A button. Mono lays a button's text out 4 pixels inside its padding and draws no line taller
+	/// than that box; this padding gives the text the button's whole height, so a form's font that
+	/// the system stands in for with a taller one (Corbel 9.75 on a 23-pixel button) still shows.
+	/// </summary>
 	public class C1Button : Button
 	{
+		public C1Button()
+		{
+			Padding = new Padding(0, -4, 0, -4);
+		}
+
 		public VisualStyle VisualStyle { get; set; }
 
 		public VisualStyle VisualStyleBaseStyle { get; set; }
