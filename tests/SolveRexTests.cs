@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using GaldaBex;
 using MinoNor;
@@ -173,6 +174,46 @@ public class SolveRexTests
 				list.Items[row].Selected = false;
 				Assert.False(dialog.HasWorkspaceTemplate);
 				Assert.Null(dialog.WorkspaceTemplate);
+			}
+		});
+	}
+	// Answers the first visible dialog of the named type as a person would; a dialog that cannot
+	// be answered is closed, so the test fails instead of hanging.
+	private static Timer answer(string type, Action<Form> fill)
+	{
+		Timer timer = new Timer();
+		timer.Interval = 50;
+		timer.Tick += (s, e) =>
+		{
+			foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+			{
+				if (form.GetType().Name == type && form.Visible)
+				{
+					timer.Stop();
+					try { fill(form); }
+					catch { form.Close(); }
+					return;
+				}
+			}
+		};
+		timer.Start();
+		return timer;
+	}
+
+	[Fact]
+	public void WorkspacesView_NewProject_StartsOnTheDateChosenInItsDialog()
+	{
+		withCatalogueKept(() =>
+		{
+			using (Catalogue c = new Catalogue())
+			using (answer("ChooseWorkspaceTemplate", f =>
+			{
+				((DateTimePicker)f.Controls.Find("dateTimePicker1", true)[0]).Value = new DateTime(2030, 1, 7, 14, 35, 0);
+				((Button)f.Controls.Find("ButtonOK", true)[0]).PerformClick();
+			}))
+			{
+				c.View.NewWorkspace();
+				Assert.Equal(new DateTime(2030, 1, 7, 8, 0, 0), c.View.WorkingContext.CurrentWorkspace.Project.DateStart.ToDateTime());
 			}
 		});
 	}

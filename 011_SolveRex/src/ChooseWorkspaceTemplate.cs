@@ -81,7 +81,7 @@ namespace SolveRex
         /// </summary>
         public ISODateTime DateStart
         {
-            get { return new ISODateTime(dateTimePicker1.Value); }
+            get { return new ISODateTime(dateTimePicker1.Value.Date); }
         }
 
         public ChooseWorkspaceTemplate()

@@ -708,6 +708,7 @@ namespace SolveRex{
 				l = Domain.CreateWorkspace( parentID );
 				SymeRix.ProjectController.AddTask(l.IWorkspace.Project,l.IWorkspace.Project.TaskRoot.ID,0);
 			}
+			SymeRix.ProjectController.ChangeDateStart(l.IWorkspace.Project,l.IWorkspace.Project.TaskRoot,cwt.DateStart);
 			//Update from People pool
 			MinoNor.Domain.UpdateMemberHourlyRatesFromPool(l.IWorkspace);
 
