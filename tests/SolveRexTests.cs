@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DorveNex;
 using GaldaBex;
 using MinoNor;
 using SolveRex;
@@ -214,6 +215,27 @@ public class SolveRexTests
 			{
 				c.View.NewWorkspace();
 				Assert.Equal(new DateTime(2030, 1, 7, 8, 0, 0), c.View.WorkingContext.CurrentWorkspace.Project.DateStart.ToDateTime());
+			}
+		});
+	}
+	[Fact]
+	public void WorkspacesView_RemovingAnUntickedFolder_ClosesTheTickedProjectsInIt()
+	{
+		withCatalogueKept(() =>
+		{
+			using (Catalogue c = new Catalogue())
+			using (answer("MessageBoxForm", f => f.DialogResult = DialogResult.Yes))
+			{
+				TreeView tree = c.Tree("treeProjects");
+				TreeNode folderNode = tree.Nodes[0].Nodes[c.Folder.ID];
+				folderNode.Nodes[c.Project.ID].Checked = true;
+				IWorkspace website = c.Project.IWorkspace;
+				Assert.Contains(website, c.View.WorkingContext.Workspaces);
+
+				tree.SelectedNode = folderNode;
+				c.View.RemoveWorkspace();
+				Assert.Null(Domain.GetItem(c.Project.ID));
+				Assert.DoesNotContain(website, c.View.WorkingContext.Workspaces);
 			}
 		});
 	}

@@ -517,8 +517,8 @@ namespace SolveRex{
 		#region clearNodeCheckmarks
 
 		/// <summary>
-		/// Each assignment raises AfterCheck, so callers raise mIgnoreTreePeople_Check around this
-		/// for the people tree.
+		/// Each assignment raises AfterCheck, so callers that only mirror a selection raise
+		/// mIgnoreTreePeople_Check around this for the people tree.
 		/// </summary>
 		private void clearNodeCheckmarks( TreeNodeCollection nodes ){
 			foreach( TreeNode node in nodes ){
@@ -2352,10 +2352,12 @@ namespace SolveRex{
 					}
 				}
 				// Unchecking raises the tree's AfterCheck. On projects and templates this takes
-				// the workspace out of the active set, cascading through a folder's children. On
-				// people it removes the person from the current workspace. It runs before the
-				// delete so those handlers can still resolve the item.
+				// the workspace out of the active set. On people it removes the person from the
+				// current workspace. Every node below is unchecked too, since a box that is already
+				// clear raises nothing. It runs before the delete so those handlers can still
+				// resolve the item.
 				tv.SelectedNode.Checked = false;
+				clearNodeCheckmarks( tn.Nodes );
 				Domain.DeleteItem( name );
 				tn.Remove();
 			}
