@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DorveNex;
 using GaldaBex;
@@ -236,6 +237,33 @@ public class SolveRexTests
 				c.View.RemoveWorkspace();
 				Assert.Null(Domain.GetItem(c.Project.ID));
 				Assert.DoesNotContain(website, c.View.WorkingContext.Workspaces);
+			}
+		});
+	}
+	// Shows the People panel with the catalogue's person selected, as a click on them does, and
+	// gives the view's command of that name.
+	private static C1.Win.C1Command.C1Command selectPersonFor(Catalogue c, string command)
+	{
+		C1.Win.C1Command.C1NavBar navBar = (C1.Win.C1Command.C1NavBar)c.View.Controls.Find("navBar", true)[0];
+		navBar.SelectedButton = ((C1.Win.C1Command.C1NavBarPanel)c.View.Controls.Find("panelPeople", true)[0]).Button;
+		c.Tree("treePeople").SelectedNode = c.Tree("treePeople").Nodes[0].Nodes[c.Group.ID].Nodes[c.Person.ID];
+		return (C1.Win.C1Command.C1Command)typeof(WorkspacesView).GetField(command, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c.View);
+	}
+
+	[Fact]
+	public void WorkspacesView_EditingAPerson_ShowsTheNewNameInTheTree()
+	{
+		withCatalogueKept(() =>
+		{
+			using (Catalogue c = new Catalogue())
+			using (answer("EditPerson", f =>
+			{
+				f.Controls["textBoxDisplayName"].Text = "Ann Green";
+				((Button)f.Controls["buttonOK"]).PerformClick();
+			}))
+			{
+				selectPersonFor(c, "commandEdit").PerformClick();
+				Assert.Equal("Ann Green", c.Tree("treePeople").SelectedNode.Text);
 			}
 		});
 	}

@@ -2207,6 +2207,8 @@ namespace SolveRex{
 				EditPerson editPerson = new EditPerson( item as Leaf );
 				if( editPerson.ShowDialog( this ) == DialogResult.OK ){
 					Domain.SavePeople();
+					TreeNode tn = findNode( treePeople.Nodes, item.ID );
+					if( tn != null ) tn.Text = item.DisplayName;
 				}
 			}
 		}
