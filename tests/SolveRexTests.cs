@@ -267,4 +267,16 @@ public class SolveRexTests
 			}
 		});
 	}
+	[Fact]
+	public void WorkspacesView_GoToOnAPerson_LeavesThePersonAsItIs()
+	{
+		withCatalogueKept(() =>
+		{
+			using (Catalogue c = new Catalogue())
+			{
+				selectPersonFor(c, "commandGoToSource").PerformClick();
+				Assert.Equal("Ann Lee", c.Person.DisplayName);
+			}
+		});
+	}
 }

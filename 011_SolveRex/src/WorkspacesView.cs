@@ -2244,7 +2244,8 @@ namespace SolveRex{
 		#region handleGoToSource
 
 		private void handleGoToSource( Item item ){
-			if( item is Leaf ){
+			// A person has no workspace: reading IWorkspace would attach a blank one to it.
+			if( item is Leaf && !item.IsPerson ){
 				Leaf leaf = item as Leaf;
 				// Process.Start opens the URL or ID with its default handler; failures are logged,
 				// not shown. Server types other than these three do nothing.
