@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using DorveNex;
 using GaldaBex;
 using MinoNor;
 using SolveRex;
@@ -173,6 +176,106 @@ public class SolveRexTests
 				list.Items[row].Selected = false;
 				Assert.False(dialog.HasWorkspaceTemplate);
 				Assert.Null(dialog.WorkspaceTemplate);
+			}
+		});
+	}
+	// Answers the first visible dialog of the named type as a person would; a dialog that cannot
+	// be answered is closed, so the test fails instead of hanging.
+	private static Timer answer(string type, Action<Form> fill)
+	{
+		Timer timer = new Timer();
+		timer.Interval = 50;
+		timer.Tick += (s, e) =>
+		{
+			foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+			{
+				if (form.GetType().Name == type && form.Visible)
+				{
+					timer.Stop();
+					try { fill(form); }
+					catch { form.Close(); }
+					return;
+				}
+			}
+		};
+		timer.Start();
+		return timer;
+	}
+
+	[Fact]
+	public void WorkspacesView_NewProject_StartsOnTheDateChosenInItsDialog()
+	{
+		withCatalogueKept(() =>
+		{
+			using (Catalogue c = new Catalogue())
+			using (answer("ChooseWorkspaceTemplate", f =>
+			{
+				((DateTimePicker)f.Controls.Find("dateTimePicker1", true)[0]).Value = new DateTime(2030, 1, 7, 14, 35, 0);
+				((Button)f.Controls.Find("ButtonOK", true)[0]).PerformClick();
+			}))
+			{
+				c.View.NewWorkspace();
+				Assert.Equal(new DateTime(2030, 1, 7, 8, 0, 0), c.View.WorkingContext.CurrentWorkspace.Project.DateStart.ToDateTime());
+			}
+		});
+	}
+	[Fact]
+	public void WorkspacesView_RemovingAnUntickedFolder_ClosesTheTickedProjectsInIt()
+	{
+		withCatalogueKept(() =>
+		{
+			using (Catalogue c = new Catalogue())
+			using (answer("MessageBoxForm", f => f.DialogResult = DialogResult.Yes))
+			{
+				TreeView tree = c.Tree("treeProjects");
+				TreeNode folderNode = tree.Nodes[0].Nodes[c.Folder.ID];
+				folderNode.Nodes[c.Project.ID].Checked = true;
+				IWorkspace website = c.Project.IWorkspace;
+				Assert.Contains(website, c.View.WorkingContext.Workspaces);
+
+				tree.SelectedNode = folderNode;
+				c.View.RemoveWorkspace();
+				Assert.Null(Domain.GetItem(c.Project.ID));
+				Assert.DoesNotContain(website, c.View.WorkingContext.Workspaces);
+			}
+		});
+	}
+	// Shows the People panel with the catalogue's person selected, as a click on them does, and
+	// gives the view's command of that name.
+	private static C1.Win.C1Command.C1Command selectPersonFor(Catalogue c, string command)
+	{
+		C1.Win.C1Command.C1NavBar navBar = (C1.Win.C1Command.C1NavBar)c.View.Controls.Find("navBar", true)[0];
+		navBar.SelectedButton = ((C1.Win.C1Command.C1NavBarPanel)c.View.Controls.Find("panelPeople", true)[0]).Button;
+		c.Tree("treePeople").SelectedNode = c.Tree("treePeople").Nodes[0].Nodes[c.Group.ID].Nodes[c.Person.ID];
+		return (C1.Win.C1Command.C1Command)typeof(WorkspacesView).GetField(command, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c.View);
+	}
+
+	[Fact]
+	public void WorkspacesView_EditingAPerson_ShowsTheNewNameInTheTree()
+	{
+		withCatalogueKept(() =>
+		{
+			using (Catalogue c = new Catalogue())
+			using (answer("EditPerson", f =>
+			{
+				f.Controls["textBoxDisplayName"].Text = "Ann Green";
+				((Button)f.Controls["buttonOK"]).PerformClick();
+			}))
+			{
+				selectPersonFor(c, "commandEdit").PerformClick();
+				Assert.Equal("Ann Green", c.Tree("treePeople").SelectedNode.Text);
+			}
+		});
+	}
+	[Fact]
+	public void WorkspacesView_GoToOnAPerson_LeavesThePersonAsItIs()
+	{
+		withCatalogueKept(() =>
+		{
+			using (Catalogue c = new Catalogue())
+			{
+				selectPersonFor(c, "commandGoToSource").PerformClick();
+				Assert.Equal("Ann Lee", c.Person.DisplayName);
 			}
 		});
 	}

@@ -517,8 +517,8 @@ namespace SolveRex{
 		#region clearNodeCheckmarks
 
 		/// <summary>
-		/// Each assignment raises AfterCheck, so callers raise mIgnoreTreePeople_Check around this
-		/// for the people tree.
+		/// Each assignment raises AfterCheck, so callers that only mirror a selection raise
+		/// mIgnoreTreePeople_Check around this for the people tree.
 		/// </summary>
 		private void clearNodeCheckmarks( TreeNodeCollection nodes ){
 			foreach( TreeNode node in nodes ){
@@ -708,6 +708,7 @@ namespace SolveRex{
 				l = Domain.CreateWorkspace( parentID );
 				SymeRix.ProjectController.AddTask(l.IWorkspace.Project,l.IWorkspace.Project.TaskRoot.ID,0);
 			}
+			SymeRix.ProjectController.ChangeDateStart(l.IWorkspace.Project,l.IWorkspace.Project.TaskRoot,cwt.DateStart);
 			//Update from People pool
 			MinoNor.Domain.UpdateMemberHourlyRatesFromPool(l.IWorkspace);
 
@@ -2206,6 +2207,8 @@ namespace SolveRex{
 				EditPerson editPerson = new EditPerson( item as Leaf );
 				if( editPerson.ShowDialog( this ) == DialogResult.OK ){
 					Domain.SavePeople();
+					TreeNode tn = findNode( treePeople.Nodes, item.ID );
+					if( tn != null ) tn.Text = item.DisplayName;
 				}
 			}
 		}
@@ -2241,7 +2244,8 @@ namespace SolveRex{
 		#region handleGoToSource
 
 		private void handleGoToSource( Item item ){
-			if( item is Leaf ){
+			// A person has no workspace: reading IWorkspace would attach a blank one to it.
+			if( item is Leaf && !item.IsPerson ){
 				Leaf leaf = item as Leaf;
 				// Process.Start opens the URL or ID with its default handler; failures are logged,
 				// not shown. Server types other than these three do nothing.
@@ -2351,10 +2355,12 @@ namespace SolveRex{
 					}
 				}
 				// Unchecking raises the tree's AfterCheck. On projects and templates this takes
-				// the workspace out of the active set, cascading through a folder's children. On
-				// people it removes the person from the current workspace. It runs before the
-				// delete so those handlers can still resolve the item.
+				// the workspace out of the active set. On people it removes the person from the
+				// current workspace. Every node below is unchecked too, since a box that is already
+				// clear raises nothing. It runs before the delete so those handlers can still
+				// resolve the item.
 				tv.SelectedNode.Checked = false;
+				clearNodeCheckmarks( tn.Nodes );
 				Domain.DeleteItem( name );
 				tn.Remove();
 			}
