@@ -21,13 +21,11 @@ public class ValneMexTests
 	}
 
 	/// <summary>
-	/// A shared workspace (its root has a server ID) with Design before Build, and Ann Lee on
-	/// Build.
+	/// A local workspace, as a user makes it, with Design before Build, and Ann Lee on Build.
 	/// </summary>
 	private static Workspace plan()
 	{
 		Workspace ws = new Workspace();
-		ws.Project.TaskRoot.ServerID = "root";
 		Task design = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Design", new Duration(2 * cDay, Duration.DISPLAYFORMAT.Days), monday(0));
 		Task build = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Build", new Duration(3 * cDay, Duration.DISPLAYFORMAT.Days), monday(0));
 		Assert.NotNull(ProjectController.AssignSuccessor(ws.Project, design.ID, build.ID, Link.SubTypes.FinishToStart, new Duration()));

@@ -428,10 +428,6 @@ namespace ValneMex.MSProject {
                             {
                                 TelroNo.LogError("tdParentTask is null for new task: "+tdTask.DisplayName);
                             }
-                            else if (tdParentTask.ServerID == null || tdParentTask.ServerID.Length == 0)
-                            {
-                                TelroNo.LogError("tdParentTask has no ServerID for new task: "+tdTask.DisplayName);
-                            }
                             else
                             {
                                 String tdNextSiblingID = tdParentTask.NextSiblingID;
