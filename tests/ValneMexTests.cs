@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using BelteVel.Forms;
+using GaldaBex;
+using MinoNor;
 using DorveNex;
 using MelmeVex;
 using SymeRix;
@@ -155,6 +159,72 @@ public class ValneMexTests
 		finally
 		{
 			File.Delete(mail);
+		}
+	}
+
+	// Runs the action with the program's update dialogs set to close by themselves when done.
+	private static void withAutoClose(Action action)
+	{
+		string[] before = { UIConfiguration.AutoCloseUpdateDesktopReportValue, UIConfiguration.AutoCloseUpdateIntelliGanttReportValue };
+		UIConfiguration.AutoCloseUpdateDesktopReportValue = UIConfiguration.AutoCloseUpdateIntelliGanttReportValue = "1";
+		try { action(); }
+		finally
+		{
+			UIConfiguration.AutoCloseUpdateDesktopReportValue = before[0];
+			UIConfiguration.AutoCloseUpdateIntelliGanttReportValue = before[1];
+		}
+	}
+
+	[Fact]
+	public void ExportStayingConnected_FromTheWorkspaceTree_LinksAndSavesTheProject()
+	{
+		Leaf leaf = Domain.CreateWorkspace(DomainConfiguration.RootID);
+		ProjectController.AddTask(leaf.IWorkspace.Project, leaf.IWorkspace.Project.TaskRoot.ID, -1, "Design", new Duration(2 * cDay, Duration.DISPLAYFORMAT.Days), monday(0));
+		// Answers the export wizard as a user does: MS Project, Next, Stay Connected, Finish.
+		Timer timer = new Timer { Interval = 100 };
+		timer.Tick += delegate
+		{
+			ImportExport wizard = Application.OpenForms.OfType<ImportExport>().SingleOrDefault(f => f.Visible);
+			if (wizard == null) return;
+			timer.Stop();
+			try
+			{
+				((C1.Win.C1List.C1Combo)wizard.Controls.Find("comboBoxTarget", true).Single()).SelectedIndex = 2;
+				((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
+				((CheckBox)wizard.Controls.Find("checkBoxImportExportStayConnected", true).Single()).Checked = true;
+				((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
+			}
+			finally
+			{
+				if (wizard.DialogResult == DialogResult.None) wizard.Close();
+			}
+		};
+		try
+		{
+			using (Form form = new Form())
+			using (SolveRex.WorkspacesView view = new SolveRex.WorkspacesView())
+			using (timer)
+			{
+				form.Controls.Add(view);
+				form.Show();
+				TreeView tree = (TreeView)view.Controls.Find("treeProjects", true)[0];
+				tree.SelectedNode = tree.Nodes[0].Nodes[leaf.ID];
+				timer.Start();
+				withAutoClose(view.ExportWorkspaces);
+			}
+
+			Assert.Equal(IxlaRen.DesktopTypes.MSProject, leaf.IWorkspace.DesktopType);
+			Assert.True(File.Exists(leaf.IWorkspace.DesktopURL));
+			Workspace saved = new Workspace();
+			Assert.True(saved.FromZip(new C1.C1Zip.C1ZipFile(leaf.LocalDataStore)));
+			Assert.Equal(IxlaRen.DesktopTypes.MSProject, saved.DesktopType);
+			Assert.Equal(leaf.IWorkspace.DesktopURL, saved.DesktopURL);
+			Assert.True(saved.Project.Tasks.Single(t => t.DisplayName == "Design").HasDesktopID);
+		}
+		finally
+		{
+			if (leaf.IWorkspace.DesktopURL.Length > 0) File.Delete(leaf.IWorkspace.DesktopURL);
+			Domain.DeleteItem(leaf.ID);
 		}
 	}
 }

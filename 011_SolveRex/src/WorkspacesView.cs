@@ -2005,12 +2005,13 @@ namespace SolveRex{
 		private void exportWorkspaceLeaf( Leaf leaf ){
 			MeldaNo.TelroNo.EnteringMethod();
 			IWorkspace iw = leaf.IWorkspace;
-			// The dialog gets a new Workspace built from the leaf's workspace, not the leaf's own
-			// instance.
-			IWorkspace exportWorkspace = new Workspace( iw );
+			// The dialog gets the leaf's own workspace, so that an export that stays connected
+			// links it; the link is saved.
 
-			ImportExport importExport = new ImportExport( mWorkingContext, exportWorkspace, ImportExport.ImportExportActions.export, ImportExport.ImportExportTargets.unknown );
-			importExport.ShowDialog( this.ParentForm );
+			ImportExport importExport = new ImportExport( mWorkingContext, iw, ImportExport.ImportExportActions.export, ImportExport.ImportExportTargets.unknown );
+			if( importExport.ShowDialog( this.ParentForm ) == DialogResult.OK ){
+				leaf.SaveLocalData();
+			}
 			MeldaNo.TelroNo.ExitingMethod();
 		}
 		
