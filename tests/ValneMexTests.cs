@@ -175,6 +175,13 @@ public class ValneMexTests
 		}
 	}
 
+	private static DialogResult run(Form dialog)
+	{
+		DialogResult result = DialogResult.None;
+		withAutoClose(() => { using (dialog) result = dialog.ShowDialog(); });
+		return result;
+	}
+
 	[Fact]
 	public void ExportStayingConnected_FromTheWorkspaceTree_LinksAndSavesTheProject()
 	{
@@ -225,6 +232,33 @@ public class ValneMexTests
 		{
 			if (leaf.IWorkspace.DesktopURL.Length > 0) File.Delete(leaf.IWorkspace.DesktopURL);
 			Domain.DeleteItem(leaf.ID);
+		}
+	}
+
+	[Fact]
+	public void WriteToDesktop_OfAnMSProjectLinkedWorkspace_ChangesTheFile()
+	{
+		Workspace ws = plan();
+		ws.AddNewTasks = true;
+		ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(ws);
+		Assert.True(export.Export());
+		// Linked as an export that stays connected links it.
+		ws.DesktopType = IxlaRen.DesktopTypes.MSProject;
+		ws.DesktopURL = export.Filename;
+		ws.DesktopID = export.MSProjectGuid;
+		try
+		{
+			ProjectController.ChangeDisplayName(ws.Project, task(ws, "Design"), "Design review");
+
+			Assert.Equal(DialogResult.OK, run(new UpdatingDesktop(IntegratorFactory.CreateIntegrator(ws))));
+
+			Workspace back = new Workspace();
+			Assert.True(new ValneMex.MSProject.Integrator(back).UpdateIntelliGantt(ws.DesktopURL));
+			Assert.Equal(new[] { "Design review", "Build" }, back.Project.Tasks.Where(t => t.ID != back.Project.TaskRoot.ID).Select(t => t.DisplayName).ToArray());
+		}
+		finally
+		{
+			File.Delete(ws.DesktopURL);
 		}
 	}
 }

@@ -119,7 +119,7 @@ namespace ValneMex.MSProject {
                     openedByMe = true;
                 }
 
-                return TelroNo.ExitingMethod(UpdateDesktop(mActiveProject));
+                return TelroNo.ExitingMethod(UpdateDesktop(mActiveProject) && (! openedByMe || mApplication.FileSave()));
             }
             catch (Exception ie)
             {   TelroNo.LogException(ie);
@@ -190,7 +190,7 @@ namespace ValneMex.MSProject {
                     openedByMe = true;
                 }
 
-                return TelroNo.ExitingMethod(UpdateDesktop(mActiveProject));
+                return TelroNo.ExitingMethod(UpdateDesktop(mActiveProject) && (! openedByMe || mApplication.FileSave()));
             }
             catch (Exception ie)
             {   TelroNo.LogException(ie);
