@@ -261,4 +261,41 @@ public class ValneMexTests
 			File.Delete(ws.DesktopURL);
 		}
 	}
+
+	// Runs the action on a map exported from plan(), the host's trial set aside for the test.
+	private static void withMap(Action<string> action)
+	{
+		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".mmap");
+		Mindjet.MindManager.Interop.ApplicationClass.TrialExpired = false;
+		try
+		{
+			Assert.True(new ValneMex.MindManager.Integrator(plan()).Export(file));
+			action(file);
+		}
+		finally
+		{
+			Mindjet.MindManager.Interop.ApplicationClass.TrialExpired = true;
+			File.Delete(file);
+		}
+	}
+
+	[Fact]
+	public void WriteAndRead_OfAMindManagerLinkedWorkspace_GoThroughTheMap()
+	{
+		withMap(file =>
+		{
+			Workspace ws = new Workspace();
+			Assert.True(new ValneMex.MindManager.Integrator(ws).Import(file));
+			// Linked as an import that stays connected links it.
+			ws.DesktopType = IxlaRen.DesktopTypes.MindManager2;
+			ws.DesktopURL = file;
+
+			ProjectController.ChangeDisplayName(ws.Project, task(ws, "Design"), "Design review");
+			Assert.Equal(DialogResult.OK, run(new UpdatingDesktop(IntegratorFactory.CreateIntegrator(ws))));
+			ProjectController.ChangeDisplayName(ws.Project, task(ws, "Design review"), "Draft");
+			Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(IntegratorFactory.CreateIntegrator(ws))));
+
+			Assert.Equal(new[] { "Design review", "Build" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
+		});
+	}
 }

@@ -130,12 +130,27 @@ namespace ValneMex.MindManager
 
 		public bool UpdateIntelliGantt()
 		{
-			return false;
+			return UpdateIntelliGantt(mWorkspace.DesktopURL);
 		}
 		
 		public bool UpdateIntelliGantt(string filename)
 		{
-			return false;
+			return openLinkedMap(filename) && UpdateIntelliGantt(mActiveDocument);
+		}
+
+		/// <summary>
+		/// Opens the linked map, as Import and Export do, when the host's trial has not run out.
+		/// </summary>
+		private bool openLinkedMap(string filename)
+		{
+			Mm.ApplicationClass application = new Mm.ApplicationClass();
+			if (application.GetTrialExpired() == true)
+			{
+				MessageBox.Show("MindManager trial has expired");
+				return false;
+			}
+			mApplication = application;
+			return openFilename(filename, true);
 		}
 
         private bool loadApplication()
@@ -818,12 +833,23 @@ namespace ValneMex.MindManager
 
 		public bool UpdateDesktop()
 		{
-			return false;
+			return UpdateDesktop(mWorkspace.DesktopURL);
 		}
 		
+		/// <summary>
+		/// Writes the project to the topics of the map its tasks are linked to, and saves the map.
+		/// </summary>
 		public bool UpdateDesktop(string filename)
 		{
-			return false;
+			if (! openLinkedMap(filename))
+			{
+				return false;
+			}
+			Hashtable desktopHash = new Hashtable();
+			pvtBuildGuidTable(mActiveDocument.CentralTopic, desktopHash, new System.Collections.ArrayList());
+			pvtSyncMap(desktopHash);
+			mActiveDocument.Save();
+			return true;
 		}
 
 		public bool Export()
