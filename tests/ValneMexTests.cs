@@ -298,4 +298,22 @@ public class ValneMexTests
 			Assert.Equal(new[] { "Design review", "Build" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
 		});
 	}
+
+	[Fact]
+	public void MindManagerImport_OfATopicWithoutResources_AssignsItNone()
+	{
+		withMap(file =>
+		{
+			Workspace back = new Workspace();
+			// As the import wizard runs it, the user picking the map in the open-file dialog.
+			UpdatingIntelliGantt import = new UpdatingIntelliGantt(new ValneMex.MindManager.Integrator(back)) { DoImport = true };
+			using ((Timer)typeof(BelteVelTests).GetMethod("answerOpenFileDialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { file }))
+			{
+				Assert.Equal(DialogResult.OK, run(import));
+			}
+
+			Assert.Equal(new[] { "Ann Lee" }, back.Project.Resources.Select(r => r.DisplayName).ToArray());
+			assertAnnOnBuild(back);
+		});
+	}
 }

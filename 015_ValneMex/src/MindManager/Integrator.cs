@@ -1304,7 +1304,7 @@ namespace ValneMex.MindManager
 			
 			// Resources are split on both ';' and ','; entries keep surrounding spaces, so callers
 			// that match by name compare untrimmed text.
-			result = mmResourceString.Split(delimiters);
+			result = mmResourceString.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
 			return result;
 		}
