@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using BelteVel.Forms;
+using GaldaBex;
+using MinoNor;
 using DorveNex;
 using MelmeVex;
 using SymeRix;
@@ -21,13 +25,11 @@ public class ValneMexTests
 	}
 
 	/// <summary>
-	/// A shared workspace (its root has a server ID) with Design before Build, and Ann Lee on
-	/// Build.
+	/// A local workspace, as a user makes it, with Design before Build, and Ann Lee on Build.
 	/// </summary>
 	private static Workspace plan()
 	{
 		Workspace ws = new Workspace();
-		ws.Project.TaskRoot.ServerID = "root";
 		Task design = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Design", new Duration(2 * cDay, Duration.DISPLAYFORMAT.Days), monday(0));
 		Task build = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Build", new Duration(3 * cDay, Duration.DISPLAYFORMAT.Days), monday(0));
 		Assert.NotNull(ProjectController.AssignSuccessor(ws.Project, design.ID, build.ID, Link.SubTypes.FinishToStart, new Duration()));
@@ -158,5 +160,160 @@ public class ValneMexTests
 		{
 			File.Delete(mail);
 		}
+	}
+
+	// Runs the action with the program's update dialogs set to close by themselves when done.
+	private static void withAutoClose(Action action)
+	{
+		string[] before = { UIConfiguration.AutoCloseUpdateDesktopReportValue, UIConfiguration.AutoCloseUpdateIntelliGanttReportValue };
+		UIConfiguration.AutoCloseUpdateDesktopReportValue = UIConfiguration.AutoCloseUpdateIntelliGanttReportValue = "1";
+		try { action(); }
+		finally
+		{
+			UIConfiguration.AutoCloseUpdateDesktopReportValue = before[0];
+			UIConfiguration.AutoCloseUpdateIntelliGanttReportValue = before[1];
+		}
+	}
+
+	private static DialogResult run(Form dialog)
+	{
+		DialogResult result = DialogResult.None;
+		withAutoClose(() => { using (dialog) result = dialog.ShowDialog(); });
+		return result;
+	}
+
+	[Fact]
+	public void ExportStayingConnected_FromTheWorkspaceTree_LinksAndSavesTheProject()
+	{
+		Leaf leaf = Domain.CreateWorkspace(DomainConfiguration.RootID);
+		ProjectController.AddTask(leaf.IWorkspace.Project, leaf.IWorkspace.Project.TaskRoot.ID, -1, "Design", new Duration(2 * cDay, Duration.DISPLAYFORMAT.Days), monday(0));
+		// Answers the export wizard as a user does: MS Project, Next, Stay Connected, Finish.
+		Timer timer = new Timer { Interval = 100 };
+		timer.Tick += delegate
+		{
+			ImportExport wizard = Application.OpenForms.OfType<ImportExport>().SingleOrDefault(f => f.Visible);
+			if (wizard == null) return;
+			timer.Stop();
+			try
+			{
+				((C1.Win.C1List.C1Combo)wizard.Controls.Find("comboBoxTarget", true).Single()).SelectedIndex = 2;
+				((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
+				((CheckBox)wizard.Controls.Find("checkBoxImportExportStayConnected", true).Single()).Checked = true;
+				((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
+			}
+			finally
+			{
+				if (wizard.DialogResult == DialogResult.None) wizard.Close();
+			}
+		};
+		try
+		{
+			using (Form form = new Form())
+			using (SolveRex.WorkspacesView view = new SolveRex.WorkspacesView())
+			using (timer)
+			{
+				form.Controls.Add(view);
+				form.Show();
+				TreeView tree = (TreeView)view.Controls.Find("treeProjects", true)[0];
+				tree.SelectedNode = tree.Nodes[0].Nodes[leaf.ID];
+				timer.Start();
+				withAutoClose(view.ExportWorkspaces);
+			}
+
+			Assert.Equal(IxlaRen.DesktopTypes.MSProject, leaf.IWorkspace.DesktopType);
+			Assert.True(File.Exists(leaf.IWorkspace.DesktopURL));
+			Workspace saved = new Workspace();
+			Assert.True(saved.FromZip(new C1.C1Zip.C1ZipFile(leaf.LocalDataStore)));
+			Assert.Equal(IxlaRen.DesktopTypes.MSProject, saved.DesktopType);
+			Assert.Equal(leaf.IWorkspace.DesktopURL, saved.DesktopURL);
+			Assert.True(saved.Project.Tasks.Single(t => t.DisplayName == "Design").HasDesktopID);
+		}
+		finally
+		{
+			if (leaf.IWorkspace.DesktopURL.Length > 0) File.Delete(leaf.IWorkspace.DesktopURL);
+			Domain.DeleteItem(leaf.ID);
+		}
+	}
+
+	[Fact]
+	public void WriteToDesktop_OfAnMSProjectLinkedWorkspace_ChangesTheFile()
+	{
+		Workspace ws = plan();
+		ws.AddNewTasks = true;
+		ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(ws);
+		Assert.True(export.Export());
+		// Linked as an export that stays connected links it.
+		ws.DesktopType = IxlaRen.DesktopTypes.MSProject;
+		ws.DesktopURL = export.Filename;
+		ws.DesktopID = export.MSProjectGuid;
+		try
+		{
+			ProjectController.ChangeDisplayName(ws.Project, task(ws, "Design"), "Design review");
+
+			Assert.Equal(DialogResult.OK, run(new UpdatingDesktop(IntegratorFactory.CreateIntegrator(ws))));
+
+			Workspace back = new Workspace();
+			Assert.True(new ValneMex.MSProject.Integrator(back).UpdateIntelliGantt(ws.DesktopURL));
+			Assert.Equal(new[] { "Design review", "Build" }, back.Project.Tasks.Where(t => t.ID != back.Project.TaskRoot.ID).Select(t => t.DisplayName).ToArray());
+		}
+		finally
+		{
+			File.Delete(ws.DesktopURL);
+		}
+	}
+
+	// Runs the action on a map exported from plan(), the host's trial set aside for the test.
+	private static void withMap(Action<string> action)
+	{
+		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".mmap");
+		Mindjet.MindManager.Interop.ApplicationClass.TrialExpired = false;
+		try
+		{
+			Assert.True(new ValneMex.MindManager.Integrator(plan()).Export(file));
+			action(file);
+		}
+		finally
+		{
+			Mindjet.MindManager.Interop.ApplicationClass.TrialExpired = true;
+			File.Delete(file);
+		}
+	}
+
+	[Fact]
+	public void WriteAndRead_OfAMindManagerLinkedWorkspace_GoThroughTheMap()
+	{
+		withMap(file =>
+		{
+			Workspace ws = new Workspace();
+			Assert.True(new ValneMex.MindManager.Integrator(ws).Import(file));
+			// Linked as an import that stays connected links it.
+			ws.DesktopType = IxlaRen.DesktopTypes.MindManager2;
+			ws.DesktopURL = file;
+
+			ProjectController.ChangeDisplayName(ws.Project, task(ws, "Design"), "Design review");
+			Assert.Equal(DialogResult.OK, run(new UpdatingDesktop(IntegratorFactory.CreateIntegrator(ws))));
+			ProjectController.ChangeDisplayName(ws.Project, task(ws, "Design review"), "Draft");
+			Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(IntegratorFactory.CreateIntegrator(ws))));
+
+			Assert.Equal(new[] { "Design review", "Build" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
+		});
+	}
+
+	[Fact]
+	public void MindManagerImport_OfATopicWithoutResources_AssignsItNone()
+	{
+		withMap(file =>
+		{
+			Workspace back = new Workspace();
+			// As the import wizard runs it, the user picking the map in the open-file dialog.
+			UpdatingIntelliGantt import = new UpdatingIntelliGantt(new ValneMex.MindManager.Integrator(back)) { DoImport = true };
+			using ((Timer)typeof(BelteVelTests).GetMethod("answerOpenFileDialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { file }))
+			{
+				Assert.Equal(DialogResult.OK, run(import));
+			}
+
+			Assert.Equal(new[] { "Ann Lee" }, back.Project.Resources.Select(r => r.DisplayName).ToArray());
+			assertAnnOnBuild(back);
+		});
 	}
 }

@@ -119,7 +119,7 @@ namespace ValneMex.MSProject {
                     openedByMe = true;
                 }
 
-                return TelroNo.ExitingMethod(UpdateDesktop(mActiveProject));
+                return TelroNo.ExitingMethod(UpdateDesktop(mActiveProject) && (! openedByMe || mApplication.FileSave()));
             }
             catch (Exception ie)
             {   TelroNo.LogException(ie);
@@ -190,7 +190,7 @@ namespace ValneMex.MSProject {
                     openedByMe = true;
                 }
 
-                return TelroNo.ExitingMethod(UpdateDesktop(mActiveProject));
+                return TelroNo.ExitingMethod(UpdateDesktop(mActiveProject) && (! openedByMe || mApplication.FileSave()));
             }
             catch (Exception ie)
             {   TelroNo.LogException(ie);
@@ -427,10 +427,6 @@ namespace ValneMex.MSProject {
                             if (tdParentTask == null)
                             {
                                 TelroNo.LogError("tdParentTask is null for new task: "+tdTask.DisplayName);
-                            }
-                            else if (tdParentTask.ServerID == null || tdParentTask.ServerID.Length == 0)
-                            {
-                                TelroNo.LogError("tdParentTask has no ServerID for new task: "+tdTask.DisplayName);
                             }
                             else
                             {
