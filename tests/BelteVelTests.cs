@@ -157,10 +157,7 @@ public class BelteVelTests
 		UIConfiguration.AutoCloseUpdateDesktopReportValue = "1";
 		UIConfiguration.AutoCloseUpdateIntelliGanttReportValue = "1";
 		WorkingContext wc = new WorkingContext();
-		// A shared workspace (its root has a server ID): the MS Project integrator adds only tasks
-		// whose parent has one.
 		Workspace ws = new Workspace();
-		ws.Project.TaskRoot.ServerID = "root";
 		Task design = addTask(ws.Project, "Design", 2, 0);
 		Task build = addTask(ws.Project, "Build", 3, 2);
 		string file = null;

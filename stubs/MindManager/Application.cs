@@ -40,7 +40,7 @@ namespace Mindjet.MindManager.Interop
 	}
 
 	/// <summary>
-	/// The host: each instance starts with no map open. It is a full version, never a trial.
+	/// The host: each instance starts with no map open.
 	/// </summary>
 	public class ApplicationClass : Application
 	{
