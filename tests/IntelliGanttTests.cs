@@ -162,4 +162,24 @@ public class IntelliGanttTests
 			call(program, null, "LoadConfigurations");
 		}
 	}
+
+	private static string writtenTo(DorveNex.Workspace ws, string extension)
+	{
+		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + "." + extension);
+		Assert.True(ws.ToFile(file));
+		return file;
+	}
+
+	[Fact]
+	public void FileArgument_AbsolutePath_OpensThatProject()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace ws = new DorveNex.Workspace();
+			using (Main main = new Main(new[] { writtenTo(ws, BaseConfiguration.WorkspaceFileExtension) }))
+			{
+				Assert.Equal(ws.ID, main.WorkingContext.CurrentWorkspace.ID);
+			}
+		});
+	}
 }

@@ -12,7 +12,7 @@ public class SolveRexTests
 {
 	// The catalogue files are the user's own; keep whatever was there, put it back, and load the
 	// domain from it again.
-	private static void withCatalogueKept(Action action)
+	internal static void withCatalogueKept(Action action)
 	{
 		string[] paths = { DomainConfiguration.LocalDataStoreWorkspaces, DomainConfiguration.LocalDataStoreTemplates, DomainConfiguration.LocalDataStorePeople };
 		Directory.CreateDirectory(BaseConfiguration.LocalDataDirectory);

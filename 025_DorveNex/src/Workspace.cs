@@ -1386,8 +1386,9 @@ public class Workspace : IWorkspace
 				if ( host == "localhost" )
 				{
 					// A localhost URI yields a path such as "/C:/data/ws.zip". Dropping the
-					// leading '/' gives "C:/data/ws.zip", which File.Exists accepts.
-					if ( filename.StartsWith( "/" ) ) filename = filename.Substring( 1 );
+					// leading '/' gives "C:/data/ws.zip", which File.Exists accepts; a path with
+					// no drive letter, such as "/home/ws.zip", keeps it.
+					if ( filename.StartsWith( "/" ) && filename.IndexOf( ':' ) == 2 ) filename = filename.Substring( 1 );
 				}
 				else
 				{
