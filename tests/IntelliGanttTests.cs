@@ -163,11 +163,33 @@ public class IntelliGanttTests
 		}
 	}
 
+	// Runs the action with each dialog that opens meanwhile (the start's licence and settings
+	// dialogs, the program's questions) answered with the given result.
+	private static void answeringDialogs(DialogResult result, Action action)
+	{
+		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+		timer.Tick += delegate
+		{
+			foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+			{
+				if (!(form is Main) && form.Visible) form.DialogResult = result;
+			}
+		};
+		timer.Start();
+		try { action(); }
+		finally { timer.Dispose(); }
+	}
+
 	private static string writtenTo(DorveNex.Workspace ws, string extension)
 	{
 		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + "." + extension);
 		Assert.True(ws.ToFile(file));
 		return file;
+	}
+
+	private static TreeView tree(Main main, string name)
+	{
+		return (TreeView)main.Controls.Find(name, true)[0];
 	}
 
 	[Fact]
@@ -179,6 +201,24 @@ public class IntelliGanttTests
 			using (Main main = new Main(new[] { writtenTo(ws, BaseConfiguration.WorkspaceFileExtension) }))
 			{
 				Assert.Equal(ws.ID, main.WorkingContext.CurrentWorkspace.ID);
+			}
+		});
+	}
+
+	[Fact]
+	public void FilesHandedToTheRunningWindow_GetTheirNodes()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace project = new DorveNex.Workspace(), template = new DorveNex.Workspace(), backup = new DorveNex.Workspace();
+			string[] files = { writtenTo(project, BaseConfiguration.WorkspaceFileExtension), writtenTo(template, BaseConfiguration.TemplateFileExtension), writtenTo(backup, BaseConfiguration.BackupFileExtension) };
+			using (Main main = new Main(new string[0]))
+			{
+				answeringDialogs(DialogResult.Yes, () => { main.Show(); main.HandleArguments(files); });
+
+				Assert.Single(tree(main, "treeProjects").Nodes.Find(project.ID, true));
+				Assert.Single(tree(main, "treeProjects").Nodes.Find(backup.ID, true));
+				Assert.Single(tree(main, "treeTemplates").Nodes.Find(template.ID, true));
 			}
 		});
 	}

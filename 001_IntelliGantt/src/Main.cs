@@ -856,6 +856,12 @@ namespace IntelliGantt
             {
                 node = Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID, iw);
                 node.SaveLocalData();
+                // A running window's tree gets the node now; at start the tree is not loaded yet
+                // and loads the leaf from the domain.
+                if (this.Created)
+                {
+                    workspacesView1.AddNode(node);
+                }
             }
             // The check prevents adding the same workspace to the context twice when the file is
             // opened more than once.
@@ -958,9 +964,13 @@ namespace IntelliGantt
                 DialogResult result = MessageBox.Show(this, "Would you like to add '" + w.DisplayName + "' to your template pool?", BaseConfiguration.IntelliGanttDisplayName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (result == DialogResult.Yes)
                 {
-                    // The new template goes under the root; the node returned here is not
-                    // selected.
+                    // The new template goes under the root, where a running window's templates
+                    // tree gets its node; the node is not selected.
                     node = Domain.CreateTemplate(GaldaBex.DomainConfiguration.RootID, w);
+                    if (this.Created)
+                    {
+                        TelroFen.LoadChildren(TelroFen.TreeViews.Template, ((TreeView)workspacesView1.Controls.Find("treeTemplates", true)[0]).Nodes[0], node);
+                    }
 
                     // save the templates file
                     // 
@@ -1034,6 +1044,10 @@ namespace IntelliGantt
                     // A backup of an unknown workspace is added under the root. Both the local
                     // data and the workspace list are saved.
                     node = Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID, w);
+                    if (this.Created)
+                    {
+                        workspacesView1.AddNode(node);
+                    }
 
                     Domain.SaveWorkspacesLocalData();
                     Domain.SaveWorkspaces();
