@@ -222,4 +222,21 @@ public class IntelliGanttTests
 			}
 		});
 	}
+
+	[Fact]
+	public void BackupOfAKnownProject_RevertYes_ReplacesIt()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace ws = new DorveNex.Workspace();
+			ws.DisplayName = "Backed up";
+			string file = writtenTo(ws, BaseConfiguration.BackupFileExtension);
+			ws.DisplayName = "Changed since";
+			Domain.CreateWorkspace(DomainConfiguration.RootID, ws);
+
+			answeringDialogs(DialogResult.Yes, () => new Main(new[] { file }).Dispose());
+
+			Assert.Equal("Backed up", Domain.FindWorkspace(ws.ID).IWorkspace.DisplayName);
+		});
+	}
 }

@@ -149,12 +149,7 @@ namespace MinoNor
 				}
 			set
 				{
-				// Assignment only takes effect on templates. For other entries it is silently
-				// ignored.
-				if(mIsTemplate)
-					{
-					mWorkspace = value;
-					}
+				mWorkspace = value;
 				}
 			}
 	
