@@ -239,4 +239,16 @@ public class IntelliGanttTests
 			Assert.Equal("Backed up", Domain.FindWorkspace(ws.ID).IWorkspace.DisplayName);
 		});
 	}
+
+	[Fact]
+	public void Exit_Cancel_KeepsTheWindowWorking()
+	{
+		using (Main main = new Main(new string[0]))
+		{
+			answeringDialogs(DialogResult.Cancel, () => { main.Show(); field<C1.Win.C1Command.C1Command>(main, "commandExit").PerformClick(); });
+
+			Assert.True(main.Visible);
+			Assert.True(main.WorkingContext.Enabled);
+		}
+	}
 }

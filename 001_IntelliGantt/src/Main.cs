@@ -1407,9 +1407,8 @@ namespace IntelliGantt
         #region Windows/JHTML Event Handlers
 
         /// <summary>
-        /// Disabling the context and saving window settings happen before the prompt, so they also
-        /// take effect when the user cancels. On Yes, workspace and template local data are saved
-        /// before SaveAll.
+        /// The context is disabled and window settings saved before the prompt; Cancel enables the
+        /// context again. On Yes, workspace and template local data are saved before SaveAll.
         /// </summary>
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
@@ -1422,6 +1421,7 @@ namespace IntelliGantt
             if (result == System.Windows.Forms.DialogResult.Cancel)
             {
                 e.Cancel = true;
+                this.WorkingContext.Enabled = true;
             }
             else if (result == System.Windows.Forms.DialogResult.Yes)
             {
