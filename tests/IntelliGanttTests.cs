@@ -251,4 +251,21 @@ public class IntelliGanttTests
 			Assert.True(main.WorkingContext.Enabled);
 		}
 	}
+
+	[Fact]
+	public void FirstStart_DeclinedAgreement_RunsUnlicensed()
+	{
+		withLicenseFile(() =>
+		{
+			File.Delete(sLicenseFile);
+			Domain.IsLicensed = true;
+			using (Main main = new Main(new string[0]))
+			{
+				initializeLicensing<EULA>(main, DialogResult.Cancel);
+
+				Assert.False(Domain.IsLicensed);
+				Assert.False(field<C1.Win.C1Command.C1Command>(main, "commandExport").Enabled);
+			}
+		});
+	}
 }

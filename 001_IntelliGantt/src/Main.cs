@@ -605,10 +605,15 @@ namespace IntelliGantt
                 // 
                 EULA eula = new EULA();
                 // A missing license file means first run. Declining the EULA returns before any
-                // file is created, so the EULA is shown again on the next start. Domain.IsLicensed
-                // and the views' InitializeLicensing are not touched on that path.
+                // file is created, so the EULA is shown again on the next start; the program then
+                // runs unlicensed.
                 if (eula.ShowDialog() != DialogResult.OK)
                 {
+                    Domain.IsLicensed = false;
+                    gridGanttTabs1.InitializeLicensing();
+                    dashboard1.InitializeLicensing();
+                    workspacesView1.InitializeLicensing();
+                    this.updateState();
                     return;
                 }
 
