@@ -268,4 +268,15 @@ public class IntelliGanttTests
 			}
 		});
 	}
+
+	[Fact]
+	public void NewProject_Selected_ItsCreatorMayEditIt()
+	{
+		using (Main main = new Main(new string[0]))
+		{
+			main.WorkingContext.CurrentWorkspace = new DorveNex.Workspace();
+
+			Assert.True(field<C1.Win.C1Command.C1Command>(main, "commandEditProject").Enabled);
+		}
+	}
 }

@@ -527,11 +527,11 @@ namespace IntelliGantt
             }
             else
             {
-                // Only an Administrator member can edit the project. No current member, or no
-                // workspace, disables the command.
+                // Only a Manager member, as the project's creator is, can edit the project. No
+                // current member, or no workspace, disables the command.
                 if (iw.Channel.CurrentMember != null)
                 {
-                    commandEditProject.Enabled = iw.Channel.CurrentMember.Role == Member.ROLES.Administrator;
+                    commandEditProject.Enabled = iw.Channel.CurrentMember.Role == Member.ROLES.Manager;
                 }
                 else
                 {
