@@ -128,7 +128,7 @@ public class BelteVelTests
 
 	// The stand-in MS Project asks for the file to import in an open-file dialog; this answers it
 	// with the given file as soon as it shows.
-	private static Timer answerOpenFileDialog(string file)
+	internal static Timer answerOpenFileDialog(string file)
 	{
 		// Mono's dialog opens on the desktop folder and stops on a message box when it is missing.
 		Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));

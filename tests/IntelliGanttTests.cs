@@ -279,4 +279,32 @@ public class IntelliGanttTests
 			Assert.True(field<C1.Win.C1Command.C1Command>(main, "commandEditProject").Enabled);
 		}
 	}
+
+	[Fact]
+	public void OpenInvitation_ProjectAlreadyInTheTree_NoSecondNode()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace owner = new DorveNex.Workspace();
+			owner.ServerType = IxlaRen.ServerTypes.Local;
+			ValsaFen.Interfaces.IConnection publisher = new ValsaFen.Implementations.Local.Connection(owner);
+			Assert.True(publisher.Connect(new Uri(ValsaFenTests.newShare() + owner.ID + @"\")));
+			Assert.True(publisher.Publish(false));
+			string file = Path.Combine(Path.GetTempPath(), owner.ID + "." + BaseConfiguration.InvitationFileExtension);
+			Assert.True(owner.ToInvitation().Write(file));
+			using (Main main = new Main(new string[0]))
+			{
+				answeringDialogs(DialogResult.Cancel, main.Show);
+				for (int i = 0; i < 2; i++)
+				{
+					using (System.Windows.Forms.Timer answer = BelteVelTests.answerOpenFileDialog(file))
+					{
+						field<C1.Win.C1Command.C1Command>(main, "commandOpenInvitation").PerformClick();
+					}
+				}
+
+				Assert.Single(tree(main, "treeProjects").Nodes.Find(owner.ID, true));
+			}
+		});
+	}
 }

@@ -12,7 +12,7 @@ public class ValsaFenTests
 {
 	// A shared folder as the share wizard names it, \\host\share\: on Mono the first folder of the
 	// temp path plays the host, and MONO_IOMAP maps the backslashes.
-	private static string newShare()
+	internal static string newShare()
 	{
 		string dir = Path.Combine(Path.GetTempPath(), "lwg" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);

@@ -1674,11 +1674,14 @@ namespace IntelliGantt
                     }
                 }
 
-                // Runs only after a successful subscribe or synchronise: activate, select, add to
-                // the tree, then save the workspace and the workspace list.
+                // Runs only after a successful subscribe or synchronise: activate, select, add a
+                // new project to the tree, then save the workspace and the workspace list.
                 t.IsActive = true;
                 mWorkingContext.CurrentWorkspaceLeaf = t;
-                workspacesView1.AddNode(t);
+                if (requiresSubscription == true)
+                {
+                    workspacesView1.AddNode(t);
+                }
 
                 t.SaveLocalData();
                 Domain.SaveWorkspaces();
