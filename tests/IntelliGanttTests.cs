@@ -203,4 +203,149 @@ public class IntelliGanttTests
 		}
 		Assert.True(shown);
 	}
+
+	// Runs the action with each dialog that opens meanwhile (the start's licence and settings
+	// dialogs, the program's questions) answered with the given result.
+	private static void answeringDialogs(DialogResult result, Action action)
+	{
+		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+		timer.Tick += delegate
+		{
+			foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+			{
+				if (!(form is Main) && form.Visible) form.DialogResult = result;
+			}
+		};
+		timer.Start();
+		try { action(); }
+		finally { timer.Dispose(); }
+	}
+
+	private static string writtenTo(DorveNex.Workspace ws, string extension)
+	{
+		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + "." + extension);
+		Assert.True(ws.ToFile(file));
+		return file;
+	}
+
+	private static TreeView tree(Main main, string name)
+	{
+		return (TreeView)main.Controls.Find(name, true)[0];
+	}
+
+	[Fact]
+	public void FileArgument_AbsolutePath_OpensThatProject()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace ws = new DorveNex.Workspace();
+			using (Main main = new Main(new[] { writtenTo(ws, BaseConfiguration.WorkspaceFileExtension) }))
+			{
+				Assert.Equal(ws.ID, main.WorkingContext.CurrentWorkspace.ID);
+			}
+		});
+	}
+
+	[Fact]
+	public void FilesHandedToTheRunningWindow_GetTheirNodes()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace project = new DorveNex.Workspace(), template = new DorveNex.Workspace(), backup = new DorveNex.Workspace();
+			string[] files = { writtenTo(project, BaseConfiguration.WorkspaceFileExtension), writtenTo(template, BaseConfiguration.TemplateFileExtension), writtenTo(backup, BaseConfiguration.BackupFileExtension) };
+			using (Main main = new Main(new string[0]))
+			{
+				answeringDialogs(DialogResult.Yes, () => { main.Show(); main.HandleArguments(files); });
+
+				Assert.Single(tree(main, "treeProjects").Nodes.Find(project.ID, true));
+				Assert.Single(tree(main, "treeProjects").Nodes.Find(backup.ID, true));
+				Assert.Single(tree(main, "treeTemplates").Nodes.Find(template.ID, true));
+			}
+		});
+	}
+
+	[Fact]
+	public void BackupOfAKnownProject_RevertYes_ReplacesIt()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace ws = new DorveNex.Workspace();
+			ws.DisplayName = "Backed up";
+			string file = writtenTo(ws, BaseConfiguration.BackupFileExtension);
+			ws.DisplayName = "Changed since";
+			Domain.CreateWorkspace(DomainConfiguration.RootID, ws);
+
+			answeringDialogs(DialogResult.Yes, () => new Main(new[] { file }).Dispose());
+
+			Assert.Equal("Backed up", Domain.FindWorkspace(ws.ID).IWorkspace.DisplayName);
+		});
+	}
+
+	[Fact]
+	public void Exit_Cancel_KeepsTheWindowWorking()
+	{
+		using (Main main = new Main(new string[0]))
+		{
+			answeringDialogs(DialogResult.Cancel, () => { main.Show(); field<C1.Win.C1Command.C1Command>(main, "commandExit").PerformClick(); });
+
+			Assert.True(main.Visible);
+			Assert.True(main.WorkingContext.Enabled);
+		}
+	}
+
+	[Fact]
+	public void FirstStart_DeclinedAgreement_RunsUnlicensed()
+	{
+		withLicenseFile(() =>
+		{
+			File.Delete(sLicenseFile);
+			Domain.IsLicensed = true;
+			using (Main main = new Main(new string[0]))
+			{
+				initializeLicensing<EULA>(main, DialogResult.Cancel);
+
+				Assert.False(Domain.IsLicensed);
+				Assert.False(field<C1.Win.C1Command.C1Command>(main, "commandExport").Enabled);
+			}
+		});
+	}
+
+	[Fact]
+	public void NewProject_Selected_ItsCreatorMayEditIt()
+	{
+		using (Main main = new Main(new string[0]))
+		{
+			main.WorkingContext.CurrentWorkspace = new DorveNex.Workspace();
+
+			Assert.True(field<C1.Win.C1Command.C1Command>(main, "commandEditProject").Enabled);
+		}
+	}
+
+	[Fact]
+	public void OpenInvitation_ProjectAlreadyInTheTree_NoSecondNode()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace owner = new DorveNex.Workspace();
+			owner.ServerType = IxlaRen.ServerTypes.Local;
+			ValsaFen.Interfaces.IConnection publisher = new ValsaFen.Implementations.Local.Connection(owner);
+			Assert.True(publisher.Connect(new Uri(ValsaFenTests.newShare() + owner.ID + @"\")));
+			Assert.True(publisher.Publish(false));
+			string file = Path.Combine(Path.GetTempPath(), owner.ID + "." + BaseConfiguration.InvitationFileExtension);
+			Assert.True(owner.ToInvitation().Write(file));
+			using (Main main = new Main(new string[0]))
+			{
+				answeringDialogs(DialogResult.Cancel, main.Show);
+				for (int i = 0; i < 2; i++)
+				{
+					using (System.Windows.Forms.Timer answer = BelteVelTests.answerOpenFileDialog(file))
+					{
+						field<C1.Win.C1Command.C1Command>(main, "commandOpenInvitation").PerformClick();
+					}
+				}
+
+				Assert.Single(tree(main, "treeProjects").Nodes.Find(owner.ID, true));
+			}
+		});
+	}
 }

@@ -527,11 +527,11 @@ namespace IntelliGantt
             }
             else
             {
-                // Only an Administrator member can edit the project. No current member, or no
-                // workspace, disables the command.
+                // Only a Manager member, as the project's creator is, can edit the project. No
+                // current member, or no workspace, disables the command.
                 if (iw.Channel.CurrentMember != null)
                 {
-                    commandEditProject.Enabled = iw.Channel.CurrentMember.Role == Member.ROLES.Administrator;
+                    commandEditProject.Enabled = iw.Channel.CurrentMember.Role == Member.ROLES.Manager;
                 }
                 else
                 {
@@ -605,10 +605,15 @@ namespace IntelliGantt
                 // 
                 EULA eula = new EULA();
                 // A missing license file means first run. Declining the EULA returns before any
-                // file is created, so the EULA is shown again on the next start. Domain.IsLicensed
-                // and the views' InitializeLicensing are not touched on that path.
+                // file is created, so the EULA is shown again on the next start; the program then
+                // runs unlicensed.
                 if (eula.ShowDialog() != DialogResult.OK)
                 {
+                    Domain.IsLicensed = false;
+                    gridGanttTabs1.InitializeLicensing();
+                    dashboard1.InitializeLicensing();
+                    workspacesView1.InitializeLicensing();
+                    this.updateState();
                     return;
                 }
 
@@ -856,6 +861,12 @@ namespace IntelliGantt
             {
                 node = Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID, iw);
                 node.SaveLocalData();
+                // A running window's tree gets the node now; at start the tree is not loaded yet
+                // and loads the leaf from the domain.
+                if (this.Created)
+                {
+                    workspacesView1.AddNode(node);
+                }
             }
             // The check prevents adding the same workspace to the context twice when the file is
             // opened more than once.
@@ -958,9 +969,13 @@ namespace IntelliGantt
                 DialogResult result = MessageBox.Show(this, "Would you like to add '" + w.DisplayName + "' to your template pool?", BaseConfiguration.IntelliGanttDisplayName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (result == DialogResult.Yes)
                 {
-                    // The new template goes under the root; the node returned here is not
-                    // selected.
+                    // The new template goes under the root, where a running window's templates
+                    // tree gets its node; the node is not selected.
                     node = Domain.CreateTemplate(GaldaBex.DomainConfiguration.RootID, w);
+                    if (this.Created)
+                    {
+                        TelroFen.LoadChildren(TelroFen.TreeViews.Template, ((TreeView)workspacesView1.Controls.Find("treeTemplates", true)[0]).Nodes[0], node);
+                    }
 
                     // save the templates file
                     // 
@@ -1034,6 +1049,10 @@ namespace IntelliGantt
                     // A backup of an unknown workspace is added under the root. Both the local
                     // data and the workspace list are saved.
                     node = Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID, w);
+                    if (this.Created)
+                    {
+                        workspacesView1.AddNode(node);
+                    }
 
                     Domain.SaveWorkspacesLocalData();
                     Domain.SaveWorkspaces();
@@ -1393,9 +1412,8 @@ namespace IntelliGantt
         #region Windows/JHTML Event Handlers
 
         /// <summary>
-        /// Disabling the context and saving window settings happen before the prompt, so they also
-        /// take effect when the user cancels. On Yes, workspace and template local data are saved
-        /// before SaveAll.
+        /// The context is disabled and window settings saved before the prompt; Cancel enables the
+        /// context again. On Yes, workspace and template local data are saved before SaveAll.
         /// </summary>
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
@@ -1408,6 +1426,7 @@ namespace IntelliGantt
             if (result == System.Windows.Forms.DialogResult.Cancel)
             {
                 e.Cancel = true;
+                this.WorkingContext.Enabled = true;
             }
             else if (result == System.Windows.Forms.DialogResult.Yes)
             {
@@ -1655,11 +1674,14 @@ namespace IntelliGantt
                     }
                 }
 
-                // Runs only after a successful subscribe or synchronise: activate, select, add to
-                // the tree, then save the workspace and the workspace list.
+                // Runs only after a successful subscribe or synchronise: activate, select, add a
+                // new project to the tree, then save the workspace and the workspace list.
                 t.IsActive = true;
                 mWorkingContext.CurrentWorkspaceLeaf = t;
-                workspacesView1.AddNode(t);
+                if (requiresSubscription == true)
+                {
+                    workspacesView1.AddNode(t);
+                }
 
                 t.SaveLocalData();
                 Domain.SaveWorkspaces();
