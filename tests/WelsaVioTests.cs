@@ -155,4 +155,32 @@ public class WelsaVioTests
 			Assert.False(rowOf(grid, next).Visible);
 		}
 	}
+
+	[Fact]
+	public void Timesheet_AddOnANewLocalProjectsTask_AddsTheUsersTimesheet()
+	{
+		Leaf leaf = Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID);
+		try
+		{
+			leaf.IsActive = true;
+			Project project = leaf.IWorkspace.Project;
+			Task task = addTask(project, "Design", 1, 0);
+			WorkingContext wc = new WorkingContext();
+			wc.Enabled = true;
+			using (WelsaVio.Timesheets.Timesheet view = new WelsaVio.Timesheets.Timesheet())
+			{
+				view.WorkingContext = wc;
+				wc.CurrentWorkspaceLeaf = leaf;
+				wc.CurrentTask = task;
+				view.Add();
+			}
+			Resource user = project.FindResource(leaf.IWorkspace.Channel.CurrentMember.ID);
+			Assert.Single(project.FindTimeSheetsForResource(user));
+			Assert.False(project.HasTransaction);
+		}
+		finally
+		{
+			typeof(Domain).TypeInitializer.Invoke(null, null);
+		}
+	}
 }

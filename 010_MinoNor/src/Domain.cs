@@ -427,6 +427,8 @@ namespace MinoNor
         {
             Leaf leaf = new Leaf(parentID, new Workspace());
             leaf.IsLocal = true;
+            // The creator, the channel's first member, is the new project's first resource too.
+            ProjectController.AddMember(leaf.IWorkspace.Project, leaf.IWorkspace.Channel.CurrentMember);
             sItems[leaf.ID] = leaf;
             MoveItem(sWorkspaces, leaf, parentID, -1);
             return leaf;

@@ -28,13 +28,16 @@ namespace tdiproject
 
 		internal string ApproverNotes = "";
 
-		internal DateTime Start;
+		/// <summary>
+		/// A new time sheet's dates are the current time, as a new date-time is.
+		/// </summary>
+		internal DateTime Start = DateTime.Now;
 
-		internal DateTime Finish;
+		internal DateTime Finish = DateTime.Now;
 
-		internal DateTime ReportedOn;
+		internal DateTime ReportedOn = DateTime.Now;
 
-		internal DateTime EditedOn;
+		internal DateTime EditedOn = DateTime.Now;
 
 		/// <summary>
 		/// The hours worked on the task in the period, in seconds.
