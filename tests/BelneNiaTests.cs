@@ -59,4 +59,36 @@ public class BelneNiaTests
 			Assert.Equal(Resource.ROLES.Manager, resource.Role);
 		}
 	}
+
+	[Fact]
+	public void MemberView_AfterAProjectSwitchOrANewResource_RemoveActsOnTheSelectedRow()
+	{
+		Workspace first = new Workspace();
+		ProjectController.AddMember(first.Project, MembersController.CreateMember(first.Channel, "bob@example.test", "Bob Smith", "BS", 0, Member.ROLES.Member));
+		Workspace second = new Workspace();
+		Resource carol = ProjectController.AddMember(second.Project, MembersController.CreateMember(second.Channel, "carol@example.test", "Carol Jones", "CJ", 0, Member.ROLES.Member));
+
+		C1FlexGrid grid;
+		using (MemberView view = loadedView(first, out grid))
+		{
+			WorkingContext wc = view.WorkingContext;
+			wc.AddWorkspace(first);
+			wc.AddWorkspace(second);
+			Leaf leaf = new Leaf(DomainConfiguration.RootID, second);
+			leaf.IsActive = true;
+			wc.CurrentWorkspaceLeaf = leaf;
+			C1.Win.C1Command.C1Command remove = (C1.Win.C1Command.C1Command)typeof(MemberView).GetField("commandRemove", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+
+			Assert.True(remove.Enabled);
+			remove.PerformClick();
+			Assert.Null(second.Project.FindResource(carol.ID));
+
+			view.AddResource();
+			grid.FinishEditing();
+			Assert.Single(second.Project.Resources);
+			Assert.True(remove.Enabled);
+			remove.PerformClick();
+			Assert.Empty(second.Project.Resources);
+		}
+	}
 }

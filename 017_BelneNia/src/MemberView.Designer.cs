@@ -73,6 +73,7 @@ namespace BelneNia
             this.grid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.grid_MouseDown);
             this.grid.OwnerDrawCell += new C1.Win.C1FlexGrid.OwnerDrawCellEventHandler(this.grid_OwnerDrawCell);
             this.grid.BeforeEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.grid_BeforeEdit);
+            this.grid.AfterSelChange += new C1.Win.C1FlexGrid.RangeEventHandler(this.grid_AfterSelChange);
             // 
             // c1ToolBar1
             // 

@@ -463,6 +463,22 @@ namespace BelneNia
         /// <param name="e">ClickEventArgs</param>
         private void commandNewResource_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
+            AddResource();
+        }
+
+        /// <summary>
+        /// The row's commands follow the selected row.
+        /// </summary>
+        private void grid_AfterSelChange(object sender, RangeEventArgs e)
+        {
+            updateCommands();
+        }
+
+        /// <summary>
+        /// AddResource()
+        /// </summary>
+        public void AddResource()
+        {
             // A new GUID becomes the resource ID; the name and initials come from the configured
             // defaults, and the role starts as Member.
             string resourceID = Guid.NewGuid().ToString();
@@ -834,13 +850,6 @@ namespace BelneNia
             mWorkingContext.FireWorkspaceResourceToPeoplePool(this, resource.ID);
 
             TelroNo.ExitingMethod();
-        }
-
-        /// <summary>
-        /// AddResource()
-        /// </summary>
-        public void AddResource()
-        {
         }
 
         /// <summary>

@@ -672,7 +672,7 @@ namespace C1.Win.C1FlexGrid
 			{
 				FinishEditing(true);
 			}
-			clampSelection(mRows.Count, ref mRow, ref mRowSel);
+			clampSelection(mRows.Count, mRows.Fixed, ref mRow, ref mRowSel);
 			placeCursor();
 			OnLayoutChanged();
 		}
@@ -683,7 +683,7 @@ namespace C1.Win.C1FlexGrid
 			{
 				FinishEditing(true);
 			}
-			clampSelection(mCols.Count, ref mCol, ref mColSel);
+			clampSelection(mCols.Count, mCols.Fixed, ref mCol, ref mColSel);
 			placeCursor();
 			OnLayoutChanged();
 		}
@@ -701,15 +701,18 @@ namespace C1.Win.C1FlexGrid
 			}
 		}
 
-		private static void clampSelection(int count, ref int cursor, ref int sel)
+		/// <summary>
+		/// With no scrollable row (column) left, the cursor is on none.
+		/// </summary>
+		private static void clampSelection(int count, int fixedCount, ref int cursor, ref int sel)
 		{
 			if (cursor >= count)
 			{
-				cursor = count - 1;
+				cursor = count > fixedCount ? count - 1 : -1;
 			}
 			if (sel >= count)
 			{
-				sel = count - 1;
+				sel = count > fixedCount ? count - 1 : -1;
 			}
 		}
 
