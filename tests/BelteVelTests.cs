@@ -207,4 +207,25 @@ public class BelteVelTests
 			}
 		}
 	}
+
+	[Fact]
+	public void ResourcesAndMembers_ResourceMadeAMember_LeavesOneResourceUnderTheMembersID()
+	{
+		Workspace ws = new Workspace();
+		Resource resource = ProjectController.AddResource(ws.Project, ws.Project.FiveDayTimeTable.ID, Guid.NewGuid().ToString(), "", "New Resource", "NR", Resource.ROLES.Member);
+		WorkingContext wc = new WorkingContext();
+		wc.Enabled = true;
+		wc.AddWorkspace(ws);
+		using (ResourcesAndMembers dialog = new ResourcesAndMembers(wc, resource, null))
+		{
+			dialog.Show();
+			control<CheckBox>(dialog, "checkBoxResourceIsAMember").Checked = true;
+			control<TextBox>(dialog, "textBoxDisplayName").Text = "Bob Smith";
+			control<TextBox>(dialog, "textBoxEmailAddress").Text = "bob@example.test";
+			control<Button>(dialog, "buttonOK").PerformClick();
+		}
+		Assert.Single(ws.Project.Resources);
+		Assert.Equal("Bob Smith", ws.Project.FindResource("bob@example.test").DisplayName);
+		Assert.True(ws.Channel.HasMember("bob@example.test"));
+	}
 }

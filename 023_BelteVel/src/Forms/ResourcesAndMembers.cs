@@ -248,7 +248,9 @@ namespace BelteVel.Forms {
 				if (checkBoxResourceIsAMember.Checked) {
 					mMember = infoToMember();
 					MembersController.AddMember(mWorkingContext.CurrentChannel, mMember);
-					ProjectController.AddMember(mWorkingContext.CurrentProject, mMember);
+					// The resource takes the member's fields; a second resource under the
+					// member's ID would make ChangeID refuse that ID.
+					memberToResource();
 					// The resource leaves ActiveResources under its current ID before ChangeID
 					// moves it to the member's ID.
 					mWorkingContext.ActiveResources.Remove(mResource.ID);
