@@ -41,22 +41,28 @@ public class IxvaZoTests
 		return timer;
 	}
 
+	// The view showing the task's links, as the Hyperlinks tab shows them.
+	private static HyperlinkView shownView(Workspace ws, Task task)
+	{
+		WorkingContext wc = new WorkingContext();
+		wc.Enabled = true;
+		HyperlinkView view = new HyperlinkView();
+		view.WorkingContext = wc;
+		wc.CurrentWorkspace = ws;
+		wc.CurrentTask = task;
+		view.IsVisible = true;
+		return view;
+	}
+
 	[Fact]
 	public void HyperlinkView_Add_PutsLinkInLibraryAndOnTask()
 	{
 		Workspace ws = new Workspace();
 		Task task = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Build");
-		WorkingContext wc = new WorkingContext();
-		wc.Enabled = true;
 
-		using (HyperlinkView view = new HyperlinkView())
+		using (HyperlinkView view = shownView(ws, task))
 		using (Timer timer = answerLinkDialog("http://127.0.0.1/specs/plan.pdf", "Plan", "The build plan"))
 		{
-			view.WorkingContext = wc;
-			wc.CurrentWorkspace = ws;
-			wc.CurrentTask = task;
-			view.IsVisible = true;
-
 			view.Add();
 
 			Assert.Single(task.AssociationIDs);
@@ -67,6 +73,35 @@ public class IxvaZoTests
 			ListView list = (ListView)view.Controls["listView1"];
 			Assert.Single(list.Items);
 			Assert.Equal("Plan", list.Items[0].Text);
+		}
+	}
+
+	[Fact]
+	public void HyperlinkView_LinkAddedToATask_IsOnTheTaskAfterTheWorkspaceIsSavedAndOpened()
+	{
+		string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString() + ".igworkspace");
+		try
+		{
+			Workspace ws = new Workspace();
+			Task task = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Build");
+			using (HyperlinkView view = shownView(ws, task))
+			using (Timer timer = answerLinkDialog("http://127.0.0.1/specs/plan.pdf", "Plan", "The build plan"))
+			{
+				view.Add();
+			}
+			Assert.True(ws.ToFile(file));
+
+			Workspace back = new Workspace(new System.Uri(file));
+			using (HyperlinkView view = shownView(back, back.Project.FindTask(task.ID)))
+			{
+				ListView list = (ListView)view.Controls["listView1"];
+				Assert.Single(list.Items);
+				Assert.Equal("Plan", list.Items[0].Text);
+			}
+		}
+		finally
+		{
+			System.IO.File.Delete(file);
 		}
 	}
 }

@@ -215,6 +215,7 @@ namespace tdiproject
 			columns["ServerURL"] = this.ServerURL;
 			columns["DesktopID"] = this.DesktopID;
 			columns["DesktopURL"] = this.DesktopURL;
+			columns["Associations"] = string.Join(" ", this.Associations);
 			return columns;
 		}
 

@@ -899,6 +899,7 @@ namespace tdiproject
 				item.ServerURL = data("ServerURL");
 				item.DesktopID = data("DesktopID");
 				item.DesktopURL = data("DesktopURL");
+				item.Associations = data("Associations").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList();
 				if (item == this.Root)
 				{
 					this.FromColumns(data);
