@@ -117,4 +117,33 @@ public class VeldeTraTests
 			UIConfiguration.DashboardGridColumnInfo = before;
 		}
 	}
+
+	[Fact]
+	public void Dashboard_DurationCellEdited_ChangesTheTasksDuration()
+	{
+		Workspace ws = new Workspace();
+		Task task = addTask(ws.Project, "Build", 1);
+
+		using (Dashboard dashboard = new Dashboard())
+		{
+			dashboard.LoadTasks(ws);
+			C1FlexGrid grid = (C1FlexGrid)dashboard.Controls.Find("grid", true)[0];
+			Row row = null;
+			foreach (Row r in grid.Rows)
+			{
+				if (r.UserData != null && (string)r["DN"] == "Build")
+				{
+					row = r;
+				}
+			}
+			Assert.True(grid.StartEditing(row.Index, grid.Cols["D"].Index));
+			BelteVel.Controls.DurationEditor editor = (BelteVel.Controls.DurationEditor)grid.Editor;
+			Assert.Equal("1d", editor.C1EditorGetValue());
+
+			editor.C1EditorSetValue("3d");
+			grid.FinishEditing();
+
+			Assert.Equal(3 * 8 * 3600, task.Duration.InSeconds);
+		}
+	}
 }

@@ -514,53 +514,44 @@ namespace VeldeTra
                 return;
             }
 
-            // These columns are edited through the shared duration editor, started with the task's
-            // time table and the matching task value. Cancelling the event keeps the grid's own
-            // editor from opening as well. Columns not listed here edit normally.
+            // These columns are edited through the shared duration editor (their columns' editor),
+            // started with the task's time table and the matching task value, as in the task grid.
+            // Columns not listed here edit normally.
             if (colName == "D")
             {
                 mDurationEditor.StartEditing(e.Row, e.Col, ctx.Task.TimeTable, ctx.Task.Duration);
-                e.Cancel = true;
             }
             else if (colName == "DE")
             {
                 mDurationEditor.StartEditing(e.Row, e.Col, ctx.Task.TimeTable, ctx.Task.DurationEstimate);
-                e.Cancel = true;
             }
             else if (colName == "DA")
             {
                 mDurationEditor.StartEditing(e.Row, e.Col, ctx.Task.TimeTable, ctx.Task.DurationActual);
-                e.Cancel = true;
             }
             else if (colName == "W")
             {
                 mDurationEditor.StartEditing(e.Row, e.Col, ctx.Task.TimeTable, ctx.Task.Work);
-                e.Cancel = true;
             }
             else if (colName == "WE")
             {
                 mDurationEditor.StartEditing(e.Row, e.Col, ctx.Task.TimeTable, ctx.Task.WorkEstimate);
-                e.Cancel = true;
             }
             else if (colName == "WA")
             {
                 mDurationEditor.StartEditing(e.Row, e.Col, ctx.Task.TimeTable, ctx.Task.WorkActual);
-                e.Cancel = true;
             }
             else if (colName == "MyW")
             {
                 mDurationEditor.StartEditing(e.Row, e.Col, ctx.Task.TimeTable, ctx.Task.MyWork);
-                e.Cancel = true;
             }
             else if (colName == "MyWE")
             {
                 mDurationEditor.StartEditing(e.Row, e.Col, ctx.Task.TimeTable, ctx.Task.MyWorkEstimate);
-                e.Cancel = true;
             }
             else if (colName == "MyWA")
             {
                 mDurationEditor.StartEditing(e.Row, e.Col, ctx.Task.TimeTable, ctx.Task.MyWorkActual);
-                e.Cancel = true;
             }
         }
 
