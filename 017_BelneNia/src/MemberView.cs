@@ -463,22 +463,6 @@ namespace BelneNia
         /// <param name="e">ClickEventArgs</param>
         private void commandNewResource_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
-            AddResource();
-        }
-
-        /// <summary>
-        /// The row's commands follow the selected row.
-        /// </summary>
-        private void grid_AfterSelChange(object sender, RangeEventArgs e)
-        {
-            updateCommands();
-        }
-
-        /// <summary>
-        /// AddResource()
-        /// </summary>
-        public void AddResource()
-        {
             // A new GUID becomes the resource ID; the name and initials come from the configured
             // defaults, and the role starts as Member.
             string resourceID = Guid.NewGuid().ToString();
@@ -850,6 +834,22 @@ namespace BelneNia
             mWorkingContext.FireWorkspaceResourceToPeoplePool(this, resource.ID);
 
             TelroNo.ExitingMethod();
+        }
+
+        /// <summary>
+        /// AddResource()
+        /// </summary>
+        public void AddResource()
+        {
+            commandNewResource_Click(null, null);
+        }
+
+        /// <summary>
+        /// The row's commands follow the selected row.
+        /// </summary>
+        private void grid_AfterSelChange(object sender, RangeEventArgs e)
+        {
+            updateCommands();
         }
 
         /// <summary>
