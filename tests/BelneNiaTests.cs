@@ -67,28 +67,33 @@ public class BelneNiaTests
 		ProjectController.AddMember(first.Project, MembersController.CreateMember(first.Channel, "bob@example.test", "Bob Smith", "BS", 0, Member.ROLES.Member));
 		Workspace second = new Workspace();
 		Resource carol = ProjectController.AddMember(second.Project, MembersController.CreateMember(second.Channel, "carol@example.test", "Carol Jones", "CJ", 0, Member.ROLES.Member));
+		Workspace empty = new Workspace();
 
 		C1FlexGrid grid;
 		using (MemberView view = loadedView(first, out grid))
 		{
 			WorkingContext wc = view.WorkingContext;
-			wc.AddWorkspace(first);
-			wc.AddWorkspace(second);
+			C1.Win.C1Command.C1Command remove = (C1.Win.C1Command.C1Command)typeof(MemberView).GetField("commandRemove", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+			foreach (Workspace ws in new[] { first, second, empty })
+			{
+				wc.AddWorkspace(ws);
+			}
 			Leaf leaf = new Leaf(DomainConfiguration.RootID, second);
 			leaf.IsActive = true;
 			wc.CurrentWorkspaceLeaf = leaf;
-			C1.Win.C1Command.C1Command remove = (C1.Win.C1Command.C1Command)typeof(MemberView).GetField("commandRemove", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
-
 			Assert.True(remove.Enabled);
 			remove.PerformClick();
 			Assert.Null(second.Project.FindResource(carol.ID));
 
+			leaf = new Leaf(DomainConfiguration.RootID, empty);
+			leaf.IsActive = true;
+			wc.CurrentWorkspaceLeaf = leaf;
 			view.AddResource();
 			grid.FinishEditing();
-			Assert.Single(second.Project.Resources);
+			Assert.Single(empty.Project.Resources);
 			Assert.True(remove.Enabled);
 			remove.PerformClick();
-			Assert.Empty(second.Project.Resources);
+			Assert.Empty(empty.Project.Resources);
 		}
 	}
 
