@@ -59,4 +59,71 @@ public class BelneNiaTests
 			Assert.Equal(Resource.ROLES.Manager, resource.Role);
 		}
 	}
+
+	[Fact]
+	public void MemberView_AfterAProjectSwitchOrANewResource_RemoveActsOnTheSelectedRow()
+	{
+		Workspace first = new Workspace();
+		ProjectController.AddMember(first.Project, MembersController.CreateMember(first.Channel, "bob@example.test", "Bob Smith", "BS", 0, Member.ROLES.Member));
+		Workspace second = new Workspace();
+		Resource carol = ProjectController.AddMember(second.Project, MembersController.CreateMember(second.Channel, "carol@example.test", "Carol Jones", "CJ", 0, Member.ROLES.Member));
+		Workspace empty = new Workspace();
+
+		C1FlexGrid grid;
+		using (MemberView view = loadedView(first, out grid))
+		{
+			WorkingContext wc = view.WorkingContext;
+			C1.Win.C1Command.C1Command remove = (C1.Win.C1Command.C1Command)typeof(MemberView).GetField("commandRemove", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+			foreach (Workspace ws in new[] { first, second, empty })
+			{
+				wc.AddWorkspace(ws);
+			}
+			Leaf leaf = new Leaf(DomainConfiguration.RootID, second);
+			leaf.IsActive = true;
+			wc.CurrentWorkspaceLeaf = leaf;
+			Assert.True(remove.Enabled);
+			remove.PerformClick();
+			Assert.Null(second.Project.FindResource(carol.ID));
+
+			leaf = new Leaf(DomainConfiguration.RootID, empty);
+			leaf.IsActive = true;
+			wc.CurrentWorkspaceLeaf = leaf;
+			view.AddResource();
+			grid.FinishEditing();
+			Assert.Single(empty.Project.Resources);
+			Assert.True(remove.Enabled);
+			remove.PerformClick();
+			Assert.Empty(empty.Project.Resources);
+		}
+	}
+
+	[Fact]
+	public void MemberView_ColumnHeaderRightClicked_OpensTheColumnsDialogOnThatColumn()
+	{
+		Workspace ws = new Workspace();
+		C1FlexGrid grid;
+		string selected = null;
+		using (MemberView view = loadedView(ws, out grid))
+		using (Timer timer = new Timer())
+		{
+			timer.Interval = 50;
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form is BelteVel.Forms.RenameReorderColumns && form.Visible)
+					{
+						timer.Stop();
+						selected = ((BelteVel.Forms.RenameReorderColumns)form).CurrentSelectionName;
+						form.Close();
+						return;
+					}
+				}
+			};
+			timer.Start();
+			int x = grid.Cols[0].Width + grid.Cols[1].Width + 5;
+			typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, x, 5, 0) });
+		}
+		Assert.Equal("DN", selected);
+	}
 }

@@ -841,6 +841,15 @@ namespace BelneNia
         /// </summary>
         public void AddResource()
         {
+            commandNewResource_Click(null, null);
+        }
+
+        /// <summary>
+        /// The row's commands follow the selected row.
+        /// </summary>
+        private void grid_AfterSelChange(object sender, RangeEventArgs e)
+        {
+            updateCommands();
         }
 
         /// <summary>
