@@ -162,4 +162,18 @@ public class IntelliGanttTests
 			call(program, null, "LoadConfigurations");
 		}
 	}
+
+	[Fact]
+	public void ProjectsMenu_NewProjectSelected_OffersShare_NotUpdateOrUnshare()
+	{
+		using (Main main = new Main(new string[0]))
+		{
+			// A new project is unshared (server type None), as the project tree hands it over.
+			Leaf project = new Leaf(DomainConfiguration.RootID, new DorveNex.Workspace());
+			typeof(Main).GetMethod("OnAfterItemSelected", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, project });
+
+			Assert.True(field<C1.Win.C1Command.C1Command>(main, "commandShare").Enabled);
+			Assert.False(field<C1.Win.C1Command.C1Command>(main, "commandUnshare").Enabled);
+		}
+	}
 }

@@ -176,4 +176,24 @@ public class SolveRexTests
 			}
 		});
 	}
+
+	[Fact]
+	public void WorkspacesView_ProjectSharedToSharePoint_OffersGoToSource()
+	{
+		withCatalogueKept(() =>
+		{
+			using (Catalogue c = new Catalogue())
+			{
+				// As the share wizard leaves a project shared to a SharePoint site.
+				c.Project.IsLocal = false;
+				c.Project.IsShared = true;
+				c.Project.IWorkspace.ServerType = IxlaRen.ServerTypes.SharePoint2007;
+
+				c.Tree("treeProjects").SelectedNode = c.Tree("treeProjects").Nodes[0].Nodes[c.Folder.ID].Nodes[c.Project.ID];
+
+				C1.Win.C1Command.C1Command goTo = (C1.Win.C1Command.C1Command)typeof(WorkspacesView).GetField("commandGoToSource", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c.View);
+				Assert.True(goTo.Enabled);
+			}
+		});
+	}
 }

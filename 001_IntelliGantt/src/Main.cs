@@ -493,11 +493,11 @@ namespace IntelliGantt
                     }
                     else
                     {
-                        // A Desktop project can only be shared. Any other server type can be
+                        // An unshared project (None) can only be shared. Any other server type can be
                         // synchronised or unshared but not shared again.
-                        commandShare.Enabled = l.IWorkspace.ServerType == ServerTypes.Desktop;
-                        commandSynchronize.Enabled = l.IWorkspace.ServerType != ServerTypes.Desktop;
-                        commandUnshare.Enabled = l.IWorkspace.ServerType != ServerTypes.Desktop;
+                        commandShare.Enabled = l.IWorkspace.ServerType == ServerTypes.None;
+                        commandSynchronize.Enabled = l.IWorkspace.ServerType != ServerTypes.None;
+                        commandUnshare.Enabled = l.IWorkspace.ServerType != ServerTypes.None;
                         commandReport.Enabled = true;
                         commandWorkspaceSettings.Enabled = true;
                     }
@@ -1672,7 +1672,7 @@ namespace IntelliGantt
         {
             TelroNo.EnteringMethod();
 
-            // An invitation needs a selected project that is not Desktop, meaning one that has
+            // An invitation needs a selected project that is not None, meaning one that has
             // been shared.
             if (this.mWorkingContext.CurrentWorkspace == null)
             {
@@ -1682,7 +1682,7 @@ namespace IntelliGantt
                 return;
             }
 
-            if (this.mWorkingContext.CurrentWorkspace.ServerType == ServerTypes.Desktop)
+            if (this.mWorkingContext.CurrentWorkspace.ServerType == ServerTypes.None)
             {
                 MessageBox.Show("A project must be shared before an invitation file can be created");
 

@@ -806,7 +806,7 @@ namespace SolveRex{
 				commandReport.Enabled = true;
 				commandSettings.Enabled = true;
 				// Enabled only for the two server types that handleGoToSource opens for a project.
-				commandGoToSource.Enabled = mWorkingContext.CurrentWorkspaceLeaf.IsShared && ( mWorkingContext.CurrentWorkspaceLeaf.IWorkspace.ServerType == ServerTypes.stWDTimesheet || mWorkingContext.CurrentWorkspaceLeaf.IWorkspace.ServerType == ServerTypes.stWorkspace );
+				commandGoToSource.Enabled = mWorkingContext.CurrentWorkspaceLeaf.IsShared && ( mWorkingContext.CurrentWorkspaceLeaf.IWorkspace.ServerType == ServerTypes.SharePoint2007 || mWorkingContext.CurrentWorkspaceLeaf.IWorkspace.ServerType == ServerTypes.LocalNetwork );
 				commandImport.Enabled = true;
 				commandRead.Enabled = mWorkingContext.CurrentWorkspaceLeaf.IWorkspace.HasDesktopID;
 				commandExport.Enabled = true;
@@ -2246,11 +2246,11 @@ namespace SolveRex{
 				// Process.Start opens the URL or ID with its default handler; failures are logged,
 				// not shown. Server types other than these three do nothing.
 				try{
-					if( leaf.IWorkspace.ServerType == ServerTypes.stWDTimesheet ){ 
+					if( leaf.IWorkspace.ServerType == ServerTypes.SharePoint2007 ){ 
 						System.Diagnostics.Process.Start( leaf.IWorkspace.Project.ServerURL );
-					}else if( leaf.IWorkspace.ServerType == ServerTypes.stABTtimesheet ){
+					}else if( leaf.IWorkspace.ServerType == ServerTypes.Basecamp ){
 						System.Diagnostics.Process.Start( leaf.IWorkspace.Project.ServerURL );
-					}else if( leaf.IWorkspace.ServerType == ServerTypes.stWorkspace ){ 
+					}else if( leaf.IWorkspace.ServerType == ServerTypes.LocalNetwork ){ 
 						System.Diagnostics.Process.Start( leaf.IWorkspace.ServerID );
 					}
 				}catch( Exception ex ){

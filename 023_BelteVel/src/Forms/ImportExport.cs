@@ -1971,7 +1971,7 @@ namespace BelteVel.Forms
             {
                 return UIConfiguration.EmailTemplateSharePointSubjectValue;
             }
-            if (mCurrentWorkspace.ServerType == ServerTypes.Local)
+            if (mCurrentWorkspace.ServerType == ServerTypes.LocalNetwork)
             {
                 return UIConfiguration.EmailTemplateLocalSubjectValue;
             }
@@ -1990,7 +1990,7 @@ namespace BelteVel.Forms
             {
                 return UIConfiguration.EmailTemplateSharePointBodyValue;
             }
-            if (mCurrentWorkspace.ServerType == ServerTypes.Local)
+            if (mCurrentWorkspace.ServerType == ServerTypes.LocalNetwork)
             {
                 return UIConfiguration.EmailTemplateLocalBodyValue;
             }
@@ -2046,7 +2046,7 @@ namespace BelteVel.Forms
             // Cloud and Local workspaces must have a saved invitation file, which is attached to
             // the email. Cancelling the save stops the invite.
             if (mCurrentWorkspace.ServerType == ServerTypes.Cloud ||
-                mCurrentWorkspace.ServerType == ServerTypes.Local)
+                mCurrentWorkspace.ServerType == ServerTypes.LocalNetwork)
             {
                 invitation = saveInvitation();
 
