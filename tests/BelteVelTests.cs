@@ -127,8 +127,8 @@ public class BelteVelTests
 	}
 
 	// The stand-in MS Project asks for the file to import in an open-file dialog; this answers it
-	// with the given file as soon as it shows.
-	private static Timer answerOpenFileDialog(string file)
+	// (or a save-file dialog, with its button) with the given file as soon as it shows.
+	private static Timer answerOpenFileDialog(string file, string button = "Open")
 	{
 		// Mono's dialog opens on the desktop folder and stops on a message box when it is missing.
 		Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
@@ -143,7 +143,7 @@ public class BelteVelTests
 			}
 			timer.Stop();
 			dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-			dialog.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
+			dialog.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
 		};
 		timer.Start();
 		return timer;
@@ -205,6 +205,48 @@ public class BelteVelTests
 			{
 				File.Delete(file);
 			}
+		}
+	}
+
+	[Fact]
+	public void ShareWizard_LocalWorkgroup_PublishesToTheFolder_AndTheInvitationMailCarriesTheInvitation()
+	{
+		// A shared folder \\host\share: on Mono the first folder of the temp path plays the host.
+		string share = Path.Combine(Path.GetTempPath(), "lwg" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(share);
+		string drafts = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Outlook", "Drafts");
+		string[] draftsBefore = Directory.Exists(drafts) ? Directory.GetFiles(drafts) : new string[0];
+		string autoClose = UIConfiguration.AutoCloseShareReportValue;
+		UIConfiguration.AutoCloseShareReportValue = "1";
+		Workspace ws = new Workspace();
+		ws.DisplayName = "Plan";
+		try
+		{
+			using (ImportExport wizard = new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.share, ImportExport.ImportExportTargets.unknown))
+			{
+				wizard.ActiveLeaf = new Leaf(DomainConfiguration.RootID, ws);
+				wizard.Show();
+				// Share targets: SharePoint, Basecamp, Local work group, Cloud work group.
+				control<C1.Win.C1List.C1Combo>(wizard, "comboBoxTarget").SelectedIndex = 2;
+				control<C1.Win.C1Input.C1Button>(wizard, "uButtonOK").PerformClick();
+				control<C1.Win.C1List.C1Combo>(wizard, "comboBoxLocalWorkgroupPath").Text = @"\\" + share.TrimStart('/').Replace('/', '\\');
+				control<C1.Win.C1Input.C1Button>(wizard, "uButtonOK").PerformClick();
+				Assert.True(File.Exists(Path.Combine(share, ws.ID, ws.ID + ".igworkspace")));
+
+				// The invitation page: Send Mail saves the invitation and attaches it.
+				using (Timer answer = answerOpenFileDialog(Path.Combine(share, "Plan.iginvitation"), "Save"))
+				{
+					control<C1.Win.C1Input.C1Button>(wizard, "uButtonOK").PerformClick();
+				}
+			}
+			string mail = File.ReadAllText(Directory.GetFiles(drafts).Except(draftsBefore).Single());
+			Assert.Contains("Subject: " + UIConfiguration.EmailTemplateLocalSubjectValue.Replace("$ProjectName$", ws.Project.DisplayName) + "\n", mail);
+			Assert.Contains("Attachment: ", mail);
+		}
+		finally
+		{
+			UIConfiguration.AutoCloseShareReportValue = autoClose;
+			Directory.Delete(share, true);
 		}
 	}
 }

@@ -1910,10 +1910,11 @@ namespace BelteVel.Forms
             if (!this.comboBoxLocalWorkgroupPath.Text.StartsWith("\\"))
                 return TelroNo.ExitingMethod(false);
             string path = "";
-            path = "file:" + this.comboBoxLocalWorkgroupPath.Text.Replace("\\", "/");
-            if (!path.EndsWith("/"))
-                path = path + "/";
-            path = path + this.mActiveLeaf.ID + "/";
+            // The backslash (UNC) form: Mono gives IsUnc only to it, not to file://host/share.
+            path = this.comboBoxLocalWorkgroupPath.Text;
+            if (!path.EndsWith("\\"))
+                path = path + "\\";
+            path = path + this.mActiveLeaf.ID + "\\";
 
             Uri localProjectPath = null;
             try
