@@ -67,4 +67,20 @@ public class ValsaFenTests
 		Assert.False(new ValsaFen.Implementations.Local.Connection(owner).Synchronize());
 		Assert.False(Directory.Exists(folder));
 	}
+
+	[Fact]
+	public void LocalWorkgroup_UnshareRemovingTheWorkspace_DeletesItsFolder()
+	{
+		Workspace owner = new Workspace();
+		string folder = newShare() + owner.ID + @"\";
+		IConnection publisher = new ValsaFen.Implementations.Local.Connection(owner);
+		Assert.True(publisher.Connect(new Uri(folder)));
+		Assert.True(publisher.Publish(false));
+		Assert.True(Directory.Exists(folder));
+
+		// As Unshare's Remove Workspace does.
+		Assert.True(ConnectionFactory.CreateConnection(owner).DeleteWorkspace());
+
+		Assert.False(Directory.Exists(folder));
+	}
 }

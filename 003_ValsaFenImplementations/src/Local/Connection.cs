@@ -660,9 +660,9 @@ namespace ValsaFen.Implementations.Local
 
 			try
 			{
-				// ServerURL is the path the workspace was published to; the recursive delete
+				// ServerID is the folder the workspace was published to; the recursive delete
 				// removes everything under it.
-				Directory.Delete(mWorkspace.ServerURL, true);
+				Directory.Delete(mWorkspace.ServerID, true);
 				return TelroNo.ExitingMethod(true);
 			}
 			catch(System.Exception ex)
