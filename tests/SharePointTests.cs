@@ -132,4 +132,28 @@ public class SharePointTests : IDisposable
 		Assert.Equal(test.ServerID, mList.Items[2].ID.ToString());
 		Assert.DoesNotContain(mList.Items, i => i.ID.ToString() == buildServerID);
 	}
+
+	[Fact]
+	public void Publish_WithAProxySet_ReachesTheSiteThroughIt()
+	{
+		string server = ApplicationConfiguration.ProxyServerValue;
+		int port = ApplicationConfiguration.ProxyPortValue;
+		// The proxy settings dialog stores the values; the labels keep their texts.
+		Uri site = new Uri(mServer.Url);
+		ApplicationConfiguration.ProxyServerValue = site.Host;
+		ApplicationConfiguration.ProxyPortValue = site.Port;
+		try
+		{
+			Workspace ws = sharedWorkspace(switches(new FieldSwitch("DN", "", "Name", true, true)));
+			ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Design");
+
+			Assert.True(new SP.Connection(ws).Publish(false));
+			Assert.Equal(2, mList.Items.Count);
+		}
+		finally
+		{
+			ApplicationConfiguration.ProxyServerValue = server;
+			ApplicationConfiguration.ProxyPortValue = port;
+		}
+	}
 }

@@ -375,7 +375,7 @@ namespace ValsaFen.Implementations.Common
 			System.Net.WebProxy proxy = null;
 			if (GaldaBex.ApplicationConfiguration.HasProxy)
 			{
-				proxy = new System.Net.WebProxy(GaldaBex.ApplicationConfiguration.ProxyServer,System.Convert.ToInt32(GaldaBex.ApplicationConfiguration.ProxyPort));
+				proxy = new System.Net.WebProxy(GaldaBex.ApplicationConfiguration.ProxyServerValue,GaldaBex.ApplicationConfiguration.ProxyPortValue);
 				proxy.Credentials = this.Credentials;
 			}
 			return proxy;

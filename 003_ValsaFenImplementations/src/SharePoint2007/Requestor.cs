@@ -109,15 +109,15 @@ namespace ValsaFen.Implementations.SharePoint2007
 
         /// <summary>
         /// Returns null when no proxy is configured, so the service then uses its default
-        /// connection. ProxyPort must parse as an integer or Convert.ToInt32 throws.
+        /// connection.
         /// </summary>
         protected WebProxy generateProxy()
         {
             WebProxy proxy = null;
             if ( ApplicationConfiguration.HasProxy )
             {
-                string proxyServer = ApplicationConfiguration.ProxyServer;
-                int proxyPort = Convert.ToInt32( ApplicationConfiguration.ProxyPort );
+                string proxyServer = ApplicationConfiguration.ProxyServerValue;
+                int proxyPort = ApplicationConfiguration.ProxyPortValue;
                 proxy = new WebProxy( proxyServer, proxyPort );
                 proxy.Credentials = Credentials;
             }
