@@ -125,4 +125,23 @@ public class BasecampTests : IDisposable
 		Assert.Equal("Rough sketch", sketch.DisplayName);
 		Assert.Equal(new[] { "Rough sketch", "Review", "Test" }, mBasecamp.GetTodoItems(design.ServerID).Select(i => i.Content));
 	}
+
+	[Fact]
+	public void Unshare_RemoveTasks_DeletesOnlyThisProjectsListsAndMilestones()
+	{
+		Workspace other = plan();
+		Assert.True(connect(other).Export(true, false, other.MemberFieldSwitches, ProjectConfiguration.TaskFilters.AllTasks));
+		Workspace ws = new Workspace();
+		ws.ServerTaskFilter = ProjectConfiguration.TaskFilters.AllTasks;
+		Task build = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Build");
+		ProjectController.AddTask(ws.Project, build.ID, 0, "Compile");
+		Assert.True(connect(ws).Export(true, false, ws.MemberFieldSwitches, ProjectConfiguration.TaskFilters.AllTasks));
+
+		// As Unshare's Remove Tasks does.
+		Assert.True(ConnectionFactory.CreateConnection(ws).DeleteTasks());
+
+		List<TodoList> lists = mBasecamp.GetTodoListsForProject(mProjectID);
+		Assert.Equal(new[] { "", "Design" }, lists.Select(l => l.Name));
+		Assert.Equal(new[] { "Sketch", "Review" }, items(lists[1]));
+	}
 }

@@ -538,7 +538,7 @@ namespace ValsaFen.Implementations.Basecamp {
 
 			if (clearTaskList){
 				mActivityReporter.AddStep("Clearing current task list");
-				if (!((TaskRequestor)mTaskRequestor).ClearList(mWorkspace)) {
+				if (!((TaskRequestor)mTaskRequestor).ClearList(null)) {
 					return false;
 				} 
 			}

@@ -189,7 +189,8 @@ namespace ValsaFen.Implementations.Basecamp
 		}
 
 		/// <summary>
-		/// Deletes everything on the server in the order items, then lists, then milestones.
+		/// Deletes in the order items, then lists, then milestones: with a null workspace
+		/// everything on the server, otherwise only what is linked to the workspace's tasks.
 		/// </summary>
 		public bool ClearList ( IWorkspace iw )
 		{
@@ -199,8 +200,9 @@ namespace ValsaFen.Implementations.Basecamp
 			{
 				return false;
 			}
+			List<PartialTaskData> tasks = mNativeTasks.FindAll ( t => iw == null || iw.Project.FindTaskByServerID ( t.ServerID ) != null );
 			
-			foreach ( PartialTaskData task in mNativeTasks )
+			foreach ( PartialTaskData task in tasks )
 			{
 				if ( task.IsSummary == false
 				&& task.IsMilestone == false )
@@ -210,7 +212,7 @@ namespace ValsaFen.Implementations.Basecamp
 				}
 			}
 
-			foreach ( PartialTaskData task in mNativeTasks )
+			foreach ( PartialTaskData task in tasks )
 			{
 				if ( task.IsSummary == true )
 				{
@@ -219,7 +221,7 @@ namespace ValsaFen.Implementations.Basecamp
 				}
 			}
 
-			foreach ( PartialTaskData task in mNativeTasks )
+			foreach ( PartialTaskData task in tasks )
 			{
 				if ( task.IsSummary == false
 				&& task.IsMilestone == true )
