@@ -144,4 +144,23 @@ public class BasecampTests : IDisposable
 		Assert.Equal(new[] { "", "Design" }, lists.Select(l => l.Name));
 		Assert.Equal(new[] { "Sketch", "Review" }, items(lists[1]));
 	}
+
+	[Fact]
+	public void Update_AfterSharingToSharePointUnsharingAndSharingHere_Synchronizes()
+	{
+		Workspace ws = plan();
+		using (SharePointStandIn.SharePointServer sharePoint = new SharePointStandIn.SharePointServer(0))
+		{
+			sharePoint.Start();
+			ws.ServerType = ServerTypes.SharePoint2007;
+			ws.ServerURL = sharePoint.Url;
+			ws.Project.ServerID = sharePoint.Site.AddList("Tasks", "", 107).ID;
+			Assert.True(new ValsaFen.Implementations.SharePoint2007.Connection(ws).Export(true, false, ws.MemberFieldSwitches, ProjectConfiguration.TaskFilters.AllTasks));
+		}
+		// As Unshare does, leaving the shared data.
+		ws.ClearShare();
+		Assert.True(connect(ws).Export(true, false, ws.MemberFieldSwitches, ProjectConfiguration.TaskFilters.AllTasks));
+
+		Assert.True(ConnectionFactory.CreateConnection(ws).Synchronize());
+	}
 }

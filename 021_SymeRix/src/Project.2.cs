@@ -228,16 +228,31 @@ namespace SymeRix
 		}
 
 		/// <summary>
-		/// Renames an item; false when no item has the old ID or one already has the new.
+		/// Renames an item, and the user's ID with it, as IxlaRen.ModelBase.ChangeID does; a resource
+		/// whose new ID another holds is merged into that one (its assignments move, it goes). False
+		/// when no item has the old ID or the other item is no resource.
 		/// </summary>
 		public virtual bool ChangeID(string pFromID, string pToID)
 		{
+			if (state.UserID == pFromID)
+			{
+				state.UserID = pToID;
+			}
 			tdiproject.BaseState item = state.Find(pFromID);
-			if (item == null || state.Find(pToID) != null)
+			if (item == null)
 			{
 				return false;
 			}
-			item.ID = pToID;
+			if (state.Find(pToID) == null || pFromID == pToID)
+			{
+				item.ID = pToID;
+				return true;
+			}
+			if (!ChangeAssignment(pFromID, pToID))
+			{
+				return false;
+			}
+			state.Remove(item);
 			return true;
 		}
 
