@@ -156,4 +156,31 @@ public class SharePointTests : IDisposable
 			ApplicationConfiguration.ProxyPortValue = port;
 		}
 	}
+
+	[Fact]
+	public void Report_ToADashboardList_SendsTheBaselineDatesOfTheEstimates()
+	{
+		// A dashboard list (custom list) with the columns the dashboard report fills in.
+		SiteList dashboard = mServer.Site.AddList("Dashboard", "", 100);
+		foreach (string column in new[] { "ProjectName", "BaselineStartDate", "BaselineEndDate", "ActualStartDate", "ActualEndDate", "ForecastedEndDate", "OriginalProjectDueDate",
+			"CurrentProjectDueDate", "ProjectStatus", "ProjectCompletion", "Duration", "ProjectHealthOverallStatus", "ProjectHealthScheduleVarianceSta",
+			"ProjectHealthCostVarianceStatus", "ProjectOriginalBudgetBAC", "ProjectCurrentExpenseAC", "ProjectEarnedValueEV", "LinkToProjectSite" })
+		{
+			dashboard.Fields.Add(new SiteList.Field { Name = column, DisplayName = column, Type = "Text" });
+		}
+		Workspace ws = sharedWorkspace("");
+		ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Design");
+		// As the report dialog does with Seed Estimates ticked, for the dashboard list picked.
+		ProjectController.ScheduleToEstimates(ws.Project);
+		SP.Connection connection = new SP.Connection(ws);
+		connection.ReportRequestor = new SP.ReportRequestor(new Uri(mServer.Url), dashboard.ID);
+		connection.ReportRequestor.ReportType = ReportTypes.Bamboo;
+
+		Assert.True(connection.Report());
+
+		SiteList.Item report = dashboard.Items.Single();
+		Assert.NotEmpty((string)report.Values["BaselineStartDate"]);
+		Assert.NotEmpty((string)report.Values["BaselineEndDate"]);
+		Assert.Equal(report.Values["BaselineEndDate"], report.Values["OriginalProjectDueDate"]);
+	}
 }

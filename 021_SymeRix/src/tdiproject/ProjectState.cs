@@ -432,6 +432,9 @@ namespace tdiproject
 			task.Duration = task.TimeTable.WorkingBetween(task.Start, task.Finish);
 			task.DurationEstimate = task.Children.Sum(c => c.DurationEstimate);
 			task.DurationActual = task.Children.Sum(c => c.DurationActual);
+			// Children without an estimate (MinValue) take no part; with none, none is rolled up.
+			task.DateStartEstimate = task.Children.Select(c => c.DateStartEstimate).Where(d => d != DateTime.MinValue).DefaultIfEmpty().Min();
+			task.DateFinishEstimate = task.Children.Max(c => c.DateFinishEstimate);
 		}
 
 		/// <summary>
