@@ -132,4 +132,55 @@ public class SharePointTests : IDisposable
 		Assert.Equal(test.ServerID, mList.Items[2].ID.ToString());
 		Assert.DoesNotContain(mList.Items, i => i.ID.ToString() == buildServerID);
 	}
+
+	[Fact]
+	public void Publish_WithAProxySet_ReachesTheSiteThroughIt()
+	{
+		string server = ApplicationConfiguration.ProxyServerValue;
+		int port = ApplicationConfiguration.ProxyPortValue;
+		// The proxy settings dialog stores the values; the labels keep their texts.
+		Uri site = new Uri(mServer.Url);
+		ApplicationConfiguration.ProxyServerValue = site.Host;
+		ApplicationConfiguration.ProxyPortValue = site.Port;
+		try
+		{
+			Workspace ws = sharedWorkspace(switches(new FieldSwitch("DN", "", "Name", true, true)));
+			ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Design");
+
+			Assert.True(new SP.Connection(ws).Publish(false));
+			Assert.Equal(2, mList.Items.Count);
+		}
+		finally
+		{
+			ApplicationConfiguration.ProxyServerValue = server;
+			ApplicationConfiguration.ProxyPortValue = port;
+		}
+	}
+
+	[Fact]
+	public void Report_ToADashboardList_SendsTheBaselineDatesOfTheEstimates()
+	{
+		// A dashboard list (custom list) with the columns the dashboard report fills in.
+		SiteList dashboard = mServer.Site.AddList("Dashboard", "", 100);
+		foreach (string column in new[] { "ProjectName", "BaselineStartDate", "BaselineEndDate", "ActualStartDate", "ActualEndDate", "ForecastedEndDate", "OriginalProjectDueDate",
+			"CurrentProjectDueDate", "ProjectStatus", "ProjectCompletion", "Duration", "ProjectHealthOverallStatus", "ProjectHealthScheduleVarianceSta",
+			"ProjectHealthCostVarianceStatus", "ProjectOriginalBudgetBAC", "ProjectCurrentExpenseAC", "ProjectEarnedValueEV", "LinkToProjectSite" })
+		{
+			dashboard.Fields.Add(new SiteList.Field { Name = column, DisplayName = column, Type = "Text" });
+		}
+		Workspace ws = sharedWorkspace("");
+		ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Design");
+		// As the report dialog does with Seed Estimates ticked, for the dashboard list picked.
+		ProjectController.ScheduleToEstimates(ws.Project);
+		SP.Connection connection = new SP.Connection(ws);
+		connection.ReportRequestor = new SP.ReportRequestor(new Uri(mServer.Url), dashboard.ID);
+		connection.ReportRequestor.ReportType = ReportTypes.Bamboo;
+
+		Assert.True(connection.Report());
+
+		SiteList.Item report = dashboard.Items.Single();
+		Assert.NotEmpty((string)report.Values["BaselineStartDate"]);
+		Assert.NotEmpty((string)report.Values["BaselineEndDate"]);
+		Assert.Equal(report.Values["BaselineEndDate"], report.Values["OriginalProjectDueDate"]);
+	}
 }

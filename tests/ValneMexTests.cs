@@ -307,7 +307,7 @@ public class ValneMexTests
 			Workspace back = new Workspace();
 			// As the import wizard runs it, the user picking the map in the open-file dialog.
 			UpdatingIntelliGantt import = new UpdatingIntelliGantt(new ValneMex.MindManager.Integrator(back)) { DoImport = true };
-			using ((Timer)typeof(BelteVelTests).GetMethod("answerOpenFileDialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { file }))
+			using (BelteVelTests.answerOpenFileDialog(file))
 			{
 				Assert.Equal(DialogResult.OK, run(import));
 			}

@@ -1910,10 +1910,11 @@ namespace BelteVel.Forms
             if (!this.comboBoxLocalWorkgroupPath.Text.StartsWith("\\"))
                 return TelroNo.ExitingMethod(false);
             string path = "";
-            path = "file:" + this.comboBoxLocalWorkgroupPath.Text.Replace("\\", "/");
-            if (!path.EndsWith("/"))
-                path = path + "/";
-            path = path + this.mActiveLeaf.ID + "/";
+            // The backslash (UNC) form: Mono gives IsUnc only to it, not to file://host/share.
+            path = this.comboBoxLocalWorkgroupPath.Text;
+            if (!path.EndsWith("\\"))
+                path = path + "\\";
+            path = path + this.mActiveLeaf.ID + "\\";
 
             Uri localProjectPath = null;
             try
@@ -1971,7 +1972,7 @@ namespace BelteVel.Forms
             {
                 return UIConfiguration.EmailTemplateSharePointSubjectValue;
             }
-            if (mCurrentWorkspace.ServerType == ServerTypes.Local)
+            if (mCurrentWorkspace.ServerType == ServerTypes.LocalNetwork)
             {
                 return UIConfiguration.EmailTemplateLocalSubjectValue;
             }
@@ -1990,7 +1991,7 @@ namespace BelteVel.Forms
             {
                 return UIConfiguration.EmailTemplateSharePointBodyValue;
             }
-            if (mCurrentWorkspace.ServerType == ServerTypes.Local)
+            if (mCurrentWorkspace.ServerType == ServerTypes.LocalNetwork)
             {
                 return UIConfiguration.EmailTemplateLocalBodyValue;
             }
@@ -2046,7 +2047,7 @@ namespace BelteVel.Forms
             // Cloud and Local workspaces must have a saved invitation file, which is attached to
             // the email. Cancelling the save stops the invite.
             if (mCurrentWorkspace.ServerType == ServerTypes.Cloud ||
-                mCurrentWorkspace.ServerType == ServerTypes.Local)
+                mCurrentWorkspace.ServerType == ServerTypes.LocalNetwork)
             {
                 invitation = saveInvitation();
 
