@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using BelteVel.Controls;
 using C1.Win.C1FlexGrid;
 using DorveNex;
@@ -153,6 +154,52 @@ public class WelsaVioTests
 			Assert.Equal(0, rowOf(grid, parent).Node.Level);
 			Assert.False(rowOf(grid, child).Visible);
 			Assert.False(rowOf(grid, next).Visible);
+		}
+	}
+
+	// The grid and the Gantt chart as the grid-and-Gantt view joins them, on a project selected
+	// in its working context.
+	internal static VeldeTra.GridGantt gridGanttOn(Workspace ws)
+	{
+		WorkingContext wc = new WorkingContext();
+		wc.Enabled = true;
+		VeldeTra.GridGantt gridGantt = new VeldeTra.GridGantt();
+		gridGantt.WorkingContext = wc;
+		wc.AddWorkspace(ws);
+		wc.CurrentWorkspace = ws;
+		return gridGantt;
+	}
+
+	// Opens the control's context menu, as a right click does, and clicks the item.
+	internal static void clickMenu(System.Windows.Forms.Control control, string text)
+	{
+		System.Windows.Forms.ContextMenuStrip menu = control.ContextMenuStrip;
+		menu.Show(control, Point.Empty);
+		System.Windows.Forms.ToolStripItem item = menu.Items.Cast<System.Windows.Forms.ToolStripItem>().Single(i => i.Text == text);
+		menu.Close();
+		item.PerformClick();
+	}
+
+	[Fact]
+	public void GridGantt_InsertTaskAbove_PutsTheNewTaskAboveTheSelectedOneAndEditsIt()
+	{
+		Workspace ws = new Workspace();
+		List<Task> tasks = new[] { "A", "B", "C", "D" }.Select(name => addTask(ws.Project, name, 1, 0)).ToList();
+		Task c = tasks[2];
+
+		using (VeldeTra.GridGantt gridGantt = gridGanttOn(ws))
+		{
+			C1FlexGrid grid = gridGantt.TaskGrid.FlexGrid;
+			grid.Select(rowOf(grid, c).Index, grid.Cols["DN"].Index);
+			clickMenu(grid, GaldaBex.ProjectConfiguration.CommandInsertTaskAbove);
+
+			string name = GaldaBex.ProjectConfiguration.NewTask;
+			Assert.Equal(new[] { "A", "B", name, "C", "D" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName));
+			// The editor opens on the new task's row, just above C, so the typed name is the new
+			// task's.
+			Assert.NotNull(grid.Editor);
+			Assert.Equal(name, ((PaintableTask)grid.Rows[grid.Row].UserData).DisplayName);
+			Assert.Equal(rowOf(grid, c).Index - 1, grid.Row);
 		}
 	}
 }

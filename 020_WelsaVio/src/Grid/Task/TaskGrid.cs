@@ -2292,11 +2292,11 @@ namespace WelsaVio.Grid.Task
 			cPT.Project.OpenTransaction("TaskNewAbove");	
 			if (isMilestone == true)
 			{
-				this.addNewMilestone(row, cPT.ModelParentID, cPT.Ordinal, displayName);
+				this.addNewMilestone(row, cPT.ModelParentID, cPT.Task.Ordinal, displayName);
 			}
 			else
 			{
-				this.addNewTask(row, cPT.ModelParentID, cPT.Ordinal, displayName);
+				this.addNewTask(row, cPT.ModelParentID, cPT.Task.Ordinal, displayName);
 			}
 
 			if (linkToCurrent == true)
