@@ -202,4 +202,22 @@ public class WelsaVioTests
 			Assert.Equal(rowOf(grid, c).Index - 1, grid.Row);
 		}
 	}
+
+	[Fact]
+	public void GridGantt_DurationTypedThatTheParserRefuses_LeavesTheTaskAsItWas()
+	{
+		Workspace ws = new Workspace();
+		Task task = addTask(ws.Project, "Build", 2, 0);
+
+		using (VeldeTra.GridGantt gridGantt = gridGanttOn(ws))
+		{
+			C1FlexGrid grid = gridGantt.TaskGrid.FlexGrid;
+			Assert.True(grid.StartEditing(rowOf(grid, task).Index, grid.Cols["D"].Index));
+			((DurationEditor)grid.Editor).C1EditorSetValue("abc");
+			grid.FinishEditing();
+
+			Assert.Equal(2 * cDay, task.Duration.InSeconds);
+			Assert.Equal(new DateTime(2024, 1, 2, 17, 0, 0), task.DateFinish.ToDateTime());
+		}
+	}
 }

@@ -69,10 +69,12 @@ namespace SymeRix
 
 		/// <summary>
 		/// A duration in calendar time (a day of 24 hours) as working time (a day of this
-		/// calendar's working hours); the part under a day stays as it is.
+		/// calendar's working hours); the part under a day stays as it is. A refused text's null
+		/// duration gives null, which the callers take as no change.
 		/// </summary>
 		public unsafe Duration RelativeToWorking(Duration pDuration)
 		{
+			if (pDuration == null) return null;
 			m_pRelativeToWorking = new Duration(TDINETModel.Timetable_relativeToWorking(m_pTimeTable, pDuration.InSeconds), pDuration.DisplayFormat);
 			return m_pRelativeToWorking;
 		}
