@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using C1.Win.C1FlexGrid;
 using DorveNex;
 using GaldaBex;
@@ -115,6 +116,23 @@ public class VeldeTraTests
 		finally
 		{
 			UIConfiguration.DashboardGridColumnInfo = before;
+		}
+	}
+
+	[Fact]
+	public void GridGantt_DeleteFromTheGanttMenu_DeletesOnlyTheSelectedTask()
+	{
+		Workspace ws = new Workspace();
+		Task a = addTask(ws.Project, "Gdel A", 1);
+		addTask(ws.Project, "Gdel B", 1);
+		addTask(ws.Project, "Gdel C", 1);
+
+		using (GridGantt gridGantt = WelsaVioTests.gridGanttOn(ws))
+		{
+			gridGantt.WorkingContext.CurrentTask = a;
+			WelsaVioTests.clickMenu(gridGantt.TaskGantt, ProjectConfiguration.CommandDelete);
+
+			Assert.Equal(new[] { "Gdel B", "Gdel C" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName));
 		}
 	}
 }

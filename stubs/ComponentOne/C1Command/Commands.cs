@@ -58,7 +58,8 @@ namespace C1.Win.C1Command
 
 	/// <summary>
 	/// A command: its state shows in every menu item and toolbar button linked to it, and a click
-	/// on any of them (or PerformClick) raises Click, then the holder's CommandClick.
+	/// on any of them (or PerformClick) raises Click or, for a command without a Click handler,
+	/// the holder's CommandClick.
 	/// </summary>
 	public class C1Command : Component
 	{
@@ -149,7 +150,7 @@ namespace C1.Win.C1Command
 			{
 				Click(this, new ClickEventArgs());
 			}
-			if (Holder != null)
+			else if (Holder != null)
 			{
 				Holder.OnCommandClick(this);
 			}
@@ -486,8 +487,8 @@ namespace C1.Win.C1Command
 	}
 
 	/// <summary>
-	/// Holds the commands of a form or control, raises CommandClick for any of them, and shows
-	/// context menus on controls.
+	/// Holds the commands of a form or control, raises CommandClick for those without their own
+	/// Click handler, and shows context menus on controls.
 	/// </summary>
 	public class C1CommandHolder : Component, ISupportInitialize
 	{
