@@ -135,4 +135,30 @@ public class VeldeTraTests
 			Assert.Equal(new[] { "Gdel B", "Gdel C" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName));
 		}
 	}
+
+	[Fact]
+	public void GridGantt_TaskMarkedUnread_SavedAndOpenedUnread()
+	{
+		string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".igworkspace");
+		try
+		{
+			Workspace ws = new Workspace();
+			Task read = addTask(ws.Project, "Read", 1);
+			Task unread = addTask(ws.Project, "Unread", 1);
+			using (GridGantt gridGantt = WelsaVioTests.gridGanttOn(ws))
+			{
+				gridGantt.WorkingContext.CurrentTask = unread;
+				gridGantt.MarkTaskUnread();
+			}
+			Assert.True(ws.ToFile(file));
+
+			Workspace back = new Workspace(new Uri(file));
+			Assert.True(back.Project.FindTask(read.ID).IsRead);
+			Assert.False(back.Project.FindTask(unread.ID).IsRead);
+		}
+		finally
+		{
+			System.IO.File.Delete(file);
+		}
+	}
 }

@@ -893,6 +893,7 @@ namespace tdiproject
 					}
 					this.Adopt(item, id);
 				}
+				item.IsRead = Module1.tdipresto_Record_IsRead(pRecord);
 				item.DisplayName = data("DisplayName");
 				item.Notes = data("Notes");
 				item.ServerID = data("ServerID");
@@ -1221,11 +1222,12 @@ namespace tdiproject
 		}
 
 		/// <summary>
-		/// A record of the item: its ID, stamps and columns.
+		/// A record of the item: its ID, stamps, read flag and columns.
 		/// </summary>
 		internal static tdipresto.Record* ToRecord(BaseState item)
 		{
 			tdipresto.Record* pRecord = Module1.tdipresto_Record_Ctor(item.ID);
+			Module1.tdipresto_Record_SetIsRead(pRecord, item.IsRead);
 			using (MelmeVex.ISODateTime modifiedOn = new MelmeVex.ISODateTime(item.ModifiedOn))
 			{
 				Dictionary<string, object> columns = item.Columns();
