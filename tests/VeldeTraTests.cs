@@ -161,4 +161,30 @@ public class VeldeTraTests
 			System.IO.File.Delete(file);
 		}
 	}
+
+	[Fact]
+	public void GridGantt_ForMeResourceFilter_ShowsTheCurrentUsersTasks()
+	{
+		Workspace ws = new Workspace();
+		Task mine = addTask(ws.Project, "Mine", 1);
+		Task theirs = addTask(ws.Project, "Theirs", 1);
+		string me = ApplicationConfiguration.UserEmailValue;
+		Resource user = ws.Project.FindResource(me) ?? ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, me, me, "Me", "M", Resource.ROLES.Member);
+		Resource ann = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "ann", "ann@example.com", "Ann", "A", Resource.ROLES.Member);
+		ProjectController.AssignResource(ws.Project, mine, user, 0.0, 1.0);
+		ProjectController.AssignResource(ws.Project, theirs, ann, 0.0, 1.0);
+
+		using (GridGantt gridGantt = WelsaVioTests.gridGanttOn(ws))
+		{
+			WelsaVioTests.runShown(gridGantt, () =>
+			{
+				System.Windows.Forms.ToolStrip bar = (System.Windows.Forms.ToolStrip)gridGantt.Controls.Find("c1ToolBar1", true).Single();
+				bar.Items.OfType<System.Windows.Forms.ToolStripDropDownItem>().SelectMany(i => i.DropDownItems.Cast<System.Windows.Forms.ToolStripItem>()).Single(i => i.Text == "For Me").PerformClick();
+			});
+
+			List<string> names = visibleNames(gridGantt.TaskGrid.FlexGrid, r => (r.UserData as PaintableTask)?.DisplayName);
+			Assert.Contains("Mine", names);
+			Assert.DoesNotContain("Theirs", names);
+		}
+	}
 }

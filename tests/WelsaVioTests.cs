@@ -180,6 +180,32 @@ public class WelsaVioTests
 		item.PerformClick();
 	}
 
+	// Shows the view in a form and runs the step once the form has gone idle (its toolbars built,
+	// its chart painted), then closes the form; what the step throws fails the test.
+	internal static void runShown(System.Windows.Forms.Control view, Action step)
+	{
+		Exception failure = null;
+		using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+		using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+		{
+			form.ClientSize = new Size(1200, 600);
+			view.Dock = System.Windows.Forms.DockStyle.Fill;
+			form.Controls.Add(view);
+			timer.Interval = 300;
+			timer.Tick += delegate
+			{
+				timer.Stop();
+				try { step(); }
+				catch (Exception e) { failure = e; }
+				form.Close();
+			};
+			form.Shown += delegate { timer.Start(); };
+			form.ShowDialog();
+			form.Controls.Remove(view);
+		}
+		if (failure != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+	}
+
 	[Fact]
 	public void GridGantt_InsertTaskAbove_PutsTheNewTaskAboveTheSelectedOneAndEditsIt()
 	{

@@ -1170,7 +1170,8 @@ namespace VeldeTra
 
         if (cl.Command.Checked)
         {
-          l.Add(cl.Command.Name);
+          // "For Me" stands for the current user, whose resource ID is the user's email.
+          l.Add(cl.Command == commandForMe ? ApplicationConfiguration.UserEmailValue : cl.Command.Name);
         }
       }
 
