@@ -246,4 +246,49 @@ public class WelsaVioTests
 			Assert.Equal(new DateTime(2024, 1, 2, 17, 0, 0), task.DateFinish.ToDateTime());
 		}
 	}
+
+	// A mouse event on the chart as the user's mouse raises it.
+	private static void mouse(System.Windows.Forms.Control control, string onEvent, int x, int y)
+	{
+		System.Windows.Forms.MouseEventArgs e = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0);
+		typeof(System.Windows.Forms.Control).GetMethod(onEvent, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { e });
+	}
+
+	[Fact]
+	public void GridGantt_LinkDrawnByDraggingBetweenBars_MovesTheSuccessorAndIsSaved()
+	{
+		string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".igworkspace");
+		try
+		{
+			Workspace ws = new Workspace();
+			Task first = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "First");
+			Task second = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Second");
+
+			using (VeldeTra.GridGantt gridGantt = gridGanttOn(ws))
+			{
+				runShown(gridGantt, () =>
+				{
+					// From the link handle right of the selected task's bar to the middle of the
+					// other's.
+					gridGantt.WorkingContext.CurrentTask = first;
+					gridGantt.TaskGantt.Refresh();
+					PaintableTask from = (PaintableTask)rowOf(gridGantt.TaskGrid.FlexGrid, first).UserData;
+					PaintableTask to = (PaintableTask)rowOf(gridGantt.TaskGrid.FlexGrid, second).UserData;
+					mouse(gridGantt.TaskGantt, "OnMouseDown", from.Right + 6, from.MidpointY);
+					mouse(gridGantt.TaskGantt, "OnMouseMove", (to.Left + to.Right) / 2, to.MidpointY);
+					mouse(gridGantt.TaskGantt, "OnMouseUp", (to.Left + to.Right) / 2, to.MidpointY);
+				});
+			}
+
+			Assert.Equal(new[] { first.ID }, second.Predecessors.Select(t => t.ID));
+			Assert.True(second.DateStart.ToDateTime() >= first.DateFinish.ToDateTime());
+			Assert.True(ws.ToFile(file));
+			Workspace back = new Workspace(new Uri(file));
+			Assert.Equal(new[] { first.ID }, back.Project.FindTask(second.ID).Predecessors.Select(t => t.ID));
+		}
+		finally
+		{
+			System.IO.File.Delete(file);
+		}
+	}
 }

@@ -119,18 +119,20 @@ namespace tdiproject
 
 		/// <summary>
 		/// A dependency may not link a task to itself, nor to one of its ancestors or descendants,
-		/// nor close a cycle; an assignment needs a resource and a task not already joined.
+		/// nor close a cycle; an assignment needs a resource and a task not already joined. The
+		/// ends checked become the link's ends, which ConnectEndpoints joins.
 		/// </summary>
 		public bool CanLink(Base* pSource, Base* pSink, LINKTYPES type, int units)
 		{
 			LinkState s = this.S;
-			BaseState source = Module1.Of<BaseState>(pSource);
-			BaseState sink = Module1.Of<BaseState>(pSink);
-			return LinkFunctions.CanLink(s.Project, s, source, sink, type);
+			s.Source = Module1.Of<BaseState>(pSource);
+			s.Sink = Module1.Of<BaseState>(pSink);
+			return LinkFunctions.CanLink(s.Project, s, s.Source, s.Sink, type);
 		}
 
 		/// <summary>
-		/// Joins the ends again (after DisconnectEndpoints) and reschedules.
+		/// Joins the ends (those last checked by CanLink, or again after DisconnectEndpoints) and
+		/// reschedules.
 		/// </summary>
 		public void ConnectEndpoints()
 		{
