@@ -179,7 +179,9 @@ public class VeldeTraTests
 			WelsaVioTests.runShown(gridGantt, () =>
 			{
 				System.Windows.Forms.ToolStrip bar = (System.Windows.Forms.ToolStrip)gridGantt.Controls.Find("c1ToolBar1", true).Single();
-				bar.Items.OfType<System.Windows.Forms.ToolStripDropDownItem>().SelectMany(i => i.DropDownItems.Cast<System.Windows.Forms.ToolStripItem>()).Single(i => i.Text == "For Me").PerformClick();
+				System.Windows.Forms.ToolStripDropDownItem filter = bar.Items.OfType<System.Windows.Forms.ToolStripDropDownItem>().Single(i => i.DropDownItems.Cast<System.Windows.Forms.ToolStripItem>().Any(m => m.Text == "For Me"));
+				filter.DropDownItems.Cast<System.Windows.Forms.ToolStripItem>().Single(m => m.Text == "For Me").PerformClick();
+				Assert.Equal("For Me", filter.Text);
 			});
 
 			List<string> names = visibleNames(gridGantt.TaskGrid.FlexGrid, r => (r.UserData as PaintableTask)?.DisplayName);

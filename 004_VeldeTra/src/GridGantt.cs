@@ -939,7 +939,7 @@ namespace VeldeTra
       {
         commandForEveryone.Checked = false;
 
-        C1.Win.C1Command.C1Command c = getCommand(lst[0]);
+        C1.Win.C1Command.C1Command c = commandForMe.Checked ? commandForMe : getCommand(lst[0]);
         if (c == null)
         {
           commandResourceFilter.Text = "Filtered";
