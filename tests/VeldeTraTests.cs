@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using C1.Win.C1FlexGrid;
 using DorveNex;
 using GaldaBex;
@@ -144,6 +145,77 @@ public class VeldeTraTests
 			grid.FinishEditing();
 
 			Assert.Equal(3 * 8 * 3600, task.Duration.InSeconds);
+		}
+	}
+
+	[Fact]
+	public void GridGantt_DeleteFromTheGanttMenu_DeletesOnlyTheSelectedTask()
+	{
+		Workspace ws = new Workspace();
+		Task a = addTask(ws.Project, "Gdel A", 1);
+		addTask(ws.Project, "Gdel B", 1);
+		addTask(ws.Project, "Gdel C", 1);
+
+		using (GridGantt gridGantt = WelsaVioTests.gridGanttOn(ws))
+		{
+			gridGantt.WorkingContext.CurrentTask = a;
+			WelsaVioTests.clickMenu(gridGantt.TaskGantt, ProjectConfiguration.CommandDelete);
+
+			Assert.Equal(new[] { "Gdel B", "Gdel C" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName));
+		}
+	}
+
+	[Fact]
+	public void GridGantt_TaskMarkedUnread_SavedAndOpenedUnread()
+	{
+		string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".igworkspace");
+		try
+		{
+			Workspace ws = new Workspace();
+			Task read = addTask(ws.Project, "Read", 1);
+			Task unread = addTask(ws.Project, "Unread", 1);
+			using (GridGantt gridGantt = WelsaVioTests.gridGanttOn(ws))
+			{
+				gridGantt.WorkingContext.CurrentTask = unread;
+				gridGantt.MarkTaskUnread();
+			}
+			Assert.True(ws.ToFile(file));
+
+			Workspace back = new Workspace(new Uri(file));
+			Assert.True(back.Project.FindTask(read.ID).IsRead);
+			Assert.False(back.Project.FindTask(unread.ID).IsRead);
+		}
+		finally
+		{
+			System.IO.File.Delete(file);
+		}
+	}
+
+	[Fact]
+	public void GridGantt_ForMeResourceFilter_ShowsTheCurrentUsersTasks()
+	{
+		Workspace ws = new Workspace();
+		Task mine = addTask(ws.Project, "Mine", 1);
+		Task theirs = addTask(ws.Project, "Theirs", 1);
+		string me = ApplicationConfiguration.UserEmailValue;
+		Resource user = ws.Project.FindResource(me) ?? ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, me, me, "Me", "M", Resource.ROLES.Member);
+		Resource ann = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "ann", "ann@example.com", "Ann", "A", Resource.ROLES.Member);
+		ProjectController.AssignResource(ws.Project, mine, user, 0.0, 1.0);
+		ProjectController.AssignResource(ws.Project, theirs, ann, 0.0, 1.0);
+
+		using (GridGantt gridGantt = WelsaVioTests.gridGanttOn(ws))
+		{
+			WelsaVioTests.runShown(gridGantt, () =>
+			{
+				System.Windows.Forms.ToolStrip bar = (System.Windows.Forms.ToolStrip)gridGantt.Controls.Find("c1ToolBar1", true).Single();
+				System.Windows.Forms.ToolStripDropDownItem filter = bar.Items.OfType<System.Windows.Forms.ToolStripDropDownItem>().Single(i => i.DropDownItems.Cast<System.Windows.Forms.ToolStripItem>().Any(m => m.Text == "For Me"));
+				filter.DropDownItems.Cast<System.Windows.Forms.ToolStripItem>().Single(m => m.Text == "For Me").PerformClick();
+				Assert.Equal("For Me", filter.Text);
+			});
+
+			List<string> names = visibleNames(gridGantt.TaskGrid.FlexGrid, r => (r.UserData as PaintableTask)?.DisplayName);
+			Assert.Contains("Mine", names);
+			Assert.DoesNotContain("Theirs", names);
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using BelteVel.Controls;
 using C1.Win.C1FlexGrid;
@@ -181,6 +182,141 @@ public class WelsaVioTests
 		finally
 		{
 			typeof(Domain).TypeInitializer.Invoke(null, null);
+		}
+	}
+
+	// The grid and the Gantt chart as the grid-and-Gantt view joins them, on a project selected
+	// in its working context.
+	internal static VeldeTra.GridGantt gridGanttOn(Workspace ws)
+	{
+		WorkingContext wc = new WorkingContext();
+		wc.Enabled = true;
+		VeldeTra.GridGantt gridGantt = new VeldeTra.GridGantt();
+		gridGantt.WorkingContext = wc;
+		wc.AddWorkspace(ws);
+		wc.CurrentWorkspace = ws;
+		return gridGantt;
+	}
+
+	// Opens the control's context menu, as a right click does, and clicks the item.
+	internal static void clickMenu(System.Windows.Forms.Control control, string text)
+	{
+		System.Windows.Forms.ContextMenuStrip menu = control.ContextMenuStrip;
+		menu.Show(control, Point.Empty);
+		System.Windows.Forms.ToolStripItem item = menu.Items.Cast<System.Windows.Forms.ToolStripItem>().Single(i => i.Text == text);
+		menu.Close();
+		item.PerformClick();
+	}
+
+	// Shows the view in a form and runs the step once the form has gone idle (its toolbars built,
+	// its chart painted), then closes the form; what the step throws fails the test.
+	internal static void runShown(System.Windows.Forms.Control view, Action step)
+	{
+		Exception failure = null;
+		using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+		using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+		{
+			form.ClientSize = new Size(1200, 600);
+			view.Dock = System.Windows.Forms.DockStyle.Fill;
+			form.Controls.Add(view);
+			timer.Interval = 300;
+			timer.Tick += delegate
+			{
+				timer.Stop();
+				try { step(); }
+				catch (Exception e) { failure = e; }
+				form.Close();
+			};
+			form.Shown += delegate { timer.Start(); };
+			form.ShowDialog();
+			form.Controls.Remove(view);
+		}
+		if (failure != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+	}
+
+	[Fact]
+	public void GridGantt_InsertTaskAbove_PutsTheNewTaskAboveTheSelectedOneAndEditsIt()
+	{
+		Workspace ws = new Workspace();
+		List<Task> tasks = new[] { "A", "B", "C", "D" }.Select(name => addTask(ws.Project, name, 1, 0)).ToList();
+		Task c = tasks[2];
+
+		using (VeldeTra.GridGantt gridGantt = gridGanttOn(ws))
+		{
+			C1FlexGrid grid = gridGantt.TaskGrid.FlexGrid;
+			grid.Select(rowOf(grid, c).Index, grid.Cols["DN"].Index);
+			clickMenu(grid, GaldaBex.ProjectConfiguration.CommandInsertTaskAbove);
+
+			string name = GaldaBex.ProjectConfiguration.NewTask;
+			Assert.Equal(new[] { "A", "B", name, "C", "D" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName));
+			// The editor opens on the new task's row, just above C, so the typed name is the new
+			// task's.
+			Assert.NotNull(grid.Editor);
+			Assert.Equal(name, ((PaintableTask)grid.Rows[grid.Row].UserData).DisplayName);
+			Assert.Equal(rowOf(grid, c).Index - 1, grid.Row);
+		}
+	}
+
+	[Fact]
+	public void GridGantt_DurationTypedThatTheParserRefuses_LeavesTheTaskAsItWas()
+	{
+		Workspace ws = new Workspace();
+		Task task = addTask(ws.Project, "Build", 2, 0);
+
+		using (VeldeTra.GridGantt gridGantt = gridGanttOn(ws))
+		{
+			C1FlexGrid grid = gridGantt.TaskGrid.FlexGrid;
+			Assert.True(grid.StartEditing(rowOf(grid, task).Index, grid.Cols["D"].Index));
+			((DurationEditor)grid.Editor).C1EditorSetValue("abc");
+			grid.FinishEditing();
+
+			Assert.Equal(2 * cDay, task.Duration.InSeconds);
+			Assert.Equal(new DateTime(2024, 1, 2, 17, 0, 0), task.DateFinish.ToDateTime());
+		}
+	}
+
+	// A mouse event on the chart as the user's mouse raises it.
+	private static void mouse(System.Windows.Forms.Control control, string onEvent, int x, int y)
+	{
+		System.Windows.Forms.MouseEventArgs e = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0);
+		typeof(System.Windows.Forms.Control).GetMethod(onEvent, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { e });
+	}
+
+	[Fact]
+	public void GridGantt_LinkDrawnByDraggingBetweenBars_MovesTheSuccessorAndIsSaved()
+	{
+		string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".igworkspace");
+		try
+		{
+			Workspace ws = new Workspace();
+			Task first = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "First");
+			Task second = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Second");
+
+			using (VeldeTra.GridGantt gridGantt = gridGanttOn(ws))
+			{
+				runShown(gridGantt, () =>
+				{
+					// From the link handle right of the selected task's bar to the middle of the
+					// other's.
+					gridGantt.WorkingContext.CurrentTask = first;
+					gridGantt.TaskGantt.Refresh();
+					PaintableTask from = (PaintableTask)rowOf(gridGantt.TaskGrid.FlexGrid, first).UserData;
+					PaintableTask to = (PaintableTask)rowOf(gridGantt.TaskGrid.FlexGrid, second).UserData;
+					mouse(gridGantt.TaskGantt, "OnMouseDown", from.Right + 6, from.MidpointY);
+					mouse(gridGantt.TaskGantt, "OnMouseMove", (to.Left + to.Right) / 2, to.MidpointY);
+					mouse(gridGantt.TaskGantt, "OnMouseUp", (to.Left + to.Right) / 2, to.MidpointY);
+				});
+			}
+
+			Assert.Equal(new[] { first.ID }, second.Predecessors.Select(t => t.ID));
+			Assert.True(second.DateStart.ToDateTime() >= first.DateFinish.ToDateTime());
+			Assert.True(ws.ToFile(file));
+			Workspace back = new Workspace(new Uri(file));
+			Assert.Equal(new[] { first.ID }, back.Project.FindTask(second.ID).Predecessors.Select(t => t.ID));
+		}
+		finally
+		{
+			System.IO.File.Delete(file);
 		}
 	}
 }

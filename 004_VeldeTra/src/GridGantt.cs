@@ -939,7 +939,7 @@ namespace VeldeTra
       {
         commandForEveryone.Checked = false;
 
-        C1.Win.C1Command.C1Command c = getCommand(lst[0]);
+        C1.Win.C1Command.C1Command c = commandForMe.Checked ? commandForMe : getCommand(lst[0]);
         if (c == null)
         {
           commandResourceFilter.Text = "Filtered";
@@ -1170,7 +1170,8 @@ namespace VeldeTra
 
         if (cl.Command.Checked)
         {
-          l.Add(cl.Command.Name);
+          // "For Me" stands for the current user, whose resource ID is the user's email.
+          l.Add(cl.Command == commandForMe ? ApplicationConfiguration.UserEmailValue : cl.Command.Name);
         }
       }
 
