@@ -290,4 +290,21 @@ public class BelteVelTests
 			Directory.Delete(share, true);
 		}
 	}
+
+	[Fact]
+	public void ShareWizard_SharePointInvitationMail_HasTheSharePointSubject()
+	{
+		string drafts = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Outlook", "Drafts");
+		string[] draftsBefore = Directory.Exists(drafts) ? Directory.GetFiles(drafts) : new string[0];
+		Workspace ws = new Workspace();
+		ws.DisplayName = "Plan";
+		// As a share to a SharePoint site leaves the project.
+		ws.ServerType = IxlaRen.ServerTypes.SharePoint2007;
+		using (ImportExport wizard = new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.share, ImportExport.ImportExportTargets.unknown))
+		{
+			Assert.True((bool)typeof(ImportExport).GetMethod("doInviteMembers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(wizard, null));
+		}
+		string mail = File.ReadAllText(Directory.GetFiles(drafts).Except(draftsBefore).Single());
+		Assert.Contains("Subject: " + UIConfiguration.EmailTemplateSharePointSubjectValue.Replace("$ProjectName$", ws.Project.DisplayName) + "\n", mail);
+	}
 }

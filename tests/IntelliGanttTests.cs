@@ -242,6 +242,8 @@ public class IntelliGanttTests
 			using (Main main = new Main(new[] { writtenTo(ws, BaseConfiguration.WorkspaceFileExtension) }))
 			{
 				Assert.Equal(ws.ID, main.WorkingContext.CurrentWorkspace.ID);
+				// An unshared project's file gives a local entry.
+				Assert.True(main.WorkingContext.CurrentWorkspaceLeaf.IsLocal);
 			}
 		});
 	}

@@ -502,8 +502,9 @@ namespace MinoNor
                 return null;
             }
             Leaf leaf = new Leaf(parentID, iw);
-            // Local server type means a local entry. Every other server type is treated as shared.
-            if (iw.ServerType == IxlaRen.ServerTypes.Local)
+            // An unshared workspace (server type None) is a local entry. Every other server type is
+            // treated as shared.
+            if (iw.ServerType == IxlaRen.ServerTypes.None)
             {
                 leaf.IsLocal = true;
             }

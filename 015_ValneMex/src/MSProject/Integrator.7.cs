@@ -451,7 +451,7 @@ namespace ValneMex.MSProject
 			}
 			// The hyperlink is set before the unread-only check below, so it is refreshed even for
 			// tasks that are otherwise skipped.
-			if ((mWorkspace.ServerType == TDINETIM.ServerTypes.SharePoint) || (mWorkspace.ServerType == TDINETIM.ServerTypes.Basecamp))
+			if ((mWorkspace.ServerType == TDINETIM.ServerTypes.SharePoint2007) || (mWorkspace.ServerType == TDINETIM.ServerTypes.Basecamp))
 			{
 				msTask.Hyperlink = tdTask.ServerURL;
 				msTask.HyperlinkAddress = tdTask.ServerURL;
@@ -748,7 +748,7 @@ namespace ValneMex.MSProject
 			// type leaves the group alone.
 			if (tdResource.HasServerID == true)
 			{
-				if (mWorkspace.ServerType == TDINETIM.ServerTypes.SharePoint)
+				if (mWorkspace.ServerType == TDINETIM.ServerTypes.SharePoint2007)
 				{
 					try
 					{

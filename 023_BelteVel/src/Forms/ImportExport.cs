@@ -1345,7 +1345,7 @@ namespace BelteVel.Forms
                         // The server box is prefilled only when the workspace is already tied to a
                         // server of the same kind with a known URL. Otherwise it is cleared so a
                         // URL from another target is not reused.
-                        if ((mCurrentWorkspace != null) && (mCurrentWorkspace.ServerType == ServerTypes.SharePoint) && (mCurrentWorkspace.ServerURL != null))
+                        if ((mCurrentWorkspace != null) && (mCurrentWorkspace.ServerType == ServerTypes.SharePoint2007) && (mCurrentWorkspace.ServerURL != null))
                         {
                             this.comboBoxServerSites.Text = mCurrentWorkspace.ServerURL;
                         }
@@ -1422,7 +1422,7 @@ namespace BelteVel.Forms
                         break;
                     
                     case ImportExportTargets.sharepoint:
-                        if ((mCurrentWorkspace != null) && (mCurrentWorkspace.ServerType == ServerTypes.SharePoint) && (mCurrentWorkspace.ServerURL != null))
+                        if ((mCurrentWorkspace != null) && (mCurrentWorkspace.ServerType == ServerTypes.SharePoint2007) && (mCurrentWorkspace.ServerURL != null))
                         {
                             this.comboBoxServerSites.Text = mCurrentWorkspace.ServerURL;
                         }
@@ -1968,7 +1968,7 @@ namespace BelteVel.Forms
         /// </summary>
         private String getInviteSubjectValue()
         {
-            if (mCurrentWorkspace.ServerType == ServerTypes.SharePoint)
+            if (mCurrentWorkspace.ServerType == ServerTypes.SharePoint2007)
             {
                 return UIConfiguration.EmailTemplateSharePointSubjectValue;
             }
@@ -1987,7 +1987,7 @@ namespace BelteVel.Forms
 
         private String getInviteBodyValue()
         {
-            if (mCurrentWorkspace.ServerType == ServerTypes.SharePoint)
+            if (mCurrentWorkspace.ServerType == ServerTypes.SharePoint2007)
             {
                 return UIConfiguration.EmailTemplateSharePointBodyValue;
             }
@@ -3076,7 +3076,7 @@ namespace BelteVel.Forms
                                 // ServerType is set before the connection is built. The invite
                                 // page later reads it to pick the email template and to decide
                                 // whether an invitation file must be saved.
-                                mCurrentWorkspace.ServerType = IxlaRen.ServerTypes.SharePoint;
+                                mCurrentWorkspace.ServerType = IxlaRen.ServerTypes.SharePoint2007;
                                 mConnection = new ValsaFen.Implementations.SharePoint2007.Connection(mCurrentWorkspace);
                                 mConnection.CallingForm = this;
                                 this.labelServerURL.Text = GaldaBex.UIConfiguration.LabelSharepointSiteURL;
@@ -3098,7 +3098,7 @@ namespace BelteVel.Forms
                                 break;
 
                             case ImportExportTargets.localWorkgroup:
-                                mCurrentWorkspace.ServerType = IxlaRen.ServerTypes.Local;
+                                mCurrentWorkspace.ServerType = IxlaRen.ServerTypes.LocalNetwork;
                                 mConnection = new ValsaFen.Implementations.Local.Connection(mCurrentWorkspace);
                                 mConnection.CallingForm = this;
                                 initializeLocalDirectories();
