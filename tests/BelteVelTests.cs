@@ -128,25 +128,18 @@ public class BelteVelTests
 
 	// The stand-in MS Project asks for the file to import in an open-file dialog; this answers it
 	// with the given file as soon as it shows.
-	private static Timer answerOpenFileDialog(string file)
+	private static DialogAnswer answerOpenFileDialog(string file)
 	{
 		// Mono's dialog opens on the desktop folder and stops on a message box when it is missing.
 		Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
-		Timer timer = new Timer();
-		timer.Interval = 100;
-		timer.Tick += delegate
+		return new DialogAnswer(dialog =>
 		{
-			Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "DialogForm");
-			if (dialog == null)
+			if (dialog.GetType().Name == "DialogForm")
 			{
-				return;
+				dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+				dialog.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
 			}
-			timer.Stop();
-			dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-			dialog.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
-		};
-		timer.Start();
-		return timer;
+		});
 	}
 
 	[Fact]
@@ -182,7 +175,7 @@ public class BelteVelTests
 
 			Workspace back = new Workspace();
 			using (ImportExport import = new ImportExport(wc, back, ImportExport.ImportExportActions.import, ImportExport.ImportExportTargets.unknown))
-			using (Timer answer = answerOpenFileDialog(file))
+			using (answerOpenFileDialog(file))
 			{
 				import.Show();
 				// Import targets: SharePoint, Basecamp, MS Project, MindManager.

@@ -11,28 +11,21 @@ public class FenvoVanTests
 	public void BannerConfigure_EditedTextConfirmed_RelabelsTheDialog()
 	{
 		string before = UIConfiguration.ReassignReassign;
-		// Answers the settings dialog as soon as it shows: a new text for the Reassign button, OK.
-		Timer timer = new Timer();
-		timer.Interval = 100;
-		timer.Tick += delegate
-		{
-			Form dialog = Application.OpenForms.OfType<FenvoVan.Forms.UI.Configuration>().SingleOrDefault();
-			if (dialog == null)
-			{
-				return;
-			}
-			timer.Stop();
-			DataGridView grid = (DataGridView)dialog.Controls.Find("grid", true).Single();
-			grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == UIConfiguration.cReassignReassignName).Cells[1].Value = "Move";
-			((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick();
-		};
 		try
 		{
 			using (ReassignResources form = new ReassignResources(new Workspace()))
-			using (timer)
+			// Answers the settings dialog as soon as it shows: a new text for the Reassign button, OK.
+			using (new DialogAnswer(dialog =>
+			{
+				if (dialog is FenvoVan.Forms.UI.Configuration)
+				{
+					DataGridView grid = (DataGridView)dialog.Controls.Find("grid", true).Single();
+					grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == UIConfiguration.cReassignReassignName).Cells[1].Value = "Move";
+					((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick();
+				}
+			}))
 			{
 				form.Show();
-				timer.Start();
 				Control banner = form.Controls.Find("banner1", true).Single();
 				banner.Controls.OfType<Button>().Single().PerformClick();
 

@@ -38,21 +38,14 @@ public class IntelliGanttTests
 	}
 
 	// Runs the start's licensing as Main_Shown does, closing each dialog it opens of type D with
-	// the given result; gives the dialogs seen.
+	// the given result; gives the dialogs seen. Any other dialog fails the test.
 	private static int initializeLicensing<D>(Main main, DialogResult result) where D : Form
 	{
 		int seen = 0;
-		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-		timer.Tick += delegate
+		using (new DialogAnswer(form => { if (form is D) { seen++; form.DialogResult = result; } }))
 		{
-			foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
-			{
-				if (form is D && form.Visible) { seen++; form.DialogResult = result; }
-			}
-		};
-		timer.Start();
-		try { call(typeof(Main), main, "initializeLicensing"); }
-		finally { timer.Dispose(); }
+			call(typeof(Main), main, "initializeLicensing");
+		}
 		return seen;
 	}
 

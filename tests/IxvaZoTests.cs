@@ -10,35 +10,18 @@ using Task = SymeRix.Task;
 public class IxvaZoTests
 {
 	// Fills the link dialog as a person would once it is open, then presses OK.
-	private static Timer answerLinkDialog(string url, string displayName, string description)
+	private static DialogAnswer answerLinkDialog(string url, string displayName, string description)
 	{
-		Timer timer = new Timer();
-		timer.Interval = 50;
-		timer.Tick += (s, e) =>
+		return new DialogAnswer(form =>
 		{
-			foreach (Form form in Application.OpenForms)
+			if (form is AddEditLink)
 			{
-				if (form is AddEditLink && form.Visible)
-				{
-					timer.Stop();
-					try
-					{
-						form.Controls["textURL"].Text = url;
-						form.Controls["textDisplayName"].Text = displayName;
-						form.Controls["textDescription"].Text = description;
-						((Button)form.Controls["buttonOK"]).PerformClick();
-					}
-					catch
-					{
-						// Cancelled rather than left open: the test then fails instead of hanging.
-						form.Close();
-					}
-					return;
-				}
+				form.Controls["textURL"].Text = url;
+				form.Controls["textDisplayName"].Text = displayName;
+				form.Controls["textDescription"].Text = description;
+				((Button)form.Controls["buttonOK"]).PerformClick();
 			}
-		};
-		timer.Start();
-		return timer;
+		});
 	}
 
 	[Fact]
@@ -50,7 +33,7 @@ public class IxvaZoTests
 		wc.Enabled = true;
 
 		using (HyperlinkView view = new HyperlinkView())
-		using (Timer timer = answerLinkDialog("http://127.0.0.1/specs/plan.pdf", "Plan", "The build plan"))
+		using (answerLinkDialog("http://127.0.0.1/specs/plan.pdf", "Plan", "The build plan"))
 		{
 			view.WorkingContext = wc;
 			wc.CurrentWorkspace = ws;
