@@ -23,14 +23,17 @@ public class IntelliGanttTests
 		return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
 	}
 
-	// The licence file lives in the user's folder; keep whatever was there and put it back.
+	// The licence file lives in the user's folder; keep whatever was there and put it back. The
+	// program's start makes that folder when it starts its log, before licensing: so do the tests.
 	private static void withLicenseFile(Action action)
 	{
+		MeldaNo.TelroNo.Initialize();
 		byte[] before = File.Exists(sLicenseFile) ? File.ReadAllBytes(sLicenseFile) : null;
 		bool licensed = Domain.IsLicensed;
 		try { action(); }
 		finally
 		{
+			MeldaNo.TelroNo.Shutdown();
 			if (before != null) File.WriteAllBytes(sLicenseFile, before);
 			else if (File.Exists(sLicenseFile)) File.Delete(sLicenseFile);
 			Domain.IsLicensed = licensed;
