@@ -160,6 +160,8 @@ public class BelteVelTests
 		try
 		{
 			using (ImportExport export = new ImportExport(wc, ws, ImportExport.ImportExportActions.export, ImportExport.ImportExportTargets.unknown))
+			// The export's report dialog closes itself; nothing to answer, but none may hold the run.
+			using (new DialogAnswer(dialog => { }))
 			{
 				export.Show();
 				// Export targets: SharePoint, Basecamp, MS Project, MindManager, Excel.
