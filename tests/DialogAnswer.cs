@@ -27,14 +27,15 @@ public sealed class DialogAnswer : IDisposable
 			foreach (Form form in new ArrayList(Application.OpenForms))
 			{
 				if (!form.Visible || !form.Modal) continue;
-				if (!mShown.ContainsKey(form))
+				DateTime shown;
+				if (!mShown.TryGetValue(form, out shown))
 				{
-					mShown[form] = DateTime.Now;
+					mShown[form] = shown = DateTime.Now;
 					try { answer(form); }
 					catch (Exception e) { mUnanswered = form.GetType().Name + ": " + e.Message; }
 				}
 				// Once one could not be answered, the test has failed: close the next at once.
-				if (mUnanswered != null || DateTime.Now - mShown[form] > TimeSpan.FromSeconds(30))
+				if (mUnanswered != null || DateTime.Now - shown > TimeSpan.FromSeconds(30))
 				{
 					// Mono's message box draws its text itself; it keeps it in this field.
 					FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
