@@ -128,25 +128,18 @@ public class BelteVelTests
 
 	// The stand-in MS Project asks for the file to import in an open-file dialog; this answers it
 	// (or a save-file dialog, with its button) with the given file as soon as it shows.
-	internal static Timer answerOpenFileDialog(string file, string button = "Open")
+	internal static DialogAnswer answerOpenFileDialog(string file, string button = "Open")
 	{
 		// Mono's dialog opens on the desktop folder and stops on a message box when it is missing.
 		Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
-		Timer timer = new Timer();
-		timer.Interval = 100;
-		timer.Tick += delegate
+		return new DialogAnswer(dialog =>
 		{
-			Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "DialogForm");
-			if (dialog == null)
+			if (dialog.GetType().Name == "DialogForm")
 			{
-				return;
+				dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+				dialog.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
 			}
-			timer.Stop();
-			dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-			dialog.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
-		};
-		timer.Start();
-		return timer;
+		});
 	}
 
 	[Fact]
@@ -164,6 +157,8 @@ public class BelteVelTests
 		try
 		{
 			using (ImportExport export = new ImportExport(wc, ws, ImportExport.ImportExportActions.export, ImportExport.ImportExportTargets.unknown))
+			// The export's report dialog closes itself; nothing to answer, but none may hold the run.
+			using (new DialogAnswer(dialog => { }))
 			{
 				export.Show();
 				// Export targets: SharePoint, Basecamp, MS Project, MindManager, Excel.
@@ -179,7 +174,7 @@ public class BelteVelTests
 
 			Workspace back = new Workspace();
 			using (ImportExport import = new ImportExport(wc, back, ImportExport.ImportExportActions.import, ImportExport.ImportExportTargets.unknown))
-			using (Timer answer = answerOpenFileDialog(file))
+			using (answerOpenFileDialog(file))
 			{
 				import.Show();
 				// Import targets: SharePoint, Basecamp, MS Project, MindManager.
@@ -275,7 +270,7 @@ public class BelteVelTests
 				Assert.True(File.Exists(Path.Combine(share, ws.ID, ws.ID + ".igworkspace")));
 
 				// The invitation page: Send Mail saves the invitation and attaches it.
-				using (Timer answer = answerOpenFileDialog(Path.Combine(share, "Plan.iginvitation"), "Save"))
+				using (answerOpenFileDialog(Path.Combine(share, "Plan.iginvitation"), "Save"))
 				{
 					control<C1.Win.C1Input.C1Button>(wizard, "uButtonOK").PerformClick();
 				}

@@ -23,14 +23,17 @@ public class IntelliGanttTests
 		return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
 	}
 
-	// The licence file lives in the user's folder; keep whatever was there and put it back.
+	// The licence file lives in the user's folder; keep whatever was there and put it back. The
+	// program's start makes that folder when it starts its log, before licensing: so do the tests.
 	private static void withLicenseFile(Action action)
 	{
+		MeldaNo.TelroNo.Initialize();
 		byte[] before = File.Exists(sLicenseFile) ? File.ReadAllBytes(sLicenseFile) : null;
 		bool licensed = Domain.IsLicensed;
 		try { action(); }
 		finally
 		{
+			MeldaNo.TelroNo.Shutdown();
 			if (before != null) File.WriteAllBytes(sLicenseFile, before);
 			else if (File.Exists(sLicenseFile)) File.Delete(sLicenseFile);
 			Domain.IsLicensed = licensed;
@@ -38,21 +41,14 @@ public class IntelliGanttTests
 	}
 
 	// Runs the start's licensing as Main_Shown does, closing each dialog it opens of type D with
-	// the given result; gives the dialogs seen.
+	// the given result; gives the dialogs seen. Any other dialog fails the test.
 	private static int initializeLicensing<D>(Main main, DialogResult result) where D : Form
 	{
 		int seen = 0;
-		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-		timer.Tick += delegate
+		using (new DialogAnswer(form => { if (form is D) { seen++; form.DialogResult = result; } }))
 		{
-			foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
-			{
-				if (form is D && form.Visible) { seen++; form.DialogResult = result; }
-			}
-		};
-		timer.Start();
-		try { call(typeof(Main), main, "initializeLicensing"); }
-		finally { timer.Dispose(); }
+			call(typeof(Main), main, "initializeLicensing");
+		}
 		return seen;
 	}
 
@@ -340,7 +336,7 @@ public class IntelliGanttTests
 				answeringDialogs(DialogResult.Cancel, main.Show);
 				for (int i = 0; i < 2; i++)
 				{
-					using (System.Windows.Forms.Timer answer = BelteVelTests.answerOpenFileDialog(file))
+					using (BelteVelTests.answerOpenFileDialog(file))
 					{
 						field<C1.Win.C1Command.C1Command>(main, "commandOpenInvitation").PerformClick();
 					}
