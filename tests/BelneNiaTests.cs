@@ -104,23 +104,12 @@ public class BelneNiaTests
 		C1FlexGrid grid;
 		string selected = null;
 		using (MemberView view = loadedView(ws, out grid))
-		using (Timer timer = new Timer())
+		using (new DialogAnswer(form =>
 		{
-			timer.Interval = 50;
-			timer.Tick += (s, e) =>
-			{
-				foreach (Form form in Application.OpenForms)
-				{
-					if (form is BelteVel.Forms.RenameReorderColumns && form.Visible)
-					{
-						timer.Stop();
-						selected = ((BelteVel.Forms.RenameReorderColumns)form).CurrentSelectionName;
-						form.Close();
-						return;
-					}
-				}
-			};
-			timer.Start();
+			selected = ((BelteVel.Forms.RenameReorderColumns)form).CurrentSelectionName;
+			form.Close();
+		}))
+		{
 			int x = grid.Cols[0].Width + grid.Cols[1].Width + 5;
 			typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, x, 5, 0) });
 		}

@@ -204,17 +204,7 @@ public class IntelliGanttTests
 	// dialogs, the program's questions) answered with the given result.
 	private static void answeringDialogs(DialogResult result, Action action)
 	{
-		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-		timer.Tick += delegate
-		{
-			foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
-			{
-				if (!(form is Main) && form.Visible) form.DialogResult = result;
-			}
-		};
-		timer.Start();
-		try { action(); }
-		finally { timer.Dispose(); }
+		using (new DialogAnswer(form => form.DialogResult = result)) action();
 	}
 
 	private static string writtenTo(DorveNex.Workspace ws, string extension)

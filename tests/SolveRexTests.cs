@@ -179,27 +179,10 @@ public class SolveRexTests
 			}
 		});
 	}
-	// Answers the first visible dialog of the named type as a person would; a dialog that cannot
-	// be answered is closed, so the test fails instead of hanging.
-	private static Timer answer(string type, Action<Form> fill)
+	// Answers the dialog of the named type as a person would.
+	private static DialogAnswer answer(string type, Action<Form> fill)
 	{
-		Timer timer = new Timer();
-		timer.Interval = 50;
-		timer.Tick += (s, e) =>
-		{
-			foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
-			{
-				if (form.GetType().Name == type && form.Visible)
-				{
-					timer.Stop();
-					try { fill(form); }
-					catch { form.Close(); }
-					return;
-				}
-			}
-		};
-		timer.Start();
-		return timer;
+		return new DialogAnswer(form => { if (form.GetType().Name == type) fill(form); });
 	}
 
 	[Fact]

@@ -188,35 +188,24 @@ public class ValneMexTests
 		Leaf leaf = Domain.CreateWorkspace(DomainConfiguration.RootID);
 		ProjectController.AddTask(leaf.IWorkspace.Project, leaf.IWorkspace.Project.TaskRoot.ID, -1, "Design", new Duration(2 * cDay, Duration.DISPLAYFORMAT.Days), monday(0));
 		// Answers the export wizard as a user does: MS Project, Next, Stay Connected, Finish.
-		Timer timer = new Timer { Interval = 100 };
-		timer.Tick += delegate
+		DialogAnswer answer = new DialogAnswer(form =>
 		{
-			ImportExport wizard = Application.OpenForms.OfType<ImportExport>().SingleOrDefault(f => f.Visible);
-			if (wizard == null) return;
-			timer.Stop();
-			try
-			{
-				((C1.Win.C1List.C1Combo)wizard.Controls.Find("comboBoxTarget", true).Single()).SelectedIndex = 2;
-				((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
-				((CheckBox)wizard.Controls.Find("checkBoxImportExportStayConnected", true).Single()).Checked = true;
-				((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
-			}
-			finally
-			{
-				if (wizard.DialogResult == DialogResult.None) wizard.Close();
-			}
-		};
+			ImportExport wizard = (ImportExport)form;
+			((C1.Win.C1List.C1Combo)wizard.Controls.Find("comboBoxTarget", true).Single()).SelectedIndex = 2;
+			((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
+			((CheckBox)wizard.Controls.Find("checkBoxImportExportStayConnected", true).Single()).Checked = true;
+			((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
+		});
 		try
 		{
 			using (Form form = new Form())
 			using (SolveRex.WorkspacesView view = new SolveRex.WorkspacesView())
-			using (timer)
+			using (answer)
 			{
 				form.Controls.Add(view);
 				form.Show();
 				TreeView tree = (TreeView)view.Controls.Find("treeProjects", true)[0];
 				tree.SelectedNode = tree.Nodes[0].Nodes[leaf.ID];
-				timer.Start();
 				withAutoClose(view.ExportWorkspaces);
 			}
 
