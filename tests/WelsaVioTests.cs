@@ -319,4 +319,35 @@ public class WelsaVioTests
 			System.IO.File.Delete(file);
 		}
 	}
+
+	[Fact]
+	public void GridGantt_TasksInsertedAbove_OpenInTheirPlaces()
+	{
+		string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".igworkspace");
+		try
+		{
+			Workspace ws = new Workspace();
+			List<Task> tasks = new[] { "A", "B", "C", "D" }.Select(name => addTask(ws.Project, name, 1, 0)).ToList();
+			using (VeldeTra.GridGantt gridGantt = gridGanttOn(ws))
+			{
+				C1FlexGrid grid = gridGantt.TaskGrid.FlexGrid;
+				// Above D, then above B: the saved records are not in the tasks' order.
+				foreach (Task above in new[] { tasks[3], tasks[1] })
+				{
+					grid.Select(rowOf(grid, above).Index, grid.Cols["DN"].Index);
+					clickMenu(grid, GaldaBex.ProjectConfiguration.CommandInsertTaskAbove);
+					grid.FinishEditing();
+				}
+			}
+			List<string> order = ws.Project.TaskRoot.SubTasks.Select(t => t.ID).ToList();
+			Assert.True(ws.ToFile(file));
+
+			Workspace back = new Workspace(new Uri(file));
+			Assert.Equal(order, back.Project.TaskRoot.SubTasks.Select(t => t.ID));
+		}
+		finally
+		{
+			System.IO.File.Delete(file);
+		}
+	}
 }

@@ -911,7 +911,8 @@ namespace tdiproject
 				stamps.Add(Tuple.Create(item, new string(Module1.tdicore_String_CStr(Module1.tdipresto_Record_GetModifiedBy(pRecord))), Module1.Of<tdicore.ISODateTimeState>(Module1.tdipresto_Record_GetModifiedOn(pRecord)).ToDateTime()));
 				read.Add(new KeyValuePair<BaseState, Func<string, string>>(item, data));
 			}
-			foreach (KeyValuePair<BaseState, Func<string, string>> pair in read)
+			// In the order of the tasks' places, so each task moves to its place with those before it there.
+			foreach (KeyValuePair<BaseState, Func<string, string>> pair in read.OrderBy(p => int.TryParse(p.Value("Ordinal"), out int o) ? o : 0))
 			{
 				Func<string, string> data = pair.Value;
 				// Numbers and dates as ToRecord writes them, whatever the culture; a field whose
