@@ -170,6 +170,7 @@ public class IntelliGanttTests
 			using (Main main = new Main(new string[0]))
 			using (Form host = new Form())
 			using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+			using (new DialogAnswer(shown => Assert.Same(host, shown)))
 			{
 				// The menu bar run alone: showing the main window would start the licensing.
 				MenuStrip menu = field<MenuStrip>(main, "c1MainMenu1");

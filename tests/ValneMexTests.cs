@@ -178,7 +178,8 @@ public class ValneMexTests
 	private static DialogResult run(Form dialog)
 	{
 		DialogResult result = DialogResult.None;
-		withAutoClose(() => { using (dialog) result = dialog.ShowDialog(); });
+		// The dialog closes itself when done; one that does not, or another it opens, fails the test.
+		withAutoClose(() => { using (dialog) using (new DialogAnswer(shown => { })) result = dialog.ShowDialog(); });
 		return result;
 	}
 

@@ -209,12 +209,14 @@ public class WelsaVioTests
 	}
 
 	// Shows the view in a form and runs the step once the form has gone idle (its toolbars built,
-	// its chart painted), then closes the form; what the step throws fails the test.
+	// its chart painted), then closes the form; what the step throws, or a dialog it opens, fails
+	// the test.
 	internal static void runShown(System.Windows.Forms.Control view, Action step)
 	{
 		Exception failure = null;
 		using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
 		using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+		using (new DialogAnswer(shown => Assert.Same(form, shown)))
 		{
 			form.ClientSize = new Size(1200, 600);
 			view.Dock = System.Windows.Forms.DockStyle.Fill;
