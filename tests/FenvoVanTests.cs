@@ -39,6 +39,32 @@ public class FenvoVanTests
 	}
 
 	[Fact]
+	public void TaskGridColumns_NewTextForDuration_KeptOnOK()
+	{
+		string before = ProjectConfiguration.Duration;
+		try
+		{
+			using (WelsaVio.Grid.Task.TaskGrid taskGrid = new WelsaVio.Grid.Task.TaskGrid())
+			// Answers the dialog Settings > Task Grid Columns opens: "Length" for the Duration column, OK.
+			using (new DialogAnswer(dialog =>
+			{
+				DataGridView grid = (DataGridView)dialog.Controls.Find("grid", true).Single();
+				grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "D").Cells[1].Value = "Length";
+				((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick();
+			}))
+			{
+				taskGrid.EditConfiguration();
+
+				Assert.Equal("Length", taskGrid.FlexGrid.Cols["D"].Caption);
+			}
+		}
+		finally
+		{
+			ProjectConfiguration.Duration = before;
+		}
+	}
+
+	[Fact]
 	public void SharePointSettings_OKAndCancel_LieOnTheDialog()
 	{
 		using (Form dialog = new FenvoVan.Forms.Sharepoint.Configuration(SharepointConfiguration.PriorityAndStatusKeys))

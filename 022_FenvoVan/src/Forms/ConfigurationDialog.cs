@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace FenvoVan.Forms
@@ -36,7 +37,7 @@ namespace FenvoVan.Forms
 			this.Icon = FenvoVan.CommonImages.ActiveIcon;
 			this.Text = GaldaBex.BaseConfiguration.IntelliGanttDisplayName;
 
-			foreach (string key in keys)
+			foreach (string key in keys.Distinct())
 			{
 				grid.Rows.Add(key, mGetValue(key));
 			}
