@@ -157,10 +157,14 @@ public class WelsaVioTests
 		}
 	}
 
-	[Fact]
-	public void Timesheet_AddOnANewLocalProjectsTask_AddsTheUsersTimesheet()
+	// A new project, or one made from a new template (as the Templates panel adds it).
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void Timesheet_AddOnANewLocalProjectsTask_AddsTheUsersTimesheet(bool fromNewTemplate)
 	{
-		Leaf leaf = Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID);
+		string root = GaldaBex.DomainConfiguration.RootID;
+		Leaf leaf = fromNewTemplate ? Domain.CreateWorkspace(root, Domain.CreateTemplate(root)) : Domain.CreateWorkspace(root);
 		try
 		{
 			leaf.IsActive = true;

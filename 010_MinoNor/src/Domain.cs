@@ -423,12 +423,21 @@ namespace MinoNor
             return null;
         }
 
+        /// <summary>
+        /// A new project's or template's workspace: the creator, the channel's first member, is its
+        /// project's first resource too, so projects made from a new template have it as well.
+        /// </summary>
+        private static Workspace newWorkspace()
+        {
+            Workspace workspace = new Workspace();
+            ProjectController.AddMember(workspace.Project, workspace.Channel.CurrentMember);
+            return workspace;
+        }
+
         public static Leaf CreateWorkspace(string parentID)
         {
-            Leaf leaf = new Leaf(parentID, new Workspace());
+            Leaf leaf = new Leaf(parentID, newWorkspace());
             leaf.IsLocal = true;
-            // The creator, the channel's first member, is the new project's first resource too.
-            ProjectController.AddMember(leaf.IWorkspace.Project, leaf.IWorkspace.Channel.CurrentMember);
             sItems[leaf.ID] = leaf;
             MoveItem(sWorkspaces, leaf, parentID, -1);
             return leaf;
@@ -532,7 +541,7 @@ namespace MinoNor
 
         public static Leaf CreateTemplate(string parentID)
         {
-            Leaf leaf = new Leaf(parentID, new Workspace());
+            Leaf leaf = new Leaf(parentID, newWorkspace());
             leaf.DisplayName = WorkspaceConfiguration.NewTemplate;
             leaf.IsTemplate = true;
             sItems[leaf.ID] = leaf;
