@@ -341,14 +341,20 @@ public class IntelliGanttTests
 	[Fact]
 	public void ProjectsMenu_NewProjectSelected_OffersShare_NotUpdateOrUnshare()
 	{
-		using (Main main = new Main(new string[0]))
+		withLicenseFile(() =>
 		{
-			// A new project is unshared (server type None), as the project tree hands it over.
-			Leaf project = new Leaf(DomainConfiguration.RootID, new DorveNex.Workspace());
-			typeof(Main).GetMethod("OnAfterItemSelected", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, project });
+			File.Delete(sLicenseFile);
+			using (Main main = new Main(new string[0]))
+			{
+				// A new trial, as the first start makes it when the agreement is accepted.
+				initializeLicensing<EULA>(main, DialogResult.OK);
+				// A new project is unshared (server type None), as the project tree hands it over.
+				Leaf project = new Leaf(DomainConfiguration.RootID, new DorveNex.Workspace());
+				typeof(Main).GetMethod("OnAfterItemSelected", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, project });
 
-			Assert.True(field<C1.Win.C1Command.C1Command>(main, "commandShare").Enabled);
-			Assert.False(field<C1.Win.C1Command.C1Command>(main, "commandUnshare").Enabled);
-		}
+				Assert.True(field<C1.Win.C1Command.C1Command>(main, "commandShare").Enabled);
+				Assert.False(field<C1.Win.C1Command.C1Command>(main, "commandUnshare").Enabled);
+			}
+		});
 	}
 }

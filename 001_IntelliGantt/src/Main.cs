@@ -669,19 +669,10 @@ namespace IntelliGantt
             }
 
             //
-            // only prompt for licensing if we didn't auto-activate just now
+            // only prompt for licensing if we didn't auto-activate just now,
+            // and we have a demo or have less than 15 days left 
             // 
-            if (autoActivated == true)
-            {
-                // A trial file created during this start is not checked against the expiry rule
-                // and gets no activation prompt.
-                return;
-            }
-
-            //
-            // we have a demo or have less than 15 days left 
-            // 
-            if (mLicenseFile.IsDemo == true || mLicenseFile.DaysLeft < 15)
+            if (autoActivated == false && (mLicenseFile.IsDemo == true || mLicenseFile.DaysLeft < 15))
             {
                 IntelliGanttActivation activationForm = new IntelliGanttActivation(mLicenseFile, cProductID, mUserCode1, mUserCode2, new Uri(cPurchaseURL));
                 activationForm.ShowDialog();
