@@ -357,4 +357,47 @@ public class IntelliGanttTests
 			}
 		});
 	}
+
+	// Starts the window as the program does, every dialog cancelled, and clicks a project in the
+	// tree: Share stays off in the Projects menu and in the tree.
+	private static void unlicensedStart_ProjectSelected_ShareStaysOff()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			Leaf project = Domain.CreateWorkspace(DomainConfiguration.RootID);
+			Domain.IsLicensed = true;
+			using (Main main = new Main(new string[0]))
+			{
+				answeringDialogs(DialogResult.Cancel, main.Show);
+				TreeView projects = tree(main, "treeProjects");
+				projects.SelectedNode = projects.Nodes.Find(project.ID, true)[0];
+
+				Assert.False(Domain.IsLicensed);
+				Assert.False(field<C1.Win.C1Command.C1Command>(main, "commandShare").Enabled);
+				Assert.False(field<C1.Win.C1Command.C1Command>(field<SolveRex.WorkspacesView>(main, "workspacesView1"), "commandShare").Enabled);
+			}
+		});
+	}
+
+	[Fact]
+	public void DeclinedAgreement_ProjectSelected_ShareStaysOff()
+	{
+		withLicenseFile(() =>
+		{
+			File.Delete(sLicenseFile);
+			unlicensedStart_ProjectSelected_ShareStaysOff();
+		});
+	}
+
+	[Fact]
+	public void TrialRunOut_ProjectSelected_ShareStaysOff()
+	{
+		withLicenseFile(() =>
+		{
+			SKCLNET.LFile file = openLicenseFile(SKCLNET.SKLFOPENFLAGS.skLFOpenCreate);
+			file.ExpireMode = "D";
+			file.ExpireDateSoft = DateTime.Today.AddDays(-1).ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+			unlicensedStart_ProjectSelected_ShareStaysOff();
+		});
+	}
 }

@@ -513,6 +513,8 @@ namespace IntelliGantt
                     commandWorkspaceSettings.Enabled = true;
                 }
             }
+
+            this.updateState();
         }
 
         private void OnBeforeWorkspaceSelected(object sender, IWorkspace iw)
@@ -790,8 +792,9 @@ namespace IntelliGantt
         }
 
         /// <summary>
-        /// Only turns commands off, and only when unlicensed. Nothing here re-enables them.
-        /// Enabling comes from the selection handlers.
+        /// Only turns commands off, and only when unlicensed. Nothing here re-enables them. The
+        /// selection handler runs it again after setting its flags, so a selection turns on none
+        /// of these unlicensed.
         /// </summary>
         private void updateState()
         {

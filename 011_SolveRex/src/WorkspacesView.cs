@@ -994,7 +994,8 @@ namespace SolveRex{
 		private void updateCommands(){
 			MeldaNo.TelroNo.EnteringMethod();
 			// With no context every command is off. Otherwise the selected panel decides which
-			// update method runs; with no panel selected, the flags stay as they were.
+			// update method runs; with no panel selected, the flags stay as they were. Then the
+			// licence turns off again what it does not allow.
 			if( mWorkingContext == null ){
 				commandNewWorkspaceFolder.Enabled = false;
 				commandNewWorkspace.Enabled = false;
@@ -1028,6 +1029,7 @@ namespace SolveRex{
 			}else if( navBar.SelectedPanel == panelPeople ){
 				updatePeopleCommands();
 			}
+			InitializeLicensing();
 			MeldaNo.TelroNo.ExitingMethod();
 		}
 
@@ -2736,8 +2738,8 @@ namespace SolveRex{
 
 		public void InitializeLicensing(){
 			MeldaNo.TelroNo.EnteringMethod();
-			// Only turns commands off when unlicensed. The per-panel update methods assign these
-			// same flags again on the next selection change.
+			// Only turns commands off when unlicensed. updateCommands runs it again after the
+			// per-panel update methods assign these same flags.
 			if( !Domain.IsLicensed ){
 				commandShare.Enabled = false;
 				commandUpdate.Enabled = false;
