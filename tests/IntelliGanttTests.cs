@@ -341,14 +341,63 @@ public class IntelliGanttTests
 	[Fact]
 	public void ProjectsMenu_NewProjectSelected_OffersShare_NotUpdateOrUnshare()
 	{
-		using (Main main = new Main(new string[0]))
+		withLicenseFile(() =>
 		{
-			// A new project is unshared (server type None), as the project tree hands it over.
-			Leaf project = new Leaf(DomainConfiguration.RootID, new DorveNex.Workspace());
-			typeof(Main).GetMethod("OnAfterItemSelected", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, project });
+			File.Delete(sLicenseFile);
+			using (Main main = new Main(new string[0]))
+			{
+				// A new trial, as the first start makes it when the agreement is accepted.
+				initializeLicensing<EULA>(main, DialogResult.OK);
+				// A new project is unshared (server type None), as the project tree hands it over.
+				Leaf project = new Leaf(DomainConfiguration.RootID, new DorveNex.Workspace());
+				typeof(Main).GetMethod("OnAfterItemSelected", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, project });
 
-			Assert.True(field<C1.Win.C1Command.C1Command>(main, "commandShare").Enabled);
-			Assert.False(field<C1.Win.C1Command.C1Command>(main, "commandUnshare").Enabled);
-		}
+				Assert.True(field<C1.Win.C1Command.C1Command>(main, "commandShare").Enabled);
+				Assert.False(field<C1.Win.C1Command.C1Command>(main, "commandUnshare").Enabled);
+			}
+		});
+	}
+
+	// Starts the window as the program does, every dialog cancelled, and clicks a project in the
+	// tree: Share stays off in the Projects menu and in the tree.
+	private static void unlicensedStart_ProjectSelected_ShareStaysOff()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			Leaf project = Domain.CreateWorkspace(DomainConfiguration.RootID);
+			Domain.IsLicensed = true;
+			using (Main main = new Main(new string[0]))
+			{
+				answeringDialogs(DialogResult.Cancel, main.Show);
+				TreeView projects = tree(main, "treeProjects");
+				projects.SelectedNode = projects.Nodes.Find(project.ID, true)[0];
+
+				Assert.False(Domain.IsLicensed);
+				Assert.False(field<C1.Win.C1Command.C1Command>(main, "commandShare").Enabled);
+				Assert.False(field<C1.Win.C1Command.C1Command>(field<SolveRex.WorkspacesView>(main, "workspacesView1"), "commandShare").Enabled);
+			}
+		});
+	}
+
+	[Fact]
+	public void DeclinedAgreement_ProjectSelected_ShareStaysOff()
+	{
+		withLicenseFile(() =>
+		{
+			File.Delete(sLicenseFile);
+			unlicensedStart_ProjectSelected_ShareStaysOff();
+		});
+	}
+
+	[Fact]
+	public void TrialRunOut_ProjectSelected_ShareStaysOff()
+	{
+		withLicenseFile(() =>
+		{
+			SKCLNET.LFile file = openLicenseFile(SKCLNET.SKLFOPENFLAGS.skLFOpenCreate);
+			file.ExpireMode = "D";
+			file.ExpireDateSoft = DateTime.Today.AddDays(-1).ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+			unlicensedStart_ProjectSelected_ShareStaysOff();
+		});
 	}
 }

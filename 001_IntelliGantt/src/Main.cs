@@ -513,6 +513,8 @@ namespace IntelliGantt
                     commandWorkspaceSettings.Enabled = true;
                 }
             }
+
+            this.updateState();
         }
 
         private void OnBeforeWorkspaceSelected(object sender, IWorkspace iw)
@@ -669,19 +671,10 @@ namespace IntelliGantt
             }
 
             //
-            // only prompt for licensing if we didn't auto-activate just now
+            // only prompt for licensing if we didn't auto-activate just now,
+            // and we have a demo or have less than 15 days left 
             // 
-            if (autoActivated == true)
-            {
-                // A trial file created during this start is not checked against the expiry rule
-                // and gets no activation prompt.
-                return;
-            }
-
-            //
-            // we have a demo or have less than 15 days left 
-            // 
-            if (mLicenseFile.IsDemo == true || mLicenseFile.DaysLeft < 15)
+            if (autoActivated == false && (mLicenseFile.IsDemo == true || mLicenseFile.DaysLeft < 15))
             {
                 IntelliGanttActivation activationForm = new IntelliGanttActivation(mLicenseFile, cProductID, mUserCode1, mUserCode2, new Uri(cPurchaseURL));
                 activationForm.ShowDialog();
@@ -799,8 +792,9 @@ namespace IntelliGantt
         }
 
         /// <summary>
-        /// Only turns commands off, and only when unlicensed. Nothing here re-enables them.
-        /// Enabling comes from the selection handlers.
+        /// Only turns commands off, and only when unlicensed. Nothing here re-enables them. The
+        /// selection handler runs it again after setting its flags, so a selection turns on none
+        /// of these unlicensed.
         /// </summary>
         private void updateState()
         {
