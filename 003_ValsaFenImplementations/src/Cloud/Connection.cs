@@ -24,7 +24,6 @@ namespace ValsaFen.Implementations.Cloud
 	{
         #region Constants
         static string sAmazonURI { get { return CloudWorkGroupConfiguration.S3URL; } }
-        const string sAmazonTestURI = "http://aws.amazon.com";
         #endregion
 
         #region Declarations
@@ -114,7 +113,7 @@ namespace ValsaFen.Implementations.Cloud
             if (mActivityReporter.Cancel)
                 return false;
             mActivityReporter.AddStep("Testing connection...");
-            bool bConnected = Connection.InternetCheckConnection(sAmazonTestURI, 1, 0);
+            bool bConnected = Connection.InternetCheckConnection(sAmazonURI, 1, 0);
             if (!bConnected)
             {
                 mActivityReporter.ReportError(ErrorCodes.ServerNotFound, null);
