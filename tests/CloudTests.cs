@@ -1,12 +1,16 @@
 using System;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
+using BelteVel.Forms;
 using DorveNex;
 using GaldaBex;
 using IxlaRen;
+using MinoNor;
 using S3StandIn;
 using ValsaFen.Implementations.Common;
 using SymeRix;
+using TDINETMemberModel;
 using ValsaFen.Common;
 using ValsaFen.Interfaces;
 using Xunit;
@@ -89,5 +93,46 @@ public class CloudTests
 		{
 			store.DeleteObject("suspendedUserIDs", ".txt");
 		}
+	}
+
+	[Fact]
+	public void ShareWizard_CloudWorkgroup_TickedPoolPerson_BecomesAMemberOfTheSharedProjectToInvite()
+	{
+		string autoClose = UIConfiguration.AutoCloseShareReportValue;
+		UIConfiguration.AutoCloseShareReportValue = "1";
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			Member ann = new Member(Guid.NewGuid().ToString());
+			ann.DisplayName = "Ann Lee";
+			ann.Email = "ann@example.test";
+			Leaf person = Domain.CreatePerson(Domain.CreatePeopleFolder(DomainConfiguration.RootID).ID, ann);
+			Workspace ws = new Workspace();
+			try
+			{
+				using (ImportExport wizard = new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.share, ImportExport.ImportExportTargets.unknown))
+				// The share's report dialog closes itself; nothing to answer, but none may hold the run.
+				using (new DialogAnswer(dialog => { }))
+				{
+					Func<string, Control> control = name => wizard.Controls.Find(name, true).Single();
+					wizard.ActiveLeaf = new Leaf(DomainConfiguration.RootID, ws);
+					wizard.Show();
+					// Share targets: SharePoint, Basecamp, Local work group, Cloud work group.
+					((C1.Win.C1List.C1Combo)control("comboBoxTarget")).SelectedIndex = 3;
+					((Button)control("uButtonOK")).PerformClick();
+					((Button)control("uButtonOK")).PerformClick();
+					// The invitation page: the person ticked in the pool is a member to invite.
+					((TreeView)control("treeViewResourcePool")).Nodes.Find(person.ID, true).Single().Checked = true;
+					Assert.Contains(ann.ID, ((CheckedListBox)control("checkedListBoxCurrentMembers")).CheckedItems.Cast<Member>().Select(m => m.ID));
+				}
+				// And a member of the project in the store, as one who joins reads it.
+				Workspace joined = new Workspace(ws.ToInvitation());
+				Assert.True(new Cloud.Connection(joined).Subscribe());
+				Assert.True(joined.Channel.HasMember(ann.ID));
+			}
+			finally
+			{
+				UIConfiguration.AutoCloseShareReportValue = autoClose;
+			}
+		});
 	}
 }
