@@ -351,4 +351,30 @@ public class IntelliGanttTests
 			Assert.False(field<C1.Win.C1Command.C1Command>(main, "commandUnshare").Enabled);
 		}
 	}
+
+	[Fact]
+	public void InvitationHandedToTheRunningWindow_GetsItsNode_OpenedAgainNoSecond()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace owner = new DorveNex.Workspace();
+			ValsaFen.Interfaces.IConnection publisher = new ValsaFen.Implementations.Local.Connection(owner);
+			Assert.True(publisher.Connect(new Uri(ValsaFenTests.newShare() + owner.ID + @"\")));
+			Assert.True(publisher.Publish(false));
+			string file = Path.Combine(Path.GetTempPath(), owner.ID + "." + BaseConfiguration.InvitationFileExtension);
+			Assert.True(owner.ToInvitation().Write(file));
+			using (Main main = new Main(new string[0]))
+			{
+				answeringDialogs(DialogResult.Cancel, main.Show);
+				main.HandleArguments(new[] { file });
+				Assert.True(main.WorkingContext.HasWorkspace(owner.ID));
+				using (BelteVelTests.answerOpenFileDialog(file))
+				{
+					field<C1.Win.C1Command.C1Command>(main, "commandOpenInvitation").PerformClick();
+				}
+
+				Assert.Single(tree(main, "treeProjects").Nodes.Find(owner.ID, true));
+			}
+		});
+	}
 }

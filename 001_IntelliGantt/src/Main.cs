@@ -879,39 +879,65 @@ namespace IntelliGantt
 
         private void handleInvitationFile(string filename)
         {
-            Invitation iw = new Invitation(filename);
+            Invitation invitation = new Invitation(filename);
 
             // An invitation without a workspace ID is ignored silently.
-            if (iw.WorkspaceID == null)
+            if (invitation.WorkspaceID == null)
             {
                 return;
             }
 
-            // don't add it if you already have it, just synch to it
-            Leaf node = Domain.FindWorkspace(iw.WorkspaceID);
-            IConnection connection;
-            if (node != null)
+            string parentID = GaldaBex.DomainConfiguration.RootID;
+            if (mWorkingContext.CurrentWorkspaceFolder != null)
             {
-                connection = ConnectionFactory.CreateConnection(node.IWorkspace);
-                connection.Synchronize();
-                mWorkingContext.CurrentWorkspaceLeaf = node;
-                return;
+                parentID = mWorkingContext.CurrentWorkspaceFolder.ID;
             }
 
-            // subscribe to it, rather than 'invite' or 'resubscribe'
-            // 
-            Workspace w = new Workspace(iw);
-            connection = ConnectionFactory.CreateConnection(w);
-            // The domain entry is created only when subscribing succeeds. On failure nothing is
-            // added or selected.
-            if (connection.Subscribe())
+            Leaf t = Domain.FindWorkspace(invitation.WorkspaceID);
+            bool requiresSubscription = false;
+            // An unknown workspace is created under the current folder, or under the root when
+            // no folder is selected, and then needs a subscription. A known one is only
+            // synchronised.
+            if (t == null)
             {
-                // add to list
-                // 
-                node = Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID, w);
-
-                mWorkingContext.CurrentWorkspaceLeaf = node;
+                requiresSubscription = true;
+                t = Domain.CreateWorkspace(parentID, invitation);
             }
+
+            IConnection connection = ConnectionFactory.CreateConnection(t.IWorkspace);
+            if (requiresSubscription == true)
+            {
+                if (!connection.Subscribe())
+                {
+                    // Either failure removes the item by WorkspaceID, whether it was just
+                    // created or was already present.
+                    Domain.DeleteItem(invitation.WorkspaceID);
+                    TelroNo.ExitingMethod("unable to subscribe to workspace");
+                    return;
+                }
+            }
+            else
+            {
+                if (!connection.Synchronize())
+                {
+                    Domain.DeleteItem(invitation.WorkspaceID);
+                    TelroNo.ExitingMethod("unable to synchronize with workspace");
+                    return;
+                }
+            }
+
+            // Runs only after a successful subscribe or synchronise: activate, select, add a new
+            // project to the tree (at start the tree is not loaded yet and loads the leaf from the
+            // domain), then save the workspace and the workspace list.
+            t.IsActive = true;
+            mWorkingContext.CurrentWorkspaceLeaf = t;
+            if (requiresSubscription == true && this.Created)
+            {
+                workspacesView1.AddNode(t);
+            }
+
+            t.SaveLocalData();
+            Domain.SaveWorkspaces();
         }
 
         private void handleTemplateFile(string filename)
@@ -1625,12 +1651,6 @@ namespace IntelliGantt
         {
             TelroNo.EnteringMethod();
 
-            string parentID = GaldaBex.DomainConfiguration.RootID;
-            if (mWorkingContext.CurrentWorkspaceFolder != null)
-            {
-                parentID = mWorkingContext.CurrentWorkspaceFolder.ID;
-            }
-
             OpenFileDialog openDialog = new OpenFileDialog();
             openDialog.Title = GaldaBex.UIConfiguration.OpenInvitationTitle;
             openDialog.Multiselect = false;
@@ -1639,52 +1659,7 @@ namespace IntelliGantt
             openDialog.Filter = GaldaBex.UIConfiguration.InvitationDialogFilter + "|All Files (*.*)|*.*";
             if (openDialog.ShowDialog((IWin32Window)this) == System.Windows.Forms.DialogResult.OK)
             {
-                Invitation invitation = new Invitation(openDialog.FileName);
-
-                Leaf t = Domain.FindWorkspace(invitation.WorkspaceID);
-                bool requiresSubscription = false;
-                // An unknown workspace is created under the current folder, or under the root when
-                // no folder is selected, and then needs a subscription. A known one is only
-                // synchronised.
-                if (t == null)
-                {
-                    requiresSubscription = true;
-                    t = Domain.CreateWorkspace(parentID, invitation);
-                }
-
-                IConnection connection = ConnectionFactory.CreateConnection(t.IWorkspace);
-                if (requiresSubscription == true)
-                {
-                    if (!connection.Subscribe())
-                    {
-                        // Either failure removes the item by WorkspaceID, whether it was just
-                        // created or was already present.
-                        Domain.DeleteItem(invitation.WorkspaceID);
-                        TelroNo.ExitingMethod("unable to subscribe to workspace");
-                        return;
-                    }
-                }
-                else
-                {
-                    if (!connection.Synchronize())
-                    {
-                        Domain.DeleteItem(invitation.WorkspaceID);
-                        TelroNo.ExitingMethod("unable to synchronize with workspace");
-                        return;
-                    }
-                }
-
-                // Runs only after a successful subscribe or synchronise: activate, select, add a
-                // new project to the tree, then save the workspace and the workspace list.
-                t.IsActive = true;
-                mWorkingContext.CurrentWorkspaceLeaf = t;
-                if (requiresSubscription == true)
-                {
-                    workspacesView1.AddNode(t);
-                }
-
-                t.SaveLocalData();
-                Domain.SaveWorkspaces();
+                this.handleInvitationFile(openDialog.FileName);
             }
 
             TelroNo.ExitingMethod();
