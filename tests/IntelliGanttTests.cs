@@ -377,4 +377,30 @@ public class IntelliGanttTests
 			}
 		});
 	}
+
+	[Fact]
+	public void InvitationOfAnUnsharedProject_ToldNotShared_FromTheMenuAndTheCommandLine()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace ws = new DorveNex.Workspace();
+			ws.ServerType = IxlaRen.ServerTypes.LocalNetwork;
+			string file = Path.Combine(Path.GetTempPath(), ws.ID + "." + BaseConfiguration.InvitationFileExtension);
+			Assert.True(ws.ToInvitation().Write(file));
+			ws.ClearShare();
+			Domain.CreateWorkspace(DomainConfiguration.RootID, ws);
+			int told = 0;
+			using (Main main = new Main(new string[0]))
+			{
+				answeringDialogs(DialogResult.Cancel, main.Show);
+				using (BelteVelTests.answerOpenFileDialog(file))
+				using (new DialogAnswer(form => { if (form.GetType().Name == "MessageBoxForm") { told++; form.DialogResult = DialogResult.OK; } }))
+				{
+					field<C1.Win.C1Command.C1Command>(main, "commandOpenInvitation").PerformClick();
+					main.HandleArguments(new[] { file });
+				}
+			}
+			Assert.Equal(2, told);
+		});
+	}
 }

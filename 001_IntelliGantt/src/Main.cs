@@ -71,6 +71,7 @@ namespace IntelliGantt
         /// </summary>
         private const int cProductID = 68800;
         private const string cPurchaseURL = "http://www.vendor.example/purchase/purchase_intelligantt.html";
+        private const string cNotShared = "A project must be shared before an invitation file can be created or opened";
 
         #endregion
 
@@ -916,6 +917,12 @@ namespace IntelliGantt
                     return;
                 }
             }
+            else if (connection == null)
+            {
+                // A known project that is not shared has no connection: the server work is
+                // skipped.
+                MessageBox.Show(cNotShared);
+            }
             else
             {
                 if (!connection.Synchronize())
@@ -926,9 +933,10 @@ namespace IntelliGantt
                 }
             }
 
-            // Runs only after a successful subscribe or synchronise: activate, select, add a new
-            // project to the tree (at start the tree is not loaded yet and loads the leaf from the
-            // domain), then save the workspace and the workspace list.
+            // Runs after a successful subscribe or synchronise, or for a project that is not
+            // shared: activate, select, add a new project to the tree (at start the tree is not
+            // loaded yet and loads the leaf from the domain), then save the workspace and the
+            // workspace list.
             t.IsActive = true;
             mWorkingContext.CurrentWorkspaceLeaf = t;
             if (requiresSubscription == true && this.Created)
@@ -1681,7 +1689,7 @@ namespace IntelliGantt
 
             if (this.mWorkingContext.CurrentWorkspace.ServerType == ServerTypes.None)
             {
-                MessageBox.Show("A project must be shared before an invitation file can be created");
+                MessageBox.Show(cNotShared);
 
                 TelroNo.ExitingMethod();
                 return;
