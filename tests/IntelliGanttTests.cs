@@ -400,4 +400,56 @@ public class IntelliGanttTests
 			unlicensedStart_ProjectSelected_ShareStaysOff();
 		});
 	}
+
+	[Fact]
+	public void InvitationHandedToTheRunningWindow_GetsItsNode_OpenedAgainNoSecond()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace owner = new DorveNex.Workspace();
+			ValsaFen.Interfaces.IConnection publisher = new ValsaFen.Implementations.Local.Connection(owner);
+			Assert.True(publisher.Connect(new Uri(ValsaFenTests.newShare() + owner.ID + @"\")));
+			Assert.True(publisher.Publish(false));
+			string file = Path.Combine(Path.GetTempPath(), owner.ID + "." + BaseConfiguration.InvitationFileExtension);
+			Assert.True(owner.ToInvitation().Write(file));
+			using (Main main = new Main(new string[0]))
+			{
+				answeringDialogs(DialogResult.Cancel, main.Show);
+				main.HandleArguments(new[] { file });
+				Assert.True(main.WorkingContext.HasWorkspace(owner.ID));
+				using (BelteVelTests.answerOpenFileDialog(file))
+				{
+					field<C1.Win.C1Command.C1Command>(main, "commandOpenInvitation").PerformClick();
+				}
+
+				Assert.Single(tree(main, "treeProjects").Nodes.Find(owner.ID, true));
+			}
+		});
+	}
+
+	[Fact]
+	public void InvitationOfAnUnsharedProject_ToldNotShared_FromTheMenuAndTheCommandLine()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace ws = new DorveNex.Workspace();
+			ws.ServerType = IxlaRen.ServerTypes.LocalNetwork;
+			string file = Path.Combine(Path.GetTempPath(), ws.ID + "." + BaseConfiguration.InvitationFileExtension);
+			Assert.True(ws.ToInvitation().Write(file));
+			ws.ClearShare();
+			Domain.CreateWorkspace(DomainConfiguration.RootID, ws);
+			int told = 0;
+			using (Main main = new Main(new string[0]))
+			{
+				answeringDialogs(DialogResult.Cancel, main.Show);
+				using (BelteVelTests.answerOpenFileDialog(file))
+				using (new DialogAnswer(form => { if (form.GetType().Name == "MessageBoxForm") { told++; form.DialogResult = DialogResult.OK; } }))
+				{
+					field<C1.Win.C1Command.C1Command>(main, "commandOpenInvitation").PerformClick();
+					main.HandleArguments(new[] { file });
+				}
+			}
+			Assert.Equal(2, told);
+		});
+	}
 }
