@@ -226,18 +226,23 @@ public class ValneMexTests
 	}
 
 	[Fact]
-	public void WriteToDesktop_OfAnMSProjectLinkedWorkspace_ChangesTheFile()
+	public void WriteToDesktop_AfterAnMSProjectImport_WritesTheEditsAndANewResource()
 	{
-		Workspace ws = plan();
-		ws.AddNewTasks = true;
-		ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(ws);
+		Workspace planned = plan();
+		planned.AddNewTasks = true;
+		ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(planned);
 		Assert.True(export.Export());
-		// Linked as an export that stays connected links it.
-		ws.DesktopType = IxlaRen.DesktopTypes.MSProject;
-		ws.DesktopURL = export.Filename;
-		ws.DesktopID = export.MSProjectGuid;
+		Workspace ws = new Workspace();
+		ValneMex.MSProject.Integrator import = new ValneMex.MSProject.Integrator(ws);
 		try
 		{
+			Assert.True(import.UpdateIntelliGantt(export.Filename));
+			// Linked as an import that stays connected links it.
+			ws.DesktopType = IxlaRen.DesktopTypes.MSProject;
+			ws.DesktopURL = import.Filename;
+			ws.DesktopID = import.MSProjectGuid;
+			// A resource the file lacks, such as the user's own, and an edit of the user's.
+			ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "me@example.com", "me@example.com", "Me", "ME", Resource.ROLES.Member);
 			ProjectController.ChangeDisplayName(ws.Project, task(ws, "Design"), "Design review");
 
 			Assert.Equal(DialogResult.OK, run(new UpdatingDesktop(IntegratorFactory.CreateIntegrator(ws))));
@@ -245,10 +250,11 @@ public class ValneMexTests
 			Workspace back = new Workspace();
 			Assert.True(new ValneMex.MSProject.Integrator(back).UpdateIntelliGantt(ws.DesktopURL));
 			Assert.Equal(new[] { "Design review", "Build" }, back.Project.Tasks.Where(t => t.ID != back.Project.TaskRoot.ID).Select(t => t.DisplayName).ToArray());
+			Assert.NotNull(back.Project.FindResourceByDisplayName("Me"));
 		}
 		finally
 		{
-			File.Delete(ws.DesktopURL);
+			File.Delete(export.Filename);
 		}
 	}
 

@@ -688,7 +688,6 @@ namespace ValneMex.MSProject {
                     {
                         mActivityReporter.Message = "    Adding shared resource: "+tdResource.DisplayName;
                         MS.Resource msResource = msResources.Add (Missing.Value, Missing.Value);
-                        mUpdateUnreadOnly = false;
 
                         if (! openTransaction)
                         {
@@ -698,7 +697,6 @@ namespace ValneMex.MSProject {
                         
                         newMSResourcePrep(msResource, tdResource);
                         TDResourceToMSResource (tdResource, msResource);
-                        mUpdateUnreadOnly = true;
                         m_msResourcesInScope [msResource.Guid] = msResource;
                     }
                 }
