@@ -13,6 +13,7 @@ using TDINETMemberModel;
 using ValneMex;
 using Xunit;
 using Task = SymeRix.Task;
+using Mm = Mindjet.MindManager.Interop;
 
 public class ValneMexTests
 {
@@ -296,10 +297,17 @@ public class ValneMexTests
 	}
 
 	[Fact]
-	public void MindManagerImport_OfATopicWithoutResources_AssignsItNone()
+	public void MindManagerImport_OfAMapEditedInMindManager_TakesItsCompletionAndResourceNames()
 	{
 		withMap(file =>
 		{
+			// In MindManager: Design half done and its resources blanked, Bob Jones added on Build.
+			Mm.Document map = new Mm.ApplicationClass().AllDocuments.Open(file, "", true);
+			Mm.Topic[] topics = map.CentralTopic.get_SubTopics(false).Cast<Mm.Topic>().ToArray();
+			topics[0].Task.Complete = 50;
+			topics[0].Task.Resources = "  ";
+			topics[1].Task.Resources = "Ann Lee, Bob Jones";
+			map.Save();
 			Workspace back = new Workspace();
 			// As the import wizard runs it, the user picking the map in the open-file dialog.
 			UpdatingIntelliGantt import = new UpdatingIntelliGantt(new ValneMex.MindManager.Integrator(back)) { DoImport = true };
@@ -308,8 +316,10 @@ public class ValneMexTests
 				Assert.Equal(DialogResult.OK, run(import));
 			}
 
-			Assert.Equal(new[] { "Ann Lee" }, back.Project.Resources.Select(r => r.DisplayName).ToArray());
-			assertAnnOnBuild(back);
+			Assert.Equal(new[] { "Ann Lee", "Bob Jones" }, back.Project.Resources.Select(r => r.DisplayName).OrderBy(n => n).ToArray());
+			Assert.Equal(new[] { "Ann Lee", "Bob Jones" }, task(back, "Build").AssignedResources.Select(r => r.DisplayName).OrderBy(n => n).ToArray());
+			Assert.Empty(task(back, "Design").AssignedResources);
+			Assert.Equal(0.5, task(back, "Design").DurationPercentComplete);
 		});
 	}
 }

@@ -1302,9 +1302,9 @@ namespace ValneMex.MindManager
 			string[] result;
             char[] delimiters = new char[]{';',','};
 			
-			// Resources are split on both ';' and ','; entries keep surrounding spaces, so callers
-			// that match by name compare untrimmed text.
-			result = mmResourceString.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+			// Resources are split on both ';' and ','; each name is taken without its surrounding
+			// spaces, and an entry of spaces only is no resource.
+			result = Array.FindAll(Array.ConvertAll(mmResourceString.Split(delimiters), r => r.Trim()), r => r.Length > 0);
 
 			return result;
 		}
@@ -1576,6 +1576,7 @@ namespace ValneMex.MindManager
 				percentComplete = (mmTopic.Task.Complete > 0) ? mmTopic.Task.Complete/100.0 : 0;
 				percentComplete = (percentComplete > 100) ? 100 : percentComplete;
 			}
+			tdTask.DurationPercentComplete = percentComplete;
 
 			tdTask.Notes = mmTopic.Notes.TextRTF;
 			tdTask.Priority = pvtMMtoTDPriority(mmTopic.Task.Priority);
@@ -1758,8 +1759,7 @@ namespace ValneMex.MindManager
 										foreach (string resource in resources)
 										{
 											// Resource names are compared exactly as split from
-											// the map text, including any spaces left by the
-											// split.
+											// the map text.
 											if (ta.SourceDisplayName == resource)
 											{
 												found = true;
