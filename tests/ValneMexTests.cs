@@ -13,6 +13,7 @@ using TDINETMemberModel;
 using ValneMex;
 using Xunit;
 using Task = SymeRix.Task;
+using Mm = Mindjet.MindManager.Interop;
 
 public class ValneMexTests
 {
@@ -226,18 +227,23 @@ public class ValneMexTests
 	}
 
 	[Fact]
-	public void WriteToDesktop_OfAnMSProjectLinkedWorkspace_ChangesTheFile()
+	public void WriteToDesktop_AfterAnMSProjectImport_WritesTheEditsAndANewResource()
 	{
-		Workspace ws = plan();
-		ws.AddNewTasks = true;
-		ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(ws);
+		Workspace planned = plan();
+		planned.AddNewTasks = true;
+		ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(planned);
 		Assert.True(export.Export());
-		// Linked as an export that stays connected links it.
-		ws.DesktopType = IxlaRen.DesktopTypes.MSProject;
-		ws.DesktopURL = export.Filename;
-		ws.DesktopID = export.MSProjectGuid;
+		Workspace ws = new Workspace();
+		ValneMex.MSProject.Integrator import = new ValneMex.MSProject.Integrator(ws);
 		try
 		{
+			Assert.True(import.UpdateIntelliGantt(export.Filename));
+			// Linked as an import that stays connected links it.
+			ws.DesktopType = IxlaRen.DesktopTypes.MSProject;
+			ws.DesktopURL = import.Filename;
+			ws.DesktopID = import.MSProjectGuid;
+			// A resource the file lacks, such as the user's own, and an edit of the user's.
+			ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "me@example.com", "me@example.com", "Me", "ME", Resource.ROLES.Member);
 			ProjectController.ChangeDisplayName(ws.Project, task(ws, "Design"), "Design review");
 
 			Assert.Equal(DialogResult.OK, run(new UpdatingDesktop(IntegratorFactory.CreateIntegrator(ws))));
@@ -245,10 +251,11 @@ public class ValneMexTests
 			Workspace back = new Workspace();
 			Assert.True(new ValneMex.MSProject.Integrator(back).UpdateIntelliGantt(ws.DesktopURL));
 			Assert.Equal(new[] { "Design review", "Build" }, back.Project.Tasks.Where(t => t.ID != back.Project.TaskRoot.ID).Select(t => t.DisplayName).ToArray());
+			Assert.NotNull(back.Project.FindResourceByDisplayName("Me"));
 		}
 		finally
 		{
-			File.Delete(ws.DesktopURL);
+			File.Delete(export.Filename);
 		}
 	}
 
@@ -290,10 +297,17 @@ public class ValneMexTests
 	}
 
 	[Fact]
-	public void MindManagerImport_OfATopicWithoutResources_AssignsItNone()
+	public void MindManagerImport_OfAMapEditedInMindManager_TakesItsCompletionAndResourceNames()
 	{
 		withMap(file =>
 		{
+			// In MindManager: Design half done and its resources blanked, Bob Jones added on Build.
+			Mm.Document map = new Mm.ApplicationClass().AllDocuments.Open(file, "", true);
+			Mm.Topic[] topics = map.CentralTopic.get_SubTopics(false).Cast<Mm.Topic>().ToArray();
+			topics[0].Task.Complete = 50;
+			topics[0].Task.Resources = "  ";
+			topics[1].Task.Resources = "Ann Lee, Bob Jones";
+			map.Save();
 			Workspace back = new Workspace();
 			// As the import wizard runs it, the user picking the map in the open-file dialog.
 			UpdatingIntelliGantt import = new UpdatingIntelliGantt(new ValneMex.MindManager.Integrator(back)) { DoImport = true };
@@ -302,8 +316,10 @@ public class ValneMexTests
 				Assert.Equal(DialogResult.OK, run(import));
 			}
 
-			Assert.Equal(new[] { "Ann Lee" }, back.Project.Resources.Select(r => r.DisplayName).ToArray());
-			assertAnnOnBuild(back);
+			Assert.Equal(new[] { "Ann Lee", "Bob Jones" }, back.Project.Resources.Select(r => r.DisplayName).OrderBy(n => n).ToArray());
+			Assert.Equal(new[] { "Ann Lee", "Bob Jones" }, task(back, "Build").AssignedResources.Select(r => r.DisplayName).OrderBy(n => n).ToArray());
+			Assert.Empty(task(back, "Design").AssignedResources);
+			Assert.Equal(0.5, task(back, "Design").DurationPercentComplete);
 		});
 	}
 }
