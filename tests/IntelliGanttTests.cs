@@ -66,7 +66,8 @@ public class IntelliGanttTests
 	public void SecondStart_HandsItsArgumentsToTheFirst()
 	{
 		string exe = typeof(Main).Assembly.Location;
-		using (IntelliGanttSingleton first = new IntelliGanttSingleton(Guid.Parse("{F6217656-44DB-4786-88D6-579E4041F399}")))
+		Guid signature = Guid.Parse("{F6217656-44DB-4786-88D6-579E4041F399}");
+		using (IntelliGanttSingleton first = new IntelliGanttSingleton(signature))
 		{
 			Assert.True(first.IsFirstInstance);
 			string[] received = null;
@@ -81,6 +82,11 @@ public class IntelliGanttTests
 			Assert.True(arrived.WaitOne(10000));
 			Assert.Equal(new[] { "plan.igworkspace", "my backup.igbackup" }, new[] { received[1], received[2] });
 			Assert.EndsWith("IntelliGantt.exe", received[0]);
+		}
+		// Once the first has ended, the next start is the first again.
+		using (IntelliGanttSingleton next = new IntelliGanttSingleton(signature))
+		{
+			Assert.True(next.IsFirstInstance);
 		}
 	}
 

@@ -74,6 +74,10 @@ namespace IntelliGantt
                     {
                         args[i] = reader.ReadString();
                     }
+                    // wait for the later copy to close first: the side that closes first keeps
+                    // its port in TIME_WAIT for a minute, and this port must stay free for the
+                    // next start to bind
+                    reader.Read();
                 }
                 catch (IOException e)
                 {
