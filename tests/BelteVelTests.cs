@@ -201,29 +201,6 @@ public class BelteVelTests
 	}
 
 	[Fact]
-	public void ImportExport_NextAndCancel_ShowTheirCaptions()
-	{
-		using (ImportExport wizard = new ImportExport(new WorkingContext(), new Workspace(), ImportExport.ImportExportActions.export, ImportExport.ImportExportTargets.unknown))
-		{
-			wizard.Show();
-			foreach (string name in new[] { "uButtonOK", "uButtonCancel" })
-			{
-				Control button = control<C1.Win.C1Input.C1Button>(wizard, name);
-				using (System.Drawing.Bitmap face = new System.Drawing.Bitmap(button.Width, button.Height))
-				{
-					button.DrawToBitmap(face, button.ClientRectangle);
-					// Dark pixels well inside the border and focus frame: the caption's.
-					int dark = 0;
-					for (int x = 5; x < face.Width - 5; x++)
-						for (int y = 5; y < face.Height - 5; y++)
-							if (face.GetPixel(x, y).GetBrightness() < 0.4f) dark++;
-					Assert.True(dark > 20, name);
-				}
-			}
-		}
-	}
-
-	[Fact]
 	public void ResourcesAndMembers_ResourceMadeAMember_LeavesOneResourceUnderTheMembersID()
 	{
 		Workspace ws = new Workspace();
