@@ -233,34 +233,38 @@ public class BelteVelTests
 		UIConfiguration.AutoCloseShareReportValue = "1";
 		Workspace ws = new Workspace();
 		ws.DisplayName = "Plan";
-		try
+		// Staying connected saves the catalogue, the user's own.
+		SolveRexTests.withCatalogueKept(() =>
 		{
-			using (ImportExport wizard = new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.share, ImportExport.ImportExportTargets.unknown))
+			try
 			{
-				wizard.ActiveLeaf = new Leaf(DomainConfiguration.RootID, ws);
-				wizard.Show();
-				// Share targets: SharePoint, Basecamp, Local work group, Cloud work group.
-				control<C1.Win.C1List.C1Combo>(wizard, "comboBoxTarget").SelectedIndex = 2;
-				control<C1.Win.C1Input.C1Button>(wizard, "uButtonOK").PerformClick();
-				control<C1.Win.C1List.C1Combo>(wizard, "comboBoxLocalWorkgroupPath").Text = @"\\" + share.TrimStart('/').Replace('/', '\\');
-				control<C1.Win.C1Input.C1Button>(wizard, "uButtonOK").PerformClick();
-				Assert.True(File.Exists(Path.Combine(share, ws.ID, ws.ID + ".igworkspace")));
-
-				// The invitation page: Send Mail saves the invitation and attaches it.
-				using (answerOpenFileDialog(Path.Combine(share, "Plan.iginvitation"), "Save"))
+				using (ImportExport wizard = new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.share, ImportExport.ImportExportTargets.unknown))
 				{
+					wizard.ActiveLeaf = new Leaf(DomainConfiguration.RootID, ws);
+					wizard.Show();
+					// Share targets: SharePoint, Basecamp, Local work group, Cloud work group.
+					control<C1.Win.C1List.C1Combo>(wizard, "comboBoxTarget").SelectedIndex = 2;
 					control<C1.Win.C1Input.C1Button>(wizard, "uButtonOK").PerformClick();
+					control<C1.Win.C1List.C1Combo>(wizard, "comboBoxLocalWorkgroupPath").Text = @"\\" + share.TrimStart('/').Replace('/', '\\');
+					control<C1.Win.C1Input.C1Button>(wizard, "uButtonOK").PerformClick();
+					Assert.True(File.Exists(Path.Combine(share, ws.ID, ws.ID + ".igworkspace")));
+
+					// The invitation page: Send Mail saves the invitation and attaches it.
+					using (answerOpenFileDialog(Path.Combine(share, "Plan.iginvitation"), "Save"))
+					{
+						control<C1.Win.C1Input.C1Button>(wizard, "uButtonOK").PerformClick();
+					}
 				}
+				string mail = File.ReadAllText(Directory.GetFiles(drafts).Except(draftsBefore).Single());
+				Assert.Contains("Subject: " + UIConfiguration.EmailTemplateLocalSubjectValue.Replace("$ProjectName$", ws.Project.DisplayName) + "\n", mail);
+				Assert.Contains("Attachment: ", mail);
 			}
-			string mail = File.ReadAllText(Directory.GetFiles(drafts).Except(draftsBefore).Single());
-			Assert.Contains("Subject: " + UIConfiguration.EmailTemplateLocalSubjectValue.Replace("$ProjectName$", ws.Project.DisplayName) + "\n", mail);
-			Assert.Contains("Attachment: ", mail);
-		}
-		finally
-		{
-			UIConfiguration.AutoCloseShareReportValue = autoClose;
-			Directory.Delete(share, true);
-		}
+			finally
+			{
+				UIConfiguration.AutoCloseShareReportValue = autoClose;
+				Directory.Delete(share, true);
+			}
+		});
 	}
 
 	[Fact]

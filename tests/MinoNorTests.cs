@@ -10,25 +10,6 @@ using Xunit;
 
 public class MinoNorTests
 {
-	// The catalogue files are the user's own; keep whatever was there and put it back.
-	private static void withCatalogueKept(Action action)
-	{
-		string[] paths = { DomainConfiguration.LocalDataStoreWorkspaces, DomainConfiguration.LocalDataStoreTemplates, DomainConfiguration.LocalDataStorePeople };
-		Directory.CreateDirectory(BaseConfiguration.LocalDataDirectory);
-		byte[][] before = new byte[paths.Length][];
-		for (int i = 0; i < paths.Length; i++)
-			before[i] = File.Exists(paths[i]) ? File.ReadAllBytes(paths[i]) : null;
-		try { action(); }
-		finally
-		{
-			for (int i = 0; i < paths.Length; i++)
-			{
-				if (before[i] != null) File.WriteAllBytes(paths[i], before[i]);
-				else if (File.Exists(paths[i])) File.Delete(paths[i]);
-			}
-		}
-	}
-
 	// Runs Domain's static constructor again: fresh lists, then the load from the catalogue files,
 	// as at program start.
 	private static void reloadDomain()
@@ -39,7 +20,7 @@ public class MinoNorTests
 	[Fact]
 	public void Domain_FolderTemplateAndPerson_SavedAndReloaded()
 	{
-		withCatalogueKept(() =>
+		SolveRexTests.withCatalogueKept(() =>
 		{
 			Folder folder = Domain.CreateTemplateFolder(DomainConfiguration.RootID);
 			folder.DisplayName = "Plans";

@@ -14,17 +14,19 @@ using Xunit;
 public class SolveRexTests
 {
 	// The catalogue files are the user's own; keep whatever was there, put it back, and load the
-	// domain from it again.
+	// domain from it again. The program's start makes their folder when it starts its log: so do
+	// the tests.
 	internal static void withCatalogueKept(Action action)
 	{
 		string[] paths = { DomainConfiguration.LocalDataStoreWorkspaces, DomainConfiguration.LocalDataStoreTemplates, DomainConfiguration.LocalDataStorePeople };
-		Directory.CreateDirectory(BaseConfiguration.LocalDataDirectory);
+		MeldaNo.TelroNo.Initialize();
 		byte[][] before = new byte[paths.Length][];
 		for (int i = 0; i < paths.Length; i++)
 			before[i] = File.Exists(paths[i]) ? File.ReadAllBytes(paths[i]) : null;
 		try { action(); }
 		finally
 		{
+			MeldaNo.TelroNo.Shutdown();
 			for (int i = 0; i < paths.Length; i++)
 			{
 				if (before[i] != null) File.WriteAllBytes(paths[i], before[i]);
