@@ -104,7 +104,7 @@ public class BelneNiaTests
 		C1FlexGrid grid;
 		string selected = null;
 		using (MemberView view = loadedView(ws, out grid))
-		using (new DialogAnswer(form =>
+		using (new DialogAnswer("RenameReorderColumns", form =>
 		{
 			selected = ((BelteVel.Forms.RenameReorderColumns)form).CurrentSelectionName;
 			form.Close();

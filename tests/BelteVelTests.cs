@@ -132,13 +132,10 @@ public class BelteVelTests
 	{
 		// Mono's dialog opens on the desktop folder and stops on a message box when it is missing.
 		Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
-		return new DialogAnswer(dialog =>
+		return new DialogAnswer("DialogForm", dialog =>
 		{
-			if (dialog.GetType().Name == "DialogForm")
-			{
-				dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-				dialog.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
-			}
+			dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+			dialog.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
 		});
 	}
 
@@ -157,8 +154,8 @@ public class BelteVelTests
 		try
 		{
 			using (ImportExport export = new ImportExport(wc, ws, ImportExport.ImportExportActions.export, ImportExport.ImportExportTargets.unknown))
-			// The export's report dialog closes itself; nothing to answer, but none may hold the run.
-			using (new DialogAnswer(dialog => { }))
+			// The export's report dialog closes itself; nothing to answer, but it may not hold the run.
+			using (new DialogAnswer("UpdatingDesktop", dialog => { }))
 			{
 				export.Show();
 				// Export targets: SharePoint, Basecamp, MS Project, MindManager, Excel.
@@ -175,6 +172,8 @@ public class BelteVelTests
 			Workspace back = new Workspace();
 			using (ImportExport import = new ImportExport(wc, back, ImportExport.ImportExportActions.import, ImportExport.ImportExportTargets.unknown))
 			using (answerOpenFileDialog(file))
+			// So does the import's.
+			using (new DialogAnswer("UpdatingIntelliGantt", dialog => { }))
 			{
 				import.Show();
 				// Import targets: SharePoint, Basecamp, MS Project, MindManager.

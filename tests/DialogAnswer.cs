@@ -5,19 +5,27 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
-// Answers the dialogs a test opens as a person would: a timer on the UI thread (it ticks while a
-// dialog's loop runs) hands each dialog to the answer once, as soon as it shows. A dialog still
-// open 30 seconds after it showed (one the test did not expect, such as a message box, or one its
-// answer did not close) cannot be answered: it is closed and Dispose fails the test, so no dialog
-// holds the run.
+// Answers the dialog a test expects as a person would. The test names that dialog: by its type's
+// name, or by its caption or text (a message box, whose type is every message box's). A timer on
+// the UI thread (it ticks while a dialog's loop runs) hands each showing of it to the answer once,
+// as soon as it shows. Where a test expects several dialogs it nests an answer for each; a dialog
+// goes to the latest answer that names it. Any other dialog (an error box, a question the test
+// did not expect) is closed at once, and so is an expected one still open 30 seconds after it
+// showed (its answer did not close it): Dispose then fails the test, so no dialog passes silently
+// or holds the run.
 public sealed class DialogAnswer : IDisposable
 {
+	// The answers in force, the latest first.
+	private static readonly List<DialogAnswer> sAnswers = new List<DialogAnswer>();
+	private readonly string mDialog;
 	private readonly Timer mTimer = new Timer { Interval = 100 };
 	private readonly Dictionary<Form, DateTime> mShown = new Dictionary<Form, DateTime>();
 	private string mUnanswered;
 
-	public DialogAnswer(Action<Form> answer)
+	public DialogAnswer(string dialog, Action<Form> answer)
 	{
+		mDialog = dialog;
+		sAnswers.Insert(0, this);
 		mTimer.Tick += delegate
 		{
 			foreach (Form form in new List<Form>(mShown.Keys))
@@ -27,19 +35,20 @@ public sealed class DialogAnswer : IDisposable
 			foreach (Form form in new ArrayList(Application.OpenForms))
 			{
 				if (!form.Visible || !form.Modal) continue;
-				DateTime shown;
-				if (!mShown.TryGetValue(form, out shown))
+				// A dialog no answer names is the latest answer's to close.
+				if ((sAnswers.Find(a => a.names(form)) ?? sAnswers[0]) != this) continue;
+				bool expected = names(form);
+				DateTime shown = DateTime.Now;
+				if (expected && !mShown.TryGetValue(form, out shown))
 				{
 					mShown[form] = shown = DateTime.Now;
 					try { answer(form); }
 					catch (Exception e) { mUnanswered = form.GetType().Name + ": " + e.Message; }
 				}
 				// Once one could not be answered, the test has failed: close the next at once.
-				if (mUnanswered != null || DateTime.Now - shown > TimeSpan.FromSeconds(30))
+				if (!expected || mUnanswered != null || DateTime.Now - shown > TimeSpan.FromSeconds(30))
 				{
-					// Mono's message box draws its text itself; it keeps it in this field.
-					FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-					mUnanswered = mUnanswered ?? form.GetType().Name + " \"" + form.Text + "\" " + text?.GetValue(form);
+					mUnanswered = mUnanswered ?? form.GetType().Name + " \"" + form.Text + "\" " + text(form) + (expected ? "" : " (expected: " + mDialog + ")");
 					form.Close();
 				}
 			}
@@ -47,8 +56,20 @@ public sealed class DialogAnswer : IDisposable
 		mTimer.Start();
 	}
 
+	// Mono's message box draws its text itself; it keeps it in this field.
+	private static object text(Form form)
+	{
+		return form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form);
+	}
+
+	private bool names(Form form)
+	{
+		return form.GetType().Name == mDialog || form.Text == mDialog || mDialog.Equals(text(form));
+	}
+
 	public void Dispose()
 	{
+		sAnswers.Remove(this);
 		mTimer.Dispose();
 		Assert.True(mUnanswered == null, "Dialog not answered: " + mUnanswered);
 	}

@@ -15,14 +15,11 @@ public class FenvoVanTests
 		{
 			using (ReassignResources form = new ReassignResources(new Workspace()))
 			// Answers the settings dialog as soon as it shows: a new text for the Reassign button, OK.
-			using (new DialogAnswer(dialog =>
+			using (new DialogAnswer("Configuration", dialog =>
 			{
-				if (dialog is FenvoVan.Forms.UI.Configuration)
-				{
-					DataGridView grid = (DataGridView)dialog.Controls.Find("grid", true).Single();
-					grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == UIConfiguration.cReassignReassignName).Cells[1].Value = "Move";
-					((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick();
-				}
+				DataGridView grid = (DataGridView)dialog.Controls.Find("grid", true).Single();
+				grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == UIConfiguration.cReassignReassignName).Cells[1].Value = "Move";
+				((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick();
 			}))
 			{
 				form.Show();

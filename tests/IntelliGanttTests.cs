@@ -45,7 +45,7 @@ public class IntelliGanttTests
 	private static int initializeLicensing<D>(Main main, DialogResult result) where D : Form
 	{
 		int seen = 0;
-		using (new DialogAnswer(form => { if (form is D) { seen++; form.DialogResult = result; } }))
+		using (new DialogAnswer(typeof(D).Name, form => { seen++; form.DialogResult = result; }))
 		{
 			call(typeof(Main), main, "initializeLicensing");
 		}
@@ -176,7 +176,7 @@ public class IntelliGanttTests
 			using (Main main = new Main(new string[0]))
 			using (Form host = new Form())
 			using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
-			using (new DialogAnswer(shown => Assert.Same(host, shown)))
+			using (new DialogAnswer("Form", shown => Assert.Same(host, shown)))
 			{
 				// The menu bar run alone: showing the main window would start the licensing.
 				MenuStrip menu = field<MenuStrip>(main, "c1MainMenu1");
@@ -207,11 +207,22 @@ public class IntelliGanttTests
 		Assert.True(shown);
 	}
 
-	// Runs the action with each dialog that opens meanwhile (the start's licence and settings
-	// dialogs, the program's questions) answered with the given result.
-	private static void answeringDialogs(DialogResult result, Action action)
+	// Answers the named dialog (its type, or a message box's text) with the given result.
+	private static DialogAnswer answering(string dialog, DialogResult result)
 	{
-		using (new DialogAnswer(form => form.DialogResult = result)) action();
+		return new DialogAnswer(dialog, form => form.DialogResult = result);
+	}
+
+	// Shows the main window as the start does for a new user, who declines the licence agreement
+	// and closes the settings and the new version's notes.
+	private static void show(Main main)
+	{
+		using (answering("EULA", DialogResult.Cancel))
+		using (answering("UserSettings", DialogResult.Cancel))
+		using (answering("VersionUpdate", DialogResult.Cancel))
+		{
+			main.Show();
+		}
 	}
 
 	private static string writtenTo(DorveNex.Workspace ws, string extension)
@@ -250,7 +261,12 @@ public class IntelliGanttTests
 			string[] files = { writtenTo(project, BaseConfiguration.WorkspaceFileExtension), writtenTo(template, BaseConfiguration.TemplateFileExtension), writtenTo(backup, BaseConfiguration.BackupFileExtension) };
 			using (Main main = new Main(new string[0]))
 			{
-				answeringDialogs(DialogResult.Yes, () => { main.Show(); main.HandleArguments(files); });
+				show(main);
+				using (answering("Would you like to add '" + template.DisplayName + "' to your template pool?", DialogResult.Yes))
+				using (answering("Would you like to add '" + project.DisplayName + "' to your projects?", DialogResult.Yes))
+				{
+					main.HandleArguments(files);
+				}
 
 				Assert.Single(tree(main, "treeProjects").Nodes.Find(project.ID, true));
 				Assert.Single(tree(main, "treeProjects").Nodes.Find(backup.ID, true));
@@ -270,7 +286,10 @@ public class IntelliGanttTests
 			ws.DisplayName = "Changed since";
 			Domain.CreateWorkspace(DomainConfiguration.RootID, ws);
 
-			answeringDialogs(DialogResult.Yes, () => new Main(new[] { file }).Dispose());
+			using (answering("Would you like to revert 'Backed up' to this backup?", DialogResult.Yes))
+			{
+				new Main(new[] { file }).Dispose();
+			}
 
 			Assert.Equal("Backed up", Domain.FindWorkspace(ws.ID).IWorkspace.DisplayName);
 		});
@@ -281,7 +300,11 @@ public class IntelliGanttTests
 	{
 		using (Main main = new Main(new string[0]))
 		{
-			answeringDialogs(DialogResult.Cancel, () => { main.Show(); field<C1.Win.C1Command.C1Command>(main, "commandExit").PerformClick(); });
+			show(main);
+			using (answering("Would you like to save your project changes?", DialogResult.Cancel))
+			{
+				field<C1.Win.C1Command.C1Command>(main, "commandExit").PerformClick();
+			}
 
 			Assert.True(main.Visible);
 			Assert.True(main.WorkingContext.Enabled);
@@ -330,7 +353,7 @@ public class IntelliGanttTests
 			Assert.True(owner.ToInvitation().Write(file));
 			using (Main main = new Main(new string[0]))
 			{
-				answeringDialogs(DialogResult.Cancel, main.Show);
+				show(main);
 				for (int i = 0; i < 2; i++)
 				{
 					using (BelteVelTests.answerOpenFileDialog(file))

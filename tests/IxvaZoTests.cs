@@ -12,15 +12,12 @@ public class IxvaZoTests
 	// Fills the link dialog as a person would once it is open, then presses OK.
 	private static DialogAnswer answerLinkDialog(string url, string displayName, string description)
 	{
-		return new DialogAnswer(form =>
+		return new DialogAnswer("AddEditLink", form =>
 		{
-			if (form is AddEditLink)
-			{
-				form.Controls["textURL"].Text = url;
-				form.Controls["textDisplayName"].Text = displayName;
-				form.Controls["textDescription"].Text = description;
-				((Button)form.Controls["buttonOK"]).PerformClick();
-			}
+			form.Controls["textURL"].Text = url;
+			form.Controls["textDisplayName"].Text = displayName;
+			form.Controls["textDescription"].Text = description;
+			((Button)form.Controls["buttonOK"]).PerformClick();
 		});
 	}
 

@@ -181,19 +181,13 @@ public class SolveRexTests
 			}
 		});
 	}
-	// Answers the dialog of the named type as a person would.
-	private static DialogAnswer answer(string type, Action<Form> fill)
-	{
-		return new DialogAnswer(form => { if (form.GetType().Name == type) fill(form); });
-	}
-
 	[Fact]
 	public void WorkspacesView_NewProject_StartsOnTheDateChosenInItsDialog()
 	{
 		withCatalogueKept(() =>
 		{
 			using (Catalogue c = new Catalogue())
-			using (answer("ChooseWorkspaceTemplate", f =>
+			using (new DialogAnswer("ChooseWorkspaceTemplate", f =>
 			{
 				((DateTimePicker)f.Controls.Find("dateTimePicker1", true)[0]).Value = new DateTime(2030, 1, 7, 14, 35, 0);
 				((Button)f.Controls.Find("ButtonOK", true)[0]).PerformClick();
@@ -210,7 +204,7 @@ public class SolveRexTests
 		withCatalogueKept(() =>
 		{
 			using (Catalogue c = new Catalogue())
-			using (answer("MessageBoxForm", f => f.DialogResult = DialogResult.Yes))
+			using (new DialogAnswer("Remove Project?", f => f.DialogResult = DialogResult.Yes))
 			{
 				TreeView tree = c.Tree("treeProjects");
 				TreeNode folderNode = tree.Nodes[0].Nodes[c.Folder.ID];
@@ -241,7 +235,7 @@ public class SolveRexTests
 		withCatalogueKept(() =>
 		{
 			using (Catalogue c = new Catalogue())
-			using (answer("EditPerson", f =>
+			using (new DialogAnswer("EditPerson", f =>
 			{
 				f.Controls["textBoxDisplayName"].Text = "Ann Green";
 				((Button)f.Controls["buttonOK"]).PerformClick();

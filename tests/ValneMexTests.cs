@@ -179,7 +179,7 @@ public class ValneMexTests
 	{
 		DialogResult result = DialogResult.None;
 		// The dialog closes itself when done; one that does not, or another it opens, fails the test.
-		withAutoClose(() => { using (dialog) using (new DialogAnswer(shown => { })) result = dialog.ShowDialog(); });
+		withAutoClose(() => { using (dialog) using (new DialogAnswer(dialog.GetType().Name, shown => { })) result = dialog.ShowDialog(); });
 		return result;
 	}
 
@@ -189,7 +189,7 @@ public class ValneMexTests
 		Leaf leaf = Domain.CreateWorkspace(DomainConfiguration.RootID);
 		ProjectController.AddTask(leaf.IWorkspace.Project, leaf.IWorkspace.Project.TaskRoot.ID, -1, "Design", new Duration(2 * cDay, Duration.DISPLAYFORMAT.Days), monday(0));
 		// Answers the export wizard as a user does: MS Project, Next, Stay Connected, Finish.
-		DialogAnswer answer = new DialogAnswer(form =>
+		DialogAnswer answer = new DialogAnswer("ImportExport", form =>
 		{
 			ImportExport wizard = (ImportExport)form;
 			((C1.Win.C1List.C1Combo)wizard.Controls.Find("comboBoxTarget", true).Single()).SelectedIndex = 2;

@@ -216,7 +216,7 @@ public class WelsaVioTests
 		Exception failure = null;
 		using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
 		using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
-		using (new DialogAnswer(shown => Assert.Same(form, shown)))
+		using (new DialogAnswer("Form", shown => Assert.Same(form, shown)))
 		{
 			form.ClientSize = new Size(1200, 600);
 			view.Dock = System.Windows.Forms.DockStyle.Fill;
