@@ -248,9 +248,7 @@ namespace BelteVel.Forms {
 				if (checkBoxResourceIsAMember.Checked) {
 					mMember = infoToMember();
 					MembersController.AddMember(mWorkingContext.CurrentChannel, mMember);
-					// The resource takes the member's fields; a second resource under the
-					// member's ID would make ChangeID refuse that ID.
-					memberToResource();
+					ProjectController.AddMember(mWorkingContext.CurrentProject, mMember);
 					// The resource leaves ActiveResources under its current ID before ChangeID
 					// moves it to the member's ID.
 					mWorkingContext.ActiveResources.Remove(mResource.ID);
