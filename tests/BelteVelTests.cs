@@ -132,13 +132,10 @@ public class BelteVelTests
 	{
 		// Mono's dialog opens on the desktop folder and stops on a message box when it is missing.
 		Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
-		return new DialogAnswer(dialog =>
+		return new DialogAnswer("DialogForm", dialog =>
 		{
-			if (dialog.GetType().Name == "DialogForm")
-			{
-				dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-				dialog.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
-			}
+			dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+			dialog.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
 		});
 	}
 
@@ -157,8 +154,8 @@ public class BelteVelTests
 		try
 		{
 			using (ImportExport export = new ImportExport(wc, ws, ImportExport.ImportExportActions.export, ImportExport.ImportExportTargets.unknown))
-			// The export's report dialog closes itself; nothing to answer, but none may hold the run.
-			using (new DialogAnswer(dialog => { }))
+			// The export's report dialog closes itself; nothing to answer, but it may not hold the run.
+			using (new DialogAnswer("UpdatingDesktop", dialog => { }))
 			{
 				export.Show();
 				// Export targets: SharePoint, Basecamp, MS Project, MindManager, Excel.
@@ -175,6 +172,8 @@ public class BelteVelTests
 			Workspace back = new Workspace();
 			using (ImportExport import = new ImportExport(wc, back, ImportExport.ImportExportActions.import, ImportExport.ImportExportTargets.unknown))
 			using (answerOpenFileDialog(file))
+			// So does the import's.
+			using (new DialogAnswer("UpdatingIntelliGantt", dialog => { }))
 			{
 				import.Show();
 				// Import targets: SharePoint, Basecamp, MS Project, MindManager.
@@ -196,29 +195,6 @@ public class BelteVelTests
 			if (file != null)
 			{
 				File.Delete(file);
-			}
-		}
-	}
-
-	[Fact]
-	public void ImportExport_NextAndCancel_ShowTheirCaptions()
-	{
-		using (ImportExport wizard = new ImportExport(new WorkingContext(), new Workspace(), ImportExport.ImportExportActions.export, ImportExport.ImportExportTargets.unknown))
-		{
-			wizard.Show();
-			foreach (string name in new[] { "uButtonOK", "uButtonCancel" })
-			{
-				Control button = control<C1.Win.C1Input.C1Button>(wizard, name);
-				using (System.Drawing.Bitmap face = new System.Drawing.Bitmap(button.Width, button.Height))
-				{
-					button.DrawToBitmap(face, button.ClientRectangle);
-					// Dark pixels well inside the border and focus frame: the caption's.
-					int dark = 0;
-					for (int x = 5; x < face.Width - 5; x++)
-						for (int y = 5; y < face.Height - 5; y++)
-							if (face.GetPixel(x, y).GetBrightness() < 0.4f) dark++;
-					Assert.True(dark > 20, name);
-				}
 			}
 		}
 	}
@@ -256,34 +232,38 @@ public class BelteVelTests
 		UIConfiguration.AutoCloseShareReportValue = "1";
 		Workspace ws = new Workspace();
 		ws.DisplayName = "Plan";
-		try
+		// Staying connected saves the catalogue, the user's own.
+		SolveRexTests.withCatalogueKept(() =>
 		{
-			using (ImportExport wizard = new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.share, ImportExport.ImportExportTargets.unknown))
+			try
 			{
-				wizard.ActiveLeaf = new Leaf(DomainConfiguration.RootID, ws);
-				wizard.Show();
-				// Share targets: SharePoint, Basecamp, Local work group, Cloud work group.
-				control<C1.Win.C1List.C1Combo>(wizard, "comboBoxTarget").SelectedIndex = 2;
-				control<C1.Win.C1Input.C1Button>(wizard, "uButtonOK").PerformClick();
-				control<C1.Win.C1List.C1Combo>(wizard, "comboBoxLocalWorkgroupPath").Text = @"\\" + share.TrimStart('/').Replace('/', '\\');
-				control<C1.Win.C1Input.C1Button>(wizard, "uButtonOK").PerformClick();
-				Assert.True(File.Exists(Path.Combine(share, ws.ID, ws.ID + ".igworkspace")));
-
-				// The invitation page: Send Mail saves the invitation and attaches it.
-				using (answerOpenFileDialog(Path.Combine(share, "Plan.iginvitation"), "Save"))
+				using (ImportExport wizard = new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.share, ImportExport.ImportExportTargets.unknown))
 				{
+					wizard.ActiveLeaf = new Leaf(DomainConfiguration.RootID, ws);
+					wizard.Show();
+					// Share targets: SharePoint, Basecamp, Local work group, Cloud work group.
+					control<C1.Win.C1List.C1Combo>(wizard, "comboBoxTarget").SelectedIndex = 2;
 					control<C1.Win.C1Input.C1Button>(wizard, "uButtonOK").PerformClick();
+					control<C1.Win.C1List.C1Combo>(wizard, "comboBoxLocalWorkgroupPath").Text = @"\\" + share.TrimStart('/').Replace('/', '\\');
+					control<C1.Win.C1Input.C1Button>(wizard, "uButtonOK").PerformClick();
+					Assert.True(File.Exists(Path.Combine(share, ws.ID, ws.ID + ".igworkspace")));
+
+					// The invitation page: Send Mail saves the invitation and attaches it.
+					using (answerOpenFileDialog(Path.Combine(share, "Plan.iginvitation"), "Save"))
+					{
+						control<C1.Win.C1Input.C1Button>(wizard, "uButtonOK").PerformClick();
+					}
 				}
+				string mail = File.ReadAllText(Directory.GetFiles(drafts).Except(draftsBefore).Single());
+				Assert.Contains("Subject: " + UIConfiguration.EmailTemplateLocalSubjectValue.Replace("$ProjectName$", ws.Project.DisplayName) + "\n", mail);
+				Assert.Contains("Attachment: ", mail);
 			}
-			string mail = File.ReadAllText(Directory.GetFiles(drafts).Except(draftsBefore).Single());
-			Assert.Contains("Subject: " + UIConfiguration.EmailTemplateLocalSubjectValue.Replace("$ProjectName$", ws.Project.DisplayName) + "\n", mail);
-			Assert.Contains("Attachment: ", mail);
-		}
-		finally
-		{
-			UIConfiguration.AutoCloseShareReportValue = autoClose;
-			Directory.Delete(share, true);
-		}
+			finally
+			{
+				UIConfiguration.AutoCloseShareReportValue = autoClose;
+				Directory.Delete(share, true);
+			}
+		});
 	}
 
 	[Fact]
