@@ -111,7 +111,7 @@ public class CloudTests
 			{
 				using (ImportExport wizard = new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.share, ImportExport.ImportExportTargets.unknown))
 				// The share's report dialog closes itself; nothing to answer, but none may hold the run.
-				using (new DialogAnswer(dialog => { }))
+				using (new DialogAnswer("ShareReporter", dialog => { }))
 				{
 					Func<string, Control> control = name => wizard.Controls.Find(name, true).Single();
 					wizard.ActiveLeaf = new Leaf(DomainConfiguration.RootID, ws);

@@ -43,7 +43,7 @@ public class FenvoVanTests
 		{
 			using (WelsaVio.Grid.Task.TaskGrid taskGrid = new WelsaVio.Grid.Task.TaskGrid())
 			// Answers the dialog Settings > Task Grid Columns opens: "Length" for the Duration column, OK.
-			using (new DialogAnswer(dialog =>
+			using (new DialogAnswer("Configuration", dialog =>
 			{
 				DataGridView grid = (DataGridView)dialog.Controls.Find("grid", true).Single();
 				grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "D").Cells[1].Value = "Length";

@@ -397,7 +397,10 @@ public class IntelliGanttTests
 			Domain.IsLicensed = true;
 			using (Main main = new Main(new string[0]))
 			{
-				answeringDialogs(DialogResult.Cancel, main.Show);
+				using (answering("IntelliGanttActivation", DialogResult.Cancel))
+				{
+					show(main);
+				}
 				TreeView projects = tree(main, "treeProjects");
 				projects.SelectedNode = projects.Nodes.Find(project.ID, true)[0];
 
@@ -443,7 +446,7 @@ public class IntelliGanttTests
 			Assert.True(owner.ToInvitation().Write(file));
 			using (Main main = new Main(new string[0]))
 			{
-				answeringDialogs(DialogResult.Cancel, main.Show);
+				show(main);
 				main.HandleArguments(new[] { file });
 				Assert.True(main.WorkingContext.HasWorkspace(owner.ID));
 				using (BelteVelTests.answerOpenFileDialog(file))
@@ -470,9 +473,9 @@ public class IntelliGanttTests
 			int told = 0;
 			using (Main main = new Main(new string[0]))
 			{
-				answeringDialogs(DialogResult.Cancel, main.Show);
+				show(main);
 				using (BelteVelTests.answerOpenFileDialog(file))
-				using (new DialogAnswer(form => { if (form.GetType().Name == "MessageBoxForm") { told++; form.DialogResult = DialogResult.OK; } }))
+				using (new DialogAnswer("A project must be shared before an invitation file can be created or opened", form => { told++; form.DialogResult = DialogResult.OK; }))
 				{
 					field<C1.Win.C1Command.C1Command>(main, "commandOpenInvitation").PerformClick();
 					main.HandleArguments(new[] { file });
