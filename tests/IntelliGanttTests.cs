@@ -62,6 +62,14 @@ public class IntelliGanttTests
 		return file;
 	}
 
+	// A trial licence file whose trial ran out yesterday.
+	private static void runOutTrial()
+	{
+		SKCLNET.LFile file = openLicenseFile(SKCLNET.SKLFOPENFLAGS.skLFOpenCreate);
+		file.ExpireMode = "D";
+		file.ExpireDateSoft = DateTime.Today.AddDays(-1).ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+	}
+
 	[Fact]
 	public void SecondStart_HandsItsArgumentsToTheFirst()
 	{
@@ -115,9 +123,7 @@ public class IntelliGanttTests
 	{
 		withLicenseFile(() =>
 		{
-			SKCLNET.LFile file = openLicenseFile(SKCLNET.SKLFOPENFLAGS.skLFOpenCreate);
-			file.ExpireMode = "D";
-			file.ExpireDateSoft = DateTime.Today.AddDays(-1).ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+			runOutTrial();
 			Domain.IsLicensed = true;
 			using (Main main = new Main(new string[0]))
 			{
@@ -426,9 +432,7 @@ public class IntelliGanttTests
 	{
 		withLicenseFile(() =>
 		{
-			SKCLNET.LFile file = openLicenseFile(SKCLNET.SKLFOPENFLAGS.skLFOpenCreate);
-			file.ExpireMode = "D";
-			file.ExpireDateSoft = DateTime.Today.AddDays(-1).ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+			runOutTrial();
 			unlicensedStart_ProjectSelected_ShareStaysOff();
 		});
 	}
