@@ -345,15 +345,19 @@ public class IntelliGanttTests
 		}
 	}
 
-	[Fact]
-	public void OpenInvitation_ProjectAlreadyInTheTree_NoSecondNode()
+	// An invitation opened from the menu, or handed to the running window (the command line of a
+	// first or second start), gets its project's node; opened again from the menu, no second one.
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void OpenInvitation_ProjectAlreadyInTheTree_NoSecondNode(bool fromTheCommandLine)
 	{
 		SolveRexTests.withCatalogueKept(() =>
 		{
 			DorveNex.Workspace owner = new DorveNex.Workspace();
 			owner.ServerType = IxlaRen.ServerTypes.Local;
 			ValsaFen.Interfaces.IConnection publisher = new ValsaFen.Implementations.Local.Connection(owner);
-			Assert.True(publisher.Connect(new Uri(ValsaFenTests.newShare() + owner.ID + @"\")));
+			Assert.True(publisher.Connect(new Uri(ValsaFenTests.newShare() + owner.ID + @"")));
 			Assert.True(publisher.Publish(false));
 			string file = Path.Combine(Path.GetTempPath(), owner.ID + "." + BaseConfiguration.InvitationFileExtension);
 			Assert.True(owner.ToInvitation().Write(file));
@@ -362,12 +366,18 @@ public class IntelliGanttTests
 				show(main);
 				for (int i = 0; i < 2; i++)
 				{
+					if (i == 0 && fromTheCommandLine)
+					{
+						main.HandleArguments(new[] { file });
+						continue;
+					}
 					using (BelteVelTests.answerOpenFileDialog(file))
 					{
 						field<C1.Win.C1Command.C1Command>(main, "commandOpenInvitation").PerformClick();
 					}
 				}
 
+				Assert.True(main.WorkingContext.HasWorkspace(owner.ID));
 				Assert.Single(tree(main, "treeProjects").Nodes.Find(owner.ID, true));
 			}
 		});
@@ -434,32 +444,6 @@ public class IntelliGanttTests
 		{
 			runOutTrial();
 			unlicensedStart_ProjectSelected_ShareStaysOff();
-		});
-	}
-
-	[Fact]
-	public void InvitationHandedToTheRunningWindow_GetsItsNode_OpenedAgainNoSecond()
-	{
-		SolveRexTests.withCatalogueKept(() =>
-		{
-			DorveNex.Workspace owner = new DorveNex.Workspace();
-			ValsaFen.Interfaces.IConnection publisher = new ValsaFen.Implementations.Local.Connection(owner);
-			Assert.True(publisher.Connect(new Uri(ValsaFenTests.newShare() + owner.ID + @"\")));
-			Assert.True(publisher.Publish(false));
-			string file = Path.Combine(Path.GetTempPath(), owner.ID + "." + BaseConfiguration.InvitationFileExtension);
-			Assert.True(owner.ToInvitation().Write(file));
-			using (Main main = new Main(new string[0]))
-			{
-				show(main);
-				main.HandleArguments(new[] { file });
-				Assert.True(main.WorkingContext.HasWorkspace(owner.ID));
-				using (BelteVelTests.answerOpenFileDialog(file))
-				{
-					field<C1.Win.C1Command.C1Command>(main, "commandOpenInvitation").PerformClick();
-				}
-
-				Assert.Single(tree(main, "treeProjects").Nodes.Find(owner.ID, true));
-			}
 		});
 	}
 
