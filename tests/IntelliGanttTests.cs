@@ -447,6 +447,32 @@ public class IntelliGanttTests
 		});
 	}
 
+	// The first start makes the trial; the next finds an active project in the tree and selects
+	// it before the licence is read: the trial's commands stay on.
+	[Fact]
+	public void Restart_TrialWithDaysLeft_ActiveProject_KeepsAddProjectAndSaveAll()
+	{
+		withLicenseFile(() => SolveRexTests.withCatalogueKept(() =>
+		{
+			File.Delete(sLicenseFile);
+			using (Main first = new Main(new string[0]))
+			{
+				initializeLicensing<EULA>(first, DialogResult.OK);
+			}
+			// The next start is a new process, not yet licensed.
+			Domain.IsLicensed = false;
+			Domain.CreateWorkspace(DomainConfiguration.RootID).IsActive = true;
+			using (Main main = new Main(new string[0]))
+			using (answering("IntelliGanttActivation", DialogResult.Cancel))
+			{
+				show(main);
+
+				Assert.True(field<C1.Win.C1Command.C1Command>(main, "commandAddProject").Enabled);
+				Assert.True(field<C1.Win.C1Command.C1Command>(main, "commandSaveAllWorkspaces").Enabled);
+			}
+		}));
+	}
+
 	[Fact]
 	public void InvitationOfAnUnsharedProject_ToldNotShared_FromTheMenuAndTheCommandLine()
 	{

@@ -515,7 +515,10 @@ namespace IntelliGantt
                 }
             }
 
-            this.updateState();
+            // At start the tree selects the active project before Main_Shown reads the licence.
+            // mLicenseFile is null until initializeLicensing, which runs updateState itself.
+            if (mLicenseFile != null)
+                this.updateState();
         }
 
         private void OnBeforeWorkspaceSelected(object sender, IWorkspace iw)
@@ -793,9 +796,9 @@ namespace IntelliGantt
         }
 
         /// <summary>
-        /// Only turns commands off, and only when unlicensed. Nothing here re-enables them. The
-        /// selection handler runs it again after setting its flags, so a selection turns on none
-        /// of these unlicensed.
+        /// Only turns commands off, and only when unlicensed. Nothing here re-enables them. Once
+        /// the licence is read, the selection handler runs it again after setting its flags, so a
+        /// selection turns on none of these unlicensed.
         /// </summary>
         private void updateState()
         {

@@ -994,8 +994,8 @@ namespace SolveRex{
 		private void updateCommands(){
 			MeldaNo.TelroNo.EnteringMethod();
 			// With no context every command is off. Otherwise the selected panel decides which
-			// update method runs; with no panel selected, the flags stay as they were. Then the
-			// licence turns off again what it does not allow.
+			// update method runs; with no panel selected, the flags stay as they were. Then, once
+			// Main has read the licence, the licence turns off again what it does not allow.
 			if( mWorkingContext == null ){
 				commandNewWorkspaceFolder.Enabled = false;
 				commandNewWorkspace.Enabled = false;
@@ -1029,7 +1029,7 @@ namespace SolveRex{
 			}else if( navBar.SelectedPanel == panelPeople ){
 				updatePeopleCommands();
 			}
-			InitializeLicensing();
+			if( mLicenceRead ) InitializeLicensing();
 			MeldaNo.TelroNo.ExitingMethod();
 		}
 
@@ -2736,10 +2736,14 @@ namespace SolveRex{
 		
 		#region InitializeLicensing
 
+		private bool mLicenceRead = false;
+
 		public void InitializeLicensing(){
 			MeldaNo.TelroNo.EnteringMethod();
-			// Only turns commands off when unlicensed. updateCommands runs it again after the
-			// per-panel update methods assign these same flags.
+			// Only turns commands off when unlicensed. Main first runs it once it has read the
+			// licence (the tree selects the active project before that); from then on
+			// updateCommands runs it again after the per-panel update methods assign these flags.
+			mLicenceRead = true;
 			if( !Domain.IsLicensed ){
 				commandShare.Enabled = false;
 				commandUpdate.Enabled = false;
