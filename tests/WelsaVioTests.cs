@@ -189,6 +189,38 @@ public class WelsaVioTests
 		}
 	}
 
+	[Fact]
+	public void Timesheet_HoursCellEmptied_KeepsTheHours()
+	{
+		Leaf leaf = Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID);
+		try
+		{
+			leaf.IsActive = true;
+			WorkingContext wc = new WorkingContext();
+			wc.Enabled = true;
+			using (WelsaVio.Timesheets.Timesheet view = new WelsaVio.Timesheets.Timesheet())
+			{
+				view.WorkingContext = wc;
+				wc.CurrentWorkspaceLeaf = leaf;
+				wc.CurrentTask = addTask(leaf.IWorkspace.Project, "Design", 1, 0);
+				view.Add();
+				C1FlexGrid grid = view.Controls.OfType<C1FlexGrid>().Single();
+				foreach (string typed in new[] { "3h", "" })
+				{
+					view.EditTimesheet();
+					((DurationEditor)grid.Editor).C1EditorSetValue(typed);
+					grid.FinishEditing();
+				}
+				Assert.Equal(3 * 3600, ((TimeSheet)grid.Rows[1].UserData).Hours.InSeconds);
+				Assert.Equal("3h", grid[1, "Hours"]);
+			}
+		}
+		finally
+		{
+			typeof(Domain).TypeInitializer.Invoke(null, null);
+		}
+	}
+
 	// The grid and the Gantt chart as the grid-and-Gantt view joins them, on a project selected
 	// in its working context.
 	internal static VeldeTra.GridGantt gridGanttOn(Workspace ws)

@@ -220,6 +220,9 @@ namespace SymeRix {
         }
 
         static public unsafe void UpdateTimesheetHours(Project pProject, TimeSheet pTimesheet, Duration pHours) {
+            if (pHours == null) {
+                return;
+            }
             bool openedTransaction = false;
             if (!pProject.HasTransaction) {
                 pProject.OpenTransaction("ProjectController::UpdateTimesheetHours");

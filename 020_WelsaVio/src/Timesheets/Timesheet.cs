@@ -530,6 +530,8 @@ namespace WelsaVio.Timesheets
             {
                 Duration helper = Duration.ParseDisplayString((string)r[e.Col]);
                 ProjectController.UpdateTimesheetHours(mWorkingContext.CurrentProject, ts, helper);
+                // Refilled from the model: text that does not parse shows the kept hours again.
+                r[e.Col] = ts.Hours.ToDisplayString();
                 // A change in hours refreshes tasks, members and resources. Date changes refresh
                 // only resources, and notes and costs refresh nothing.
                 mWorkingContext.FireRefreshTasks(this);
