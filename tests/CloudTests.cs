@@ -75,6 +75,26 @@ public class CloudTests
 	}
 
 	[Fact]
+	public void CloudWorkgroup_TaskRemovedInEachCopy_StaysRemovedAfterUpdate_AlsoWhenSavedAndReopened()
+	{
+		Workspace owner = published("Design", "Build");
+		Workspace member = new Workspace(owner.ToInvitation());
+		Assert.True(new Cloud.Connection(member).Subscribe());
+		Func<string, string> id = name => owner.Project.Tasks.Cast<Task>().Single(t => t.DisplayName == name).ID;
+		ProjectController.Remove(member.Project, id("Build"));
+		Assert.True(new Cloud.Connection(member).Synchronize());
+
+		// The owner removes the other task, and the program is closed and started again before Update.
+		ProjectController.Remove(owner.Project, id("Design"));
+		string file = System.IO.Path.GetTempFileName();
+		Assert.True(owner.ToFile(file));
+		Workspace reopened = new Workspace(new Uri(file));
+		System.IO.File.Delete(file);
+		Assert.True(new Cloud.Connection(reopened).Synchronize());
+		Assert.Equal(new[] { "" }, reopened.Project.Tasks.Select(t => t.DisplayName));
+	}
+
+	[Fact]
 	public void CloudWorkgroup_AccountSuspended_SynchronizeRefusedNothingPosted()
 	{
 		Workspace owner = published("Design");

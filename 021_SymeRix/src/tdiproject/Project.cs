@@ -294,8 +294,9 @@ namespace tdiproject
 		}
 
 		/// <summary>
-		/// Takes the items of the other project that this one lacks, and the newer of the two
-		/// for those both have; true when anything was taken.
+		/// Removes the items the other project removed, takes those it holds that this one lacks
+		/// and has not removed, and the newer of the two for those both have; true when anything
+		/// was removed or taken.
 		/// </summary>
 		public bool Merge(Project* pProject)
 		{

@@ -765,14 +765,22 @@ namespace tdiproject
 		}
 
 		/// <summary>
-		/// Takes the items of another project that this one lacks, and the values of those the other
-		/// changed later; true when any was taken.
+		/// Removes the items another project removed, takes those it holds that this one lacks and
+		/// has not removed, and the values of those the other changed later; true when any was
+		/// removed or taken.
 		/// </summary>
 		internal bool Merge(ProjectState other)
 		{
+			// An item the other removed goes here too, unless it was added again here (an override)
+			// or there.
+			List<BaseState> removed = other.RemovedIDs.Where(id => other.Find(id) == null && !this.OverrideIDs.Contains(id)).Select(id => this.Find(id)).Where(i => i != null).ToList();
+			foreach (BaseState item in removed)
+			{
+				this.Remove(item);
+			}
 			// An item both projects hold takes the other's values when the other changed it later.
 			List<BaseState> newer = other.Items.Where(i => i != other.Root && !(i is TimeTableState) && this.Find(i.ID) != null && i.ModifiedOn > this.Find(i.ID).ModifiedOn).ToList();
-			bool any = newer.Count > 0;
+			bool any = newer.Count > 0 || removed.Count > 0;
 			if (any)
 			{
 				using (CymeRo.RecordSet recordSet = new CymeRo.RecordSet("", this.Root.ID))
@@ -789,7 +797,7 @@ namespace tdiproject
 			bool added = false;
 			foreach (BaseState item in other.Items)
 			{
-				if (item != other.Root && this.Find(item.ID) == null)
+				if (item != other.Root && this.Find(item.ID) == null && !this.RemovedIDs.Contains(item.ID))
 				{
 					added = true;
 				}
@@ -798,7 +806,7 @@ namespace tdiproject
 			{
 				any = true;
 				List<BaseState> keep = other.Items;
-				other.Items = other.Items.Where(i => i == other.Root || this.Find(i.ID) == null || i is TimeTableState).ToList();
+				other.Items = other.Items.Where(i => i == other.Root || (this.Find(i.ID) == null && !this.RemovedIDs.Contains(i.ID)) || i is TimeTableState).ToList();
 				this.Import(other, true);
 				other.Items = keep;
 			}
@@ -824,6 +832,7 @@ namespace tdiproject
 			columns["ProjectReportType"] = this.ReportType.ToString();
 			columns["ProjectReportID"] = this.ReportID;
 			columns["ProjectReportURL"] = this.ReportURL;
+			columns["ProjectRemovedIDs"] = string.Join(" ", this.RemovedIDs);
 			return columns;
 		}
 
@@ -844,6 +853,7 @@ namespace tdiproject
 			int.TryParse(data("ProjectReportType"), out this.ReportType);
 			this.ReportID = data("ProjectReportID");
 			this.ReportURL = data("ProjectReportURL");
+			this.RemovedIDs = this.RemovedIDs.Union(data("ProjectRemovedIDs").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).ToList();
 		}
 
 		/// <summary>
