@@ -192,6 +192,21 @@ public class SymeRixTests
 	}
 
 	[Fact]
+	public void SameWorkReportedSet_OtherCopysLaterRoleChange_KeptByMerge()
+	{
+		Project first = new Project();
+		Resource resource = ProjectController.AddResource(first, first.TimeTable.ID, "bob", "bob@example.com", "Bob", "B", Resource.ROLES.Guest);
+		Project second = new Project();
+		second.FromRecordSet(new RecordSet(first.ToRecordSet().ToString()));
+		ProjectController.ChangeRole(first, resource, Resource.ROLES.Member);
+
+		second.FindResource(resource.ID).WorkReported = new Duration(0, Duration.DISPLAYFORMAT.Minutes);
+		second.Merge(first);
+
+		Assert.Equal(Resource.ROLES.Member, second.FindResource(resource.ID).Role);
+	}
+
+	[Fact]
 	public void ResourceOnOverlappingTasksInTwoProjects_Overbooked()
 	{
 		Project one = new Project();

@@ -118,7 +118,7 @@ namespace tdiproject
 		public void SetOverbooked(bool overbooked) { this.S.Overbooked = overbooked; }
 		public bool IsAutoNotify() { return this.S.AutoNotify; }
 		public void SetAutoNotify(bool autoNotify) { this.S.AutoNotify = autoNotify; this.S.Touch(); }
-		public void SetWorkReported(tdicore.Duration* pWork) { this.S.WorkReported = Module1.Of<tdicore.DurationState>(pWork).Seconds; this.S.Touch(); }
+		public void SetWorkReported(tdicore.Duration* pWork) { int work = Module1.Of<tdicore.DurationState>(pWork).Seconds; if (this.S.WorkReported != work) { this.S.WorkReported = work; this.S.Touch(); } }
 		public void SetPublishedOn(tdicore.ISODateTime* p) { this.S.PublishedOn = date(p); }
 		public void SetSubscribedOn(tdicore.ISODateTime* p) { this.S.SubscribedOn = date(p); }
 		public void SetSynchronizedOn(tdicore.ISODateTime* p) { this.S.SynchronizedOn = date(p); }
