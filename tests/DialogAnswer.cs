@@ -71,6 +71,8 @@ public sealed class DialogAnswer : IDisposable
 	{
 		sAnswers.Remove(this);
 		mTimer.Dispose();
+		// The dialogs it saw are theirs to collect.
+		mShown.Clear();
 		Assert.True(mUnanswered == null, "Dialog not answered: " + mUnanswered);
 	}
 }

@@ -317,6 +317,43 @@ public class IntelliGanttTests
 		}
 	}
 
+	// Mono makes a message box shown over a dialog a form the dialog owns. A dialog left to the
+	// collector is finalized with it, and Mono's finalizer then lays the dialog out on its thread
+	// (a font finalized first throws there, which ends the program; the test host swallows it).
+	[Fact]
+	public void MergeResource_MessageOverTheDialog_DialogNotLaidOutWhenCollected()
+	{
+		using (Main main = new Main(new string[0]))
+		{
+			show(main);
+			DorveNex.Workspace ws = new DorveNex.Workspace();
+			SymeRix.ProjectController.AddResource(ws.Project, ws.Project.FiveDayTimeTable.ID, "nr", "", "New Resource", "NR", SymeRix.Resource.ROLES.Member);
+			Leaf leaf = new Leaf(DomainConfiguration.RootID, ws);
+			leaf.IsActive = true;
+			main.WorkingContext.CurrentWorkspaceLeaf = leaf;
+			((C1.Win.C1FlexGrid.C1FlexGrid)field<VeldeTra.GridGanttTabs>(main, "gridGanttTabs1").Associations.Members.Controls["grid"]).Select(1, 1);
+			Thread ui = Thread.CurrentThread, laidOutOn = ui;
+			using (new DialogAnswer("ResourcesAndMembers", form =>
+			{
+				form.Layout += delegate { laidOutOn = Thread.CurrentThread; };
+				using (answering("An email address is required for resource and member updates", DialogResult.OK))
+				{
+					((CheckBox)form.Controls["checkBoxResourceIsAMember"]).Checked = true;
+					((Button)form.Controls["buttonOK"]).PerformClick();
+				}
+				form.DialogResult = DialogResult.Cancel;
+			}))
+			{
+				field<C1.Win.C1Command.C1Command>(main, "commandMergeResource").PerformClick();
+			}
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+
+			Assert.Same(ui, laidOutOn);
+			Assert.True(main.Visible);
+		}
+	}
+
 	[Fact]
 	public void FirstStart_DeclinedAgreement_RunsUnlicensed()
 	{

@@ -612,6 +612,7 @@ namespace IntelliGantt
                 // runs unlicensed.
                 if (eula.ShowDialog() != DialogResult.OK)
                 {
+                    eula.Dispose();
                     Domain.IsLicensed = false;
                     gridGanttTabs1.InitializeLicensing();
                     dashboard1.InitializeLicensing();
@@ -619,6 +620,7 @@ namespace IntelliGantt
                     this.updateState();
                     return;
                 }
+                eula.Dispose();
 
                 // On both branches LFOpenFlags is set before LFName, so the name is applied with
                 // the create or in-memory mode already chosen.
@@ -679,6 +681,7 @@ namespace IntelliGantt
             {
                 IntelliGanttActivation activationForm = new IntelliGanttActivation(mLicenseFile, cProductID, mUserCode1, mUserCode2, new Uri(cPurchaseURL));
                 activationForm.ShowDialog();
+                activationForm.Dispose();
             }
 
             // This is read again after the dialog, because the dialog was given mLicenseFile and a
@@ -707,6 +710,7 @@ namespace IntelliGantt
                 {
                     workspacesView1.ReloadPeople();
                 }
+                userSettings.Dispose();
             }
         }
 
@@ -1171,6 +1175,7 @@ namespace IntelliGantt
             {
                 this.InitializeConfiguration();
             }
+            dialog.Dispose();
 
             TelroNo.ExitingMethod();
         }
@@ -1545,6 +1550,7 @@ namespace IntelliGantt
             {
                 this.InitializeConfiguration();
             }
+            dialog.Dispose();
         }
 
         private void commandTaskGridColumns_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
@@ -1561,12 +1567,14 @@ namespace IntelliGantt
         {
             UserSettings dialog = new BelteVel.Forms.UserSettings();
             dialog.ShowDialog((IWin32Window)this);
+            dialog.Dispose();
         }
 
         private void commandProxySettings_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
             ProxySettings dialog = new BelteVel.Forms.ProxySettings();
             dialog.ShowDialog((IWin32Window)this);
+            dialog.Dispose();
         }
 
         private void commandAbout_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
@@ -1575,6 +1583,7 @@ namespace IntelliGantt
 
             AboutIntelliGantt dialog = new AboutIntelliGantt();
             dialog.ShowDialog((IWin32Window)this);
+            dialog.Dispose();
 
             TelroNo.ExitingMethod();
         }
@@ -1608,6 +1617,7 @@ namespace IntelliGantt
                 GaldaBex.UIConfiguration.UIVersion = curVersion;
                 VersionUpdate dialog = new VersionUpdate();
                 dialog.ShowDialog();
+                dialog.Dispose();
             }
         }
 
@@ -1645,6 +1655,7 @@ namespace IntelliGantt
 
             IntelliGanttActivation activationForm = new IntelliGanttActivation(mLicenseFile, cProductID, mUserCode1, mUserCode2, new Uri(cPurchaseURL));
             activationForm.ShowDialog();
+            activationForm.Dispose();
 
             TelroNo.ExitingMethod();
         }
@@ -2305,6 +2316,7 @@ namespace IntelliGantt
         {
             GanttSettings dialog = new BelteVel.Forms.GanttSettings();
             dialog.ShowDialog((IWin32Window)this);
+            dialog.Dispose();
         }
 
         private void commandReportedToActuals_Click(object sender, ClickEventArgs e)
@@ -2381,6 +2393,7 @@ namespace IntelliGantt
                     this.mWorkingContext.FireRefreshResources(this);
                     this.mWorkingContext.FireRefreshTimesheets(this);
                 }
+                dialog.Dispose();
             }
 
             TelroNo.ExitingMethod();
@@ -2392,6 +2405,7 @@ namespace IntelliGantt
 
             Configuration dialog = new FenvoVan.Forms.Sharepoint.Configuration(GaldaBex.SharepointConfiguration.PriorityAndStatusKeys);
             dialog.ShowDialog((IWin32Window)this);
+            dialog.Dispose();
 
             TelroNo.ExitingMethod();
         }
@@ -2402,6 +2416,7 @@ namespace IntelliGantt
 
             DesktopResources dialog = new BelteVel.Forms.DesktopResources(this.mWorkingContext.CurrentWorkspace);
             dialog.ShowDialog();
+            dialog.Dispose();
 
             TelroNo.ExitingMethod();
         }
@@ -2446,6 +2461,7 @@ namespace IntelliGantt
 
             ResourceFilters dialog = new BelteVel.Forms.ResourceFilters(this.mWorkingContext.CurrentWorkspace);
             dialog.ShowDialog();
+            dialog.Dispose();
 
             TelroNo.ExitingMethod();
         }

@@ -271,6 +271,7 @@ namespace VeldeTra
             {
                 InitializeConfiguration();
             }
+            form.Dispose();
         }
 
         /// <summary>
@@ -686,6 +687,7 @@ namespace VeldeTra
             {
                 BelteVel.Forms.Report form = new BelteVel.Forms.Report(iw);
                 form.ShowDialog(this);
+                form.Dispose();
             }
         }
 
@@ -705,6 +707,7 @@ namespace VeldeTra
 
             BelteVel.Forms.ImportExport form = new BelteVel.Forms.ImportExport(WorkingContext, workspace, BelteVel.Forms.ImportExport.ImportExportActions.export, BelteVel.Forms.ImportExport.ImportExportTargets.unknown);
             form.ShowDialog(this);
+            form.Dispose();
         }
 
         private void commandExport_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
@@ -1321,6 +1324,7 @@ namespace VeldeTra
                 {
                     mWorkingContext.FireRefreshTaskConfiguration(this);
                 }
+                form.Dispose();
             }
         }
 

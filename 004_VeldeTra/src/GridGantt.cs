@@ -290,6 +290,7 @@ namespace VeldeTra
       {
         InitializeConfiguration();
       }
+      frm.Dispose();
     }
 
     public void InitializeConfiguration()
@@ -1143,6 +1144,7 @@ namespace VeldeTra
           {
             wsl.SaveLocalData();
           }
+          ur.Dispose();
         }
       }
 
@@ -1222,6 +1224,7 @@ namespace VeldeTra
 
           if (u.ShowDialog(this) == DialogResult.Cancel)
           {
+            u.Dispose();
             cancelled = true;
             continue;
           }
@@ -1234,6 +1237,7 @@ namespace VeldeTra
           removeTasks = u.RemoveTasks;
           removeList = u.RemoveList;
           removeWorkspace = u.RemoveWorkspace;
+          u.Dispose();
 
           wsl.SaveLocalData();
         }
@@ -1247,6 +1251,7 @@ namespace VeldeTra
     {
       WorkspaceSettings frm = new WorkspaceSettings(mWorkingContext.CurrentWorkspace);
       frm.ShowDialog(this);
+      frm.Dispose();
     }
 
     private void taskGantt_ViewportChanged(object sender, int YPixels)
@@ -1467,6 +1472,7 @@ namespace VeldeTra
       {
         Report frm = new Report(workspace);
         frm.ShowDialog(this);
+        frm.Dispose();
       }
     }
     #endregion
@@ -1493,6 +1499,7 @@ namespace VeldeTra
       importExportWizard.DisableStayConnected = true;
       importExportWizard.FlexGrid = taskGrid1.FlexGrid;
       importExportWizard.ShowDialog(this);
+      importExportWizard.Dispose();
     }
 
     public void Undo()

@@ -317,8 +317,10 @@ namespace MinoNor
 				MinoNor.Forms.UserID frm = new MinoNor.Forms.UserID(mWorkspace);
 				if(frm.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
 					{
+					frm.Dispose();
 					break;
 					}
+				frm.Dispose();
 				}
 		
 			// Computing runs after the user has been resolved, including when no member was found.

@@ -125,6 +125,7 @@ namespace SolveRex
             {
                 InitializeConfiguration();
             }
+            choosePartyForm.Dispose();
             TelroNo.ExitingMethod();
         }
 

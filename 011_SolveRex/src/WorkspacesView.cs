@@ -302,6 +302,7 @@ namespace SolveRex{
 			if( configuration.ShowDialog( this ) == DialogResult.OK ){
 				InitializeConfiguration();
 			}
+			configuration.Dispose();
 			MeldaNo.TelroNo.ExitingMethod();
 		}
 
@@ -695,7 +696,10 @@ namespace SolveRex{
 		/// </summary>
 		private bool handleNewWorkspace(){
 			ChooseWorkspaceTemplate cwt = new ChooseWorkspaceTemplate();
-			if( cwt.ShowDialog( this ) != DialogResult.OK ) return false;
+			if( cwt.ShowDialog( this ) != DialogResult.OK ){
+				cwt.Dispose();
+				return false;
+			}
 			TreeNode sn = treeProjects.SelectedNode; //parent node to the new workspace
 			if( sn == null ){
 				sn = treeProjects.Nodes[ 0 ];//main node
@@ -716,6 +720,7 @@ namespace SolveRex{
 			// so the first saved copy already carries them.
 			l.IWorkspace.DisplayName = cwt.WorkspaceDisplayName;
 			l.IWorkspace.Project.DisplayName = cwt.ProjectDisplayName;
+			cwt.Dispose();
 			l.SaveLocalData();
 			Domain.SaveWorkspaces();
 			
@@ -1480,6 +1485,7 @@ namespace SolveRex{
 		private void commandNewPerson_Click(object sender, C1.Win.C1Command.ClickEventArgs e){
 			PeopleWizard peopleWizard = new PeopleWizard( treePeople );
 			peopleWizard.ShowDialog( this );
+			peopleWizard.Dispose();
 			// People are saved whatever the wizard returns.
 			MinoNor.Domain.SavePeople();
 		}
@@ -1557,6 +1563,7 @@ namespace SolveRex{
 				TelroFen.SetImageToItem(TelroFen.TreeViews.Workspace,leaf,node);
 				treeProjects.Refresh();
 			}
+			importExport.Dispose();
 			MeldaNo.TelroNo.ExitingMethod();
 		}
 
@@ -1620,6 +1627,7 @@ namespace SolveRex{
 			}
 			UpdateReporter updateReporter = new UpdateReporter( leaf.IWorkspace );
 			updateReporter.ShowDialog( this.ParentForm );
+			updateReporter.Dispose();
 			MeldaNo.TelroNo.ExitingMethod();
 		}
 
@@ -1678,6 +1686,7 @@ namespace SolveRex{
 			}
 			Unshare unshare = new Unshare( leaf );
 			DialogResult dr = unshare.ShowDialog( this.ParentForm );
+			unshare.Dispose();
 			// Both Yes and OK count as unshared.
 			if( dr == DialogResult.Yes || dr == DialogResult.OK ){
 				updateCommands();
@@ -1906,6 +1915,7 @@ namespace SolveRex{
 				ImportExport importExport = new ImportExport( mWorkingContext, leaf.IWorkspace, ImportExport.ImportExportActions.import, ImportExport.ImportExportTargets.unknown );
 				importExport.ActiveLeaf = leaf;
 				DialogResult result = importExport.ShowDialog( this );
+				importExport.Dispose();
 				if( isNew ){
 					if( result == DialogResult.OK ){
 						//If this is a new project create it and add it to the active workspaces
@@ -1956,6 +1966,7 @@ namespace SolveRex{
 			}
 			UpdatingIntelliGantt updatingIntelliGantt = new UpdatingIntelliGantt( integrator );
 			updatingIntelliGantt.ShowDialog( this.ParentForm );
+			updatingIntelliGantt.Dispose();
 			mWorkingContext.FireRefreshMembers( this );
 			mWorkingContext.FireRefreshResources( this );
 			mWorkingContext.FireRefreshTasks( this );
@@ -2015,6 +2026,7 @@ namespace SolveRex{
 			if( importExport.ShowDialog( this.ParentForm ) == DialogResult.OK ){
 				leaf.SaveLocalData();
 			}
+			importExport.Dispose();
 			MeldaNo.TelroNo.ExitingMethod();
 		}
 		
@@ -2070,6 +2082,7 @@ namespace SolveRex{
 			}
 			UpdatingDesktop updatingDesktop = new UpdatingDesktop( integrator );
 			updatingDesktop.ShowDialog( this.ParentForm );
+			updatingDesktop.Dispose();
 			mWorkingContext.FireRefreshMembers( this );
 			mWorkingContext.FireRefreshResources( this );
 			mWorkingContext.FireRefreshTasks( this );
@@ -2213,6 +2226,7 @@ namespace SolveRex{
 					TreeNode tn = findNode( treePeople.Nodes, item.ID );
 					if( tn != null ) tn.Text = item.DisplayName;
 				}
+				editPerson.Dispose();
 			}
 		}
 
@@ -2298,6 +2312,7 @@ namespace SolveRex{
 			if( mWorkingContext.CurrentWorkspace != null ){
 				BelteVel.Forms.WorkspaceSettings workspaceSetting = new BelteVel.Forms.WorkspaceSettings( mWorkingContext.CurrentWorkspace );
 				workspaceSetting.ShowDialog( this.ParentForm );
+				workspaceSetting.Dispose();
 			}
 		}
 
@@ -2569,6 +2584,7 @@ namespace SolveRex{
 			}
 			Report report = new Report( leaf.IWorkspace );
 			report.ShowDialog( this.ParentForm );
+			report.Dispose();
 			MeldaNo.TelroNo.ExitingMethod();
 		}
 

@@ -468,6 +468,7 @@ namespace IxvaZo
 
                 loadHyperlinks();
             }
+            dlg.Dispose();
         }
 
         public void Edit()
@@ -491,6 +492,7 @@ namespace IxvaZo
 
                     lvwItem.Text = hl.DisplayName;
                 }
+                dlg.Dispose();
             }
         }
 

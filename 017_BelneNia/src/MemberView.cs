@@ -150,6 +150,7 @@ namespace BelneNia
 
             Configuration configuration = new Configuration(fieldNames);
             DialogResult state = configuration.ShowDialog(this);
+            configuration.Dispose();
             if (state == DialogResult.OK)
             {
                 InitializeConfiguration();
@@ -627,6 +628,7 @@ namespace BelneNia
                         // On OK, task configuration listeners are told to refresh.
                         mWorkingContext.FireRefreshTaskConfiguration(this);
                     }
+                    rrc.Dispose();
                 }
             }
         }
@@ -892,6 +894,7 @@ namespace BelneNia
                 grid.Rows.Count = 1;
                 loadGrid();
             }
+            importExport.Dispose();
 
             TelroNo.ExitingMethod();
         }
@@ -978,6 +981,7 @@ namespace BelneNia
                 loadGrid();
                 mWorkingContext.FireRefreshResources(this);
             }
+            resourcesAndMembers.Dispose();
 
             TelroNo.ExitingMethod();
         }

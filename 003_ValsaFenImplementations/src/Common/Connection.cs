@@ -508,6 +508,7 @@ namespace ValsaFen.Implementations.Common
 			{
 				ValsaFen.Common.Forms.frmUnknownUser ufrm = new ValsaFen.Common.Forms.frmUnknownUser(umail, uname);
 				if(ufrm.ShowDialog()==DialogResult.Cancel) abort = true;
+				ufrm.Dispose();
 			}
 
 			if (abort)

@@ -621,6 +621,7 @@ namespace WelsaVio.Grid
           RenameReorderColumns rrc = new RenameReorderColumns(grid, mInitialColumnInfos, column.Name, false);
           if (rrc.ShowDialog(this) == DialogResult.OK)
             mWorkingContext.FireRefreshTaskConfiguration(this);
+          rrc.Dispose();
         }
       }
     }

@@ -216,6 +216,7 @@ namespace WelsaVio.Grid
             {
                 InitializeConfiguration();
             }
+            c.Dispose();
 
             TelroNo.ExitingMethod();
         }

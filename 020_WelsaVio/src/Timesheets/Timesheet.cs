@@ -138,6 +138,7 @@ namespace WelsaVio.Timesheets
             {
                 InitializeConfiguration();
             }
+            configForm.Dispose();
         }
 
         /// <summary>
@@ -350,6 +351,7 @@ namespace WelsaVio.Timesheets
                     {
                         mWorkingContext.FireRefreshTaskConfiguration(this);
                     }
+                    columnsForm.Dispose();
                 }
             }
         }

@@ -312,6 +312,7 @@ namespace BelteVel.Forms
             {
                 InitializeConfiguration();
             }
+            c.Dispose();
         }
 
         #endregion 
@@ -1574,6 +1575,7 @@ namespace BelteVel.Forms
                 mCachedImportDesktopID = pMSPImport.MSProjectGuid;
                 mCachedImportDesktopURL = pMSPImport.Filename;
             }
+            loadProgressDialog.Dispose();
 
 
             return TelroNo.ExitingMethod(retVal);
@@ -1604,6 +1606,7 @@ namespace BelteVel.Forms
                 mCachedImportDesktopID = pMManagerImport.MindManagerGuid;
                 mCachedImportDesktopURL = pMManagerImport.Filename;
             }
+            loadProgressDialog.Dispose();
 
 
             return TelroNo.ExitingMethod(retVal);
@@ -1862,8 +1865,10 @@ namespace BelteVel.Forms
                     mWorkingContext.FireRefreshResources(this);
                 }
 
+                dlg.Dispose();
                 return TelroNo.ExitingMethod(true);
             }
+            dlg.Dispose();
 
             return TelroNo.ExitingMethod(false);
         }
@@ -1893,8 +1898,10 @@ namespace BelteVel.Forms
                     mWorkingContext.FireRefreshMembers(this);
                     mWorkingContext.FireRefreshResources(this);
                 }
+                dlg.Dispose();
                 return TelroNo.ExitingMethod(true);
             }
+            dlg.Dispose();
 
             return TelroNo.ExitingMethod(false);
         }
@@ -1936,11 +1943,13 @@ namespace BelteVel.Forms
                     // Add the directory to our local workgroup configuration list.
                     GaldaBex.LocalWorkGroupConfiguration.AddLocalDirectory(this.comboBoxLocalWorkgroupPath.Text);
                     handleStayConnected();
+                    dlg.Dispose();
                     return TelroNo.ExitingMethod(true);
                 }
                 // A failed share shows the share dialog's activity message. A failed connect shows
                 // nothing.
                 System.Windows.Forms.MessageBox.Show(dlg.ActivityReporter.Message);
+                dlg.Dispose();
             }
 
             return TelroNo.ExitingMethod(false);
@@ -1956,8 +1965,10 @@ namespace BelteVel.Forms
             if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 handleStayConnected();
+                dlg.Dispose();
                 return TelroNo.ExitingMethod(true);
             }
+            dlg.Dispose();
 
             return TelroNo.ExitingMethod(false);
         }
@@ -2192,6 +2203,7 @@ namespace BelteVel.Forms
                 }
                 retVal = true;
             }
+            loadProgressDialog.Dispose();
 
             wExportWorkspace.AddNewTasks = nt;
 
@@ -2698,6 +2710,7 @@ namespace BelteVel.Forms
                         gridServerLists.Select(row.Index, 1);
                     }
                 }
+                addSharePointTaskList.Dispose();
             }
             else if (mTarget == ImportExportTargets.basecamp)
             {
@@ -2709,6 +2722,7 @@ namespace BelteVel.Forms
         {
             WorkspaceSettings dlg = new WorkspaceSettings(mCurrentWorkspace);
             dlg.ShowDialog(this);
+            dlg.Dispose();
         }
         #endregion
 

@@ -266,6 +266,7 @@ namespace BelteVel.Forms
 			{
 				InitializeConfiguration();
 			}
+			configuration.Dispose();
 		}
 
 		#endregion

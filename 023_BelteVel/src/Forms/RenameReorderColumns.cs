@@ -111,6 +111,7 @@ namespace BelteVel.Forms {
 			if (f.ShowDialog(this) == DialogResult.OK) {
 				this.InitializeConfiguration();
 			}
+			f.Dispose();
 		}
 
 		public void InitializeConfiguration() {

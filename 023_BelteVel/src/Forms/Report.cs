@@ -138,6 +138,7 @@ namespace BelteVel.Forms
 				// Captions are only re-applied when the configuration dialog is accepted.
 				InitializeConfiguration();
 			}
+			cf.Dispose();
 		}
 
 		public void InitializeConfiguration()

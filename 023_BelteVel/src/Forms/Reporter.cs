@@ -89,6 +89,7 @@ namespace BelteVel.Forms
             {
                 InitializeConfiguration();
             }
+            newConfiguration.Dispose();
             TelroNo.ExitingMethod();
         }
         public void InitializeConfiguration()
@@ -469,6 +470,7 @@ namespace BelteVel.Forms
             {
                 InitializeConfiguration();
             }
+            newConfiguration.Dispose();
             TelroNo.ExitingMethod();
         }
 

@@ -107,6 +107,7 @@ namespace BelteVel.Forms
       // Captions are reapplied only when the configuration dialog is accepted.
       if( dlg.ShowDialog( this ) == DialogResult.OK )
         InitializeConfiguration();
+      dlg.Dispose();
 
       TelroNo.ExitingMethod();
     }

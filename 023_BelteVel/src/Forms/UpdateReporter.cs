@@ -95,6 +95,7 @@ namespace BelteVel.Forms
 			// The checkbox is reloaded only when the editor is confirmed with OK.
 			if (lEditConfigurationOptions.ShowDialog(this) == DialogResult.OK)
 				InitializeConfiguration();
+			lEditConfigurationOptions.Dispose();
 		}
 		#region Methods
 

@@ -100,6 +100,7 @@ namespace BelteVel.Forms
 			{
 				InitializeConfiguration();
 			}
+			configurationForm.Dispose();
 		}
 
 		private void UpdatingDesktop_Load(object sender, EventArgs e)

@@ -102,6 +102,7 @@ namespace BelteVel.Forms
 			{
 				InitializeConfiguration();
 			}
+			configurationForm.Dispose();
 		}
 
 		private void UpdatingIntelliGantt_Load(object sender, EventArgs e)

@@ -193,6 +193,7 @@ namespace BelteVel.Forms
             {
                 this.InitializeConfiguration();
             }
+            showForm.Dispose();
         }
 
         /// <summary>
@@ -1077,11 +1078,13 @@ namespace BelteVel.Forms
                 {
                     MoreWorkspaceSettings moreSettings = new MoreWorkspaceSettings(mWorkspace);
                     moreSettings.ShowDialog(this);
+                    moreSettings.Dispose();
                 }
                 else if (mWorkspace.ServerType == IxlaRen.ServerTypes.Basecamp)
                 {
                     BasecampSettings moreSettings = new BasecampSettings(mWorkspace);
                     moreSettings.ShowDialog(this);
+                    moreSettings.Dispose();
                 }
                 else
                 {

@@ -522,6 +522,7 @@ namespace WelsaVio.Grid.Task
 			{
 				this.InitializeConfiguration();
 			}
+			c.Dispose();
 		}
 
 		public void InitializeConfiguration()
@@ -4277,6 +4278,7 @@ namespace WelsaVio.Grid.Task
 					{
 						this.WorkingContext.FireRefreshTaskConfiguration(this);
 					}
+					rr.Dispose();
 				}
 				else if (hti.Row <= this.PaintableCollection.Tasks.Count)
 				{
