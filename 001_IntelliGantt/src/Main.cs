@@ -615,6 +615,7 @@ namespace IntelliGantt
                 // runs unlicensed.
                 if (eula.ShowDialog() != DialogResult.OK)
                 {
+                    eula.Dispose();
                     Domain.IsLicensed = false;
                     gridGanttTabs1.InitializeLicensing();
                     dashboard1.InitializeLicensing();
@@ -622,6 +623,7 @@ namespace IntelliGantt
                     this.updateState();
                     return;
                 }
+                eula.Dispose();
 
                 // On both branches LFOpenFlags is set before LFName, so the name is applied with
                 // the create or in-memory mode already chosen.
@@ -682,6 +684,7 @@ namespace IntelliGantt
             {
                 IntelliGanttActivation activationForm = new IntelliGanttActivation(mLicenseFile, cProductID, mUserCode1, mUserCode2, new Uri(cPurchaseURL));
                 activationForm.ShowDialog();
+                activationForm.Dispose();
             }
 
             // This is read again after the dialog, because the dialog was given mLicenseFile and a
@@ -710,6 +713,7 @@ namespace IntelliGantt
                 {
                     workspacesView1.ReloadPeople();
                 }
+                userSettings.Dispose();
             }
         }
 
@@ -1174,6 +1178,7 @@ namespace IntelliGantt
             {
                 this.InitializeConfiguration();
             }
+            dialog.Dispose();
 
             TelroNo.ExitingMethod();
         }
@@ -1548,6 +1553,7 @@ namespace IntelliGantt
             {
                 this.InitializeConfiguration();
             }
+            dialog.Dispose();
         }
 
         private void commandTaskGridColumns_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
@@ -1564,12 +1570,14 @@ namespace IntelliGantt
         {
             UserSettings dialog = new BelteVel.Forms.UserSettings();
             dialog.ShowDialog((IWin32Window)this);
+            dialog.Dispose();
         }
 
         private void commandProxySettings_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
             ProxySettings dialog = new BelteVel.Forms.ProxySettings();
             dialog.ShowDialog((IWin32Window)this);
+            dialog.Dispose();
         }
 
         private void commandAbout_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
@@ -1578,6 +1586,7 @@ namespace IntelliGantt
 
             AboutIntelliGantt dialog = new AboutIntelliGantt();
             dialog.ShowDialog((IWin32Window)this);
+            dialog.Dispose();
 
             TelroNo.ExitingMethod();
         }
@@ -1611,6 +1620,7 @@ namespace IntelliGantt
                 GaldaBex.UIConfiguration.UIVersion = curVersion;
                 VersionUpdate dialog = new VersionUpdate();
                 dialog.ShowDialog();
+                dialog.Dispose();
             }
         }
 
@@ -1648,6 +1658,7 @@ namespace IntelliGantt
 
             IntelliGanttActivation activationForm = new IntelliGanttActivation(mLicenseFile, cProductID, mUserCode1, mUserCode2, new Uri(cPurchaseURL));
             activationForm.ShowDialog();
+            activationForm.Dispose();
 
             TelroNo.ExitingMethod();
         }
@@ -2308,6 +2319,7 @@ namespace IntelliGantt
         {
             GanttSettings dialog = new BelteVel.Forms.GanttSettings();
             dialog.ShowDialog((IWin32Window)this);
+            dialog.Dispose();
         }
 
         private void commandReportedToActuals_Click(object sender, ClickEventArgs e)
@@ -2384,6 +2396,7 @@ namespace IntelliGantt
                     this.mWorkingContext.FireRefreshResources(this);
                     this.mWorkingContext.FireRefreshTimesheets(this);
                 }
+                dialog.Dispose();
             }
 
             TelroNo.ExitingMethod();
@@ -2395,6 +2408,7 @@ namespace IntelliGantt
 
             Configuration dialog = new FenvoVan.Forms.Sharepoint.Configuration(GaldaBex.SharepointConfiguration.PriorityAndStatusKeys);
             dialog.ShowDialog((IWin32Window)this);
+            dialog.Dispose();
 
             TelroNo.ExitingMethod();
         }
@@ -2405,6 +2419,7 @@ namespace IntelliGantt
 
             DesktopResources dialog = new BelteVel.Forms.DesktopResources(this.mWorkingContext.CurrentWorkspace);
             dialog.ShowDialog();
+            dialog.Dispose();
 
             TelroNo.ExitingMethod();
         }
@@ -2449,6 +2464,7 @@ namespace IntelliGantt
 
             ResourceFilters dialog = new BelteVel.Forms.ResourceFilters(this.mWorkingContext.CurrentWorkspace);
             dialog.ShowDialog();
+            dialog.Dispose();
 
             TelroNo.ExitingMethod();
         }
