@@ -165,34 +165,35 @@ public class WelsaVioTests
 	{
 		string root = GaldaBex.DomainConfiguration.RootID;
 		Leaf leaf = fromNewTemplate ? Domain.CreateWorkspace(root, Domain.CreateTemplate(root)) : Domain.CreateWorkspace(root);
-		try
+		withTimesheetAdded(leaf, view =>
 		{
-			leaf.IsActive = true;
 			Project project = leaf.IWorkspace.Project;
-			Task task = addTask(project, "Design", 1, 0);
-			WorkingContext wc = new WorkingContext();
-			wc.Enabled = true;
-			using (WelsaVio.Timesheets.Timesheet view = new WelsaVio.Timesheets.Timesheet())
-			{
-				view.WorkingContext = wc;
-				wc.CurrentWorkspaceLeaf = leaf;
-				wc.CurrentTask = task;
-				view.Add();
-			}
 			Resource user = project.FindResource(leaf.IWorkspace.Channel.CurrentMember.ID);
 			Assert.Single(project.FindTimeSheetsForResource(user));
 			Assert.False(project.HasTransaction);
-		}
-		finally
-		{
-			typeof(Domain).TypeInitializer.Invoke(null, null);
-		}
+		});
 	}
 
 	[Fact]
 	public void Timesheet_HoursCellEmptied_KeepsTheHours()
 	{
-		Leaf leaf = Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID);
+		withTimesheetAdded(Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID), view =>
+		{
+			C1FlexGrid grid = view.Controls.OfType<C1FlexGrid>().Single();
+			foreach (string typed in new[] { "3h", "" })
+			{
+				view.EditTimesheet();
+				((DurationEditor)grid.Editor).C1EditorSetValue(typed);
+				grid.FinishEditing();
+			}
+			Assert.Equal(3 * 3600, ((TimeSheet)grid.Rows[1].UserData).Hours.InSeconds);
+			Assert.Equal("3h", grid[1, "Hours"]);
+		});
+	}
+
+	// The Timesheets view adds a timesheet to a new task of the active project.
+	private static void withTimesheetAdded(Leaf leaf, Action<WelsaVio.Timesheets.Timesheet> then)
+	{
 		try
 		{
 			leaf.IsActive = true;
@@ -204,15 +205,7 @@ public class WelsaVioTests
 				wc.CurrentWorkspaceLeaf = leaf;
 				wc.CurrentTask = addTask(leaf.IWorkspace.Project, "Design", 1, 0);
 				view.Add();
-				C1FlexGrid grid = view.Controls.OfType<C1FlexGrid>().Single();
-				foreach (string typed in new[] { "3h", "" })
-				{
-					view.EditTimesheet();
-					((DurationEditor)grid.Editor).C1EditorSetValue(typed);
-					grid.FinishEditing();
-				}
-				Assert.Equal(3 * 3600, ((TimeSheet)grid.Rows[1].UserData).Hours.InSeconds);
-				Assert.Equal("3h", grid[1, "Hours"]);
+				then(view);
 			}
 		}
 		finally
