@@ -62,12 +62,12 @@ public class IntelliGanttTests
 		return file;
 	}
 
-	// A trial licence file whose trial ran out yesterday.
-	private static void runOutTrial()
+	// A trial licence file with the given days left; -1: the trial ran out yesterday.
+	private static void trial(int daysLeft)
 	{
 		SKCLNET.LFile file = openLicenseFile(SKCLNET.SKLFOPENFLAGS.skLFOpenCreate);
 		file.ExpireMode = "D";
-		file.ExpireDateSoft = DateTime.Today.AddDays(-1).ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+		file.ExpireDateSoft = DateTime.Today.AddDays(daysLeft).ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	[Fact]
@@ -123,7 +123,7 @@ public class IntelliGanttTests
 	{
 		withLicenseFile(() =>
 		{
-			runOutTrial();
+			trial(-1);
 			Domain.IsLicensed = true;
 			using (Main main = new Main(new string[0]))
 			{
@@ -479,7 +479,7 @@ public class IntelliGanttTests
 	{
 		withLicenseFile(() =>
 		{
-			runOutTrial();
+			trial(-1);
 			unlicensedStart_ProjectSelected_ShareStaysOff();
 		});
 	}
@@ -503,6 +503,29 @@ public class IntelliGanttTests
 			using (answering("IntelliGanttActivation", DialogResult.Cancel))
 			{
 				show(main);
+
+				Assert.True(field<C1.Win.C1Command.C1Command>(main, "commandAddProject").Enabled);
+				Assert.True(field<C1.Win.C1Command.C1Command>(main, "commandSaveAllWorkspaces").Enabled);
+			}
+		}));
+	}
+
+	// A restarted trial with days left: a project file handed over while the activation dialog is
+	// open is selected before the licence is read; the trial's commands stay on.
+	[Fact]
+	public void Restart_TrialWithDaysLeft_ProjectHandedOverDuringActivation_KeepsAddProjectAndSaveAll()
+	{
+		withLicenseFile(() => SolveRexTests.withCatalogueKept(() =>
+		{
+			trial(10);
+			Domain.IsLicensed = false;
+			string file = writtenTo(new DorveNex.Workspace(), BaseConfiguration.WorkspaceFileExtension);
+			using (Main main = new Main(new string[0]))
+			{
+				using (new DialogAnswer("IntelliGanttActivation", form => { main.HandleArguments(new[] { file }); form.DialogResult = DialogResult.Cancel; }))
+				{
+					show(main);
+				}
 
 				Assert.True(field<C1.Win.C1Command.C1Command>(main, "commandAddProject").Enabled);
 				Assert.True(field<C1.Win.C1Command.C1Command>(main, "commandSaveAllWorkspaces").Enabled);

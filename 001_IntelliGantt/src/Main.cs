@@ -81,6 +81,7 @@ namespace IntelliGantt
         private int mUserCode1;
         private int mUserCode2;
         private bool mFormActivated = false;
+        private bool mLicenseRead = false;
 
         #endregion
 
@@ -515,9 +516,10 @@ namespace IntelliGantt
                 }
             }
 
-            // At start the tree selects the active project before Main_Shown reads the licence.
-            // mLicenseFile is null until initializeLicensing, which runs updateState itself.
-            if (mLicenseFile != null)
+            // The tree selects the active project at start, and a project handed over while the
+            // agreement or activation dialog is open, before the licence is read. Each of
+            // initializeLicensing's returns sets mLicenseRead and runs updateState itself.
+            if (mLicenseRead)
                 this.updateState();
         }
 
@@ -620,6 +622,7 @@ namespace IntelliGantt
                     gridGanttTabs1.InitializeLicensing();
                     dashboard1.InitializeLicensing();
                     workspacesView1.InitializeLicensing();
+                    mLicenseRead = true;
                     this.updateState();
                     return;
                 }
@@ -671,6 +674,7 @@ namespace IntelliGantt
                 dashboard1.InitializeLicensing();
                 workspacesView1.InitializeLicensing();
 
+                mLicenseRead = true;
                 this.updateState();
 
                 return;
@@ -699,6 +703,7 @@ namespace IntelliGantt
             dashboard1.InitializeLicensing();
             workspacesView1.InitializeLicensing();
 
+            mLicenseRead = true;
             this.updateState();
         }
 
