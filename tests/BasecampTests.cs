@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
+using BelteVel.Forms;
 using DorveNex;
 using GaldaBex;
 using IxlaRen;
+using MinoNor;
 using SymeRix;
 using ValsaFen.Implementations.Basecamp.BasecampAPI;
 using ValsaFen.Interfaces;
@@ -162,5 +165,51 @@ public class BasecampTests : IDisposable
 		Assert.True(connect(ws).Export(true, false, ws.MemberFieldSwitches, ProjectConfiguration.TaskFilters.AllTasks));
 
 		Assert.True(ConnectionFactory.CreateConnection(ws).Synchronize());
+	}
+
+	[Fact]
+	public void ShareWizard_AfterAFailedShare_GoOnAnotherSiteAsksForItsLogin()
+	{
+		string autoClose = UIConfiguration.AutoCloseShareReportValue;
+		UIConfiguration.AutoCloseShareReportValue = "1";
+		// Another Basecamp site, whose login the program has not cached.
+		using (global::Basecamp.BasecampServer other = new global::Basecamp.BasecampServer(0))
+		using (ImportExport wizard = new ImportExport(new WorkingContext(), plan(), ImportExport.ImportExportActions.share, ImportExport.ImportExportTargets.unknown))
+		// The share's report dialog closes itself; nothing to answer, but none may hold the run.
+		using (new DialogAnswer("ShareReporter", dialog => { }))
+		{
+			other.AddPerson(other.AddCompany("Beta"), "Bob", "Roe", "bob@beta.example", "bob", "pass", other.AddProject("Site", "active"));
+			other.Start();
+			Func<string, Control> control = name => wizard.Controls.Find(name, true).Single();
+			C1.Win.C1FlexGrid.C1FlexGrid lists = (C1.Win.C1FlexGrid.C1FlexGrid)control("gridServerLists");
+			try
+			{
+				wizard.Show();
+				// Share targets: SharePoint, Basecamp, Local work group, Cloud work group.
+				((C1.Win.C1List.C1Combo)control("comboBoxTarget")).SelectedIndex = 1;
+				((Button)control("uButtonOK")).PerformClick();
+				control("comboBoxServerSites").Text = mServer.Url;
+				((Button)control("buttonServerURL")).PerformClick();
+				lists.Select(1, 1);
+				// The site goes away before the share, which fails; the wizard stays on its page.
+				mServer.Dispose();
+				((Button)control("uButtonOK")).PerformClick();
+				control("comboBoxServerSites").Text = other.Url;
+				using (new DialogAnswer("Connect to 127.0.0.1", login =>
+				{
+					login.Controls.OfType<TextBox>().First().Text = "bob";
+					login.Controls.OfType<TextBox>().Last().Text = "pass";
+					login.AcceptButton.PerformClick();
+				}))
+				{
+					((Button)control("buttonServerURL")).PerformClick();
+				}
+				Assert.Equal("Site", ((ITaskRequestor)lists.Rows[1].UserData).DisplayName);
+			}
+			finally
+			{
+				UIConfiguration.AutoCloseShareReportValue = autoClose;
+			}
+		}
 	}
 }

@@ -149,6 +149,9 @@ namespace BelteVel.Forms
                     // Publish leaves the result unchanged.
                     DialogResult = DialogResult.OK;
                 }
+                // The form that showed this dialog gets the connection back, so prompts after the
+                // share appear over it, not over this dialog once it is disposed.
+                mCurrentConnection.CallingForm = Owner;
             }
             else
             {
