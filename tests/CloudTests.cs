@@ -75,6 +75,19 @@ public class CloudTests
 	}
 
 	[Fact]
+	public void CloudWorkgroup_ProjectRowRenamedLaterInOneCopy_TheOtherTakesTheNameOnUpdate()
+	{
+		Workspace owner = published("Design");
+		Workspace member = new Workspace(owner.ToInvitation());
+		Assert.True(new Cloud.Connection(member).Subscribe());
+		Thread.Sleep(1100);
+		ProjectController.ChangeDisplayName(member.Project, member.Project.TaskRoot, "LanR Plan");
+		Assert.True(new Cloud.Connection(member).Synchronize());
+		Assert.True(new Cloud.Connection(owner).Synchronize());
+		Assert.Equal("LanR Plan", owner.Project.TaskRoot.DisplayName);
+	}
+
+	[Fact]
 	public void CloudWorkgroup_TaskRemovedInEachCopy_StaysRemovedAfterUpdate_AlsoWhenSavedAndReopened()
 	{
 		Workspace owner = published("Design", "Build");

@@ -779,7 +779,7 @@ namespace tdiproject
 				this.Remove(item);
 			}
 			// An item both projects hold takes the other's values when the other changed it later.
-			List<BaseState> newer = other.Items.Where(i => i != other.Root && !(i is TimeTableState) && this.Find(i.ID) != null && i.ModifiedOn > this.Find(i.ID).ModifiedOn).ToList();
+			List<BaseState> newer = other.Items.Where(i => !(i is TimeTableState) && this.Find(i.ID) != null && i.ModifiedOn > this.Find(i.ID).ModifiedOn).ToList();
 			bool any = newer.Count > 0 || removed.Count > 0;
 			if (any)
 			{
@@ -787,7 +787,8 @@ namespace tdiproject
 				{
 					foreach (BaseState item in newer)
 					{
-						tdipresto.Record* pRecord = ProjectState.ToRecord(item);
+						// The root's row only (a copy of it is no root): the project's own fields stay this one's.
+						tdipresto.Record* pRecord = ProjectState.ToRecord(item == other.Root ? item.Snapshot() : item);
 						recordSet.AddRecord(new CymeRo.Record(pRecord));
 						Module1.tdipresto_Record_Dtor(pRecord, 1u);
 					}
@@ -914,7 +915,8 @@ namespace tdiproject
 				item.DesktopID = data("DesktopID");
 				item.DesktopURL = data("DesktopURL");
 				item.Associations = data("Associations").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList();
-				if (item == this.Root)
+				// A root's record that holds only its row's values (a merge's) leaves the project's own fields.
+				if (item == this.Root && data("ProjectSourceType") != "")
 				{
 					this.FromColumns(data);
 				}
