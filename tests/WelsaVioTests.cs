@@ -191,6 +191,32 @@ public class WelsaVioTests
 		});
 	}
 
+	// A task of one project clicked in the grid, then Projects → Add Project → OK.
+	[Fact]
+	public void Timesheet_AddOnAnAddedProject_TakesNoTaskOfTheProjectSelectedBefore()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			Workspace first = new Workspace();
+			Task design = addTask(first.Project, "Design", 1, 0);
+			using (TaskGrid taskGrid = loadedGrid(first))
+			using (WelsaVio.Timesheets.Timesheet view = new WelsaVio.Timesheets.Timesheet())
+			using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+			using (SolveRex.WorkspacesView projects = new SolveRex.WorkspacesView())
+			using (new DialogAnswer("ChooseWorkspaceTemplate", f => ((System.Windows.Forms.Button)f.Controls.Find("ButtonOK", true)[0]).PerformClick()))
+			{
+				form.Controls.Add(projects);
+				form.Show();
+				WorkingContext wc = view.WorkingContext = projects.WorkingContext = taskGrid.WorkingContext;
+				taskGrid.FlexGrid.Select(rowOf(taskGrid.FlexGrid, design).Index, 1);
+				projects.NewWorkspace();
+				Assert.Null(first.Project.FindTask(wc.CurrentTask == null ? "" : wc.CurrentTask.ID));
+				view.Add();
+				Assert.Empty(wc.CurrentProject.FindTimeSheetsForResource(wc.CurrentProject.FindResource(wc.CurrentChannel.CurrentMember.ID)));
+			}
+		});
+	}
+
 	// The Timesheets view adds a timesheet to a new task of the active project.
 	private static void withTimesheetAdded(Leaf leaf, Action<WelsaVio.Timesheets.Timesheet> then)
 	{

@@ -193,7 +193,8 @@ namespace WelsaVio.Grid.Task
 				this.identifyVisiblePaintables();
 
 				// The current task follows the selected row only when that row survived the
-				// filter. A hidden or blank selection clears the current task.
+				// filter and is of the current workspace. A hidden, blank or other workspace's
+				// selection clears the current task.
 				if (this.grid.RowSel > 0)
 				{
 					Row r = this.grid.Rows[this.grid.RowSel];
@@ -202,12 +203,12 @@ namespace WelsaVio.Grid.Task
 					{
 						PaintableTask pt = this.grid.Rows[this.grid.RowSel].UserData as PaintableTask;
 
-						if (pt != null)
+						if (pt != null && pt.Workspace == this.CurrentWorkspace)
 						{
 							this.WorkingContext.CurrentTask = pt.Task;
 						}
 						else
-						{	// this should never happen
+						{	// a blank row, or a task of another workspace
 							this.WorkingContext.CurrentTask = null;
 						}
 
@@ -590,12 +591,12 @@ namespace WelsaVio.Grid.Task
 
 			this.mHoldYourFire = false;
 
-			// security - must have something selected
+			// security - must have something selected, but only a task of the current workspace
 			if (this.WorkingContext.CurrentTask == null && this.grid.RowSel > 0)
 			{
 				PaintableTask pt = grid.Rows[this.grid.RowSel].UserData as PaintableTask;
 
-				if (pt != null)
+				if (pt != null && pt.Workspace == this.CurrentWorkspace)
 				{
 					this.WorkingContext.CurrentTask = pt.Task;
 				}
