@@ -191,7 +191,8 @@ public class WelsaVioTests
 		});
 	}
 
-	// A task of one project clicked in the grid, then Projects → Add Project → OK.
+	// A task of one project clicked in the grid, then Projects → Add Project → OK; then
+	// Timesheets → Add and Hyperlinks → Add.
 	[Fact]
 	public void Timesheet_AddOnAnAddedProject_TakesNoTaskOfTheProjectSelectedBefore()
 	{
@@ -203,16 +204,19 @@ public class WelsaVioTests
 			using (WelsaVio.Timesheets.Timesheet view = new WelsaVio.Timesheets.Timesheet())
 			using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
 			using (SolveRex.WorkspacesView projects = new SolveRex.WorkspacesView())
+			using (IxvaZo.HyperlinkView links = new IxvaZo.HyperlinkView())
 			using (new DialogAnswer("ChooseWorkspaceTemplate", f => ((System.Windows.Forms.Button)f.Controls.Find("ButtonOK", true)[0]).PerformClick()))
 			{
 				form.Controls.Add(projects);
 				form.Show();
-				WorkingContext wc = view.WorkingContext = projects.WorkingContext = taskGrid.WorkingContext;
+				WorkingContext wc = links.WorkingContext = view.WorkingContext = projects.WorkingContext = taskGrid.WorkingContext;
 				taskGrid.FlexGrid.Select(rowOf(taskGrid.FlexGrid, design).Index, 1);
 				projects.NewWorkspace();
 				Assert.Null(first.Project.FindTask(wc.CurrentTask == null ? "" : wc.CurrentTask.ID));
 				view.Add();
 				Assert.Empty(wc.CurrentProject.FindTimeSheetsForResource(wc.CurrentProject.FindResource(wc.CurrentChannel.CurrentMember.ID)));
+				// Hyperlinks → Add asks for no link: it has no task to put one on.
+				links.Add();
 			}
 		});
 	}

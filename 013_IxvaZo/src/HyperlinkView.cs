@@ -448,6 +448,12 @@ namespace IxvaZo
 
         public void Add()
         {
+            // With no task, nothing can be added (as updateState disables the command).
+            if (mWorkingContext == null || mWorkingContext.CurrentTask == null)
+            {
+                return;
+            }
+
             // edit the link information
             AddEditLink dlg = new AddEditLink();
             if (dlg.ShowDialog(this) == DialogResult.OK)
