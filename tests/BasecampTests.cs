@@ -127,6 +127,23 @@ public class BasecampTests : IDisposable
 	}
 
 	[Fact]
+	public void Update_TaskRemovedThenProjectReopened_DeletesItsTodoItem()
+	{
+		Workspace ws = plan();
+		Assert.True(connect(ws).Export(true, false, ws.MemberFieldSwitches, ProjectConfiguration.TaskFilters.AllTasks));
+		ProjectController.Remove(ws.Project, ws.Project.Tasks.Single(t => t.DisplayName == "Sketch").ID);
+
+		// The program is closed and started again before Update.
+		string file = System.IO.Path.GetTempFileName();
+		Assert.True(ws.ToFile(file));
+		Workspace reopened = new Workspace(new Uri(file));
+		System.IO.File.Delete(file);
+		Assert.True(ConnectionFactory.CreateConnection(reopened).Synchronize());
+
+		Assert.Equal(new[] { "Review" }, items(mBasecamp.GetTodoListsForProject(mProjectID)[1]));
+	}
+
+	[Fact]
 	public void Unshare_RemoveTasks_DeletesOnlyThisProjectsListsAndMilestones()
 	{
 		Workspace other = plan();

@@ -134,6 +134,25 @@ public class SharePointTests : IDisposable
 	}
 
 	[Fact]
+	public void Synchronize_RemovedResourceOfATaskItemsNumber_LeavesThatItem()
+	{
+		string fields = switches(new FieldSwitch("DN", "", "Name", true, true));
+		Workspace ws = sharedWorkspace(fields);
+		Task design = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Design");
+		IConnection connection = ConnectionFactory.CreateConnection(ws);
+		Assert.True(connection.Export(true, false, fields, ProjectConfiguration.TaskFilters.AllTasks));
+		string designServerID = design.ServerID;
+
+		// A member's resource, the site's user of the same number as the task's item.
+		Resource carol = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "carol", "", "Carol", "C", designServerID, Resource.ROLES.Member);
+		ProjectController.Remove(ws.Project, carol.ID);
+		Assert.True(connection.Synchronize());
+
+		Assert.Equal(designServerID, design.ServerID);
+		Assert.Equal("Design", item(designServerID).Values["Title"]);
+	}
+
+	[Fact]
 	public void Publish_WithAProxySet_ReachesTheSiteThroughIt()
 	{
 		string server = ApplicationConfiguration.ProxyServerValue;

@@ -200,21 +200,12 @@ namespace SymeRix
 		}
 
 		/// <summary>
-		/// The IDs of the items removed, each to the server ID the item had (as IModel's other
-		/// models keep them), so a connection can remove them on the server too.
+		/// The IDs of the items removed, each to the server ID the item had, a task's as
+		/// "serverID+ID", so a connection can remove them on the server too.
 		/// </summary>
 		public virtual Hashtable RemovedIDs
 		{
-			get
-			{
-				Hashtable table = new Hashtable();
-				foreach (string id in state.RemovedIDs)
-				{
-					tdiproject.BaseState item = state.All.LastOrDefault(i => i.ID == id);
-					table[id] = (item == null) ? "" : item.ServerID;
-				}
-				return table;
-			}
+			get { return new Hashtable(state.RemovedIDs); }
 		}
 
 		private static Hashtable toTable(List<string> ids)

@@ -151,19 +151,19 @@ namespace ValsaFen.Implementations.SharePoint2007
 		}
 
 		/// <summary>
-		/// Server IDs of the tasks removed from the plan, from the project's removed items (item
-		/// ID to server ID). Items that never reached the server have no server ID and are left
-		/// out.
+		/// Server IDs of the tasks removed from the plan, from the project's removed items: a
+		/// removed task's value is "serverID+ID". Other items, and tasks that never reached the
+		/// server, have no such value and are left out.
 		/// </summary>
 		private Hashtable buildRemovedTasksHashtable(IWorkspace iw)
 		{
 			Hashtable removedTasksHashtable = new Hashtable();
-			foreach (DictionaryEntry removed in iw.Project.RemovedIDs)
+			foreach (string removed in iw.Project.RemovedIDs.Values)
 			{
-				string serverID = removed.Value as string;
-				if ((serverID != null) && (serverID.Length > 0))
+				string[] removedParts = removed.Split('+');
+				if (removedParts.Length == 2 && removedParts[0].Length > 0)
 				{
-					removedTasksHashtable[serverID] = removed.Key;
+					removedTasksHashtable[removedParts[0]] = removedParts[1];
 				}
 			}
 			return removedTasksHashtable;

@@ -61,7 +61,13 @@ namespace tdiproject
 
 		internal string TimeTableID = FiveDayTimeTableID;
 
-		internal List<string> CreatedIDs = new List<string>(), RemovedIDs = new List<string>(), OverrideIDs = new List<string>();
+		internal List<string> CreatedIDs = new List<string>(), OverrideIDs = new List<string>();
+
+		/// <summary>
+		/// The IDs of the removed items, each to the item's server ID (as the model base keeps them), a
+		/// task's as "serverID+ID": the form the task requestors read, so they delete its server item.
+		/// </summary>
+		internal Dictionary<string, string> RemovedIDs = new Dictionary<string, string>();
 
 		internal string TransactionName = "";
 
@@ -147,7 +153,7 @@ namespace tdiproject
 			}
 			item.RemovedOn = DateTime.Now;
 			item.RemovedBy = this.UserID;
-			this.RemovedIDs.Add(item.ID);
+			this.RemovedIDs[item.ID] = (item is TaskState && item.ServerID.Length > 0) ? item.ServerID + "+" + item.ID : item.ServerID;
 			TaskState task = item as TaskState;
 			if (task != null)
 			{
@@ -773,7 +779,7 @@ namespace tdiproject
 		{
 			// An item the other removed goes here too, unless it was added again here (an override)
 			// or there.
-			List<BaseState> removed = other.RemovedIDs.Where(id => other.Find(id) == null && !this.OverrideIDs.Contains(id)).Select(id => this.Find(id)).Where(i => i != null).ToList();
+			List<BaseState> removed = other.RemovedIDs.Keys.Where(id => other.Find(id) == null && !this.OverrideIDs.Contains(id)).Select(id => this.Find(id)).Where(i => i != null).ToList();
 			foreach (BaseState item in removed)
 			{
 				this.Remove(item);
@@ -797,7 +803,7 @@ namespace tdiproject
 			bool added = false;
 			foreach (BaseState item in other.Items)
 			{
-				if (item != other.Root && this.Find(item.ID) == null && !this.RemovedIDs.Contains(item.ID))
+				if (item != other.Root && this.Find(item.ID) == null && !this.RemovedIDs.ContainsKey(item.ID))
 				{
 					added = true;
 				}
@@ -806,7 +812,7 @@ namespace tdiproject
 			{
 				any = true;
 				List<BaseState> keep = other.Items;
-				other.Items = other.Items.Where(i => i == other.Root || (this.Find(i.ID) == null && !this.RemovedIDs.Contains(i.ID)) || i is TimeTableState).ToList();
+				other.Items = other.Items.Where(i => i == other.Root || (this.Find(i.ID) == null && !this.RemovedIDs.ContainsKey(i.ID)) || i is TimeTableState).ToList();
 				this.Import(other, true);
 				other.Items = keep;
 			}
@@ -832,7 +838,7 @@ namespace tdiproject
 			columns["ProjectReportType"] = this.ReportType.ToString();
 			columns["ProjectReportID"] = this.ReportID;
 			columns["ProjectReportURL"] = this.ReportURL;
-			columns["ProjectRemovedIDs"] = string.Join(" ", this.RemovedIDs);
+			columns["ProjectRemovedIDs"] = IxlaRen.Utilities.stringFromIDHash(new System.Collections.Hashtable(this.RemovedIDs));
 			return columns;
 		}
 
@@ -853,7 +859,10 @@ namespace tdiproject
 			int.TryParse(data("ProjectReportType"), out this.ReportType);
 			this.ReportID = data("ProjectReportID");
 			this.ReportURL = data("ProjectReportURL");
-			this.RemovedIDs = this.RemovedIDs.Union(data("ProjectRemovedIDs").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).ToList();
+			foreach (System.Collections.DictionaryEntry removed in IxlaRen.Utilities.idHashFromString(data("ProjectRemovedIDs")))
+			{
+				this.RemovedIDs[(string)removed.Key] = (string)removed.Value;
+			}
 		}
 
 		/// <summary>
