@@ -95,6 +95,29 @@ public class CloudTests
 	}
 
 	[Fact]
+	public void CloudWorkgroup_RemovalUndoneAfterUpdate_TaskHeldAgainByBothCopies()
+	{
+		Workspace owner = published("Design", "Build");
+		Workspace member = new Workspace(owner.ToInvitation());
+		Assert.True(new Cloud.Connection(member).Subscribe());
+		string build = owner.Project.Tasks.Cast<Task>().Single(t => t.DisplayName == "Build").ID;
+		Action update = () =>
+		{
+			Assert.True(new Cloud.Connection(owner).Synchronize());
+			Assert.True(new Cloud.Connection(member).Synchronize());
+		};
+		ProjectController.Remove(owner.Project, build);
+		update();
+		Assert.Null(member.Project.FindTask(build));
+
+		// As Edit → Undo does.
+		ProjectController.Undo(owner.Project, owner.ProjectHistory);
+		update();
+		Assert.NotNull(owner.Project.FindTask(build));
+		Assert.NotNull(member.Project.FindTask(build));
+	}
+
+	[Fact]
 	public void CloudWorkgroup_AccountSuspended_SynchronizeRefusedNothingPosted()
 	{
 		Workspace owner = published("Design");

@@ -140,9 +140,23 @@ namespace tdiproject
 				break;
 			}
 			this.All.Add(item);
-			this.Items.Add(item);
+			this.add(item);
 			this.CreatedIDs.Add(item.ID);
 			return item;
+		}
+
+		/// <summary>
+		/// Adds an item to the live ones. One that was removed (put back by an undo, or taken again
+		/// from another copy) leaves the removals and is kept as an override, as the model base's Add
+		/// does: a merge skips another copy's removal of it, and the other copy takes it again.
+		/// </summary>
+		private void add(BaseState item)
+		{
+			this.Items.Add(item);
+			if (this.RemovedIDs.Remove(item.ID))
+			{
+				this.OverrideIDs.Add(item.ID);
+			}
 		}
 
 		internal void Remove(BaseState item)
@@ -154,6 +168,7 @@ namespace tdiproject
 			item.RemovedOn = DateTime.Now;
 			item.RemovedBy = this.UserID;
 			this.RemovedIDs[item.ID] = (item is TaskState && item.ServerID.Length > 0) ? item.ServerID + "+" + item.ID : item.ServerID;
+			this.OverrideIDs.Remove(item.ID);
 			TaskState task = item as TaskState;
 			if (task != null)
 			{
@@ -772,8 +787,8 @@ namespace tdiproject
 
 		/// <summary>
 		/// Removes the items another project removed, takes those it holds that this one lacks and
-		/// has not removed, and the values of those the other changed later; true when any was
-		/// removed or taken.
+		/// has not removed (or the other added again), and the values of those the other changed
+		/// later; true when any was removed or taken.
 		/// </summary>
 		internal bool Merge(ProjectState other)
 		{
@@ -803,7 +818,7 @@ namespace tdiproject
 			bool added = false;
 			foreach (BaseState item in other.Items)
 			{
-				if (item != other.Root && this.Find(item.ID) == null && !this.RemovedIDs.ContainsKey(item.ID))
+				if (item != other.Root && this.Find(item.ID) == null && (!this.RemovedIDs.ContainsKey(item.ID) || other.OverrideIDs.Contains(item.ID)))
 				{
 					added = true;
 				}
@@ -812,10 +827,12 @@ namespace tdiproject
 			{
 				any = true;
 				List<BaseState> keep = other.Items;
-				other.Items = other.Items.Where(i => i == other.Root || (this.Find(i.ID) == null && !this.RemovedIDs.ContainsKey(i.ID)) || i is TimeTableState).ToList();
+				other.Items = other.Items.Where(i => i == other.Root || (this.Find(i.ID) == null && (!this.RemovedIDs.ContainsKey(i.ID) || other.OverrideIDs.Contains(i.ID))) || i is TimeTableState).ToList();
 				this.Import(other, true);
 				other.Items = keep;
 			}
+			// An override is kept until the other holds the item again.
+			this.OverrideIDs.RemoveAll(id => other.Find(id) != null);
 			return any;
 		}
 
@@ -839,6 +856,7 @@ namespace tdiproject
 			columns["ProjectReportID"] = this.ReportID;
 			columns["ProjectReportURL"] = this.ReportURL;
 			columns["ProjectRemovedIDs"] = IxlaRen.Utilities.stringFromIDHash(new System.Collections.Hashtable(this.RemovedIDs));
+			columns["ProjectOverrideIDs"] = string.Join(" ", this.OverrideIDs);
 			return columns;
 		}
 
@@ -863,6 +881,7 @@ namespace tdiproject
 			{
 				this.RemovedIDs[(string)removed.Key] = (string)removed.Value;
 			}
+			this.OverrideIDs = this.OverrideIDs.Union(data("ProjectOverrideIDs").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).ToList();
 		}
 
 		/// <summary>
@@ -1214,7 +1233,7 @@ namespace tdiproject
 				}
 				else if (!this.Items.Contains(item))
 				{
-					this.Items.Add(item);
+					this.add(item);
 				}
 			}
 			return true;
