@@ -61,7 +61,13 @@ namespace tdiproject
 
 		internal string TimeTableID = FiveDayTimeTableID;
 
-		internal List<string> CreatedIDs = new List<string>(), RemovedIDs = new List<string>(), OverrideIDs = new List<string>();
+		internal List<string> CreatedIDs = new List<string>(), OverrideIDs = new List<string>();
+
+		/// <summary>
+		/// The IDs of the removed items, each to the item's server ID (as the model base keeps them), a
+		/// task's as "serverID+ID": the form the task requestors read, so they delete its server item.
+		/// </summary>
+		internal Dictionary<string, string> RemovedIDs = new Dictionary<string, string>();
 
 		internal string TransactionName = "";
 
@@ -134,9 +140,23 @@ namespace tdiproject
 				break;
 			}
 			this.All.Add(item);
-			this.Items.Add(item);
+			this.add(item);
 			this.CreatedIDs.Add(item.ID);
 			return item;
+		}
+
+		/// <summary>
+		/// Adds an item to the live ones. One that was removed (put back by an undo, or taken again
+		/// from another copy) leaves the removals and is kept as an override, as the model base's Add
+		/// does: a merge skips another copy's removal of it, and the other copy takes it again.
+		/// </summary>
+		private void add(BaseState item)
+		{
+			this.Items.Add(item);
+			if (this.RemovedIDs.Remove(item.ID))
+			{
+				this.OverrideIDs.Add(item.ID);
+			}
 		}
 
 		internal void Remove(BaseState item)
@@ -147,7 +167,8 @@ namespace tdiproject
 			}
 			item.RemovedOn = DateTime.Now;
 			item.RemovedBy = this.UserID;
-			this.RemovedIDs.Add(item.ID);
+			this.RemovedIDs[item.ID] = (item is TaskState && item.ServerID.Length > 0) ? item.ServerID + "+" + item.ID : item.ServerID;
+			this.OverrideIDs.Remove(item.ID);
 			TaskState task = item as TaskState;
 			if (task != null)
 			{
@@ -766,14 +787,14 @@ namespace tdiproject
 
 		/// <summary>
 		/// Removes the items another project removed, takes those it holds that this one lacks and
-		/// has not removed, and the values of those the other changed later; true when any was
-		/// removed or taken.
+		/// has not removed (or the other added again), and the values of those the other changed
+		/// later; true when any was removed or taken.
 		/// </summary>
 		internal bool Merge(ProjectState other)
 		{
 			// An item the other removed goes here too, unless it was added again here (an override)
 			// or there.
-			List<BaseState> removed = other.RemovedIDs.Where(id => other.Find(id) == null && !this.OverrideIDs.Contains(id)).Select(id => this.Find(id)).Where(i => i != null).ToList();
+			List<BaseState> removed = other.RemovedIDs.Keys.Where(id => other.Find(id) == null && !this.OverrideIDs.Contains(id)).Select(id => this.Find(id)).Where(i => i != null).ToList();
 			foreach (BaseState item in removed)
 			{
 				this.Remove(item);
@@ -798,7 +819,7 @@ namespace tdiproject
 			bool added = false;
 			foreach (BaseState item in other.Items)
 			{
-				if (item != other.Root && this.Find(item.ID) == null && !this.RemovedIDs.Contains(item.ID))
+				if (item != other.Root && this.Find(item.ID) == null && (!this.RemovedIDs.ContainsKey(item.ID) || other.OverrideIDs.Contains(item.ID)))
 				{
 					added = true;
 				}
@@ -807,10 +828,12 @@ namespace tdiproject
 			{
 				any = true;
 				List<BaseState> keep = other.Items;
-				other.Items = other.Items.Where(i => i == other.Root || (this.Find(i.ID) == null && !this.RemovedIDs.Contains(i.ID)) || i is TimeTableState).ToList();
+				other.Items = other.Items.Where(i => i == other.Root || (this.Find(i.ID) == null && (!this.RemovedIDs.ContainsKey(i.ID) || other.OverrideIDs.Contains(i.ID))) || i is TimeTableState).ToList();
 				this.Import(other, true);
 				other.Items = keep;
 			}
+			// An override is kept until the other holds the item again.
+			this.OverrideIDs.RemoveAll(id => other.Find(id) != null);
 			return any;
 		}
 
@@ -833,7 +856,8 @@ namespace tdiproject
 			columns["ProjectReportType"] = this.ReportType.ToString();
 			columns["ProjectReportID"] = this.ReportID;
 			columns["ProjectReportURL"] = this.ReportURL;
-			columns["ProjectRemovedIDs"] = string.Join(" ", this.RemovedIDs);
+			columns["ProjectRemovedIDs"] = IxlaRen.Utilities.stringFromIDHash(new System.Collections.Hashtable(this.RemovedIDs));
+			columns["ProjectOverrideIDs"] = string.Join(" ", this.OverrideIDs);
 			return columns;
 		}
 
@@ -854,7 +878,11 @@ namespace tdiproject
 			int.TryParse(data("ProjectReportType"), out this.ReportType);
 			this.ReportID = data("ProjectReportID");
 			this.ReportURL = data("ProjectReportURL");
-			this.RemovedIDs = this.RemovedIDs.Union(data("ProjectRemovedIDs").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).ToList();
+			foreach (System.Collections.DictionaryEntry removed in IxlaRen.Utilities.idHashFromString(data("ProjectRemovedIDs")))
+			{
+				this.RemovedIDs[(string)removed.Key] = (string)removed.Value;
+			}
+			this.OverrideIDs = this.OverrideIDs.Union(data("ProjectOverrideIDs").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).ToList();
 		}
 
 		/// <summary>
@@ -1207,7 +1235,7 @@ namespace tdiproject
 				}
 				else if (!this.Items.Contains(item))
 				{
-					this.Items.Add(item);
+					this.add(item);
 				}
 			}
 			return true;
