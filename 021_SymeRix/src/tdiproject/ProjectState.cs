@@ -816,19 +816,13 @@ namespace tdiproject
 					this.FromRecordSet(recordSet.GetRawPointer());
 				}
 			}
-			bool added = false;
-			foreach (BaseState item in other.Items)
-			{
-				if (item != other.Root && this.Find(item.ID) == null && (!this.RemovedIDs.ContainsKey(item.ID) || other.OverrideIDs.Contains(item.ID)))
-				{
-					added = true;
-				}
-			}
-			if (added)
+			// An item the other holds and this one lacks is taken, unless removed here and not added again there.
+			Func<BaseState, bool> taken = i => this.Find(i.ID) == null && (!this.RemovedIDs.ContainsKey(i.ID) || other.OverrideIDs.Contains(i.ID));
+			if (other.Items.Any(i => i != other.Root && taken(i)))
 			{
 				any = true;
 				List<BaseState> keep = other.Items;
-				other.Items = other.Items.Where(i => i == other.Root || (this.Find(i.ID) == null && (!this.RemovedIDs.ContainsKey(i.ID) || other.OverrideIDs.Contains(i.ID))) || i is TimeTableState).ToList();
+				other.Items = other.Items.Where(i => i == other.Root || taken(i) || i is TimeTableState).ToList();
 				this.Import(other, true);
 				other.Items = keep;
 			}
