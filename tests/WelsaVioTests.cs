@@ -192,7 +192,7 @@ public class WelsaVioTests
 	}
 
 	// A task of one project clicked in the grid, then Projects → Add Project → OK; then
-	// Timesheets → Add and Hyperlinks → Add.
+	// Timesheets → Add, Hyperlinks → Add and Dependencies → Add.
 	[Fact]
 	public void Timesheet_AddOnAnAddedProject_TakesNoTaskOfTheProjectSelectedBefore()
 	{
@@ -205,11 +205,12 @@ public class WelsaVioTests
 			using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
 			using (SolveRex.WorkspacesView projects = new SolveRex.WorkspacesView())
 			using (IxvaZo.HyperlinkView links = new IxvaZo.HyperlinkView())
+			using (WelsaVio.Grid.Dependencies dependencies = new WelsaVio.Grid.Dependencies())
 			using (new DialogAnswer("ChooseWorkspaceTemplate", f => ((System.Windows.Forms.Button)f.Controls.Find("ButtonOK", true)[0]).PerformClick()))
 			{
 				form.Controls.Add(projects);
 				form.Show();
-				WorkingContext wc = links.WorkingContext = view.WorkingContext = projects.WorkingContext = taskGrid.WorkingContext;
+				WorkingContext wc = dependencies.WorkingContext = links.WorkingContext = view.WorkingContext = projects.WorkingContext = taskGrid.WorkingContext;
 				taskGrid.FlexGrid.Select(rowOf(taskGrid.FlexGrid, design).Index, 1);
 				projects.NewWorkspace();
 				Assert.Null(first.Project.FindTask(wc.CurrentTask == null ? "" : wc.CurrentTask.ID));
@@ -217,6 +218,11 @@ public class WelsaVioTests
 				Assert.Empty(wc.CurrentProject.FindTimeSheetsForResource(wc.CurrentProject.FindResource(wc.CurrentChannel.CurrentMember.ID)));
 				// Hyperlinks → Add asks for no link: it has no task to put one on.
 				links.Add();
+				// Dependencies → Add, after the grid-and-Gantt view's timer has computed the project
+				// (its root is then target 0).
+				wc.CurrentProject.ComputeAll();
+				dependencies.Add();
+				Assert.Empty(wc.CurrentProject.Links);
 			}
 		});
 	}

@@ -1335,6 +1335,12 @@ namespace WelsaVio.Grid
 
         public void Add()
         {
+            // With no task, nothing can be added (as updateState disables the command).
+            if (mWorkingContext == null || mWorkingContext.CurrentTask == null)
+            {
+                return;
+            }
+
             TelroNo.EnteringMethod();
 
             SymeRix.Task targetTask = findTargetTask((int)numericTargetID.Value);
