@@ -107,6 +107,35 @@ public class BasecampTests : IDisposable
 	}
 
 	[Fact]
+	public void ImportWizard_StayConnected_UpdateKeepsTheTodoItems()
+	{
+		Workspace other = plan();
+		Assert.True(connect(other).Export(true, false, other.MemberFieldSwitches, ProjectConfiguration.TaskFilters.AllTasks));
+		Workspace ws = new Workspace();
+		// Staying connected saves the catalogue, the user's own.
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			using (ImportExport wizard = new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.import, ImportExport.ImportExportTargets.unknown))
+			{
+				Func<string, Control> control = name => wizard.Controls.Find(name, true).Single();
+				wizard.ActiveLeaf = new Leaf(DomainConfiguration.RootID, ws);
+				wizard.Show();
+				// Import targets: SharePoint, Basecamp, MS Project, MindManager.
+				((C1.Win.C1List.C1Combo)control("comboBoxTarget")).SelectedIndex = 1;
+				((Button)control("uButtonOK")).PerformClick();
+				control("comboBoxServerSites").Text = mServer.Url;
+				((Button)control("buttonServerURL")).PerformClick();
+				((C1.Win.C1FlexGrid.C1FlexGrid)control("gridServerLists")).Select(1, 1);
+				((CheckBox)control("checkBoxStayConnected")).Checked = true;
+				((Button)control("uButtonOK")).PerformClick();
+			}
+			Assert.True(ConnectionFactory.CreateConnection(ws).Synchronize());
+		});
+
+		Assert.Equal(new[] { "Sketch", "Review" }, items(mBasecamp.GetTodoListsForProject(mProjectID)[1]));
+	}
+
+	[Fact]
 	public void Synchronize_ServerRenameComesIn_LocalTaskGoesOut()
 	{
 		Workspace ws = plan();

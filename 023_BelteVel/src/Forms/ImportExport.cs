@@ -132,7 +132,7 @@ namespace BelteVel.Forms
         }
 
         /// <summary>
-        /// Without a workspace, the getter returns SummaryOnly and the setter discards
+        /// Without a workspace, the getter returns AllTasks and the setter discards
         /// the value.
         /// </summary>
         public ProjectConfiguration.TaskFilters TaskFilter
@@ -143,7 +143,7 @@ namespace BelteVel.Forms
                 {
                     return mCurrentWorkspace.ServerTaskFilter;
                 }
-                return ProjectConfiguration.TaskFilters.SummaryOnly;
+                return ProjectConfiguration.TaskFilters.AllTasks;
             }
             set
             {
@@ -1800,7 +1800,7 @@ namespace BelteVel.Forms
             mCurrentWorkspace.AddNewTasks = true;
             // Unlike the SharePoint import, Basecamp also resets the server task filter before
             // importing.
-            mCurrentWorkspace.ServerTaskFilter = ProjectConfiguration.TaskFilters.SummaryOnly;
+            mCurrentWorkspace.ServerTaskFilter = ProjectConfiguration.TaskFilters.AllTasks;
 
             List<FieldSwitch> fs = FieldSwitch.ToList(mCurrentWorkspace.MemberFieldSwitches);
             foreach (FieldSwitch switches in fs)
@@ -3521,7 +3521,7 @@ namespace BelteVel.Forms
                 string name = tr.DisplayName.ToLower();
                 if (name.Contains(cLowerBamboo))
                 {
-                    mCurrentWorkspace.ServerTaskFilter = ProjectConfiguration.TaskFilters.SummaryOnly;
+                    mCurrentWorkspace.ServerTaskFilter = ProjectConfiguration.TaskFilters.AllTasks;
                     string s = mCurrentWorkspace.MemberFieldSwitches;
                     List<FieldSwitch> fs = FieldSwitch.ToList(s);
 
