@@ -201,16 +201,8 @@ public class BasecampTests : IDisposable
 			C1.Win.C1FlexGrid.C1FlexGrid lists = (C1.Win.C1FlexGrid.C1FlexGrid)control("gridServerLists");
 			try
 			{
-				wizard.Show();
-				// Share targets: SharePoint, Basecamp, Local work group, Cloud work group.
-				((C1.Win.C1List.C1Combo)control("comboBoxTarget")).SelectedIndex = 1;
-				((Button)control("uButtonOK")).PerformClick();
-				control("comboBoxServerSites").Text = mServer.Url;
-				((Button)control("buttonServerURL")).PerformClick();
-				lists.Select(1, 1);
-				// The site goes away before the share, which fails; the wizard stays on its page.
-				mServer.Dispose();
-				((Button)control("uButtonOK")).PerformClick();
+				// The share fails; the wizard stays on its page.
+				shareToThisSiteGone(wizard);
 				control("comboBoxServerSites").Text = other.Url;
 				using (new DialogAnswer("Connect to 127.0.0.1", login =>
 				{
@@ -228,5 +220,50 @@ public class BasecampTests : IDisposable
 				UIConfiguration.AutoCloseShareReportValue = autoClose;
 			}
 		}
+	}
+
+	[Fact]
+	public void ShareWizard_FailedShareReportClosed_LeavesTheProjectLocal()
+	{
+		string autoClose = UIConfiguration.AutoCloseShareReportValue;
+		UIConfiguration.AutoCloseShareReportValue = "0";
+		Workspace ws = plan();
+		Leaf leaf = new Leaf(DomainConfiguration.RootID, ws);
+		using (ImportExport wizard = new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.share, ImportExport.ImportExportTargets.unknown))
+		// The report stays open; once it lists the failure, the user closes it with Close.
+		using (new DialogAnswer("ShareReporter", report =>
+		{
+			ListBox log = (ListBox)report.Controls.Find("listBoxOutput", true).Single();
+			while (log.Items.Count == 0 && report.Visible) Application.DoEvents();
+			((StatusStrip)report.Controls.Find("statusBar", true).Single()).Items.Cast<ToolStripItem>().Single(i => i.Text == "Close").PerformClick();
+		}))
+		{
+			wizard.ActiveLeaf = leaf;
+			try
+			{
+				shareToThisSiteGone(wizard);
+				Assert.False(leaf.IsShared);
+			}
+			finally
+			{
+				UIConfiguration.AutoCloseShareReportValue = autoClose;
+			}
+		}
+	}
+
+	// As the user shares the plan from the share wizard to this site, gone by then: Basecamp, the
+	// site's project listed and picked, the share started.
+	private void shareToThisSiteGone(ImportExport wizard)
+	{
+		Func<string, Control> control = name => wizard.Controls.Find(name, true).Single();
+		wizard.Show();
+		// Share targets: SharePoint, Basecamp, Local work group, Cloud work group.
+		((C1.Win.C1List.C1Combo)control("comboBoxTarget")).SelectedIndex = 1;
+		((Button)control("uButtonOK")).PerformClick();
+		control("comboBoxServerSites").Text = mServer.Url;
+		((Button)control("buttonServerURL")).PerformClick();
+		((C1.Win.C1FlexGrid.C1FlexGrid)control("gridServerLists")).Select(1, 1);
+		mServer.Dispose();
+		((Button)control("uButtonOK")).PerformClick();
 	}
 }

@@ -123,7 +123,8 @@ namespace BelteVel.Forms
         /// <param name="e"></param>
         private void buttonClose_Click(object sender, EventArgs e)
         {
-            DialogResult = DialogResult.OK;
+            // The result stays as timer1_Tick left it, OK only after a successful Publish, so
+            // closing the report of a failed share reports Cancel.
             Close();
         }
         /// <summary>
