@@ -74,17 +74,35 @@ public class CloudTests
 		Assert.Equal("Design review", owner.Project.FindTask(design.ID).DisplayName);
 	}
 
-	[Fact]
-	public void CloudWorkgroup_ProjectRowRenamedLaterInOneCopy_TheOtherTakesTheNameOnUpdate()
+	// The owner's published copy and a member's, whose project row the member renamed later and updated.
+	private static Workspace[] renamedByMember(string name)
 	{
 		Workspace owner = published("Design");
 		Workspace member = new Workspace(owner.ToInvitation());
 		Assert.True(new Cloud.Connection(member).Subscribe());
 		Thread.Sleep(1100);
-		ProjectController.ChangeDisplayName(member.Project, member.Project.TaskRoot, "LanR Plan");
+		ProjectController.ChangeDisplayName(member.Project, member.Project.TaskRoot, name);
 		Assert.True(new Cloud.Connection(member).Synchronize());
+		return new[] { owner, member };
+	}
+
+	[Fact]
+	public void CloudWorkgroup_ProjectRowRenamedLaterInOneCopy_TheOtherTakesTheNameOnUpdate()
+	{
+		Workspace owner = renamedByMember("LanR Plan")[0];
 		Assert.True(new Cloud.Connection(owner).Synchronize());
 		Assert.Equal("LanR Plan", owner.Project.TaskRoot.DisplayName);
+	}
+
+	[Fact]
+	public void CloudWorkgroup_ProjectRowRenamedInOneCopy_TaskAddedLaterInTheOther_BothKeepTheNameOnUpdate()
+	{
+		Workspace[] copies = renamedByMember("CloudS v3");
+		Thread.Sleep(1100);
+		ProjectController.AddTask(copies[0].Project, copies[0].Project.TaskRoot.ID, 1, "AliceTask");
+		foreach (Workspace ws in copies)
+			Assert.True(new Cloud.Connection(ws).Synchronize());
+		Assert.Equal(new[] { "CloudS v3", "CloudS v3" }, copies.Select(w => w.Project.TaskRoot.DisplayName));
 	}
 
 	[Fact]

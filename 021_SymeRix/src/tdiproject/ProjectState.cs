@@ -279,7 +279,8 @@ namespace tdiproject
 		#region Outline
 		/// <summary>
 		/// Moves a task under a parent at an ordinal (clamped to the children); false when the
-		/// parent is the task or one of its descendants.
+		/// parent is the task or one of its descendants. Only the task is stamped: its record holds its
+		/// place, and the parents' own values are unchanged.
 		/// </summary>
 		internal bool Move(TaskState task, TaskState parent, int ordinal)
 		{
@@ -290,12 +291,10 @@ namespace tdiproject
 			if (task.Parent != null)
 			{
 				task.Parent.Children.Remove(task);
-				task.Parent.Touch();
 			}
 			ordinal = Math.Max(0, Math.Min(ordinal, parent.Children.Count));
 			parent.Children.Insert(ordinal, task);
 			task.Parent = parent;
-			parent.Touch();
 			task.Touch();
 			return true;
 		}
