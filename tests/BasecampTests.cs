@@ -117,17 +117,10 @@ public class BasecampTests : IDisposable
 		{
 			using (ImportExport wizard = new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.import, ImportExport.ImportExportTargets.unknown))
 			{
-				Func<string, Control> control = name => wizard.Controls.Find(name, true).Single();
 				wizard.ActiveLeaf = new Leaf(DomainConfiguration.RootID, ws);
-				wizard.Show();
-				// Import targets: SharePoint, Basecamp, MS Project, MindManager.
-				((C1.Win.C1List.C1Combo)control("comboBoxTarget")).SelectedIndex = 1;
-				((Button)control("uButtonOK")).PerformClick();
-				control("comboBoxServerSites").Text = mServer.Url;
-				((Button)control("buttonServerURL")).PerformClick();
-				((C1.Win.C1FlexGrid.C1FlexGrid)control("gridServerLists")).Select(1, 1);
-				((CheckBox)control("checkBoxStayConnected")).Checked = true;
-				((Button)control("uButtonOK")).PerformClick();
+				pickThisSitesProject(wizard);
+				((CheckBox)wizard.Controls.Find("checkBoxStayConnected", true).Single()).Checked = true;
+				((Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
 			}
 			Assert.True(ConnectionFactory.CreateConnection(ws).Synchronize());
 		});
@@ -280,19 +273,25 @@ public class BasecampTests : IDisposable
 		}
 	}
 
-	// As the user shares the plan from the share wizard to this site, gone by then: Basecamp, the
-	// site's project listed and picked, the share started.
+	// As the user shares the plan from the share wizard to this site, gone by then: the site's
+	// project picked, the share started.
 	private void shareToThisSiteGone(ImportExport wizard)
+	{
+		pickThisSitesProject(wizard);
+		mServer.Dispose();
+		((Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
+	}
+
+	// As the user picks this site's project in the share or import wizard: Basecamp (the second
+	// target of both: SharePoint, Basecamp, ...), the site's projects listed and the first picked.
+	private void pickThisSitesProject(ImportExport wizard)
 	{
 		Func<string, Control> control = name => wizard.Controls.Find(name, true).Single();
 		wizard.Show();
-		// Share targets: SharePoint, Basecamp, Local work group, Cloud work group.
 		((C1.Win.C1List.C1Combo)control("comboBoxTarget")).SelectedIndex = 1;
 		((Button)control("uButtonOK")).PerformClick();
 		control("comboBoxServerSites").Text = mServer.Url;
 		((Button)control("buttonServerURL")).PerformClick();
 		((C1.Win.C1FlexGrid.C1FlexGrid)control("gridServerLists")).Select(1, 1);
-		mServer.Dispose();
-		((Button)control("uButtonOK")).PerformClick();
 	}
 }
