@@ -96,6 +96,28 @@ public class ValneMexTests
 	}
 
 	[Fact]
+	public void Workspace_WithASummaryExportedToMSProject_ImportsWithItsSubtasksUnderIt()
+	{
+		Workspace ws = new Workspace();
+		ws.AddNewTasks = true;
+		Task summary = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Summary");
+		ProjectController.AddTask(ws.Project, summary.ID, -1, "Sub A");
+		ProjectController.AddTask(ws.Project, summary.ID, -1, "Sub B");
+		ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(ws);
+		Assert.True(export.Export());
+		try
+		{
+			Workspace back = new Workspace();
+			Assert.True(new ValneMex.MSProject.Integrator(back).UpdateIntelliGantt(export.Filename));
+			Assert.Equal(new[] { "Summary", "Summary" }, new[] { "Sub A", "Sub B" }.Select(name => back.Project.FindTask(task(back, name).ParentID).DisplayName).ToArray());
+		}
+		finally
+		{
+			File.Delete(export.Filename);
+		}
+	}
+
+	[Fact]
 	public void MSProjectUpdate_FromMissingFile_FailsAndKeepsTheWorkspace()
 	{
 		Workspace ws = plan();

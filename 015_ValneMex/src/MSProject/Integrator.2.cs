@@ -446,8 +446,8 @@ namespace ValneMex.MSProject {
                                 else
                                 {
                                     msNewTask = msTasks.Add (tdTask.DisplayName, msNextSiblingTask.ID);
-                                    msNewTask.OutlineLevel = (short)(tdTask.IndentLevel);
                                 }
+                                msNewTask.OutlineLevel = (short)(tdTask.IndentLevel);
                                 newMSTaskPrep (msNewTask, tdTask);
                                 TDTaskToMSTask (tdTask, msNewTask);
                                 m_msTasksInScope [msNewTask.Guid] = msNewTask;
