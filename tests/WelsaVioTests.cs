@@ -191,28 +191,40 @@ public class WelsaVioTests
 		});
 	}
 
-	// A task of one project clicked in the grid, then Projects → Add Project → OK; then
-	// Timesheets → Add, Hyperlinks → Add and Dependencies → Add.
-	[Fact]
-	public void Timesheet_AddOnAnAddedProject_TakesNoTaskOfTheProjectSelectedBefore()
+	// A task of one project clicked in the grid, then Projects → Add Project → OK, with the views
+	// wired to the grid's working context first.
+	private static void withProjectAddedAfterATaskClicked(Action<WorkingContext> wire, Action<TaskGrid, Workspace> then)
 	{
 		SolveRexTests.withCatalogueKept(() =>
 		{
 			Workspace first = new Workspace();
 			Task design = addTask(first.Project, "Design", 1, 0);
 			using (TaskGrid taskGrid = loadedGrid(first))
-			using (WelsaVio.Timesheets.Timesheet view = new WelsaVio.Timesheets.Timesheet())
 			using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
 			using (SolveRex.WorkspacesView projects = new SolveRex.WorkspacesView())
-			using (IxvaZo.HyperlinkView links = new IxvaZo.HyperlinkView())
-			using (WelsaVio.Grid.Dependencies dependencies = new WelsaVio.Grid.Dependencies())
 			using (new DialogAnswer("ChooseWorkspaceTemplate", f => ((System.Windows.Forms.Button)f.Controls.Find("ButtonOK", true)[0]).PerformClick()))
 			{
 				form.Controls.Add(projects);
 				form.Show();
-				WorkingContext wc = dependencies.WorkingContext = links.WorkingContext = view.WorkingContext = projects.WorkingContext = taskGrid.WorkingContext;
+				wire(projects.WorkingContext = taskGrid.WorkingContext);
 				taskGrid.FlexGrid.Select(rowOf(taskGrid.FlexGrid, design).Index, 1);
 				projects.NewWorkspace();
+				then(taskGrid, first);
+			}
+		});
+	}
+
+	// Then Timesheets → Add, Hyperlinks → Add and Dependencies → Add.
+	[Fact]
+	public void Timesheet_AddOnAnAddedProject_TakesNoTaskOfTheProjectSelectedBefore()
+	{
+		using (WelsaVio.Timesheets.Timesheet view = new WelsaVio.Timesheets.Timesheet())
+		using (IxvaZo.HyperlinkView links = new IxvaZo.HyperlinkView())
+		using (WelsaVio.Grid.Dependencies dependencies = new WelsaVio.Grid.Dependencies())
+		{
+			withProjectAddedAfterATaskClicked(wc => dependencies.WorkingContext = links.WorkingContext = view.WorkingContext = wc, (taskGrid, first) =>
+			{
+				WorkingContext wc = taskGrid.WorkingContext;
 				Assert.Null(first.Project.FindTask(wc.CurrentTask == null ? "" : wc.CurrentTask.ID));
 				view.Add();
 				Assert.Empty(wc.CurrentProject.FindTimeSheetsForResource(wc.CurrentProject.FindResource(wc.CurrentChannel.CurrentMember.ID)));
@@ -223,7 +235,20 @@ public class WelsaVioTests
 				wc.CurrentProject.ComputeAll();
 				dependencies.Add();
 				Assert.Empty(wc.CurrentProject.Links);
-			}
+			});
+		}
+	}
+
+	// Then a name typed into the grid's add box and Enter.
+	[Fact]
+	public void TaskGrid_TaskAddedBelowAfterAddProject_GoesNamedIntoTheClickedTasksProject()
+	{
+		withProjectAddedAfterATaskClicked(wc => { }, (taskGrid, first) =>
+		{
+			taskGrid.TaskNewBelow(false, "Ghost", false);
+			taskGrid.FlexGrid.FinishEditing();
+			Assert.Equal(new[] { "Design", "Ghost" }, first.Project.TaskRoot.SubTasks.Select(t => t.DisplayName));
+			Assert.DoesNotContain(taskGrid.WorkingContext.Workspaces.SelectMany(w => w.Project.TaskRoot.SubTasks), t => t.DisplayName == "");
 		});
 	}
 

@@ -2207,6 +2207,8 @@ namespace WelsaVio.Grid.Task
 				return;
 			}
 
+			this.WorkingContext.CurrentWorkspace = cPT.Workspace;
+
 			// A project row has no siblings, so "below" becomes a subtask of it.
 			if (cPT.IsProject)
 			{
@@ -2280,6 +2282,8 @@ namespace WelsaVio.Grid.Task
 				return;
 			}
 
+			this.WorkingContext.CurrentWorkspace = cPT.Workspace;
+
 			if (cPT.IsProject)
 			{	// you cant go above the demigod
 				this.TaskNewSub(isMilestone, displayName);
@@ -2333,6 +2337,8 @@ namespace WelsaVio.Grid.Task
 			{	// you cant do anything for these guys
 				return;
 			}
+
+			this.WorkingContext.CurrentWorkspace = cPT.Workspace;
 
 			Row row = null;
 			Row row1 = this.findNextSibling(cR);
