@@ -57,12 +57,11 @@ public class ValneMexTests
 		Assert.Empty(task(ws, "Design").AssignedResources);
 	}
 
-	[Fact]
-	public void Workspace_ExportedToMSProject_ImportsIntoNewWorkspaceWithTasksLinksAndAssignment()
+	/// <summary>
+	/// The workspace exported to an MS Project file, and that file imported into a new workspace.
+	/// </summary>
+	private static Workspace exportedAndImported(Workspace ws)
 	{
-		Workspace ws = plan();
-		ws.AddNewTasks = true;
-		ws.AddMembersAsResources = true;
 		ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(ws);
 		string file = null;
 		try
@@ -74,17 +73,7 @@ public class ValneMexTests
 			Workspace back = new Workspace();
 			IIntegrator import = new ValneMex.MSProject.Integrator(back);
 			Assert.True(import.UpdateIntelliGantt(file));
-
-			Assert.Equal(new[] { "Design", "Build" }, back.Project.Tasks.Where(t => t.ID != back.Project.TaskRoot.ID).Select(t => t.DisplayName).ToArray());
-			assertSameTask(ws, back, "Design");
-			assertSameTask(ws, back, "Build");
-			Link link = back.Project.SuccessorLinks.Single();
-			Link sent = ws.Project.SuccessorLinks.Single();
-			Assert.Equal(ws.Project.FindTask(sent.SinkID).DisplayName, back.Project.FindTask(link.SinkID).DisplayName);
-			Assert.Equal(ws.Project.FindTask(sent.SourceID).DisplayName, back.Project.FindTask(link.SourceID).DisplayName);
-			Assert.Equal(Link.SubTypes.FinishToStart, link.SubType);
-			assertAnnOnBuild(back);
-			Assert.Equal("ann@example.com", back.Project.FindResourceByDisplayName("Ann Lee").Email);
+			return back;
 		}
 		finally
 		{
@@ -96,6 +85,26 @@ public class ValneMexTests
 	}
 
 	[Fact]
+	public void Workspace_ExportedToMSProject_ImportsIntoNewWorkspaceWithTasksLinksAndAssignment()
+	{
+		Workspace ws = plan();
+		ws.AddNewTasks = true;
+		ws.AddMembersAsResources = true;
+		Workspace back = exportedAndImported(ws);
+
+		Assert.Equal(new[] { "Design", "Build" }, back.Project.Tasks.Where(t => t.ID != back.Project.TaskRoot.ID).Select(t => t.DisplayName).ToArray());
+		assertSameTask(ws, back, "Design");
+		assertSameTask(ws, back, "Build");
+		Link link = back.Project.SuccessorLinks.Single();
+		Link sent = ws.Project.SuccessorLinks.Single();
+		Assert.Equal(ws.Project.FindTask(sent.SinkID).DisplayName, back.Project.FindTask(link.SinkID).DisplayName);
+		Assert.Equal(ws.Project.FindTask(sent.SourceID).DisplayName, back.Project.FindTask(link.SourceID).DisplayName);
+		Assert.Equal(Link.SubTypes.FinishToStart, link.SubType);
+		assertAnnOnBuild(back);
+		Assert.Equal("ann@example.com", back.Project.FindResourceByDisplayName("Ann Lee").Email);
+	}
+
+	[Fact]
 	public void Workspace_WithASummaryExportedToMSProject_ImportsWithItsSubtasksUnderIt()
 	{
 		Workspace ws = new Workspace();
@@ -103,18 +112,8 @@ public class ValneMexTests
 		Task summary = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Summary");
 		ProjectController.AddTask(ws.Project, summary.ID, -1, "Sub A");
 		ProjectController.AddTask(ws.Project, summary.ID, -1, "Sub B");
-		ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(ws);
-		Assert.True(export.Export());
-		try
-		{
-			Workspace back = new Workspace();
-			Assert.True(new ValneMex.MSProject.Integrator(back).UpdateIntelliGantt(export.Filename));
-			Assert.Equal(new[] { "Summary", "Summary" }, new[] { "Sub A", "Sub B" }.Select(name => back.Project.FindTask(task(back, name).ParentID).DisplayName).ToArray());
-		}
-		finally
-		{
-			File.Delete(export.Filename);
-		}
+		Workspace back = exportedAndImported(ws);
+		Assert.Equal(new[] { "Summary", "Summary" }, new[] { "Sub A", "Sub B" }.Select(name => back.Project.FindTask(task(back, name).ParentID).DisplayName).ToArray());
 	}
 
 	[Fact]
