@@ -197,12 +197,21 @@ public class ValneMexTests
 		}
 	}
 
-	private static DialogResult run(Form dialog)
+	private static DialogResult run(Form dialog, Action<Form> answer = null)
 	{
 		DialogResult result = DialogResult.None;
 		// The dialog closes itself when done; one that does not, or another it opens, fails the test.
-		withAutoClose(() => { using (dialog) using (new DialogAnswer(dialog.GetType().Name, shown => { })) result = dialog.ShowDialog(); });
+		withAutoClose(() => { using (dialog) using (new DialogAnswer(dialog.GetType().Name, answer ?? (shown => { }))) result = dialog.ShowDialog(); });
 		return result;
+	}
+
+	// Answers the export wizard as a user does: MS Project, Next, Stay Connected, Finish.
+	private static void exportStayingConnected(Form wizard)
+	{
+		((C1.Win.C1List.C1Combo)wizard.Controls.Find("comboBoxTarget", true).Single()).SelectedIndex = 2;
+		((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
+		((CheckBox)wizard.Controls.Find("checkBoxImportExportStayConnected", true).Single()).Checked = true;
+		((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
 	}
 
 	[Fact]
@@ -210,15 +219,7 @@ public class ValneMexTests
 	{
 		Leaf leaf = Domain.CreateWorkspace(DomainConfiguration.RootID);
 		ProjectController.AddTask(leaf.IWorkspace.Project, leaf.IWorkspace.Project.TaskRoot.ID, -1, "Design", new Duration(2 * cDay, Duration.DISPLAYFORMAT.Days), monday(0));
-		// Answers the export wizard as a user does: MS Project, Next, Stay Connected, Finish.
-		DialogAnswer answer = new DialogAnswer("ImportExport", form =>
-		{
-			ImportExport wizard = (ImportExport)form;
-			((C1.Win.C1List.C1Combo)wizard.Controls.Find("comboBoxTarget", true).Single()).SelectedIndex = 2;
-			((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
-			((CheckBox)wizard.Controls.Find("checkBoxImportExportStayConnected", true).Single()).Checked = true;
-			((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
-		});
+		DialogAnswer answer = new DialogAnswer("ImportExport", exportStayingConnected);
 		try
 		{
 			using (Form form = new Form())
@@ -247,8 +248,9 @@ public class ValneMexTests
 		}
 	}
 
-	[Fact]
-	public void WriteToDesktop_AfterAnMSProjectImport_WritesTheEditsAndANewResource()
+	// Runs the action on a workspace imported from plan()'s MS Project file, linked to the file as
+	// an import that stays connected links it.
+	private static void withMSProjectImport(Action<Workspace> action)
 	{
 		Workspace planned = plan();
 		planned.AddNewTasks = true;
@@ -259,10 +261,25 @@ public class ValneMexTests
 		try
 		{
 			Assert.True(import.UpdateIntelliGantt(export.Filename));
-			// Linked as an import that stays connected links it.
 			ws.DesktopType = IxlaRen.DesktopTypes.MSProject;
 			ws.DesktopURL = import.Filename;
 			ws.DesktopID = import.MSProjectGuid;
+			ws.Project.OpenTransaction("Set DesktopScopeID");
+			ws.Project.DesktopScopeID = import.MSProjectGuid;
+			ws.Project.CommitTransaction();
+			action(ws);
+		}
+		finally
+		{
+			File.Delete(export.Filename);
+		}
+	}
+
+	[Fact]
+	public void WriteToDesktop_AfterAnMSProjectImport_WritesTheEditsAndANewResource()
+	{
+		withMSProjectImport(ws =>
+		{
 			// A resource the file lacks, such as the user's own, and an edit of the user's.
 			ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "me@example.com", "me@example.com", "Me", "ME", Resource.ROLES.Member);
 			ProjectController.ChangeDisplayName(ws.Project, task(ws, "Design"), "Design review");
@@ -273,11 +290,25 @@ public class ValneMexTests
 			Assert.True(new ValneMex.MSProject.Integrator(back).UpdateIntelliGantt(ws.DesktopURL));
 			Assert.Equal(new[] { "Design review", "Build" }, back.Project.Tasks.Where(t => t.ID != back.Project.TaskRoot.ID).Select(t => t.DisplayName).ToArray());
 			Assert.NotNull(back.Project.FindResourceByDisplayName("Me"));
-		}
-		finally
+		});
+	}
+
+	[Fact]
+	public void ReadFromDesktop_AfterAnExportStayingConnected_OfAnImportedProject_KeepsItsTasks()
+	{
+		withMSProjectImport(ws =>
 		{
-			File.Delete(export.Filename);
-		}
+			Assert.Equal(DialogResult.OK, run(new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.export, ImportExport.ImportExportTargets.unknown), exportStayingConnected));
+			try
+			{
+				Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(IntegratorFactory.CreateIntegrator(ws))));
+				Assert.Equal(new[] { "Design", "Build" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
+			}
+			finally
+			{
+				File.Delete(ws.DesktopURL);
+			}
+		});
 	}
 
 	// Runs the action on a map exported from plan(), the host's trial set aside for the test.

@@ -2193,13 +2193,16 @@ namespace BelteVel.Forms
 
             if (loadProgressDialog.ShowDialog() == DialogResult.OK)
             {
-                // The desktop link is stored on the live workspace only when the export stays
-                // connected.
+                // The desktop link, and the whole new file as the project's scope, are stored on
+                // the live workspace only when the export stays connected.
                 if (checkBoxImportExportStayConnected.Checked)
                 {
                     mCurrentWorkspace.DesktopType = DesktopTypes.MSProject;
                     mCurrentWorkspace.DesktopURL = pMSPExport.Filename;
                     mCurrentWorkspace.DesktopID = pMSPExport.MSProjectGuid;
+                    mCurrentWorkspace.Project.OpenTransaction("Set DesktopScopeID");
+                    mCurrentWorkspace.Project.DesktopScopeID = pMSPExport.MSProjectGuid;
+                    mCurrentWorkspace.Project.CommitTransaction();
                 }
                 retVal = true;
             }
