@@ -6,6 +6,7 @@ using BelteVel.Forms;
 using DorveNex;
 using GaldaBex;
 using IxlaRen;
+using MelmeVex;
 using MinoNor;
 using S3StandIn;
 using ValsaFen.Implementations.Common;
@@ -103,6 +104,27 @@ public class CloudTests
 		foreach (Workspace ws in copies)
 			Assert.True(new Cloud.Connection(ws).Synchronize());
 		Assert.Equal(new[] { "CloudS v3", "CloudS v3" }, copies.Select(w => w.Project.TaskRoot.DisplayName));
+	}
+
+	[Fact]
+	public void CloudWorkgroup_SubtaskDependencyAndTimesheetAddedOnHeldItemsInOneCopy_TheOtherTakesThemOnUpdate()
+	{
+		Workspace owner = published("Design", "Build");
+		Resource ann = ProjectController.AddResource(owner.Project, owner.Project.TimeTable.ID, "ann", "ann@example.com", "Ann", "A", Resource.ROLES.Member);
+		Assert.True(new Cloud.Connection(owner).Synchronize());
+		Workspace member = new Workspace(owner.ToInvitation());
+		Assert.True(new Cloud.Connection(member).Subscribe());
+
+		Task design = owner.Project.Tasks.Single(t => t.DisplayName == "Design");
+		ProjectController.AddTask(owner.Project, design.ID, 0, "Sketch");
+		ProjectController.AssignSuccessor(owner.Project, design.ID, owner.Project.Tasks.Single(t => t.DisplayName == "Build").ID, Link.SubTypes.FinishToStart, new Duration(0, Duration.DISPLAYFORMAT.Days));
+		ProjectController.AddTimeSheet(owner.Project, ann, design);
+		foreach (Workspace ws in new[] { owner, member })
+			Assert.True(new Cloud.Connection(ws).Synchronize());
+		Func<Workspace, string> held = ws => string.Join(" ", ws.Project.Tasks.Select(t => t.DisplayName + "<" + t.ParentID)
+			.Concat(ws.Project.Links.Select(l => l.SourceID + ">" + l.SinkID))
+			.Concat(ws.Project.FindAllTimeSheetsForTask(ws.Project.TaskRoot).Select(s => s.ID)));
+		Assert.Equal(held(owner), held(member));
 	}
 
 	[Fact]

@@ -725,11 +725,13 @@ namespace tdiproject
 		}
 
 		/// <summary>
-		/// Points a copied item at the copies of the items it refers to.
+		/// Points a copied item at the copies of the items it refers to, or at this project's items of
+		/// their IDs where they were not copied (a merge takes only the items this project lacks).
 		/// </summary>
 		private static void Relink(BaseState copy, Dictionary<BaseState, BaseState> map, TaskState root, bool isRoot)
 		{
 			Func<BaseState, BaseState> to = b => (b != null && map.ContainsKey(b)) ? map[b] : null;
+			Func<BaseState, BaseState> held = b => to(b) ?? root.Project.Find(b?.ID);
 			TaskState task = copy as TaskState;
 			if (task != null)
 			{
@@ -741,21 +743,27 @@ namespace tdiproject
 					}
 					return;
 				}
-				task.Parent = (TaskState)to(task.Parent) ?? root;
+				TaskState parent = task.Parent;
+				task.Parent = (TaskState)held(task.Parent) ?? root;
 				task.Children = task.Children.Select(c => (TaskState)to(c)).Where(c => c != null).ToList();
+				// Under a task this project holds, after the last of those before it in the other's.
+				if (task.Parent != root && !map.ContainsKey(parent))
+				{
+					task.Parent.Children.Insert(task.Parent.Children.FindLastIndex(c => parent.Children.TakeWhile(o => o.ID != task.ID).Any(o => o.ID == c.ID)) + 1, task);
+				}
 			}
 			LinkState link = copy as LinkState;
 			if (link != null)
 			{
-				link.Source = to(link.Source);
-				link.Sink = to(link.Sink);
+				link.Source = held(link.Source);
+				link.Sink = held(link.Sink);
 				link.Connected = link.Source != null && link.Sink != null;
 			}
 			TimeSheetState sheet = copy as TimeSheetState;
 			if (sheet != null)
 			{
-				sheet.Resource = to(sheet.Resource);
-				sheet.Task = to(sheet.Task);
+				sheet.Resource = held(sheet.Resource);
+				sheet.Task = held(sheet.Task);
 			}
 		}
 
