@@ -191,13 +191,13 @@ public class WelsaVioTests
 		});
 	}
 
-	// A task of one project clicked in the grid, then Projects → Add Project → OK, with the views
-	// wired to the grid's working context first.
+	// A task of a new project clicked in the grid (its name), then Projects → Add Project → OK,
+	// with the views wired to the grid's working context first.
 	private static void withProjectAddedAfterATaskClicked(Action<WorkingContext> wire, Action<TaskGrid, Workspace> then)
 	{
 		SolveRexTests.withCatalogueKept(() =>
 		{
-			Workspace first = new Workspace();
+			Workspace first = (Workspace)Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID).IWorkspace;
 			Task design = addTask(first.Project, "Design", 1, 0);
 			using (TaskGrid taskGrid = loadedGrid(first))
 			using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
@@ -207,7 +207,7 @@ public class WelsaVioTests
 				form.Controls.Add(projects);
 				form.Show();
 				wire(projects.WorkingContext = taskGrid.WorkingContext);
-				taskGrid.FlexGrid.Select(rowOf(taskGrid.FlexGrid, design).Index, 1);
+				taskGrid.FlexGrid.Select(rowOf(taskGrid.FlexGrid, design).Index, taskGrid.FlexGrid.Cols["DN"].Index);
 				projects.NewWorkspace();
 				then(taskGrid, first);
 			}
@@ -250,6 +250,24 @@ public class WelsaVioTests
 			Assert.Equal(new[] { "Design", "Ghost" }, first.Project.TaskRoot.SubTasks.Select(t => t.DisplayName));
 			Assert.DoesNotContain(taskGrid.WorkingContext.Workspaces.SelectMany(w => w.Project.TaskRoot.SubTasks), t => t.DisplayName == "");
 		});
+	}
+
+	// Then a click on Design's row, still highlighted, and Timesheets → Add.
+	[Fact]
+	public void Timesheet_AddAfterTheHighlightedTaskClickedAgain_AddsItToThatTask()
+	{
+		using (WelsaVio.Timesheets.Timesheet view = new WelsaVio.Timesheets.Timesheet())
+		{
+			withProjectAddedAfterATaskClicked(wc => view.WorkingContext = wc, (taskGrid, first) =>
+			{
+				C1FlexGrid grid = taskGrid.FlexGrid;
+				int y = grid.Rows.DefaultSize * grid.Row + 5;
+				mouse(grid, "OnMouseDown", Enumerable.Range(0, grid.Width).First(x => grid.HitTest(x, y).Column == grid.Col), y);
+				Assert.Equal("Design", taskGrid.CurrentTask?.DisplayName);
+				view.Add();
+				Assert.Single(first.Project.FindTimeSheetsForResource(first.Project.FindResource(first.Channel.CurrentMember.ID)));
+			});
+		}
 	}
 
 	// The Timesheets view adds a timesheet to a new task of the active project.

@@ -4294,6 +4294,12 @@ namespace WelsaVio.Grid.Task
 					this.grid.Select(hti.Row, hti.Column);
 				}
 			}
+			else if (e.Button == MouseButtons.Left && this.grid.HitTest(e.X, e.Y).Row == this.grid.RowSel)
+			{
+				// A click on the row that stayed selected when another project was made current
+				// (Add Project) changes no selection, so it selects that row's project and task here.
+				this.grid_AfterSelChange(sender, new RangeEventArgs(this.grid.Selection, this.grid.Selection));
+			}
 		}
 
 		private void buttonAdd_Click(object sender, System.EventArgs e)
