@@ -84,6 +84,15 @@ public class ValneMexTests
 		}
 	}
 
+	/// <summary>
+	/// A summary added at the end of the workspace with these subtasks under it; the last subtask.
+	/// </summary>
+	private static Task addSummary(Workspace ws, string name, params string[] subtasks)
+	{
+		Task summary = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, name);
+		return subtasks.Select(subtask => ProjectController.AddTask(ws.Project, summary.ID, -1, subtask)).ToList().Last();
+	}
+
 	[Fact]
 	public void Workspace_ExportedToMSProject_ImportsIntoNewWorkspaceWithTasksLinksAndAssignment()
 	{
@@ -109,11 +118,38 @@ public class ValneMexTests
 	{
 		Workspace ws = new Workspace();
 		ws.AddNewTasks = true;
-		Task summary = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Summary");
-		ProjectController.AddTask(ws.Project, summary.ID, -1, "Sub A");
-		ProjectController.AddTask(ws.Project, summary.ID, -1, "Sub B");
+		addSummary(ws, "Summary", "Sub A", "Sub B");
 		Workspace back = exportedAndImported(ws);
 		Assert.Equal(new[] { "Summary", "Summary" }, new[] { "Sub A", "Sub B" }.Select(name => back.Project.FindTask(task(back, name).ParentID).DisplayName).ToArray());
+	}
+
+	[Fact]
+	public void WriteToDesktop_OfATaskAddedUnderTheLastSubtaskOfAFirstSummary_ReadsBackUnderThatSubtask()
+	{
+		Workspace ws = new Workspace();
+		ws.AddNewTasks = true;
+		Task writeSpec = addSummary(ws, "Phase One", "Gather Needs", "Write Spec");
+		addSummary(ws, "Phase Two", "Build", "Test");
+		ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(ws);
+		Assert.True(export.Export());
+		try
+		{
+			// Linked as an export that stays connected links it.
+			ws.DesktopType = IxlaRen.DesktopTypes.MSProject;
+			ws.DesktopURL = export.Filename;
+			ws.DesktopID = export.MSProjectGuid;
+			ProjectController.AddTask(ws.Project, writeSpec.ID, -1, "Sign Off");
+
+			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateDesktop());
+			Workspace back = new Workspace();
+			Assert.True(new ValneMex.MSProject.Integrator(back).UpdateIntelliGantt(ws.DesktopURL));
+			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
+			Assert.Equal(new[] { "Write Spec", "Write Spec" }, new[] { back, ws }.Select(w => w.Project.FindTask(task(w, "Sign Off").ParentID).DisplayName).ToArray());
+		}
+		finally
+		{
+			File.Delete(export.Filename);
+		}
 	}
 
 	[Fact]

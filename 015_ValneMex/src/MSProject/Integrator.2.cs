@@ -430,13 +430,18 @@ namespace ValneMex.MSProject {
                             }
                             else
                             {
-                                String tdNextSiblingID = tdParentTask.NextSiblingID;
-                                SymeRix.Task tdNextSiblingTask = null;
-                                if (tdNextSiblingID != null  &&  tdNextSiblingID.Length > 0)
+                                // goes before the first task after the parent's subtree in the file: the next sibling there of the parent or of its nearest ancestor that has one
+                                int nextSiblingIndex = -1;
+                                for (SymeRix.Task tdAncestorTask = tdParentTask; nextSiblingIndex < 0 && tdAncestorTask.ID != mWorkspace.Project.TaskRoot.ID; tdAncestorTask = mWorkspace.Project.FindTask(tdAncestorTask.ParentID))
                                 {
-                                    tdNextSiblingTask = mWorkspace.Project.FindTask(tdNextSiblingID);
+                                    String tdNextSiblingID = tdAncestorTask.NextSiblingID;
+                                    SymeRix.Task tdNextSiblingTask = null;
+                                    if (tdNextSiblingID != null  &&  tdNextSiblingID.Length > 0)
+                                    {
+                                        tdNextSiblingTask = mWorkspace.Project.FindTask(tdNextSiblingID);
+                                    }
+                                    nextSiblingIndex = (tdNextSiblingTask == null) ? -1 : mActiveProject.GetTaskIndexByGuid(tdNextSiblingTask.DesktopID);
                                 }
-                                int nextSiblingIndex = (tdNextSiblingTask == null) ? -1 : mActiveProject.GetTaskIndexByGuid(tdNextSiblingTask.DesktopID);
                                 MS.Task msNextSiblingTask = (nextSiblingIndex < 0) ? null : msTasks [nextSiblingIndex];
                                 MS.Task msNewTask = null;
                                 if (msNextSiblingTask == null)
