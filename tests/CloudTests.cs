@@ -125,27 +125,59 @@ public class CloudTests
 		Assert.Equal(new[] { "" }, reopened.Project.Tasks.Select(t => t.DisplayName));
 	}
 
-	[Fact]
-	public void CloudWorkgroup_RemovalUndoneAfterUpdate_TaskHeldAgainByBothCopies()
+	// The owner's published copy of Design and Build and a member's, and the ID of Build.
+	private static Workspace[] subscribed(out string build)
 	{
 		Workspace owner = published("Design", "Build");
 		Workspace member = new Workspace(owner.ToInvitation());
 		Assert.True(new Cloud.Connection(member).Subscribe());
-		string build = owner.Project.Tasks.Cast<Task>().Single(t => t.DisplayName == "Build").ID;
-		Action update = () =>
-		{
-			Assert.True(new Cloud.Connection(owner).Synchronize());
-			Assert.True(new Cloud.Connection(member).Synchronize());
-		};
+		build = owner.Project.Tasks.Cast<Task>().Single(t => t.DisplayName == "Build").ID;
+		return new[] { owner, member };
+	}
+
+	// Updates each copy, the owner's first.
+	private static void update(Workspace[] copies)
+	{
+		foreach (Workspace ws in copies)
+			Assert.True(new Cloud.Connection(ws).Synchronize());
+	}
+
+	[Fact]
+	public void CloudWorkgroup_RemovalUndoneAfterUpdate_TaskHeldAgainByBothCopies()
+	{
+		string build;
+		Workspace[] copies = subscribed(out build);
+		Workspace owner = copies[0], member = copies[1];
 		ProjectController.Remove(owner.Project, build);
-		update();
+		update(copies);
 		Assert.Null(member.Project.FindTask(build));
 
 		// As Edit → Undo does.
 		ProjectController.Undo(owner.Project, owner.ProjectHistory);
-		update();
+		update(copies);
 		Assert.NotNull(owner.Project.FindTask(build));
 		Assert.NotNull(member.Project.FindTask(build));
+	}
+
+	[Fact]
+	public void CloudWorkgroup_EditAndAddUndoneAfterUpdate_BothCopiesHoldTheOldValueAndNotTheAddedTask()
+	{
+		string build;
+		Workspace[] copies = subscribed(out build);
+		Project project = copies[0].Project;
+		Thread.Sleep(1100);
+		ProjectController.ChangeDisplayName(project, project.FindTask(build), "Build2");
+		update(copies);
+		Thread.Sleep(1100);
+		ProjectController.Undo(project, copies[0].ProjectHistory);
+		update(copies);
+		Assert.Equal(new[] { "Build", "Build" }, copies.Select(w => w.Project.FindTask(build).DisplayName));
+
+		ProjectController.AddTask(project, project.TaskRoot.ID, 2, "Extra");
+		update(copies);
+		ProjectController.Undo(project, copies[0].ProjectHistory);
+		update(copies);
+		Assert.Equal(new[] { false, false }, copies.Select(w => w.Project.Tasks.Cast<Task>().Any(t => t.DisplayName == "Extra")));
 	}
 
 	[Fact]

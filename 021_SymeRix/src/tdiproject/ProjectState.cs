@@ -1206,8 +1206,9 @@ namespace tdiproject
 
 		/// <summary>
 		/// Undoes a committed transaction: the items it changed are put back as they were
-		/// before it, and the items it created are removed again. False for a transaction this
-		/// project did not record.
+		/// before it (those it stamped are stamped as changed now), and the items it created are
+		/// removed again, as removals: the next merge gives the undo to other copies. False for a
+		/// transaction this project did not record.
 		/// </summary>
 		internal bool Compensate(int transactionID)
 		{
@@ -1219,12 +1220,16 @@ namespace tdiproject
 			foreach (KeyValuePair<BaseState, BaseState> pair in change.Before)
 			{
 				pair.Key.Restore(pair.Value);
+				if (change.After[pair.Key].ModifiedOn != pair.Value.ModifiedOn)
+				{
+					pair.Key.Touch();
+				}
 			}
 			foreach (BaseState item in change.After.Keys)
 			{
 				if (!change.ItemsBefore.Contains(item))
 				{
-					this.Items.Remove(item);
+					this.Remove(item);
 				}
 				else if (!this.Items.Contains(item))
 				{
