@@ -101,8 +101,7 @@ public class CloudTests
 		Workspace[] copies = renamedByMember("CloudS v3");
 		Thread.Sleep(1100);
 		ProjectController.AddTask(copies[0].Project, copies[0].Project.TaskRoot.ID, 1, "AliceTask");
-		foreach (Workspace ws in copies)
-			Assert.True(new Cloud.Connection(ws).Synchronize());
+		update(copies);
 		Assert.Equal(new[] { "CloudS v3", "CloudS v3" }, copies.Select(w => w.Project.TaskRoot.DisplayName));
 	}
 
@@ -119,8 +118,7 @@ public class CloudTests
 		ProjectController.AddTask(owner.Project, design.ID, 0, "Sketch");
 		ProjectController.AssignSuccessor(owner.Project, design.ID, owner.Project.Tasks.Single(t => t.DisplayName == "Build").ID, Link.SubTypes.FinishToStart, new Duration(0, Duration.DISPLAYFORMAT.Days));
 		ProjectController.AddTimeSheet(owner.Project, ann, design);
-		foreach (Workspace ws in new[] { owner, member })
-			Assert.True(new Cloud.Connection(ws).Synchronize());
+		update(new[] { owner, member });
 		Func<Workspace, string> held = ws => string.Join(" ", ws.Project.Tasks.Select(t => t.DisplayName + "<" + t.ParentID)
 			.Concat(ws.Project.Links.Select(l => l.SourceID + ">" + l.SinkID))
 			.Concat(ws.Project.FindAllTimeSheetsForTask(ws.Project.TaskRoot).Select(s => s.ID)));
