@@ -130,14 +130,8 @@ public class ValneMexTests
 		ws.AddNewTasks = true;
 		Task writeSpec = addSummary(ws, "Phase One", "Gather Needs", "Write Spec");
 		addSummary(ws, "Phase Two", "Build", "Test");
-		ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(ws);
-		Assert.True(export.Export());
-		try
+		withExportStayingConnected(ws, () =>
 		{
-			// Linked as an export that stays connected links it.
-			ws.DesktopType = IxlaRen.DesktopTypes.MSProject;
-			ws.DesktopURL = export.Filename;
-			ws.DesktopID = export.MSProjectGuid;
 			ProjectController.AddTask(ws.Project, writeSpec.ID, -1, "Sign Off");
 
 			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateDesktop());
@@ -145,11 +139,7 @@ public class ValneMexTests
 			Assert.True(new ValneMex.MSProject.Integrator(back).UpdateIntelliGantt(ws.DesktopURL));
 			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
 			Assert.Equal(new[] { "Write Spec", "Write Spec" }, new[] { back, ws }.Select(w => w.Project.FindTask(task(w, "Sign Off").ParentID).DisplayName).ToArray());
-		}
-		finally
-		{
-			File.Delete(export.Filename);
-		}
+		});
 	}
 
 	[Fact]
@@ -250,6 +240,21 @@ public class ValneMexTests
 		((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
 	}
 
+	// The workspace exported through the export wizard, staying connected, to a new MS Project file,
+	// then the action; the file is deleted after.
+	private static void withExportStayingConnected(Workspace ws, Action action)
+	{
+		Assert.Equal(DialogResult.OK, run(new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.export, ImportExport.ImportExportTargets.unknown), exportStayingConnected));
+		try
+		{
+			action();
+		}
+		finally
+		{
+			File.Delete(ws.DesktopURL);
+		}
+	}
+
 	[Fact]
 	public void ExportStayingConnected_FromTheWorkspaceTree_LinksAndSavesTheProject()
 	{
@@ -334,16 +339,11 @@ public class ValneMexTests
 	{
 		withMSProjectImport(ws =>
 		{
-			Assert.Equal(DialogResult.OK, run(new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.export, ImportExport.ImportExportTargets.unknown), exportStayingConnected));
-			try
+			withExportStayingConnected(ws, () =>
 			{
 				Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(IntegratorFactory.CreateIntegrator(ws))));
 				Assert.Equal(new[] { "Design", "Build" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
-			}
-			finally
-			{
-				File.Delete(ws.DesktopURL);
-			}
+			});
 		});
 	}
 
