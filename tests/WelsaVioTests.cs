@@ -260,14 +260,25 @@ public class WelsaVioTests
 		{
 			withProjectAddedAfterATaskClicked(wc => view.WorkingContext = wc, (taskGrid, first) =>
 			{
-				C1FlexGrid grid = taskGrid.FlexGrid;
-				int y = grid.Rows.DefaultSize * grid.Row + 5;
-				mouse(grid, "OnMouseDown", Enumerable.Range(0, grid.Width).First(x => grid.HitTest(x, y).Column == grid.Col), y);
+				clickHighlightedCell(taskGrid.FlexGrid);
 				Assert.Equal("Design", taskGrid.CurrentTask?.DisplayName);
 				view.Add();
 				Assert.Single(first.Project.FindTimeSheetsForResource(first.Project.FindResource(first.Channel.CurrentMember.ID)));
 			});
 		}
+	}
+
+	// Then Design's row clicked, and clicked again.
+	[Fact]
+	public void TaskGrid_CurrentTasksRowClickedAgain_KeepsItsBarSelected()
+	{
+		withProjectAddedAfterATaskClicked(wc => { }, (taskGrid, first) =>
+		{
+			clickHighlightedCell(taskGrid.FlexGrid);
+			clickHighlightedCell(taskGrid.FlexGrid);
+			Assert.Equal("Design", taskGrid.CurrentTask?.DisplayName);
+			Assert.True(((PaintableTask)taskGrid.FlexGrid.Rows[taskGrid.FlexGrid.Row].UserData).IsSelected);
+		});
 	}
 
 	// The Timesheets view adds a timesheet to a new task of the active project.
@@ -390,6 +401,13 @@ public class WelsaVioTests
 	{
 		System.Windows.Forms.MouseEventArgs e = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0);
 		typeof(System.Windows.Forms.Control).GetMethod(onEvent, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { e });
+	}
+
+	// A left click on the grid's highlighted cell, as the user's mouse makes it.
+	private static void clickHighlightedCell(C1FlexGrid grid)
+	{
+		int y = grid.Rows.DefaultSize * grid.Row + 5;
+		mouse(grid, "OnMouseDown", Enumerable.Range(0, grid.Width).First(x => grid.HitTest(x, y).Column == grid.Col), y);
 	}
 
 	[Fact]

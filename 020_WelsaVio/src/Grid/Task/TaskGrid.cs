@@ -4294,10 +4294,12 @@ namespace WelsaVio.Grid.Task
 					this.grid.Select(hti.Row, hti.Column);
 				}
 			}
-			else if (e.Button == MouseButtons.Left && this.grid.HitTest(e.X, e.Y).Row == this.grid.RowSel)
+			else if (e.Button == MouseButtons.Left && this.grid.HitTest(e.X, e.Y).Row == this.grid.RowSel
+				&& !(this.grid.Rows[this.grid.RowSel].UserData is PaintableTask pt && pt.Task == this.CurrentTask))
 			{
 				// A click on the row that stayed selected when another project was made current
 				// (Add Project) changes no selection, so it selects that row's project and task here.
+				// A click on the current task's row changes nothing, so its bar stays selected.
 				this.grid_AfterSelChange(sender, new RangeEventArgs(this.grid.Selection, this.grid.Selection));
 			}
 		}
