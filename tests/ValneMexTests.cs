@@ -93,6 +93,19 @@ public class ValneMexTests
 		return subtasks.Select(subtask => ProjectController.AddTask(ws.Project, summary.ID, -1, subtask)).ToList().Last();
 	}
 
+	/// <summary>
+	/// Phase One (Gather Needs, Write Spec) and Phase Two (Build, Test) exported staying connected,
+	/// then the action on that workspace and Write Spec.
+	/// </summary>
+	private static void withPhasesExportedStayingConnected(Action<Workspace, Task> action)
+	{
+		Workspace ws = new Workspace();
+		ws.AddNewTasks = true;
+		Task writeSpec = addSummary(ws, "Phase One", "Gather Needs", "Write Spec");
+		addSummary(ws, "Phase Two", "Build", "Test");
+		withExportStayingConnected(ws, () => action(ws, writeSpec));
+	}
+
 	[Fact]
 	public void Workspace_ExportedToMSProject_ImportsIntoNewWorkspaceWithTasksLinksAndAssignment()
 	{
@@ -126,11 +139,7 @@ public class ValneMexTests
 	[Fact]
 	public void WriteToDesktop_OfATaskAddedUnderTheLastSubtaskOfAFirstSummary_ReadsBackUnderThatSubtask()
 	{
-		Workspace ws = new Workspace();
-		ws.AddNewTasks = true;
-		Task writeSpec = addSummary(ws, "Phase One", "Gather Needs", "Write Spec");
-		addSummary(ws, "Phase Two", "Build", "Test");
-		withExportStayingConnected(ws, () =>
+		withPhasesExportedStayingConnected((ws, writeSpec) =>
 		{
 			ProjectController.AddTask(ws.Project, writeSpec.ID, -1, "Sign Off");
 
@@ -408,6 +417,22 @@ public class ValneMexTests
 			Assert.Equal(new[] { "Ann Lee", "Bob Jones" }, task(back, "Build").AssignedResources.Select(r => r.DisplayName).OrderBy(n => n).ToArray());
 			Assert.Empty(task(back, "Design").AssignedResources);
 			Assert.Equal(0.5, task(back, "Design").DurationPercentComplete);
+		});
+	}
+
+	[Fact]
+	public void WriteToDesktop_OfATaskAddedBetweenTwoSummariesAndOneUnderTheFirstsLastSubtask_ReadsBackInTheSameOutline()
+	{
+		withPhasesExportedStayingConnected((ws, writeSpec) =>
+		{
+			ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 1, "Review");
+			ProjectController.AddTask(ws.Project, writeSpec.ID, -1, "Spec Approved");
+			Func<string[]> outline = () => ws.Project.Tasks.Where(t => t.ID != ws.Project.TaskRoot.ID).Select(t => t.IndentLevel + " " + t.DisplayName).ToArray();
+			string[] before = outline();
+
+			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateDesktop());
+			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
+			Assert.Equal(before, outline());
 		});
 	}
 }

@@ -430,17 +430,17 @@ namespace ValneMex.MSProject {
                             }
                             else
                             {
-                                // goes before the first task after the parent's subtree in the file: the next sibling there of the parent or of its nearest ancestor that has one
+                                // goes before the first task after it in the outline that is in the file: its next sibling there, else that of its nearest ancestor, passing siblings not in the file yet
                                 int nextSiblingIndex = -1;
-                                for (SymeRix.Task tdAncestorTask = tdParentTask; nextSiblingIndex < 0 && tdAncestorTask.ID != mWorkspace.Project.TaskRoot.ID; tdAncestorTask = mWorkspace.Project.FindTask(tdAncestorTask.ParentID))
+                                for (SymeRix.Task tdAncestorTask = tdTask; nextSiblingIndex < 0 && tdAncestorTask.ID != mWorkspace.Project.TaskRoot.ID; tdAncestorTask = mWorkspace.Project.FindTask(tdAncestorTask.ParentID))
                                 {
                                     String tdNextSiblingID = tdAncestorTask.NextSiblingID;
-                                    SymeRix.Task tdNextSiblingTask = null;
-                                    if (tdNextSiblingID != null  &&  tdNextSiblingID.Length > 0)
+                                    while (nextSiblingIndex < 0  &&  tdNextSiblingID != null  &&  tdNextSiblingID.Length > 0)
                                     {
-                                        tdNextSiblingTask = mWorkspace.Project.FindTask(tdNextSiblingID);
+                                        SymeRix.Task tdNextSiblingTask = mWorkspace.Project.FindTask(tdNextSiblingID);
+                                        nextSiblingIndex = (tdNextSiblingTask == null) ? -1 : mActiveProject.GetTaskIndexByGuid(tdNextSiblingTask.DesktopID);
+                                        tdNextSiblingID = (tdNextSiblingTask == null) ? null : tdNextSiblingTask.NextSiblingID;
                                     }
-                                    nextSiblingIndex = (tdNextSiblingTask == null) ? -1 : mActiveProject.GetTaskIndexByGuid(tdNextSiblingTask.DesktopID);
                                 }
                                 MS.Task msNextSiblingTask = (nextSiblingIndex < 0) ? null : msTasks [nextSiblingIndex];
                                 MS.Task msNewTask = null;
