@@ -460,4 +460,18 @@ public class WelsaVioTests
 			System.IO.File.Delete(file);
 		}
 	}
+
+	// A name typed into the add box and Enter, then Edit → Undo.
+	[Fact]
+	public void TaskGrid_TaskAddedWithTheAddBox_OneUndoTakesItAway()
+	{
+		Workspace ws = new Workspace();
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		{
+			taskGrid.TaskNewBelow(false, "BobExtra", false);
+			taskGrid.FlexGrid.FinishEditing();
+			ProjectController.Undo(ws.Project, ws.ProjectHistory);
+			Assert.DoesNotContain(ws.Project.Tasks.Cast<Task>(), t => t.DisplayName == "BobExtra");
+		}
+	}
 }

@@ -220,10 +220,17 @@ namespace tdiproject
 		}
 
 		/// <summary>
-		/// Marks the item changed by the project's user now.
+		/// Marks the item changed by the project's user now; in an open transaction only when it
+		/// differs from what it was when the transaction began, so a set that leaves its values as
+		/// they were is no change.
 		/// </summary>
 		internal void Touch()
 		{
+			BaseState before = this.Project?.BeforeTransaction(this);
+			if (before != null && !this.DiffersFrom(before))
+			{
+				return;
+			}
 			this.ModifiedOn = DateTime.Now;
 			this.ModifiedBy = this.Project?.UserID ?? "";
 			this.BeenModified = true;

@@ -280,7 +280,8 @@ namespace tdiproject
 		/// <summary>
 		/// Moves a task under a parent at an ordinal (clamped to the children); false when the
 		/// parent is the task or one of its descendants. Only the task is stamped: its record holds its
-		/// place, and the parents' own values are unchanged.
+		/// place, and the parents' own values are unchanged. The ordinals are computed first, so a
+		/// move among its siblings is a change of the task.
 		/// </summary>
 		internal bool Move(TaskState task, TaskState parent, int ordinal)
 		{
@@ -295,6 +296,7 @@ namespace tdiproject
 			ordinal = Math.Max(0, Math.Min(ordinal, parent.Children.Count));
 			parent.Children.Insert(ordinal, task);
 			task.Parent = parent;
+			this.ComputeProjectOrdinals();
 			task.Touch();
 			return true;
 		}
@@ -1106,10 +1108,15 @@ namespace tdiproject
 		#endregion
 
 		#region Transactions
+		/// <summary>
+		/// Takes the snapshots of the items, with the ordinals computed first as the commit
+		/// computes them, so the grid's row numbers are no change.
+		/// </summary>
 		internal void OpenTransaction(string name)
 		{
 			this.TransactionName = name ?? "";
 			this.HasTransaction = true;
+			this.ComputeProjectOrdinals();
 			this.m_itemsBefore = new List<BaseState>(this.Items);
 			this.m_before = new Dictionary<BaseState, BaseState>();
 			foreach (BaseState item in this.All)
