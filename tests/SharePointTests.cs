@@ -202,4 +202,45 @@ public class SharePointTests : IDisposable
 		Assert.NotEmpty((string)report.Values["BaselineEndDate"]);
 		Assert.Equal(report.Values["BaselineEndDate"], report.Values["OriginalProjectDueDate"]);
 	}
+
+	[Fact]
+	public void Synchronize_AfterUndoOfAnUpdatedAdd_PostsTheTaskNoMoreThanOnce_AndRemovesItsItem()
+	{
+		string fields = switches(new FieldSwitch("DN", "", "Name", true, true));
+		Workspace ws = sharedWorkspace(fields);
+		IConnection connection = ConnectionFactory.CreateConnection(ws);
+		Assert.True(connection.Export(true, false, fields, ProjectConfiguration.TaskFilters.AllTasks));
+		Task extra = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Extra");
+		Assert.True(connection.Synchronize());
+		Func<int> items = () => mList.Items.Count(i => i.Values.ContainsValue("Extra"));
+
+		// As Edit → Undo does: once (the Update's step), then until the task is gone.
+		ProjectController.Undo(ws.Project, ws.ProjectHistory);
+		Assert.True(connection.Synchronize());
+		Assert.Equal(1, items());
+		while (ws.ProjectHistory.Count > 0 && ws.Project.FindTask(extra.ID) != null)
+		{
+			ProjectController.Undo(ws.Project, ws.ProjectHistory);
+		}
+		Assert.True(connection.Synchronize());
+		Assert.Equal(0, items());
+	}
+
+	[Fact]
+	public void Synchronize_AfterUndoOfAStayConnectedImport_KeepsTheListsItems()
+	{
+		string fields = switches(new FieldSwitch("DN", "", "Name", true, true));
+		Workspace published = sharedWorkspace(fields);
+		ProjectController.AddTask(published.Project, published.Project.TaskRoot.ID, 0, "Design");
+		Assert.True(new SP.Connection(published).Publish(false));
+		SiteList.Item[] items = mList.Items.ToArray();
+
+		Workspace ws = sharedWorkspace(fields);
+		SP.Connection connection = new SP.Connection(ws);
+		Assert.True(connection.Import(true, fields));
+		ProjectController.Undo(ws.Project, ws.ProjectHistory);
+		Assert.True(connection.Synchronize());
+
+		Assert.Empty(items.Except(mList.Items));
+	}
 }

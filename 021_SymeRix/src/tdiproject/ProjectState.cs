@@ -1214,9 +1214,12 @@ namespace tdiproject
 
 		/// <summary>
 		/// Undoes a committed transaction: the items it changed are put back as they were
-		/// before it (those it stamped are stamped as changed now), and the items it created are
-		/// removed again, as removals: the next merge gives the undo to other copies. False for a
-		/// transaction this project did not record.
+		/// before it (those it stamped are stamped as changed now; each keeps its link to its
+		/// server, its server ID and URL), and the items it created are removed again, as
+		/// removals: the next merge gives the undo to other copies. Tasks it brought from the
+		/// server (created with their server IDs, as an import does) leave this copy only: no
+		/// removal is recorded, so the server keeps them. False for a transaction this project
+		/// did not record.
 		/// </summary>
 		internal bool Compensate(int transactionID)
 		{
@@ -1227,7 +1230,10 @@ namespace tdiproject
 			}
 			foreach (KeyValuePair<BaseState, BaseState> pair in change.Before)
 			{
+				string serverID = pair.Key.ServerID, serverURL = pair.Key.ServerURL;
 				pair.Key.Restore(pair.Value);
+				pair.Key.ServerID = serverID;
+				pair.Key.ServerURL = serverURL;
 				if (change.After[pair.Key].ModifiedOn != pair.Value.ModifiedOn)
 				{
 					pair.Key.Touch();
@@ -1238,6 +1244,10 @@ namespace tdiproject
 				if (!change.ItemsBefore.Contains(item))
 				{
 					this.Remove(item);
+					if (item is TaskState && change.After[item].ServerID.Length > 0)
+					{
+						this.RemovedIDs.Remove(item.ID);
+					}
 				}
 				else if (!this.Items.Contains(item))
 				{
