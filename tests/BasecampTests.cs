@@ -109,6 +109,24 @@ public class BasecampTests : IDisposable
 	[Fact]
 	public void ImportWizard_StayConnected_UpdateKeepsTheTodoItems()
 	{
+		importStayingConnectedAndUpdate(ws => { });
+
+		Assert.Equal(new[] { "Sketch", "Review" }, items(mBasecamp.GetTodoListsForProject(mProjectID)[1]));
+	}
+
+	[Fact]
+	public void ImportWizard_StayConnected_UpdateDeletesARemovedTasksTodoItem()
+	{
+		Workspace ws = importStayingConnectedAndUpdate(w => ProjectController.Remove(w.Project, w.Project.Tasks.Single(t => t.DisplayName == "Sketch").ID));
+
+		Assert.Equal(new[] { "Review" }, items(mBasecamp.GetTodoListsForProject(mProjectID)[1]));
+		Assert.DoesNotContain(ws.Project.Tasks, t => t.DisplayName == "Sketch");
+	}
+
+	// Another copy of the plan on this site; the user imports it with Stay Connected in the
+	// import wizard, changes the project and updates it.
+	private Workspace importStayingConnectedAndUpdate(Action<Workspace> change)
+	{
 		Workspace other = plan();
 		Assert.True(connect(other).Export(true, false, other.MemberFieldSwitches, ProjectConfiguration.TaskFilters.AllTasks));
 		Workspace ws = new Workspace();
@@ -122,10 +140,10 @@ public class BasecampTests : IDisposable
 				((CheckBox)wizard.Controls.Find("checkBoxStayConnected", true).Single()).Checked = true;
 				((Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
 			}
+			change(ws);
 			Assert.True(ConnectionFactory.CreateConnection(ws).Synchronize());
 		});
-
-		Assert.Equal(new[] { "Sketch", "Review" }, items(mBasecamp.GetTodoListsForProject(mProjectID)[1]));
+		return ws;
 	}
 
 	[Fact]

@@ -521,8 +521,9 @@ namespace ValsaFen.Implementations.Basecamp
 		/// Gives each server entry that has no local task a new local task. Milestones are handled
 		/// first, then lists, then items, so that items find the local task of their parent list by
 		/// server ID. An item whose list is not found goes under the root.
+		/// An entry whose task was removed locally is skipped, as resolveTask does.
 		/// </summary>
-		void resolveAdditionsInBasecamp ( IWorkspace iw )
+		void resolveAdditionsInBasecamp ( IWorkspace iw, Hashtable removedTasksHashtable )
 		{
 			if ( iw.AddNewTasks == false )
 			{
@@ -537,7 +538,7 @@ namespace ValsaFen.Implementations.Basecamp
 				  && ptd.IsMilestone == true )
 				{
 					tdTask = iw.Project.FindTaskByServerID ( ptd.ServerID );
-					if ( tdTask == null )
+					if ( tdTask == null && removedTasksHashtable.ContainsKey ( ptd.ServerID ) == false )
 					{
 						tdTask = ProjectController.AddTask ( iw.Project, ((ProjectItem)iw.Project.TaskRoot).ID, -1, ptd.DisplayName, new Duration () );
 						bindToBasecampEntity ( iw, tdTask, ptd );
@@ -551,7 +552,7 @@ namespace ValsaFen.Implementations.Basecamp
 				if ( ptd.IsSummary == true )
 				{
 					tdAnotherTask = iw.Project.FindTaskByServerID ( ptd.ServerID );
-					if ( tdAnotherTask == null )
+					if ( tdAnotherTask == null && removedTasksHashtable.ContainsKey ( ptd.ServerID ) == false )
 					{
 						tdAnotherTask = ProjectController.AddTask ( iw.Project, ((ProjectItem)iw.Project.TaskRoot).ID, -1, ptd.DisplayName );
 						bindToBasecampEntity ( iw, tdAnotherTask, ptd );
@@ -567,7 +568,7 @@ namespace ValsaFen.Implementations.Basecamp
 				  && ptd.IsMilestone == false )
 				{
 					tdThirdTask = iw.Project.FindTaskByServerID ( ptd.ServerID );
-					if ( tdThirdTask == null )
+					if ( tdThirdTask == null && removedTasksHashtable.ContainsKey ( ptd.ServerID ) == false )
 					{
 						tParent = iw.Project.FindTaskByServerID ( ptd.ServerParentID );
 						if ( tParent == null )
@@ -651,7 +652,7 @@ namespace ValsaFen.Implementations.Basecamp
 			ISODateTime ts = new ISODateTime ();
 			string resourceID = iw.Project.CurrentResource.ID;
 
-			resolveAdditionsInBasecamp ( iw );
+			resolveAdditionsInBasecamp ( iw, removedTasksHashtable );
 			resolveChangesInIntelliGantt ( iw );
 
 			Task tdTask;
