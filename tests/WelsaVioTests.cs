@@ -492,4 +492,25 @@ public class WelsaVioTests
 			Assert.DoesNotContain(ws.Project.Tasks.Cast<Task>(), t => t.DisplayName == "BobExtra");
 		}
 	}
+
+	// Design (2 days) with Tina assigned; "50%" typed in Tina's E cell of the Assignments tab.
+	[Fact]
+	public void Assignments_EffortTypedInTheECell_ShowsInIt()
+	{
+		Workspace ws = new Workspace();
+		Task design = addTask(ws.Project, "Design", 2, 0);
+		Resource tina = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "tina", "tina@example.com", "Tina", "T", Resource.ROLES.Member);
+		ProjectController.AssignResource(ws.Project, design, tina, 0.0, 1.0);
+		using (WelsaVio.Grid.Assignments view = new WelsaVio.Grid.Assignments())
+		{
+			view.WorkingContext.CurrentWorkspace = ws;
+			view.WorkingContext.CurrentTask = design;
+			view.IsVisible = true;
+			C1FlexGrid grid = view.Controls.OfType<C1FlexGrid>().Single();
+			Assert.True(grid.StartEditing(1, grid.Cols["E"].Index));
+			grid.Editor.Text = "50%";
+			grid.FinishEditing();
+			Assert.Equal("50%", grid[1, "E"]);
+		}
+	}
 }

@@ -66,7 +66,7 @@ namespace tdiproject
 		public double GetHourlyRate() { return this.S.HourlyRate; }
 		public void SetHourlyRate(double rate) { this.S.HourlyRate = rate; this.S.Touch(); this.S.Project.ComputeCost(); }
 		public double GetLevelOfEffort() { return this.S.LevelOfEffort; }
-		public void SetLevelOfEffort(double effort) { this.S.LevelOfEffort = effort; this.S.Touch(); }
+		public void SetLevelOfEffort(double effort) { this.SetUnits(effort); }
 		public double GetCostRemaining() { return System.Math.Max(0.0, this.S.Costs[0] - this.S.CostsActual[0]); }
 		public bool HasIssue() { return this.S.CycleIssue; }
 		public void ClearCycleIssue() { this.S.CycleIssue = false; }

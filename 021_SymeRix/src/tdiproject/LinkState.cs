@@ -28,7 +28,14 @@ namespace tdiproject
 
 		internal double HourlyRate;
 
-		internal double LevelOfEffort = 1.0;
+		/// <summary>
+		/// An assignment's level of effort is its units.
+		/// </summary>
+		internal double LevelOfEffort
+		{
+			get { return this.Units; }
+			set { this.Units = value; }
+		}
 
 		internal int Work;
 

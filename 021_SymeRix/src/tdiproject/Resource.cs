@@ -83,8 +83,8 @@ namespace tdiproject
 		public double GetLevelOfEffort() { return this.S.LevelOfEffort; }
 		public double GetLevelOfEffort(Task* pTask) { LinkState a = AssignmentOf(this.S, Module1.Of<TaskState>(pTask)); return (a == null) ? 0.0 : a.Units; }
 		public void SetLevelOfEffort(double effort) { this.S.LevelOfEffort = effort; this.S.Touch(); }
-		public void SetLevelOfEffort(Link* pAssignment, double units) { Module1.Of<LinkState>(pAssignment).Units = units; this.S.Project.ComputeAll(); }
-		public void SetLevelOfEffort(Task* pTask, double units) { LinkState a = AssignmentOf(this.S, Module1.Of<TaskState>(pTask)); if (a != null) { a.Units = units; this.S.Project.ComputeAll(); } }
+		public void SetLevelOfEffort(Link* pAssignment, double units) { pAssignment->SetUnits(units); }
+		public void SetLevelOfEffort(Task* pTask, double units) { LinkState a = AssignmentOf(this.S, Module1.Of<TaskState>(pTask)); if (a != null) { ((Link*)a.Self)->SetUnits(units); } }
 		public double GetCost() { return this.assignments().Sum(a => a.Costs[0]); }
 		public double GetCostEstimate() { return this.assignments().Sum(a => a.CostsEstimate[0]); }
 		public double GetCostActual() { return this.assignments().Sum(a => a.CostsActual[0]); }
