@@ -1050,7 +1050,6 @@ namespace tdiproject
 					link.Lag = whole("Lag", link.Lag);
 					link.Units = number("Units", link.Units);
 					link.HourlyRate = number("HourlyRate", link.HourlyRate);
-					link.LevelOfEffort = number("LevelOfEffort", link.LevelOfEffort);
 					link.WorkEstimate = whole("WorkEstimate", link.WorkEstimate);
 					link.WorkActual = whole("WorkActual", link.WorkActual);
 					for (int i = 0; i < link.Costs.Length; i++)
