@@ -479,7 +479,7 @@ public class WelsaVioTests
 		}
 	}
 
-	// A name typed into the add box and Enter, then Edit → Undo.
+	// A name typed into the add box and Enter, then Edit → Undo: no task and no row keeps it.
 	[Fact]
 	public void TaskGrid_TaskAddedWithTheAddBox_OneUndoTakesItAway()
 	{
@@ -490,6 +490,7 @@ public class WelsaVioTests
 			taskGrid.FlexGrid.FinishEditing();
 			ProjectController.Undo(ws.Project, ws.ProjectHistory);
 			Assert.DoesNotContain(ws.Project.Tasks.Cast<Task>(), t => t.DisplayName == "BobExtra");
+			Assert.DoesNotContain(taskGrid.FlexGrid.Rows.Cast<Row>(), r => "BobExtra".Equals(r["DN"]));
 		}
 	}
 }

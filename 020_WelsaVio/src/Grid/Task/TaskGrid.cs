@@ -4322,7 +4322,9 @@ namespace WelsaVio.Grid.Task
 
 		private void OnRebuildPaintables(object sender, IPaintable ip)
 		{
-			this.paintablesToRows(false);
+			// The blank rows are replaced, so a name an edit left in the row of a task that is
+			// gone (an undone add) is not shown on a blank row, nor made a task again by its edit.
+			this.paintablesToRows(true);
 			this.identifyVisiblePaintables();
 		}
 
