@@ -230,9 +230,8 @@ public class WelsaVioTests
 				Assert.Empty(wc.CurrentProject.FindTimeSheetsForResource(wc.CurrentProject.FindResource(wc.CurrentChannel.CurrentMember.ID)));
 				// Hyperlinks → Add asks for no link: it has no task to put one on.
 				links.Add();
-				// Dependencies → Add, after the grid-and-Gantt view's timer has computed the project
-				// (its root is then target 0).
-				wc.CurrentProject.ComputeAll();
+				// Dependencies → Add, the new project's row as target.
+				setTarget(dependencies, taskGrid, wc.CurrentProject.TaskRoot);
 				dependencies.Add();
 				Assert.Empty(wc.CurrentProject.Links);
 			});
@@ -490,6 +489,37 @@ public class WelsaVioTests
 			taskGrid.FlexGrid.FinishEditing();
 			ProjectController.Undo(ws.Project, ws.ProjectHistory);
 			Assert.DoesNotContain(ws.Project.Tasks.Cast<Task>(), t => t.DisplayName == "BobExtra");
+		}
+	}
+
+	// The task's ID as the grid shows it, entered as the Dependencies tab's target.
+	private static void setTarget(WelsaVio.Grid.Dependencies dependencies, TaskGrid taskGrid, Task task)
+	{
+		((C1.Win.C1Input.C1NumericEdit)dependencies.Controls.Find("numericTargetID", true).Single()).Value = ((PaintableTask)rowOf(taskGrid.FlexGrid, task).UserData).Ordinal;
+	}
+
+	// Phase holding Design, Build and Test, then Release; Design's row clicked, the project
+	// recomputed (as the grid-and-Gantt view's timer does), then Dependencies → Add with the ID
+	// the grid shows for Test.
+	[Fact]
+	public void Dependencies_AddWithATargetsGridID_LinksThatTask()
+	{
+		Workspace ws = new Workspace();
+		Task[] tasks = new[] { "Phase", "Design", "Build", "Test", "Release" }.Select(name => addTask(ws.Project, name, 1, 0)).ToArray();
+		foreach (Task child in tasks.Skip(1).Take(3))
+		{
+			ProjectController.IndentTask(ws.Project, child.ID);
+		}
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		using (WelsaVio.Grid.Dependencies dependencies = new WelsaVio.Grid.Dependencies())
+		{
+			dependencies.WorkingContext = taskGrid.WorkingContext;
+			dependencies.IsVisible = true;
+			taskGrid.FlexGrid.Select(rowOf(taskGrid.FlexGrid, tasks[1]).Index, taskGrid.FlexGrid.Cols["DN"].Index);
+			ws.Project.ComputeAll();
+			setTarget(dependencies, taskGrid, tasks[3]);
+			dependencies.Add();
+			Assert.Equal(new[] { tasks[1].ID }, tasks[3].Predecessors.Select(t => t.ID));
 		}
 	}
 }

@@ -347,7 +347,6 @@ namespace tdiproject
 			foreach (TaskState task in this.Outline())
 			{
 				task.ProjectOrdinal = ordinal;
-				task.UIOrdinal = ordinal;
 				ordinal++;
 			}
 		}
@@ -1109,8 +1108,8 @@ namespace tdiproject
 
 		#region Transactions
 		/// <summary>
-		/// Takes the snapshots of the items, with the ordinals computed first as the commit
-		/// computes them, so the grid's row numbers are no change.
+		/// Takes the snapshots of the items, with the project ordinals computed first as the
+		/// commit computes them, so they are no change.
 		/// </summary>
 		internal void OpenTransaction(string name)
 		{

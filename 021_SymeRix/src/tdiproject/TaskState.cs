@@ -129,7 +129,17 @@ namespace tdiproject
 
 		internal bool PassServerResourceFilter = true;
 
-		internal int UIOrdinal;
+		/// <summary>
+		/// The number the program's UI gives the task (the grid's ID): no value of the task, so
+		/// it is kept in an m_ field, which Restore and DiffersFrom pass by.
+		/// </summary>
+		internal int UIOrdinal
+		{
+			get { return this.m_uiOrdinal; }
+			set { this.m_uiOrdinal = value; }
+		}
+
+		private int m_uiOrdinal;
 
 		internal int ProjectOrdinal;
 
