@@ -94,16 +94,23 @@ public class ValneMexTests
 	}
 
 	/// <summary>
-	/// Phase One (Gather Needs, Write Spec) and Phase Two (Build, Test) exported staying connected,
-	/// then the action on that workspace and Write Spec.
+	/// Phase One (Gather Needs, Write Spec) and Phase Two (Build, Test) exported through the export
+	/// wizard, staying connected or with the summary picked, then the action on that workspace,
+	/// Write Spec and the file.
 	/// </summary>
-	private static void withPhasesExportedStayingConnected(Action<Workspace, Task> action)
+	private static void withPhasesExported(string summary, Action<Workspace, Task, string> action)
 	{
 		Workspace ws = new Workspace();
 		ws.AddNewTasks = true;
 		Task writeSpec = addSummary(ws, "Phase One", "Gather Needs", "Write Spec");
 		addSummary(ws, "Phase Two", "Build", "Test");
-		withExportStayingConnected(ws, () => action(ws, writeSpec));
+		withExport(ws, summary, file => action(ws, writeSpec, file));
+	}
+
+	// The outline of the workspace's tasks: each task's level and name.
+	private static string[] outline(Workspace ws)
+	{
+		return ws.Project.Tasks.Where(t => t.ID != ws.Project.TaskRoot.ID).Select(t => t.IndentLevel + " " + t.DisplayName).ToArray();
 	}
 
 	[Fact]
@@ -139,7 +146,7 @@ public class ValneMexTests
 	[Fact]
 	public void WriteToDesktop_OfATaskAddedUnderTheLastSubtaskOfAFirstSummary_ReadsBackUnderThatSubtask()
 	{
-		withPhasesExportedStayingConnected((ws, writeSpec) =>
+		withPhasesExported(null, (ws, writeSpec, file) =>
 		{
 			ProjectController.AddTask(ws.Project, writeSpec.ID, -1, "Sign Off");
 
@@ -240,27 +247,33 @@ public class ValneMexTests
 		return result;
 	}
 
-	// Answers the export wizard as a user does: MS Project, Next, Stay Connected, Finish.
-	private static void exportStayingConnected(Form wizard)
+	// Answers the export wizard as a user does: MS Project, Next, Stay Connected or, without it,
+	// the summary picked in the task tree, Finish.
+	private static void export(Form wizard, string summary)
 	{
 		((C1.Win.C1List.C1Combo)wizard.Controls.Find("comboBoxTarget", true).Single()).SelectedIndex = 2;
 		((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
-		((CheckBox)wizard.Controls.Find("checkBoxImportExportStayConnected", true).Single()).Checked = true;
+		((CheckBox)wizard.Controls.Find("checkBoxImportExportStayConnected", true).Single()).Checked = summary == null;
+		TreeView tree = (TreeView)wizard.Controls.Find("treeViewSummaryTasks", true).Single();
+		tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().SingleOrDefault(n => n.Text == summary) ?? tree.Nodes[0];
 		((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true).Single()).PerformClick();
 	}
 
-	// The workspace exported through the export wizard, staying connected, to a new MS Project file,
-	// then the action; the file is deleted after.
-	private static void withExportStayingConnected(Workspace ws, Action action)
+	// The workspace exported through the export wizard (staying connected without a summary) to a
+	// new MS Project file, then the action on that file; the file is deleted after.
+	private static void withExport(Workspace ws, string summary, Action<string> action)
 	{
-		Assert.Equal(DialogResult.OK, run(new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.export, ImportExport.ImportExportTargets.unknown), exportStayingConnected));
+		string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+		string[] before = Directory.GetFiles(home, "*.mpp");
+		Assert.Equal(DialogResult.OK, run(new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.export, ImportExport.ImportExportTargets.unknown), wizard => export(wizard, summary)));
+		string file = Directory.GetFiles(home, "*.mpp").Except(before).Single();
 		try
 		{
-			action();
+			action(file);
 		}
 		finally
 		{
-			File.Delete(ws.DesktopURL);
+			File.Delete(file);
 		}
 	}
 
@@ -269,7 +282,7 @@ public class ValneMexTests
 	{
 		Leaf leaf = Domain.CreateWorkspace(DomainConfiguration.RootID);
 		ProjectController.AddTask(leaf.IWorkspace.Project, leaf.IWorkspace.Project.TaskRoot.ID, -1, "Design", new Duration(2 * cDay, Duration.DISPLAYFORMAT.Days), monday(0));
-		DialogAnswer answer = new DialogAnswer("ImportExport", exportStayingConnected);
+		DialogAnswer answer = new DialogAnswer("ImportExport", wizard => export(wizard, null));
 		try
 		{
 			using (Form form = new Form())
@@ -348,7 +361,7 @@ public class ValneMexTests
 	{
 		withMSProjectImport(ws =>
 		{
-			withExportStayingConnected(ws, () =>
+			withExport(ws, null, file =>
 			{
 				Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(IntegratorFactory.CreateIntegrator(ws))));
 				Assert.Equal(new[] { "Design", "Build" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
@@ -423,16 +436,27 @@ public class ValneMexTests
 	[Fact]
 	public void WriteToDesktop_OfATaskAddedBetweenTwoSummariesAndOneUnderTheFirstsLastSubtask_ReadsBackInTheSameOutline()
 	{
-		withPhasesExportedStayingConnected((ws, writeSpec) =>
+		withPhasesExported(null, (ws, writeSpec, file) =>
 		{
 			ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 1, "Review");
 			ProjectController.AddTask(ws.Project, writeSpec.ID, -1, "Spec Approved");
-			Func<string[]> outline = () => ws.Project.Tasks.Where(t => t.ID != ws.Project.TaskRoot.ID).Select(t => t.IndentLevel + " " + t.DisplayName).ToArray();
-			string[] before = outline();
+			string[] before = outline(ws);
 
 			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateDesktop());
 			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
-			Assert.Equal(before, outline());
+			Assert.Equal(before, outline(ws));
+		});
+	}
+
+	[Fact]
+	public void Export_WithASummaryPickedInTheTaskTree_WritesThatSummaryAndItsSubtasksOnly()
+	{
+		withPhasesExported("Phase Two", (ws, writeSpec, file) =>
+		{
+			Workspace back = new Workspace();
+			Assert.True(new ValneMex.MSProject.Integrator(back).UpdateIntelliGantt(file));
+			Assert.Equal(new[] { "1 Phase Two", "2 Build", "2 Test" }, outline(back));
+			Assert.Equal(6, outline(ws).Length);
 		});
 	}
 }

@@ -2128,8 +2128,8 @@ namespace BelteVel.Forms
 
         /// <summary>
         /// Returns a new Workspace built from the current one when the tree is hidden, nothing is
-        /// selected, or the root is selected. Otherwise it returns a workspace built from the
-        /// selected summary task's subtree. It returns null when no record set comes back.
+        /// selected, or the root is selected. Otherwise it returns a copy of the current one that
+        /// holds only the selected summary task's subtree.
         /// </summary>
         private IWorkspace workspaceFromTreeViewSummary() 
         {
@@ -2150,16 +2150,19 @@ namespace BelteVel.Forms
                 return new Workspace(mCurrentWorkspace);
             }
 
-            SymeRix.Task t = mCurrentWorkspace.Project.FindTask(summaryTaskID);
-            RecordSet rs = t.ToRecordSet(Project.SchemaID, "clipboard");
-            if (rs != null)
+            // The summary is moved to the top of a copy and every other task removed from it, so
+            // the copy keeps its subtasks, the links between them and their assignments.
+            IWorkspace result = new Workspace(mCurrentWorkspace);
+            ProjectController.ChangeParentAndOrdinal(result.Project, result.Project.FindTask(summaryTaskID), result.Project.TaskRoot.ID, 0);
+            foreach (SymeRix.Task t in result.Project.TaskRoot.SubTasks)
             {
-                IWorkspace result = new Workspace();
-                result.FromRecordSet(rs);
-                return result;
+                if (t.ID != summaryTaskID)
+                {
+                    ProjectController.Remove(result.Project, t.ID);
+                }
             }
 
-            return null;
+            return result;
         }
 
 		/// <summary>
