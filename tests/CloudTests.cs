@@ -261,4 +261,21 @@ public class CloudTests
 			}
 		});
 	}
+
+	[Fact]
+	public void CloudWorkgroup_OtherCopysAddRenameAndRemovalUndoneAfterUpdate_BothCopiesKeepThem()
+	{
+		string build;
+		Workspace[] copies = subscribed(out build);
+		ProjectController.Remove(copies[0].Project, build);
+		ProjectController.AddTask(copies[0].Project, copies[0].Project.TaskRoot.ID, 2, "Extra");
+		Thread.Sleep(1100);
+		ProjectController.ChangeDisplayName(copies[0].Project, copies[0].Project.Tasks.Single(t => t.DisplayName == "Design"), "Design2");
+		update(copies);
+		Thread.Sleep(1100);
+		// As Edit → Undo does, in the copy the Update brought them to; then that copy updates first.
+		ProjectController.Undo(copies[1].Project, copies[1].ProjectHistory);
+		update(new[] { copies[1], copies[0] });
+		Assert.Equal(new[] { ",Design2,Extra", ",Design2,Extra" }, copies.Select(w => string.Join(",", w.Project.Tasks.Select(t => t.DisplayName))));
+	}
 }

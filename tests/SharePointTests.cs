@@ -203,13 +203,21 @@ public class SharePointTests : IDisposable
 		Assert.Equal(report.Values["BaselineEndDate"], report.Values["OriginalProjectDueDate"]);
 	}
 
+	// The connection of a new workspace exported to the list staying connected, with the name field.
+	private IConnection exported(out Workspace ws)
+	{
+		string fields = switches(new FieldSwitch("DN", "", "Name", true, true));
+		ws = sharedWorkspace(fields);
+		IConnection connection = ConnectionFactory.CreateConnection(ws);
+		Assert.True(connection.Export(true, false, fields, ProjectConfiguration.TaskFilters.AllTasks));
+		return connection;
+	}
+
 	[Fact]
 	public void Synchronize_AfterUndoOfAnUpdatedAdd_PostsTheTaskNoMoreThanOnce_AndRemovesItsItem()
 	{
-		string fields = switches(new FieldSwitch("DN", "", "Name", true, true));
-		Workspace ws = sharedWorkspace(fields);
-		IConnection connection = ConnectionFactory.CreateConnection(ws);
-		Assert.True(connection.Export(true, false, fields, ProjectConfiguration.TaskFilters.AllTasks));
+		Workspace ws;
+		IConnection connection = exported(out ws);
 		Task extra = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Extra");
 		Assert.True(connection.Synchronize());
 		Func<int> items = () => mList.Items.Count(i => i.Values.ContainsValue("Extra"));
@@ -236,11 +244,31 @@ public class SharePointTests : IDisposable
 		SiteList.Item[] items = mList.Items.ToArray();
 
 		Workspace ws = sharedWorkspace(fields);
+		// The wizard's filter: the project row goes to the list only under AllTasks or SummaryOnly.
+		ws.ServerTaskFilter = ProjectConfiguration.TaskFilters.TasksAndMilestones;
 		SP.Connection connection = new SP.Connection(ws);
 		Assert.True(connection.Import(true, fields));
 		ProjectController.Undo(ws.Project, ws.ProjectHistory);
 		Assert.True(connection.Synchronize());
 
-		Assert.Empty(items.Except(mList.Items));
+		Assert.Equal(items, mList.Items);
+	}
+
+	[Fact]
+	public void Synchronize_AfterUndoOfAnItemAnUpdateBroughtIn_KeepsTheItemOnTheList()
+	{
+		Workspace ws;
+		IConnection connection = exported(out ws);
+		// Another party adds an item on the list; the Update brings it in.
+		mList.Items.Add(new SiteList.Item { ID = 99, Created = DateTime.UtcNow, Modified = DateTime.UtcNow, AuthorID = mServer.Site.Owner.ID, EditorID = mServer.Site.Owner.ID, Values = { { "Title", "Extra" } } });
+		Assert.True(connection.Synchronize());
+
+		// As Edit → Undo does, until the task is gone.
+		while (ws.Project.FindTaskByServerID("99") != null)
+		{
+			ProjectController.Undo(ws.Project, ws.ProjectHistory);
+		}
+		Assert.True(connection.Synchronize());
+		Assert.Single(mList.Items, i => i.Values.ContainsValue("Extra"));
 	}
 }

@@ -1593,13 +1593,15 @@ public class Workspace : IWorkspace
 			{
 				TelroNo.Log( "Project Transaction: " + transaction.Name );
 				// Only project transactions are kept in history. An undo removes the transaction
-				// with its ID, and any other operation is appended.
+				// with its ID, and any other operation is appended: one an Update commits as a
+				// synchronize one, whose undo changes this copy only.
 				if ( transaction.Operation == Transaction.Operations.Undo )
 				{
 					mProjectHistory.Remove( transaction.ID );
 				}
 				else
 				{
+					if ( mIsSynchronizing ) transaction.Operation = Transaction.Operations.Synchronize;
 					mProjectHistory.AddTransaction( transaction );
 				}
 			}
@@ -1624,6 +1626,7 @@ public class Workspace : IWorkspace
 			// other operation are logged above but not relayed.
 			if ( transaction.Operation == Transaction.Operations.Loading  ||
 				transaction.Operation == Transaction.Operations.General  ||
+				transaction.Operation == Transaction.Operations.Synchronize  ||
 				transaction.Operation == Transaction.Operations.Undo )
 			{
 				 fireTransactionCommitted( iModel, transaction ); 

@@ -539,9 +539,10 @@ namespace ValsaFen.Implementations.Common
 			
 			foreach(SymeRix.Task task in mWorkspace.Project.Tasks)
 			{
-				// Summary tasks are evaluated only under the SummaryOnly and AllTasks filters; under
-				// any other filter they are always excluded.
-				if(task.IsSummary)
+				// Summary tasks, and the project row even with no task under it, are evaluated only
+				// under the SummaryOnly and AllTasks filters; under any other filter they are always
+				// excluded.
+				if(task.IsSummary || task.ID == mWorkspace.Project.TaskRoot.ID)
 				{
 					if(	mWorkspace.ServerTaskFilter == GaldaBex.ProjectConfiguration.TaskFilters.SummaryOnly ||
 						mWorkspace.ServerTaskFilter == GaldaBex.ProjectConfiguration.TaskFilters.AllTasks)

@@ -483,7 +483,7 @@ namespace tdiproject
 		public bool undoTransaction(tdihistory.Transaction* pTransaction)
 		{
 			ProjectState s = this.S;
-			bool done = s.Compensate(tdihistory.Transaction_ID(pTransaction));
+			bool done = s.Compensate(tdihistory.Transaction_ID(pTransaction), tdihistory.Transaction_OP(pTransaction) == (int)tdihistory.Transaction.OPERATIONS.OP_SYNCHRONIZE);
 			s.ComputeAll();
 			return done;
 		}

@@ -1223,10 +1223,11 @@ namespace tdiproject
 		/// server, its server ID and URL), and the items it created are removed again, as
 		/// removals: the next merge gives the undo to other copies. Tasks it brought from the
 		/// server (created with their server IDs, as an import does) leave this copy only: no
-		/// removal is recorded, so the server keeps them. False for a transaction this project
-		/// did not record.
+		/// removal is recorded, so the server keeps them. An Update's transaction is undone in this
+		/// copy only: nothing is stamped, and no removal or override is recorded, so the next Update
+		/// brings its items back. False for a transaction this project did not record.
 		/// </summary>
-		internal bool Compensate(int transactionID)
+		internal bool Compensate(int transactionID, bool update)
 		{
 			Change change;
 			if (!this.m_changes.TryGetValue(transactionID, out change))
@@ -1239,7 +1240,7 @@ namespace tdiproject
 				pair.Key.Restore(pair.Value);
 				pair.Key.ServerID = serverID;
 				pair.Key.ServerURL = serverURL;
-				if (change.After[pair.Key].ModifiedOn != pair.Value.ModifiedOn)
+				if (!update && change.After[pair.Key].ModifiedOn != pair.Value.ModifiedOn)
 				{
 					pair.Key.Touch();
 				}
@@ -1249,7 +1250,7 @@ namespace tdiproject
 				if (!change.ItemsBefore.Contains(item))
 				{
 					this.Remove(item);
-					if (item is TaskState && change.After[item].ServerID.Length > 0)
+					if (update || item is TaskState && change.After[item].ServerID.Length > 0)
 					{
 						this.RemovedIDs.Remove(item.ID);
 					}
@@ -1257,6 +1258,10 @@ namespace tdiproject
 				else if (!this.Items.Contains(item))
 				{
 					this.add(item);
+					if (update)
+					{
+						this.OverrideIDs.Remove(item.ID);
+					}
 				}
 			}
 			return true;
