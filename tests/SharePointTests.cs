@@ -263,11 +263,10 @@ public class SharePointTests : IDisposable
 		mList.Items.Add(new SiteList.Item { ID = 99, Created = DateTime.UtcNow, Modified = DateTime.UtcNow, AuthorID = mServer.Site.Owner.ID, EditorID = mServer.Site.Owner.ID, Values = { { "Title", "Extra" } } });
 		Assert.True(connection.Synchronize());
 
-		// As Edit → Undo does, until the task is gone.
-		while (ws.Project.FindTaskByServerID("99") != null)
-		{
-			ProjectController.Undo(ws.Project, ws.ProjectHistory);
-		}
+		// Edit → Undo twice, as a user does: the Update's server ID, then its add.
+		ProjectController.Undo(ws.Project, ws.ProjectHistory);
+		ProjectController.Undo(ws.Project, ws.ProjectHistory);
+		Assert.Null(ws.Project.FindTaskByServerID("99"));
 		Assert.True(connection.Synchronize());
 		Assert.Single(mList.Items, i => i.Values.ContainsValue("Extra"));
 	}
