@@ -544,4 +544,25 @@ public class WelsaVioTests
 			Assert.Equal(new[] { tasks[1].ID }, tasks[3].Predecessors.Select(t => t.ID));
 		}
 	}
+
+	// Issue 85: Design's row clicked, the Target box given Build's ID and then emptied (DBNull,
+	// as its EmptyAsNull has it), then Dependencies → Add.
+	[Fact]
+	public void Dependencies_AddWithTheTargetBoxEmptied_LinksNothing()
+	{
+		Workspace ws = new Workspace();
+		Task design = addTask(ws.Project, "Design", 1, 0);
+		Task build = addTask(ws.Project, "Build", 1, 0);
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		using (WelsaVio.Grid.Dependencies dependencies = new WelsaVio.Grid.Dependencies())
+		{
+			dependencies.WorkingContext = taskGrid.WorkingContext;
+			dependencies.IsVisible = true;
+			taskGrid.FlexGrid.Select(rowOf(taskGrid.FlexGrid, design).Index, taskGrid.FlexGrid.Cols["DN"].Index);
+			setTarget(dependencies, taskGrid, build);
+			((C1.Win.C1Input.C1NumericEdit)dependencies.Controls.Find("numericTargetID", true).Single()).Value = DBNull.Value;
+			dependencies.Add();
+			Assert.Empty(ws.Project.Links);
+		}
+	}
 }

@@ -1303,13 +1303,13 @@ namespace WelsaVio.Grid
         {
             
             // Negative ordinals are clamped to 0. Assigning the value here raises ValueChanged
-            // again once, now with 0.
-            if ((int)numericTargetID.Value < 0)
+            // again once, now with 0. An emptied box (DBNull, as EmptyAsNull is set) names no target.
+            if (!numericTargetID.ValueIsDbNull && (int)numericTargetID.Value < 0)
             {
                 numericTargetID.Value = 0;
             }
 
-            SymeRix.Task task = findTargetTask((int)numericTargetID.Value);
+            SymeRix.Task task = numericTargetID.ValueIsDbNull ? null : findTargetTask((int)numericTargetID.Value);
 
             if (task == null)
             {
@@ -1335,8 +1335,8 @@ namespace WelsaVio.Grid
 
         public void Add()
         {
-            // With no task, nothing can be added (as updateState disables the command).
-            if (mWorkingContext == null || mWorkingContext.CurrentTask == null)
+            // With no task or no target, nothing can be added (as updateState disables the command).
+            if (mWorkingContext == null || mWorkingContext.CurrentTask == null || numericTargetID.ValueIsDbNull)
             {
                 return;
             }
