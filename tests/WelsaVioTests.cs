@@ -544,4 +544,25 @@ public class WelsaVioTests
 			Assert.Equal(new[] { tasks[1].ID }, tasks[3].Predecessors.Select(t => t.ID));
 		}
 	}
+
+	// Issue 88: the local project's user as a Member adds a timesheet, clicks the project's row
+	// and Design's again, and types hours into the sheet's Hours cell.
+	[Fact]
+	public void Timesheet_AddedByAMember_TakesTheHoursHeEnters()
+	{
+		Leaf leaf = Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID);
+		leaf.IWorkspace.Channel.CurrentMember.Role = TDINETMemberModel.Member.ROLES.Member;
+		withTimesheetAdded(leaf, view =>
+		{
+			WorkingContext wc = view.WorkingContext;
+			Task design = wc.CurrentTask;
+			wc.CurrentTask = wc.CurrentProject.TaskRoot;
+			wc.CurrentTask = design;
+			C1FlexGrid grid = view.Controls.OfType<C1FlexGrid>().Single();
+			Assert.True(grid.StartEditing(1, grid.Cols["Hours"].Index));
+			((DurationEditor)grid.Editor).C1EditorSetValue("3h");
+			grid.FinishEditing();
+			Assert.Equal(3 * 3600, ((TimeSheet)grid.Rows[1].UserData).Hours.InSeconds);
+		});
+	}
 }

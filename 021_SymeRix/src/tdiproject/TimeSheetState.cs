@@ -82,6 +82,7 @@ namespace tdiproject
 
 		internal TimeSheetState(ProjectState project) : base(project, Base.TYPES.TASK_TIMESHEET)
 		{
+			this.ReportedBy = project.UserID;
 		}
 
 		internal override System.Collections.Generic.Dictionary<string, object> Columns()
