@@ -545,8 +545,8 @@ public class WelsaVioTests
 		}
 	}
 
-	// Issue 88: the local project's user as a Member adds a timesheet, clicks the project's row
-	// and Design's again, and types hours into the sheet's Hours cell.
+	// Issue 88: the local project's user as a Member adds a timesheet and types hours into the
+	// sheet's Hours cell.
 	[Fact]
 	public void Timesheet_AddedByAMember_TakesTheHoursHeEnters()
 	{
@@ -554,10 +554,6 @@ public class WelsaVioTests
 		leaf.IWorkspace.Channel.CurrentMember.Role = TDINETMemberModel.Member.ROLES.Member;
 		withTimesheetAdded(leaf, view =>
 		{
-			WorkingContext wc = view.WorkingContext;
-			Task design = wc.CurrentTask;
-			wc.CurrentTask = wc.CurrentProject.TaskRoot;
-			wc.CurrentTask = design;
 			C1FlexGrid grid = view.Controls.OfType<C1FlexGrid>().Single();
 			Assert.True(grid.StartEditing(1, grid.Cols["Hours"].Index));
 			((DurationEditor)grid.Editor).C1EditorSetValue("3h");

@@ -430,7 +430,7 @@ namespace WelsaVio.Timesheets
             TimeSheet ts = ProjectController.AddTimeSheet(mWorkingContext.CurrentProject, mWorkingContext.CurrentChannel.CurrentMember.ID, mWorkingContext.CurrentTask.ID);
             Row r = grid.Rows.Add();
             timesheetToRow(ts, r);
-
+            updateState();
         }
 
         public void Remove()
