@@ -544,4 +544,44 @@ public class WelsaVioTests
 			Assert.Equal(new[] { tasks[1].ID }, tasks[3].Predecessors.Select(t => t.ID));
 		}
 	}
+
+	// Issue 87: S1 holding S2 and S3, then S4.
+	private static Task[] outline(Workspace ws)
+	{
+		Task[] tasks = new[] { "S1", "S2", "S3", "S4" }.Select(name => addTask(ws.Project, name, 1, 0)).ToArray();
+		ProjectController.IndentTask(ws.Project, tasks[1].ID);
+		ProjectController.IndentTask(ws.Project, tasks[2].ID);
+		return tasks;
+	}
+
+	// S4 dragged by its ID cell onto S1's row, the first place.
+	[Fact]
+	public void TaskGrid_RowDraggedOntoAnother_MakesTheDraggedTaskCurrent()
+	{
+		Workspace ws = new Workspace();
+		Task[] tasks = outline(ws);
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		{
+			C1FlexGrid grid = taskGrid.FlexGrid;
+			int x = Enumerable.Range(0, grid.Width).First(i => grid.HitTest(i, 5).Column == grid.Cols["ID"].Index);
+			mouse(grid, "OnMouseDown", x, grid.Rows.DefaultSize * rowOf(grid, tasks[3]).Index + 5);
+			mouse(grid, "OnMouseMove", x, grid.Rows.DefaultSize * rowOf(grid, tasks[0]).Index + 5);
+			mouse(grid, "OnMouseUp", x, grid.Rows.DefaultSize * rowOf(grid, tasks[0]).Index + 5);
+			Assert.Equal("S4", taskGrid.CurrentTask?.DisplayName);
+		}
+	}
+
+	// S2's row selected, then Tasks → Outdent: S2 goes below S3.
+	[Fact]
+	public void TaskGrid_TaskOutdentedBelowALaterSibling_KeepsItsRowSelected()
+	{
+		Workspace ws = new Workspace();
+		Task[] tasks = outline(ws);
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		{
+			taskGrid.FlexGrid.Select(rowOf(taskGrid.FlexGrid, tasks[1]).Index, taskGrid.FlexGrid.Cols["DN"].Index);
+			taskGrid.TaskOutdent();
+			Assert.Equal("S2", ((PaintableTask)taskGrid.FlexGrid.Rows[taskGrid.FlexGrid.Row].UserData).DisplayName);
+		}
+	}
 }

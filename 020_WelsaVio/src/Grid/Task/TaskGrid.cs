@@ -2412,6 +2412,9 @@ namespace WelsaVio.Grid.Task
 					Row row = this.grid.Rows[t.UIOrdinal];
 
 					this.updateIndentLevel(pt, row);
+					// The rebuild bound the task to another paintable and row: selected again there.
+					this.WorkingContext.FireBeforeTaskSelected(this, t);
+					this.WorkingContext.FireAfterTaskSelected(this, t);
 
 					this.WorkingContext.CurrentProject.ComputeAll();
 				}
@@ -4036,10 +4039,12 @@ namespace WelsaVio.Grid.Task
 			int ordinal = this.getOrdinal(pn, e.Position);
 
 			// The model is re-parented before the grid moves the row. If the model refuses, the
-			// drag is cancelled so the grid and the model do not diverge.
+			// drag is cancelled so the grid and the model do not diverge. Else the grid selects the
+			// target row, bound to another task by the rebuild: held until AfterDragRow.
 			bool success = SymeRix.ProjectController.ChangeParentAndOrdinal(
 				this.CurrentProject, pt.Task, parentID, ordinal);
 
+			this.mHoldYourFire = success;
 			if (success == false)
 			{
 				e.Cancel = true;
@@ -4049,10 +4054,13 @@ namespace WelsaVio.Grid.Task
 		private void grid_AfterDragRow(object sender, DragRowColEventArgs e)
 		{
 			// After a drag, the rows are rebuilt from the collection rather than trusting the
-			// grid's own row move.
+			// grid's own row move, and the dragged task, current since its row was pressed, is
+			// selected again on its new row.
 			this.PaintableCollection.UpdateWorkspaceExtents(this.WorkingContext.CurrentWorkspace);
 			this.paintablesToRows(true);
 			this.identifyVisiblePaintables();
+			this.WorkingContext.FireBeforeTaskSelected(this, this.WorkingContext.CurrentTask);
+			this.WorkingContext.FireAfterTaskSelected(this, this.WorkingContext.CurrentTask);
 
 			this.WorkingContext.FireRefreshTasks(this);
 			this.WorkingContext.FireRefreshLinks(this);
