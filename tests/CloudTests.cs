@@ -278,4 +278,16 @@ public class CloudTests
 		update(new[] { copies[1], copies[0] });
 		Assert.Equal(new[] { ",Design2,Extra", ",Design2,Extra" }, copies.Select(w => string.Join(",", w.Project.Tasks.Select(t => t.DisplayName))));
 	}
+
+	// Issue 84: the project read from the store at subscribe is no undo step.
+	[Fact]
+	public void CloudWorkgroup_UndoRightAfterSubscribe_UpdateKeepsEveryTaskInTheStoreAndTheOwnersCopy()
+	{
+		string build;
+		Workspace[] copies = subscribed(out build);
+		// As Edit → Undo does, in the member's copy; then that copy updates first.
+		ProjectController.Undo(copies[1].Project, copies[1].ProjectHistory);
+		update(new[] { copies[1], copies[0] });
+		Assert.Equal(new[] { ",Design,Build", ",Design,Build" }, copies.Select(w => string.Join(",", w.Project.Tasks.Select(t => t.DisplayName))));
+	}
 }

@@ -157,4 +157,30 @@ public class DorveNexTests
 			File.Delete(file);
 		}
 	}
+
+	// Issue 84: the project read from its file is no undo step.
+	[Fact]
+	public void Workspace_SavedAndOpened_EditUndoneTwice_KeepsTheTasksRead()
+	{
+		string file = tempFile(".igworkspace");
+		try
+		{
+			Workspace ws = new Workspace();
+			Task design = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Design");
+			Task build = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 1, "Build");
+			Assert.True(ws.ToFile(file));
+
+			Workspace back = new Workspace(new Uri(file));
+			ProjectController.AssignSuccessor(back.Project, design.ID, build.ID, Link.SubTypes.FinishToStart, new MelmeVex.Duration(0, MelmeVex.Duration.DISPLAYFORMAT.Days));
+			// As Edit → Undo twice does.
+			ProjectController.Undo(back.Project, back.ProjectHistory);
+			ProjectController.Undo(back.Project, back.ProjectHistory);
+			Assert.Empty(back.Project.Links);
+			Assert.Equal(new[] { "", "Design", "Build" }, back.Project.Tasks.Select(t => t.DisplayName));
+		}
+		finally
+		{
+			File.Delete(file);
+		}
+	}
 }

@@ -1486,7 +1486,7 @@ public class Workspace : IWorkspace
 	/// <summary>
 	/// Reads the workspace entry first, then each model. A missing entry (null text) leaves that
 	/// part as it was. Any exception is logged and false is returned, with the parts read so far
-	/// already applied.
+	/// already applied. The project read starts with no undo step.
 	/// </summary>
 	public bool FromZip( C1ZipFile zipFile )
 	{
@@ -1513,6 +1513,7 @@ public class Workspace : IWorkspace
 			{
 				RecordSet recordSet = new RecordSet( xmlText );
 				mProject.FromRecordSet( recordSet );
+				ClearHistory();
 			}
 
 			xmlText = Utilities.FromStream( zipFile, Library.Name );
