@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using DorveNex;
 using GaldaBex;
 using IxlaRen;
@@ -203,11 +204,16 @@ public class SharePointTests : IDisposable
 		Assert.Equal(report.Values["BaselineEndDate"], report.Values["OriginalProjectDueDate"]);
 	}
 
-	// The connection of a new workspace exported to the list staying connected, with the name field.
-	private IConnection exported(out Workspace ws)
+	// The connection of a new workspace, with tasks of the names given, exported to the list staying
+	// connected, with the name field.
+	private IConnection exported(out Workspace ws, params string[] tasks)
 	{
 		string fields = switches(new FieldSwitch("DN", "", "Name", true, true));
 		ws = sharedWorkspace(fields);
+		for (int i = 0; i < tasks.Length; i++)
+		{
+			ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, i, tasks[i]);
+		}
 		IConnection connection = ConnectionFactory.CreateConnection(ws);
 		Assert.True(connection.Export(true, false, fields, ProjectConfiguration.TaskFilters.AllTasks));
 		return connection;
@@ -269,5 +275,25 @@ public class SharePointTests : IDisposable
 		Assert.Null(ws.Project.FindTaskByServerID("99"));
 		Assert.True(connection.Synchronize());
 		Assert.Single(mList.Items, i => i.Values.ContainsValue("Extra"));
+	}
+
+	[Fact]
+	public void Synchronize_AfterUndosOfAnUpdateThatTookInAnItemsNewName_KeepsThatNameOnTheList()
+	{
+		Workspace ws;
+		IConnection connection = exported(out ws, "M1");
+		Task m1 = ws.Project.Tasks.Single(t => t.DisplayName == "M1");
+		// Another party renames the item after the share; the Update takes the name in.
+		Thread.Sleep(1100);
+		SiteList.Item renamed = item(m1.ServerID);
+		renamed.Values["Title"] = "M1 server";
+		renamed.Modified = DateTime.UtcNow;
+		Assert.True(connection.Synchronize());
+
+		// Edit → Undo twice, as the user does: the take-in, then the share's server IDs.
+		ProjectController.Undo(ws.Project, ws.ProjectHistory);
+		ProjectController.Undo(ws.Project, ws.ProjectHistory);
+		Assert.True(connection.Synchronize());
+		Assert.Equal("M1 server", item(m1.ServerID).Values["Title"]);
 	}
 }

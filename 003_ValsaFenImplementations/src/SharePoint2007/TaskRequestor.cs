@@ -620,6 +620,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 					TelroNo.Log("Server timestamp: " + ptd.ModifiedOn.ToString() + " Client timestamp == " + task.ModifiedOn.ToString());
 					// The server copy wins only when it is strictly newer. Afterwards the local
 					// timestamp is set to the server time so the same change is not applied again.
+					// The take-in is one transaction, the Update's, so its undo changes this copy only.
 					if (ptd.ModifiedOn > task.ModifiedOn)
 					{
 						// With member assignments enforced, edits from someone not assigned to the
@@ -631,8 +632,10 @@ namespace ValsaFen.Implementations.SharePoint2007
 							continue;
 						}
 						ganttModifiedBy = getIntelliGanttModifiedBy(iw, spModifiedByItem);
+						iw.Project.OpenTransaction("SharePoint2007.TaskRequestor.Synchronize");
 						UpdateLocalTask(iw, ganttModifiedBy, task, ptd, false);
 						task.TimeStamp(ptd.ModifiedOn);
+						iw.Project.CommitTransaction();
 					}
 				}
 			}

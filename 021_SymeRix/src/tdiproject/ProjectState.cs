@@ -1225,7 +1225,10 @@ namespace tdiproject
 		/// server (created with their server IDs, as an import does) leave this copy only: no
 		/// removal is recorded, so the server keeps them. An Update's transaction is undone in this
 		/// copy only: nothing is stamped, and no removal or override is recorded, so the next Update
-		/// brings its items back. False for a transaction this project did not record.
+		/// brings its items back. An item the transaction only linked to its server (its server ID
+		/// and URL set) is left as it is now: no value is put back and nothing is stamped, so no
+		/// value an Update took in since is sent back over the server's. False for a transaction
+		/// this project did not record.
 		/// </summary>
 		internal bool Compensate(int transactionID, bool update)
 		{
@@ -1236,11 +1239,21 @@ namespace tdiproject
 			}
 			foreach (KeyValuePair<BaseState, BaseState> pair in change.Before)
 			{
+				BaseState after = change.After[pair.Key], linked = pair.Value.Snapshot();
+				linked.ServerID = after.ServerID;
+				linked.ServerURL = after.ServerURL;
+				linked.ModifiedOn = after.ModifiedOn;
+				linked.ModifiedBy = after.ModifiedBy;
+				linked.BeenModified = after.BeenModified;
+				if (!after.DiffersFrom(linked))
+				{
+					continue;
+				}
 				string serverID = pair.Key.ServerID, serverURL = pair.Key.ServerURL;
 				pair.Key.Restore(pair.Value);
 				pair.Key.ServerID = serverID;
 				pair.Key.ServerURL = serverURL;
-				if (!update && change.After[pair.Key].ModifiedOn != pair.Value.ModifiedOn)
+				if (!update && after.ModifiedOn != pair.Value.ModifiedOn)
 				{
 					pair.Key.Touch();
 				}
