@@ -459,4 +459,20 @@ public class ValneMexTests
 			Assert.Equal(6, outline(ws).Length);
 		});
 	}
+
+	[Fact]
+	public void ReadFromDesktop_AfterAnExportStayingConnectedAndTwoUndos_TakesEachTaskOnce()
+	{
+		Workspace ws = new Workspace();
+		ws.AddNewTasks = true;
+		ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Alpha");
+		ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Beta");
+		withExport(ws, null, file =>
+		{
+			ProjectController.Undo(ws.Project, ws.ProjectHistory);
+			ProjectController.Undo(ws.Project, ws.ProjectHistory);
+			Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(IntegratorFactory.CreateIntegrator(ws))));
+			Assert.Equal(new[] { "Alpha", "Beta" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
+		});
+	}
 }

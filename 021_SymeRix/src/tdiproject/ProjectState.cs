@@ -1219,15 +1219,16 @@ namespace tdiproject
 
 		/// <summary>
 		/// Undoes a committed transaction: the items it changed are put back as they were
-		/// before it (those it stamped are stamped as changed now; each keeps its link to its
-		/// server, its server ID and URL), and the items it created are removed again, as
-		/// removals: the next merge gives the undo to other copies. Tasks it brought from the
-		/// server (created with their server IDs, as an import does) leave this copy only: no
-		/// removal is recorded, so the server keeps them. An Update's transaction is undone in this
-		/// copy only: nothing is stamped, and no removal or override is recorded, so the next Update
-		/// brings its items back. An item the transaction only linked to its server (its server ID
-		/// and URL set) is left as it is now: no value is put back and nothing is stamped, so no
-		/// value an Update took in since is sent back over the server's. False for a transaction
+		/// before it (those it stamped are stamped as changed now; each keeps its links to its
+		/// server and desktop file, its server ID and URL and desktop ID), and the items it created
+		/// are removed again, as removals: the next merge gives the undo to other copies. Tasks it
+		/// brought from the server (created with their server IDs, as an import does) leave this
+		/// copy only: no removal is recorded, so the server keeps them. An Update's transaction is
+		/// undone in this copy only: nothing is stamped, and no removal or override is recorded, so
+		/// the next Update brings its items back. An item the transaction only linked to its server
+		/// (its server ID and URL set) or desktop file (its desktop ID set) is left as it is now: no
+		/// value is put back and nothing is stamped, so no value an Update took in since is sent
+		/// back over the server's, and the next Read finds the item again. False for a transaction
 		/// this project did not record.
 		/// </summary>
 		internal bool Compensate(int transactionID, bool update)
@@ -1242,6 +1243,8 @@ namespace tdiproject
 				BaseState after = change.After[pair.Key], linked = pair.Value.Snapshot();
 				linked.ServerID = after.ServerID;
 				linked.ServerURL = after.ServerURL;
+				linked.DesktopID = after.DesktopID;
+				linked.DesktopModifiedOn = after.DesktopModifiedOn;
 				linked.ModifiedOn = after.ModifiedOn;
 				linked.ModifiedBy = after.ModifiedBy;
 				linked.BeenModified = after.BeenModified;
@@ -1249,10 +1252,11 @@ namespace tdiproject
 				{
 					continue;
 				}
-				string serverID = pair.Key.ServerID, serverURL = pair.Key.ServerURL;
+				string serverID = pair.Key.ServerID, serverURL = pair.Key.ServerURL, desktopID = pair.Key.DesktopID;
 				pair.Key.Restore(pair.Value);
 				pair.Key.ServerID = serverID;
 				pair.Key.ServerURL = serverURL;
+				pair.Key.DesktopID = desktopID;
 				if (!update && after.ModifiedOn != pair.Value.ModifiedOn)
 				{
 					pair.Key.Touch();
