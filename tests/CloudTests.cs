@@ -279,7 +279,7 @@ public class CloudTests
 		Assert.Equal(new[] { ",Design2,Extra", ",Design2,Extra" }, copies.Select(w => string.Join(",", w.Project.Tasks.Select(t => t.DisplayName))));
 	}
 
-	// Issue 84: the project read from the store at subscribe is no undo step.
+	// The project read from the store at subscribe is no undo step.
 	[Fact]
 	public void CloudWorkgroup_UndoRightAfterSubscribe_UpdateKeepsEveryTaskInTheStoreAndTheOwnersCopy()
 	{

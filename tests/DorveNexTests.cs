@@ -158,7 +158,7 @@ public class DorveNexTests
 		}
 	}
 
-	// Issue 84: the project read from its file is no undo step.
+	// The project read from its file is no undo step.
 	[Fact]
 	public void Workspace_SavedAndOpened_EditUndoneTwice_KeepsTheTasksRead()
 	{

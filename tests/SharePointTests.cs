@@ -277,12 +277,20 @@ public class SharePointTests : IDisposable
 		Assert.Single(mList.Items, i => i.Values.ContainsValue("Extra"));
 	}
 
-	[Fact]
-	public void Synchronize_AfterUndosOfAnUpdateThatTookInAnItemsNewName_KeepsThatNameOnTheList()
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void Synchronize_AfterUndosOfAnUpdateThatTookInAnItemsNewName_KeepsThatNameOnTheList(bool renamedFirst)
 	{
 		Workspace ws;
 		IConnection connection = exported(out ws, "M1");
 		Task m1 = ws.Project.Tasks.Single(t => t.DisplayName == "M1");
+		if (renamedFirst)
+		{
+			// The user renames the task; the Update posts the name.
+			ProjectController.ChangeDisplayName(ws.Project, m1, "M1 mine");
+			Assert.True(connection.Synchronize());
+		}
 		// Another party renames the item after the share; the Update takes the name in.
 		Thread.Sleep(1100);
 		SiteList.Item renamed = item(m1.ServerID);
@@ -290,9 +298,12 @@ public class SharePointTests : IDisposable
 		renamed.Modified = DateTime.UtcNow;
 		Assert.True(connection.Synchronize());
 
-		// Edit → Undo twice, as the user does: the take-in, then the share's server IDs.
+		// Edit → Undo once (the take-in) after the user's rename, else twice (then the share's server IDs).
 		ProjectController.Undo(ws.Project, ws.ProjectHistory);
-		ProjectController.Undo(ws.Project, ws.ProjectHistory);
+		if (!renamedFirst)
+		{
+			ProjectController.Undo(ws.Project, ws.ProjectHistory);
+		}
 		Assert.True(connection.Synchronize());
 		Assert.Equal("M1 server", item(m1.ServerID).Values["Title"]);
 	}

@@ -545,8 +545,8 @@ public class WelsaVioTests
 		}
 	}
 
-	// Issue 85: Design's row clicked, the Target box given Build's ID and then emptied (DBNull,
-	// as its EmptyAsNull has it), then Dependencies → Add.
+	// Design's row clicked, the Target box given Build's ID and then emptied (DBNull,
+	// as its EmptyAsNull has it), then Dependencies → Add: nothing is linked.
 	[Fact]
 	public void Dependencies_AddWithTheTargetBoxEmptied_LinksNothing()
 	{
@@ -566,8 +566,8 @@ public class WelsaVioTests
 		}
 	}
 
-	// Issue 88: the local project's user as a Member adds a timesheet and types hours into the
-	// sheet's Hours cell.
+	// The local project's user as a Member adds a timesheet and types hours into the
+	// sheet's Hours cell: the sheet takes them.
 	[Fact]
 	public void Timesheet_AddedByAMember_TakesTheHoursHeEnters()
 	{
@@ -583,7 +583,7 @@ public class WelsaVioTests
 		});
 	}
 
-	// Issue 87: S1 holding S2 and S3, then S4.
+	// S1 holding S2 and S3, then S4.
 	private static Task[] outline(Workspace ws)
 	{
 		Task[] tasks = new[] { "S1", "S2", "S3", "S4" }.Select(name => addTask(ws.Project, name, 1, 0)).ToArray();
@@ -592,9 +592,11 @@ public class WelsaVioTests
 		return tasks;
 	}
 
-	// S4 dragged by its ID cell onto S1's row, the first place.
-	[Fact]
-	public void TaskGrid_RowDraggedOntoAnother_MakesTheDraggedTaskCurrent()
+	// A row dragged by its ID cell onto another's: S4 onto S1's, the first place, or S2 onto S4's, lower down.
+	[Theory]
+	[InlineData(3, 0)]
+	[InlineData(1, 3)]
+	public void TaskGrid_RowDraggedOntoAnother_MakesTheDraggedTaskCurrentAndItsRowHighlighted(int dragged, int onto)
 	{
 		Workspace ws = new Workspace();
 		Task[] tasks = outline(ws);
@@ -602,10 +604,11 @@ public class WelsaVioTests
 		{
 			C1FlexGrid grid = taskGrid.FlexGrid;
 			int x = Enumerable.Range(0, grid.Width).First(i => grid.HitTest(i, 5).Column == grid.Cols["ID"].Index);
-			mouse(grid, "OnMouseDown", x, grid.Rows.DefaultSize * rowOf(grid, tasks[3]).Index + 5);
-			mouse(grid, "OnMouseMove", x, grid.Rows.DefaultSize * rowOf(grid, tasks[0]).Index + 5);
-			mouse(grid, "OnMouseUp", x, grid.Rows.DefaultSize * rowOf(grid, tasks[0]).Index + 5);
-			Assert.Equal("S4", taskGrid.CurrentTask?.DisplayName);
+			mouse(grid, "OnMouseDown", x, grid.Rows.DefaultSize * rowOf(grid, tasks[dragged]).Index + 5);
+			mouse(grid, "OnMouseMove", x, grid.Rows.DefaultSize * rowOf(grid, tasks[onto]).Index + 5);
+			mouse(grid, "OnMouseUp", x, grid.Rows.DefaultSize * rowOf(grid, tasks[onto]).Index + 5);
+			Assert.Equal(tasks[dragged].DisplayName, taskGrid.CurrentTask?.DisplayName);
+			Assert.Equal(tasks[dragged].DisplayName, ((PaintableTask)grid.Rows[grid.Row].UserData).DisplayName);
 		}
 	}
 

@@ -620,7 +620,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 					TelroNo.Log("Server timestamp: " + ptd.ModifiedOn.ToString() + " Client timestamp == " + task.ModifiedOn.ToString());
 					// The server copy wins only when it is strictly newer. Afterwards the local
 					// timestamp is set to the server time so the same change is not applied again.
-					// The take-in is one transaction, the Update's, so its undo changes this copy only.
+					// Each task taken in is a transaction of the Update's, so its undo changes this copy only.
 					if (ptd.ModifiedOn > task.ModifiedOn)
 					{
 						// With member assignments enforced, edits from someone not assigned to the
