@@ -558,4 +558,29 @@ public class IntelliGanttTests
 			Assert.Equal(2, told);
 		});
 	}
+
+	// A project file handed to the running window for a known project that is not open opens
+	// that project: an edit made afterwards is saved with it.
+	[Fact]
+	public void ProjectFileOfAKnownProject_HandedOver_EditSaved()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace ws = new DorveNex.Workspace();
+			string id = SymeRix.ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Test").ID;
+			string file = writtenTo(ws, BaseConfiguration.WorkspaceFileExtension);
+			Leaf leaf = Domain.CreateWorkspace(DomainConfiguration.RootID, ws);
+			using (Main main = new Main(new string[0]))
+			{
+				show(main);
+				main.HandleArguments(new[] { file });
+				SymeRix.Project project = main.WorkingContext.FindActiveWorkspace(ws.ID).Project;
+				SymeRix.ProjectController.ChangeDisplayName(project, project.FindTask(id), "Test D");
+				field<C1.Win.C1Command.C1Command>(main, "commandSaveAllWorkspaces").PerformClick();
+			}
+			DorveNex.Workspace saved = new DorveNex.Workspace();
+			Assert.True(saved.FromZip(new C1.C1Zip.C1ZipFile(leaf.LocalDataStore)));
+			Assert.Equal("Test D", saved.Project.FindTask(id).DisplayName);
+		});
+	}
 }

@@ -879,7 +879,7 @@ namespace IntelliGantt
             // opened more than once.
             if (mWorkingContext.HasWorkspace(node.ID) == false)
             {
-                mWorkingContext.AddWorkspace(iw);
+                mWorkingContext.AddWorkspace(node.IWorkspace);
             }
             mWorkingContext.CurrentWorkspaceLeaf = node;
         }
