@@ -622,4 +622,32 @@ public class WelsaVioTests
 			Assert.Equal("S2", ((PaintableTask)taskGrid.FlexGrid.Rows[taskGrid.FlexGrid.Row].UserData).DisplayName);
 		}
 	}
+
+	// As a Member, Timesheets → Add on a task where a sheet another member reported is listed
+	// first and highlighted; then that sheet's row selected.
+	[Fact]
+	public void Timesheet_AddedByAMemberBelowAnothersSheet_OpensHisSheetOnly()
+	{
+		Leaf leaf = Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID);
+		leaf.IWorkspace.Channel.CurrentMember.Role = TDINETMemberModel.Member.ROLES.Member;
+		withTimesheetAdded(leaf, view =>
+		{
+			Project project = leaf.IWorkspace.Project;
+			Task build = addTask(project, "Build", 1, 0);
+			Resource ann = ProjectController.AddResource(project, project.TimeTable.ID, "ann", "ann@example.com", "Ann", "A", Resource.ROLES.Member);
+			string user = project.UserID;
+			project.UserID = ann.ID;
+			ProjectController.AddTimeSheet(project, ann, build);
+			project.UserID = user;
+			view.IsVisible = true;
+			view.WorkingContext.CurrentTask = build;
+			view.Add();
+			C1FlexGrid grid = view.Controls.OfType<C1FlexGrid>().Single();
+			Assert.Equal(2, grid.RowSel);
+			Assert.True(grid.StartEditing(2, grid.Cols["Hours"].Index));
+			grid.FinishEditing();
+			grid.Select(1, grid.ColSel);
+			Assert.False(grid.StartEditing(1, grid.Cols["Hours"].Index) || grid.StartEditing(1, grid.Cols["ReporterNotes"].Index));
+		});
+	}
 }

@@ -418,7 +418,7 @@ namespace WelsaVio.Timesheets
 
         /// <summary>
         /// Returns silently unless a member, project and task are all present. The new entry is
-        /// appended to the end of the grid regardless of the show-children mode.
+        /// appended to the end of the grid regardless of the show-children mode, and selected.
         /// </summary>
         public void Add()
         {
@@ -430,6 +430,7 @@ namespace WelsaVio.Timesheets
             TimeSheet ts = ProjectController.AddTimeSheet(mWorkingContext.CurrentProject, mWorkingContext.CurrentChannel.CurrentMember.ID, mWorkingContext.CurrentTask.ID);
             Row r = grid.Rows.Add();
             timesheetToRow(ts, r);
+            grid.Select(r.Index, grid.ColSel);
             updateState();
         }
 
@@ -471,6 +472,11 @@ namespace WelsaVio.Timesheets
             // Opens the Hours editor on the selected entry. Nothing happens when only the header
             // row is selected.
             grid.StartEditing(grid.RowSel, column.Index);
+        }
+
+        private void grid_AfterSelChange(object sender, RangeEventArgs e)
+        {
+            updateState();
         }
 
         private void grid_BeforeEdit(object sender, RowColEventArgs e)
@@ -728,6 +734,7 @@ namespace WelsaVio.Timesheets
             this.grid.AfterEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.grid_AfterEdit);
             this.grid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.grid_MouseDown);
             this.grid.BeforeEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.grid_BeforeEdit);
+            this.grid.AfterSelChange += new C1.Win.C1FlexGrid.RangeEventHandler(this.grid_AfterSelChange);
             // 
             // toolBar
             // 
