@@ -290,4 +290,21 @@ public class CloudTests
 		update(new[] { copies[1], copies[0] });
 		Assert.Equal(new[] { ",Design,Build", ",Design,Build" }, copies.Select(w => string.Join(",", w.Project.Tasks.Select(t => t.DisplayName))));
 	}
+
+	[Fact]
+	public void CloudWorkgroup_TaskRemovedAgainByTheOtherAfterAnUndoneRemovalWasUpdated_StaysRemovedInBothCopiesAndTheStore()
+	{
+		string build;
+		Workspace[] copies = subscribed(out build);
+		ProjectController.Remove(copies[0].Project, build);
+		update(copies);
+		// As Edit → Undo does; both copies update, then the other copy removes the task again.
+		ProjectController.Undo(copies[0].Project, copies[0].ProjectHistory);
+		update(copies);
+		ProjectController.Remove(copies[1].Project, build);
+		update(new[] { copies[1], copies[0], copies[1] });
+		Workspace read = new Workspace(copies[0].ToInvitation());
+		Assert.True(new Cloud.Connection(read).Subscribe());
+		Assert.Equal(new[] { false, false, false }, copies.Concat(new[] { read }).Select(w => w.Project.FindTask(build) != null));
+	}
 }

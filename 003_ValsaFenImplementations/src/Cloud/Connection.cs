@@ -333,6 +333,8 @@ namespace ValsaFen.Implementations.Cloud
                 TelroNo.ExitingMethod(false);
                 return false;
             }
+            // The posted copy carries the overrides to the other users; this one keeps none after it.
+            mWorkspace.Project.ClearOverrideIDs();
 
             mActivityReporter.AddStep("Complete!");
             mActivityReporter.Message = "Complete!";

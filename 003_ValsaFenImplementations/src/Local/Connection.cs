@@ -609,6 +609,8 @@ namespace ValsaFen.Implementations.Local
             // Post back to connection
             mActivityReporter.AddStep("Posting Update");
             if (!mRequestor.Post(mWorkspace)) return TelroNo.ExitingMethod(false);
+            // The posted copy carries the overrides to the other users; this one keeps none after it.
+            mWorkspace.Project.ClearOverrideIDs();
 
             // unlock the connection
             mActivityReporter.AddStep("Unlocking");
