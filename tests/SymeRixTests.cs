@@ -334,4 +334,22 @@ public class SymeRixTests
 		task.IsRead = true;
 		Assert.False(task.IsUnreadField("W"));
 	}
+
+	[Fact]
+	public void AssignedTask_GivenSubtask_ResourceWorkAndCostFollowSummaryDuration_AlsoWhenReadAgain()
+	{
+		Project project = new Project();
+		Resource resource = ProjectController.AddResource(project, project.TimeTable.ID, "ann", "ann@example.com", "Ann", "A", Resource.ROLES.Member);
+		Task task = addTask(project, "T", 2, 0);
+		ProjectController.AssignResource(project, task, resource, 10.0, 1.0);
+
+		ProjectController.AddTask(project, task.ID, -1, "S", new Duration(3 * cDay, Duration.DISPLAYFORMAT.Days), monday(1));
+
+		Assert.Equal(Task.Types.Summary, task.Type);
+		Assert.Equal(3 * cDay, resource.Work.InSeconds);
+		Assert.Equal(240.0, resource.Cost, 6);
+		Project reopened = new Project();
+		reopened.FromRecordSet(new RecordSet(project.ToRecordSet().ToString()));
+		Assert.Equal(3 * cDay, reopened.FindResource(resource.ID).Work.InSeconds);
+	}
 }

@@ -459,8 +459,8 @@ namespace tdiproject
 		}
 
 		/// <summary>
-		/// Work of each leaf from its assignments (units times duration), and of each summary
-		/// from its children.
+		/// Work of each assignment (units times its task's duration); of each leaf from its
+		/// assignments, and of each summary from its children.
 		/// </summary>
 		internal void ComputeWork()
 		{
@@ -469,6 +469,12 @@ namespace tdiproject
 
 		private void computeWork(TaskState task)
 		{
+			List<LinkState> assignments = this.Assignments(task).ToList();
+			foreach (LinkState assignment in assignments)
+			{
+				assignment.Work = (int)Math.Round(assignment.Units * task.Duration);
+				assignment.WorkRemaining = Math.Max(0, assignment.Work - assignment.WorkActual);
+			}
 			if (task.IsSummary)
 			{
 				foreach (TaskState child in task.Children)
@@ -481,23 +487,17 @@ namespace tdiproject
 				task.WorkRemaining = Math.Max(0, task.Work - task.WorkActual);
 				return;
 			}
-			List<LinkState> assignments = this.Assignments(task).ToList();
 			if (assignments.Count > 0)
 			{
-				foreach (LinkState assignment in assignments)
-				{
-					assignment.Work = (int)Math.Round(assignment.Units * task.Duration);
-					assignment.WorkRemaining = Math.Max(0, assignment.Work - assignment.WorkActual);
-				}
 				task.Work = assignments.Sum(a => a.Work);
 			}
 			task.WorkRemaining = Math.Max(0, task.Work - task.WorkActual);
 		}
 
 		/// <summary>
-		/// The cost of each assignment from its work and hourly rate; a task's resource cost is
-		/// the sum of its assignments, and its cost adds its own cost to it; summaries add up their
-		/// children.
+		/// The cost of each assignment, a summary's too, from its work and hourly rate; a task's
+		/// resource cost is the sum of its assignments, and its cost adds its own cost to it;
+		/// summaries add up their children.
 		/// </summary>
 		internal void ComputeCost()
 		{
@@ -506,6 +506,16 @@ namespace tdiproject
 
 		private void computeCost(TaskState task)
 		{
+			double cost = 0.0, estimate = 0.0, actual = 0.0;
+			foreach (LinkState assignment in this.Assignments(task))
+			{
+				assignment.Costs[0] = assignment.Work / 3600.0 * assignment.HourlyRate;
+				assignment.CostsEstimate[0] = assignment.WorkEstimate / 3600.0 * assignment.HourlyRate;
+				assignment.CostsActual[0] = assignment.WorkActual / 3600.0 * assignment.HourlyRate;
+				cost += assignment.Costs[0];
+				estimate += assignment.CostsEstimate[0];
+				actual += assignment.CostsActual[0];
+			}
 			if (task.IsSummary)
 			{
 				foreach (TaskState child in task.Children)
@@ -524,16 +534,6 @@ namespace tdiproject
 			}
 			else
 			{
-				double cost = 0.0, estimate = 0.0, actual = 0.0;
-				foreach (LinkState assignment in this.Assignments(task))
-				{
-					assignment.Costs[0] = assignment.Work / 3600.0 * assignment.HourlyRate;
-					assignment.CostsEstimate[0] = assignment.WorkEstimate / 3600.0 * assignment.HourlyRate;
-					assignment.CostsActual[0] = assignment.WorkActual / 3600.0 * assignment.HourlyRate;
-					cost += assignment.Costs[0];
-					estimate += assignment.CostsEstimate[0];
-					actual += assignment.CostsActual[0];
-				}
 				task.CostResource = cost;
 				task.CostResourceEstimate = estimate;
 				task.CostResourceActual = actual;
