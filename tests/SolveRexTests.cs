@@ -278,4 +278,27 @@ public class SolveRexTests
 			}
 		});
 	}
+
+	[Fact]
+	public void WorkspacesView_NewProject_UndoneUntilItStops_KeepsItsNameFirstTaskAndCreator()
+	{
+		withCatalogueKept(() =>
+		{
+			using (Catalogue c = new Catalogue())
+			using (new DialogAnswer("ChooseWorkspaceTemplate", f =>
+			{
+				f.Controls.Find("textBoxProjectName", true)[0].Text = "Blank12";
+				((Button)f.Controls.Find("ButtonOK", true)[0]).PerformClick();
+			}))
+			{
+				c.View.NewWorkspace();
+				IWorkspace ws = c.View.WorkingContext.CurrentWorkspace;
+				SymeRix.ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 1, "Design");
+				// As Edit → Undo does, more often than there are steps.
+				for (int i = 0; i < 10; i++) SymeRix.ProjectController.Undo(ws.Project, ws.ProjectHistory);
+				Assert.Equal(new[] { "Blank12", "New Task" }, ws.Project.Tasks.Select(t => t.DisplayName));
+				Assert.NotNull(ws.Project.FindResource(ws.Channel.CurrentMember.ID));
+			}
+		});
+	}
 }

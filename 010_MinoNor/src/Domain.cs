@@ -426,11 +426,13 @@ namespace MinoNor
         /// <summary>
         /// A new project's or template's workspace: the creator, the channel's first member, is its
         /// project's first resource too, so projects made from a new template have it as well.
+        /// The workspace starts with no undo step.
         /// </summary>
         private static Workspace newWorkspace()
         {
             Workspace workspace = new Workspace();
             ProjectController.AddMember(workspace.Project, workspace.Channel.CurrentMember);
+            workspace.ClearHistory();
             return workspace;
         }
 

@@ -692,7 +692,7 @@ namespace SolveRex{
 
 		/// <summary>
 		/// Returns false only when the template dialog is cancelled. A workspace made without a
-		/// template gets one task under its task root.
+		/// template gets one task under its task root. The new project starts with no undo step.
 		/// </summary>
 		private bool handleNewWorkspace(){
 			ChooseWorkspaceTemplate cwt = new ChooseWorkspaceTemplate();
@@ -720,6 +720,7 @@ namespace SolveRex{
 			// so the first saved copy already carries them.
 			l.IWorkspace.DisplayName = cwt.WorkspaceDisplayName;
 			l.IWorkspace.Project.DisplayName = cwt.ProjectDisplayName;
+			((Workspace)l.IWorkspace).ClearHistory();
 			cwt.Dispose();
 			l.SaveLocalData();
 			Domain.SaveWorkspaces();
