@@ -183,4 +183,23 @@ public class DorveNexTests
 			File.Delete(file);
 		}
 	}
+
+	[Fact]
+	public void NewWorkspace_TaskWithRatedResource_CostSameWhenWrittenAndReadAgain()
+	{
+		Workspace ws = new Workspace();
+		Task task = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Build");
+		Resource ann = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "ann", "ann@example.com", "Ann", "A", Resource.ROLES.Member);
+		ProjectController.AssignResource(ws.Project, task, ann, 50.0, 1.0);
+		string file = tempFile(".igworkspace");
+		try
+		{
+			Assert.True(ws.ToFile(file));
+			Assert.Equal(task.Cost, new Workspace(new Uri(file)).Project.FindTask(task.ID).Cost, 6);
+		}
+		finally
+		{
+			File.Delete(file);
+		}
+	}
 }

@@ -426,6 +426,15 @@ public class Workspace : IWorkspace
 		}
 		mGuestFieldSwitches = FieldSwitch.GuestFieldSwitches;
 
+		// The project keeps its own copies of the cost and estimate settings; these setters hand it
+		// this workspace's, as a read does, so it computes with them from the start.
+		IncludeTaskCosts       = mIncludeTaskCosts;
+		IncludeResourceCosts   = mIncludeResourceCosts;
+		IncludeAssignmentCosts = mIncludeAssignmentCosts;
+		EstimatedDurationMinusActualDuration = mEstimatedDurationMinusActualDuration;
+		EstimatedWorkMinusActualWork = mEstimatedWorkMinusActualWork;
+		SmartMilestones = mSmartMilestones;
+
 		attachModelEvents();
 		createHistories();
 		openHistories();
