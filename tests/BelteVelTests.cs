@@ -282,4 +282,32 @@ public class BelteVelTests
 		string mail = File.ReadAllText(Directory.GetFiles(drafts).Except(draftsBefore).Single());
 		Assert.Contains("Subject: " + UIConfiguration.EmailTemplateSharePointSubjectValue.Replace("$ProjectName$", ws.Project.DisplayName) + "\n", mail);
 	}
+
+	[Fact]
+	public void InvitationPage_LocalWorkgroup_TicksOnlyTheProjectsMembers_AndAddsNoneActiveForAnotherProject()
+	{
+		// A project shared on a Local work group, as the share wizard leaves it.
+		Workspace ws = new Workspace();
+		ws.ServerType = IxlaRen.ServerTypes.Local;
+		ValsaFen.Interfaces.IConnection publisher = new ValsaFen.Implementations.Local.Connection(ws);
+		Assert.True(publisher.Connect(new Uri(ValsaFenTests.newShare() + ws.ID + @"\")));
+		Assert.True(publisher.Publish(false));
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			// Carol, last ticked in the People pane for another project; Dan, a member of this one.
+			string group = Domain.CreatePeopleFolder(DomainConfiguration.RootID).ID;
+			TDINETMemberModel.Member carol = new TDINETMemberModel.Member(Guid.NewGuid().ToString());
+			TDINETMemberModel.Member dan = new TDINETMemberModel.Member(Guid.NewGuid().ToString());
+			Domain.CreatePerson(group, carol).IsActive = true;
+			Domain.CreatePerson(group, dan);
+			ws.Channel.AddMember(dan);
+			using (ImportExport wizard = new ImportExport(new WorkingContext(), ws, ImportExport.ImportExportActions.invite, ImportExport.ImportExportTargets.unknown))
+			{
+				wizard.Show();
+				TreeView pool = control<TreeView>(wizard, "treeViewResourcePool");
+				Assert.Equal(new[] { dan.ID }, TelroFen.GetAllTreeNodes(pool.Nodes).Where(n => n.Checked).Select(n => n.Name));
+				Assert.False(ws.Channel.HasMember(carol.ID));
+			}
+		});
+	}
 }

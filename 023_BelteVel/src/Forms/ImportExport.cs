@@ -1156,8 +1156,8 @@ namespace BelteVel.Forms
         private List<TreeNode> mAllResourcePoolNodes;
         private bool mDisableStayConnected;
         /// <summary>
-        /// Set while matchMembersToPool checks nodes from code, so AfterCheck does not treat those
-        /// checks as user changes.
+        /// Set while fillPool and matchMembersToPool check nodes from code, so AfterCheck does not
+        /// treat those checks as user changes.
         /// </summary>
         private bool mIgnoreTreeResourcePool_ItemCheck;
         private string mCurImpExpFileExtension;
@@ -2575,7 +2575,11 @@ namespace BelteVel.Forms
 
         private void fillPool()
         {
+            // Loading ticks the people last ticked in the People pane; matchMembersToPool sets the
+            // ticks, so the handler is muted while the tree loads.
+            mIgnoreTreeResourcePool_ItemCheck = true;
             TelroFen.LoadTreeWithPeople(treeViewResourcePool);
+            mIgnoreTreeResourcePool_ItemCheck = false;
             treeViewResourcePool.ExpandAll();
         }
 
@@ -2607,11 +2611,8 @@ namespace BelteVel.Forms
             }
             foreach (TreeNode aNode in mAllResourcePoolNodes)
             {
-                if (checkMember(aNode.Name,
-                                true))
-                {
-                    aNode.Checked = true;
-                }
+                aNode.Checked = checkMember(aNode.Name,
+                                            true);
             }
             mIgnoreTreeResourcePool_ItemCheck = false;
         }
