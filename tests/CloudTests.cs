@@ -307,4 +307,26 @@ public class CloudTests
 		Assert.True(new Cloud.Connection(read).Subscribe());
 		Assert.Equal(new[] { false, false, false }, copies.Concat(new[] { read }).Select(w => w.Project.FindTask(build) != null));
 	}
+
+	[Fact]
+	public void CloudWorkgroup_StoreOutOfReach_SynchronizeReportsAFailedGet()
+	{
+		Workspace owner = published("Design");
+		// The requestors' S3 client, pointed at a free port of a store never started.
+		System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+		object client = typeof(S3).GetField("m_objS3", hidden).GetValue(typeof(Cloud.Requestor).GetField("sAmazon", hidden).GetValue(null));
+		System.Reflection.PropertyInfo url = client.GetType().GetProperty("Url");
+		object reached = url.GetValue(client);
+		url.SetValue(client, new S3Server(0).Url + "/soap");
+		try
+		{
+			IConnection connection = new Cloud.Connection(owner);
+			Assert.False(connection.Synchronize());
+			Assert.Equal(ErrorCodes.GetFailed, connection.ActivityReporter.Status);
+		}
+		finally
+		{
+			url.SetValue(client, reached);
+		}
+	}
 }

@@ -233,7 +233,17 @@ namespace ValsaFen.Implementations.Cloud
         {
             if (mActivityReporter.Cancel)
                 return false;
-            if (isSuspended())
+            bool suspended;
+            try
+            {
+                suspended = isSuspended();
+            }
+            catch (System.Exception ex)
+            {
+                mActivityReporter.ReportError(ValsaFen.Common.ErrorCodes.GetFailed, ex.Message);
+                return false;
+            }
+            if (suspended)
             {
                 sCheckedSuspended = true;
                 sIsSuspended = true;
