@@ -83,4 +83,27 @@ public class ValsaFenTests
 
 		Assert.False(Directory.Exists(folder));
 	}
+
+	[Fact]
+	public void LocalWorkgroup_TaskRemovedAgainByTheOtherAfterAnUndoneRemovalWasUpdated_StaysRemovedInBothCopiesAndTheStore()
+	{
+		Workspace owner = new Workspace();
+		string build = ProjectController.AddTask(owner.Project, owner.Project.TaskRoot.ID, 0, "Build").ID;
+		IConnection publisher = new ValsaFen.Implementations.Local.Connection(owner);
+		Assert.True(publisher.Connect(new Uri(newShare() + owner.ID + @"\")));
+		Assert.True(publisher.Publish(false));
+		Workspace member = new Workspace(owner.ToInvitation());
+		Assert.True(new ValsaFen.Implementations.Local.Connection(member).Subscribe());
+		Action<Workspace[]> update = copies => Array.ForEach(copies, ws => Assert.True(new ValsaFen.Implementations.Local.Connection(ws).Synchronize()));
+		ProjectController.Remove(owner.Project, build);
+		update(new[] { owner, member });
+		// As Edit → Undo does; both copies update, then the other copy removes the task again.
+		ProjectController.Undo(owner.Project, owner.ProjectHistory);
+		update(new[] { owner, member });
+		ProjectController.Remove(member.Project, build);
+		update(new[] { member, owner, member });
+		Workspace read = new Workspace(owner.ToInvitation());
+		Assert.True(new ValsaFen.Implementations.Local.Connection(read).Subscribe());
+		Assert.All(new[] { owner, member, read }, w => Assert.Null(w.Project.FindTask(build)));
+	}
 }
