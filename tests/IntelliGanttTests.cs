@@ -583,4 +583,30 @@ public class IntelliGanttTests
 			Assert.Equal("Test D", saved.Project.FindTask(id).DisplayName);
 		});
 	}
+
+	// The invitation of a known Local work group project whose shared folder is gone, handed
+	// over: the project and its saved file stay.
+	[Fact]
+	public void InvitationOfAKnownProject_SharedFolderGone_ProjectKept()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace ws = new DorveNex.Workspace();
+			ws.ServerType = IxlaRen.ServerTypes.Local;
+			string share = ValsaFenTests.newShare();
+			ValsaFen.Interfaces.IConnection publisher = new ValsaFen.Implementations.Local.Connection(ws);
+			Assert.True(publisher.Connect(new Uri(share + ws.ID + @"\")));
+			Assert.True(publisher.Publish(false));
+			string file = Path.Combine(Path.GetTempPath(), ws.ID + "." + BaseConfiguration.InvitationFileExtension);
+			Assert.True(ws.ToInvitation().Write(file));
+			Leaf leaf = Domain.CreateWorkspace(DomainConfiguration.RootID, ws);
+			leaf.SaveLocalData();
+			Directory.Delete(share, true);
+
+			new Main(new[] { file }).Dispose();
+
+			Assert.NotNull(Domain.FindWorkspace(ws.ID));
+			Assert.True(File.Exists(leaf.LocalDataStore));
+		});
+	}
 }

@@ -916,8 +916,8 @@ namespace IntelliGantt
             {
                 if (!connection.Subscribe())
                 {
-                    // Either failure removes the item by WorkspaceID, whether it was just
-                    // created or was already present.
+                    // A failed subscription removes the item it has just created; a known project
+                    // whose synchronisation fails is left as it is.
                     Domain.DeleteItem(invitation.WorkspaceID);
                     TelroNo.ExitingMethod("unable to subscribe to workspace");
                     return;
@@ -933,7 +933,6 @@ namespace IntelliGantt
             {
                 if (!connection.Synchronize())
                 {
-                    Domain.DeleteItem(invitation.WorkspaceID);
                     TelroNo.ExitingMethod("unable to synchronize with workspace");
                     return;
                 }
