@@ -609,4 +609,27 @@ public class IntelliGanttTests
 			Assert.True(File.Exists(leaf.LocalDataStore));
 		});
 	}
+
+	[Fact]
+	public void LoadWindowSettings_SavedLocation_WindowShownThere()
+	{
+		int x = UIConfiguration.MainWindowLocationX, y = UIConfiguration.MainWindowLocationY;
+		UIConfiguration.MainWindowLocationX = 0;
+		UIConfiguration.MainWindowLocationY = 0;
+		try
+		{
+			using (Main main = new Main(new string[0]))
+			{
+				main.LoadWindowSettings();
+				show(main);
+
+				Assert.Equal(new System.Drawing.Point(0, 0), main.Location);
+			}
+		}
+		finally
+		{
+			UIConfiguration.MainWindowLocationX = x;
+			UIConfiguration.MainWindowLocationY = y;
+		}
+	}
 }

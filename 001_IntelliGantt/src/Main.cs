@@ -1376,6 +1376,7 @@ namespace IntelliGantt
             if (GaldaBex.UIConfiguration.MainWindowLocationX != -1 &&
                 GaldaBex.UIConfiguration.MainWindowLocationY != -1)
             {
+                this.StartPosition = FormStartPosition.Manual;
                 this.Location = new System.Drawing.Point(GaldaBex.UIConfiguration.MainWindowLocationX, GaldaBex.UIConfiguration.MainWindowLocationY);
             }
             if (GaldaBex.UIConfiguration.MainWindowWidth != -1 &&
