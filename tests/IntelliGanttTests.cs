@@ -583,4 +583,30 @@ public class IntelliGanttTests
 			Assert.Equal("Test D", saved.Project.FindTask(id).DisplayName);
 		});
 	}
+
+	// The invitation of a known project that was closed (its box unticked), handed to the running
+	// window, opens it as ticking its box does.
+	[Fact]
+	public void InvitationOfAClosedProject_HandedOver_OpensIt()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace owner = new DorveNex.Workspace();
+			owner.ServerType = IxlaRen.ServerTypes.Local;
+			ValsaFen.Interfaces.IConnection publisher = new ValsaFen.Implementations.Local.Connection(owner);
+			Assert.True(publisher.Connect(new Uri(ValsaFenTests.newShare() + owner.ID)));
+			Assert.True(publisher.Publish(false));
+			string file = Path.Combine(Path.GetTempPath(), owner.ID + "." + BaseConfiguration.InvitationFileExtension);
+			Assert.True(owner.ToInvitation().Write(file));
+			Domain.CreateWorkspace(DomainConfiguration.RootID, owner);
+			using (Main main = new Main(new string[0]))
+			{
+				show(main);
+				main.HandleArguments(new[] { file });
+
+				Assert.True(main.WorkingContext.HasWorkspace(owner.ID));
+				Assert.True(tree(main, "treeProjects").Nodes.Find(owner.ID, true)[0].Checked);
+			}
+		});
+	}
 }

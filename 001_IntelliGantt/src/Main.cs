@@ -876,12 +876,13 @@ namespace IntelliGantt
                 }
             }
             // The check prevents adding the same workspace to the context twice when the file is
-            // opened more than once.
+            // opened more than once. The selected project's node is then ticked, as a user does.
             if (mWorkingContext.HasWorkspace(node.ID) == false)
             {
                 mWorkingContext.AddWorkspace(node.IWorkspace);
             }
             mWorkingContext.CurrentWorkspaceLeaf = node;
+            workspacesView1.CheckNode(node);
         }
 
         private void handleInvitationFile(string filename)
@@ -940,14 +941,18 @@ namespace IntelliGantt
             }
 
             // Runs after a successful subscribe or synchronise, or for a project that is not
-            // shared: activate, select, add a new project to the tree (at start the tree is not
-            // loaded yet and loads the leaf from the domain), then save the workspace and the
-            // workspace list.
+            // shared: activate, select, add a new project to the tree or tick a known one's node,
+            // which opens it (at start the tree is not loaded yet and loads the leaf from the
+            // domain), then save the workspace and the workspace list.
             t.IsActive = true;
             mWorkingContext.CurrentWorkspaceLeaf = t;
             if (requiresSubscription == true && this.Created)
             {
                 workspacesView1.AddNode(t);
+            }
+            else
+            {
+                workspacesView1.CheckNode(t);
             }
 
             t.SaveLocalData();
@@ -1123,6 +1128,7 @@ namespace IntelliGantt
                     }
 
                     mWorkingContext.CurrentWorkspaceLeaf = node;
+                    workspacesView1.CheckNode(node);
                 }
             }
         }

@@ -688,6 +688,23 @@ namespace SolveRex{
 
 		#endregion
 
+		#region CheckNode
+
+		/// <summary>
+		/// Opens a known project as ticking its box does: workspaceTreeView_AfterCheck adds it to
+		/// the context and saves. Before the tree is loaded there is no node, and the tree ticks
+		/// the active leaf when it loads. A ticked node is left as it is.
+		/// </summary>
+		public void CheckNode( Leaf leaf ){
+			leaf.IsActive = true;
+			TreeNode tn = findNode( treeProjects.Nodes, leaf.ID );
+			if( tn != null && !tn.Checked ){
+				tn.Checked = true;
+			}
+		}
+
+		#endregion
+
 		#region handleNewWorkspace
 
 		/// <summary>
