@@ -592,13 +592,8 @@ public class IntelliGanttTests
 		SolveRexTests.withCatalogueKept(() =>
 		{
 			DorveNex.Workspace ws = new DorveNex.Workspace();
-			ws.ServerType = IxlaRen.ServerTypes.Local;
-			string share = ValsaFenTests.newShare();
-			ValsaFen.Interfaces.IConnection publisher = new ValsaFen.Implementations.Local.Connection(ws);
-			Assert.True(publisher.Connect(new Uri(share + ws.ID + @"\")));
-			Assert.True(publisher.Publish(false));
-			string file = Path.Combine(Path.GetTempPath(), ws.ID + "." + BaseConfiguration.InvitationFileExtension);
-			Assert.True(ws.ToInvitation().Write(file));
+			string share;
+			string file = localInvitation(ws, out share);
 			Leaf leaf = Domain.CreateWorkspace(DomainConfiguration.RootID, ws);
 			leaf.SaveLocalData();
 			Directory.Delete(share, true);
@@ -631,5 +626,40 @@ public class IntelliGanttTests
 			UIConfiguration.MainWindowLocationX = x;
 			UIConfiguration.MainWindowLocationY = y;
 		}
+	}
+
+	// The invitation of a known project that was closed (its box unticked), handed to the running
+	// window, opens it as ticking its box does.
+	[Fact]
+	public void InvitationOfAClosedProject_HandedOver_OpensIt()
+	{
+		SolveRexTests.withCatalogueKept(() =>
+		{
+			DorveNex.Workspace owner = new DorveNex.Workspace();
+			string share;
+			string file = localInvitation(owner, out share);
+			Domain.CreateWorkspace(DomainConfiguration.RootID, owner);
+			using (Main main = new Main(new string[0]))
+			{
+				show(main);
+				main.HandleArguments(new[] { file });
+
+				Assert.True(main.WorkingContext.HasWorkspace(owner.ID));
+				Assert.True(tree(main, "treeProjects").Nodes.Find(owner.ID, true)[0].Checked);
+			}
+		});
+	}
+
+	// A project published to a new Local work group folder, its invitation written to a file.
+	private static string localInvitation(DorveNex.Workspace ws, out string share)
+	{
+		ws.ServerType = IxlaRen.ServerTypes.Local;
+		share = ValsaFenTests.newShare();
+		ValsaFen.Interfaces.IConnection publisher = new ValsaFen.Implementations.Local.Connection(ws);
+		Assert.True(publisher.Connect(new Uri(share + ws.ID + @"\")));
+		Assert.True(publisher.Publish(false));
+		string file = Path.Combine(Path.GetTempPath(), ws.ID + "." + BaseConfiguration.InvitationFileExtension);
+		Assert.True(ws.ToInvitation().Write(file));
+		return file;
 	}
 }
