@@ -653,4 +653,38 @@ public class WelsaVioTests
 			Assert.False(grid.StartEditing(1, grid.Cols["Hours"].Index) || grid.StartEditing(1, grid.Cols["ReporterNotes"].Index));
 		});
 	}
+
+	// As a Member, his sheet highlighted on Design: the tab hidden, Build (only another member's
+	// sheet) selected and the tab shown; then Design again, his sheet (above the other member's)
+	// highlighted and Timesheets → Remove.
+	[Fact]
+	public void Timesheet_ReloadedOrRemovedAsAMember_LocksTheOtherMembersSheetThenHighlighted()
+	{
+		Leaf leaf = Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID);
+		leaf.IWorkspace.Channel.CurrentMember.Role = TDINETMemberModel.Member.ROLES.Member;
+		withTimesheetAdded(leaf, view =>
+		{
+			Task build = addTask(leaf.IWorkspace.Project, "Build", 1, 0);
+			Task design = view.WorkingContext.CurrentTask;
+			C1FlexGrid grid = view.Controls.OfType<C1FlexGrid>().Single();
+			Project project = leaf.IWorkspace.Project;
+			// Ann, another member, reports a sheet on Build and one on Design.
+			string user = project.UserID;
+			Resource ann = ProjectController.AddResource(project, project.TimeTable.ID, "ann", "ann@example.com", "Ann", "A", Resource.ROLES.Member);
+			project.UserID = ann.ID;
+			foreach (Task task in new[] { build, design })
+			{
+				ProjectController.AddTimeSheet(project, ann, task);
+			}
+			project.UserID = user;
+			view.WorkingContext.CurrentTask = build;
+			view.IsVisible = true;
+			Assert.False(grid.StartEditing(1, grid.Cols["Hours"].Index));
+			view.WorkingContext.CurrentTask = design;
+			grid.Select(1, grid.ColSel);
+			view.Remove();
+			Assert.Equal(ann.ID, ((TimeSheet)grid.Rows[grid.RowSel].UserData).ReportedBy);
+			Assert.False(grid.StartEditing(grid.RowSel, grid.Cols["Hours"].Index));
+		});
+	}
 }

@@ -83,6 +83,7 @@ namespace WelsaVio.Timesheets
                     // place.
                     grid.Rows.Count = 1;
                     loadGrid();
+                    updateState();
                 }
             }
         }
@@ -447,6 +448,7 @@ namespace WelsaVio.Timesheets
             grid.Rows.Remove(grid.RowSel);
             string id = ts.ID;
             ProjectController.Remove(mWorkingContext.CurrentProject, id);
+            updateState();
         }
 
         public void Print()
