@@ -475,4 +475,51 @@ public class ValneMexTests
 			Assert.Equal(new[] { "Alpha", "Beta" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
 		});
 	}
+
+	[Fact]
+	public void LocalWorkgroup_OwnerExportedStayingConnected_KeepsTheMembersNamesAndReadsEachTaskOnce()
+	{
+		Workspace owner = new Workspace();
+		owner.AddNewTasks = true;
+		foreach (string name in new[] { "Design", "Build", "Test", "Deploy" })
+			ProjectController.AddTask(owner.Project, owner.Project.TaskRoot.ID, -1, name);
+		owner.ServerType = IxlaRen.ServerTypes.Local;
+		ValsaFen.Interfaces.IConnection publisher = new ValsaFen.Implementations.Local.Connection(owner);
+		Assert.True(publisher.Connect(new Uri(ValsaFenTests.newShare() + owner.ID + @"\")));
+		Assert.True(publisher.Publish(false));
+		Workspace member = new Workspace(owner.ToInvitation());
+		Assert.True(new ValsaFen.Implementations.Local.Connection(member).Subscribe());
+		Action<Workspace[]> update = copies => Assert.All(copies, ws => Assert.True(new ValsaFen.Implementations.Local.Connection(ws).Synchronize()));
+		// The member renames a task and updates, a second after the owner's last stamps and before the owner's next (stamps are kept to the second).
+		Action<string, string> renamed = (name, to) =>
+		{
+			System.Threading.Thread.Sleep(1100);
+			ProjectController.ChangeDisplayName(member.Project, task(member, name), to);
+			update(new[] { member });
+			System.Threading.Thread.Sleep(1100);
+		};
+		Func<Workspace, string> names = ws => string.Join(" ", ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName));
+		withExport(owner, null, file =>
+		{
+			renamed("Build", "Build Bob");
+			update(new[] { owner });
+			// As Edit → Undo of the Update's step, then of the export's, does: the tasks stay unread.
+			ProjectController.Undo(owner.Project, owner.ProjectHistory);
+			ProjectController.Undo(owner.Project, owner.ProjectHistory);
+			Assert.DoesNotContain(owner.Project.TaskRoot.SubTasks, t => t.IsRead);
+			update(new[] { owner, member });
+			Assert.Equal(new[] { "Design Build Bob Test Deploy", "Design Build Bob Test Deploy" }, new[] { owner, member }.Select(names));
+
+			// Write, then Read: each task once.
+			Assert.Equal(DialogResult.OK, run(new UpdatingDesktop(IntegratorFactory.CreateIntegrator(owner))));
+			Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(IntegratorFactory.CreateIntegrator(owner))));
+			Assert.Equal("Design Build Bob Test Deploy", names(owner));
+
+			// A Read of the file as it is, then both update.
+			renamed("Deploy", "Deploy Bob");
+			Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(IntegratorFactory.CreateIntegrator(owner))));
+			update(new[] { owner, member });
+			Assert.Equal(new[] { "Design Build Bob Test Deploy Bob", "Design Build Bob Test Deploy Bob" }, new[] { owner, member }.Select(names));
+		});
+	}
 }

@@ -38,9 +38,10 @@ internal static unsafe partial class Module1
 	internal static void tdiproject_Base_SetServerID(tdiproject.Base* p, string value) { B(p).ServerID = value ?? ""; B(p).Touch(); }
 
 	/// <summary>
-	/// The desktop identity is stamped with the time it was given.
+	/// The desktop identity is stamped with the item's own stamp: giving or refreshing it is no
+	/// change of the item, and leaves no desktop stamp later than the item's.
 	/// </summary>
-	internal static void tdiproject_Base_SetDesktopID(tdiproject.Base* p, string value) { B(p).DesktopID = value ?? ""; B(p).DesktopModifiedOn = DateTime.Now; B(p).Touch(); }
+	internal static void tdiproject_Base_SetDesktopID(tdiproject.Base* p, string value) { B(p).DesktopID = value ?? ""; B(p).Touch(); B(p).DesktopModifiedOn = B(p).ModifiedOn; }
 
 	/// <summary>
 	/// Marks a field (by column name) changed for the user: the item is unread until read again;

@@ -56,7 +56,7 @@ namespace tdiproject
 		internal List<string> UnreadFields = new List<string>();
 
 		/// <summary>
-		/// When the item was last stamped from the desktop program it came from.
+		/// The item's own stamp when it was last linked to its desktop file.
 		/// </summary>
 		internal DateTime DesktopModifiedOn;
 
@@ -162,15 +162,16 @@ namespace tdiproject
 		}
 
 		/// <summary>
-		/// True when a field differs from the snapshot (lists are compared item by item).
+		/// True when a field differs from the snapshot (lists are compared item by item), the
+		/// fields named aside.
 		/// </summary>
-		internal bool DiffersFrom(BaseState snapshot)
+		internal bool DiffersFrom(BaseState snapshot, params string[] except)
 		{
 			for (Type type = this.GetType(); type != typeof(object); type = type.BaseType)
 			{
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
 				{
-					if (field.Name.StartsWith("m_") || field.Name == "Self")
+					if (field.Name.StartsWith("m_") || field.Name == "Self" || Array.IndexOf(except, field.Name) >= 0)
 					{
 						continue;
 					}
@@ -222,12 +223,12 @@ namespace tdiproject
 		/// <summary>
 		/// Marks the item changed by the project's user now; in an open transaction only when it
 		/// differs from what it was when the transaction began, so a set that leaves its values as
-		/// they were is no change.
+		/// they were is no change, nor is this copy's link to its desktop file or its unread marks.
 		/// </summary>
 		internal void Touch()
 		{
 			BaseState before = this.Project?.BeforeTransaction(this);
-			if (before != null && !this.DiffersFrom(before))
+			if (before != null && !this.DiffersFrom(before, "DesktopID", "DesktopModifiedOn", "IsRead", "UnreadFields"))
 			{
 				return;
 			}

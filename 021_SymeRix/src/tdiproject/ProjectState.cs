@@ -821,7 +821,13 @@ namespace tdiproject
 						recordSet.AddRecord(new CymeRo.Record(pRecord));
 						Module1.tdipresto_Record_Dtor(pRecord, 1u);
 					}
+					// Each item keeps this copy's link to its desktop file.
+					Dictionary<BaseState, string> desktopIDs = newer.ToDictionary(i => this.Find(i.ID), i => this.Find(i.ID).DesktopID);
 					this.FromRecordSet(recordSet.GetRawPointer());
+					foreach (KeyValuePair<BaseState, string> desktopID in desktopIDs)
+					{
+						desktopID.Key.DesktopID = desktopID.Value;
+					}
 				}
 			}
 			// An item the other holds and this one lacks is taken, unless removed here and not added again there.
@@ -1226,10 +1232,10 @@ namespace tdiproject
 		/// copy only: no removal is recorded, so the server keeps them. An Update's transaction is
 		/// undone in this copy only: nothing is stamped, and no removal or override is recorded, so
 		/// the next Update brings its items back. An item the transaction only linked to its server
-		/// (its server ID and URL set) or desktop file (its desktop ID set) is left as it is now: no
-		/// value is put back and nothing is stamped, so no value an Update took in since is sent
-		/// back over the server's, and the next Read finds the item again. False for a transaction
-		/// this project did not record.
+		/// (its server ID and URL set) or desktop file (its desktop ID set), or marked unread, is
+		/// left as it is now: no value is put back and nothing is stamped, so no value an Update
+		/// took in since is sent back over the server's, and the next Read finds the item again.
+		/// False for a transaction this project did not record.
 		/// </summary>
 		internal bool Compensate(int transactionID, bool update)
 		{
@@ -1245,6 +1251,8 @@ namespace tdiproject
 				linked.ServerURL = after.ServerURL;
 				linked.DesktopID = after.DesktopID;
 				linked.DesktopModifiedOn = after.DesktopModifiedOn;
+				linked.IsRead = after.IsRead;
+				linked.UnreadFields = after.UnreadFields;
 				linked.ModifiedOn = after.ModifiedOn;
 				linked.ModifiedBy = after.ModifiedBy;
 				linked.BeenModified = after.BeenModified;
