@@ -822,7 +822,7 @@ namespace tdiproject
 						Module1.tdipresto_Record_Dtor(pRecord, 1u);
 					}
 					// Each item keeps this copy's link to its desktop file.
-					Dictionary<BaseState, string> desktopIDs = newer.ToDictionary(i => this.Find(i.ID), i => this.Find(i.ID).DesktopID);
+					Dictionary<BaseState, string> desktopIDs = newer.Select(i => this.Find(i.ID)).ToDictionary(i => i, i => i.DesktopID);
 					this.FromRecordSet(recordSet.GetRawPointer());
 					foreach (KeyValuePair<BaseState, string> desktopID in desktopIDs)
 					{
@@ -1246,17 +1246,8 @@ namespace tdiproject
 			}
 			foreach (KeyValuePair<BaseState, BaseState> pair in change.Before)
 			{
-				BaseState after = change.After[pair.Key], linked = pair.Value.Snapshot();
-				linked.ServerID = after.ServerID;
-				linked.ServerURL = after.ServerURL;
-				linked.DesktopID = after.DesktopID;
-				linked.DesktopModifiedOn = after.DesktopModifiedOn;
-				linked.IsRead = after.IsRead;
-				linked.UnreadFields = after.UnreadFields;
-				linked.ModifiedOn = after.ModifiedOn;
-				linked.ModifiedBy = after.ModifiedBy;
-				linked.BeenModified = after.BeenModified;
-				if (!after.DiffersFrom(linked))
+				BaseState after = change.After[pair.Key];
+				if (!after.DiffersFrom(pair.Value, "ServerID", "ServerURL", "DesktopID", "DesktopModifiedOn", "IsRead", "UnreadFields", "ModifiedOn", "ModifiedBy", "BeenModified"))
 				{
 					continue;
 				}
