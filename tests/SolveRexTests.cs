@@ -301,4 +301,60 @@ public class SolveRexTests
 			}
 		});
 	}
+
+	[Fact]
+	public void WorkspacesView_MSProjectImportAsANewProjectAndNewTemplate_UndoneUntilTheyStop_KeepWhatWasMade()
+	{
+		withCatalogueKept(() =>
+		{
+			Workspace planned = new Workspace();
+			planned.AddNewTasks = true;
+			SymeRix.ProjectController.AddTask(planned.Project, planned.Project.TaskRoot.ID, -1, "Design");
+			ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(planned);
+			string autoClose = UIConfiguration.AutoCloseUpdateIntelliGanttReportValue;
+			UIConfiguration.AutoCloseUpdateIntelliGanttReportValue = "1";
+			try
+			{
+				Assert.True(export.Export());
+				using (Catalogue c = new Catalogue())
+				{
+					// The project made, then Edit → Undo more often than there are steps.
+					Func<IWorkspace> undone = () =>
+					{
+						IWorkspace ws = c.View.WorkingContext.CurrentWorkspace;
+						for (int i = 0; i < 10; i++) SymeRix.ProjectController.Undo(ws.Project, ws.ProjectHistory);
+						return ws;
+					};
+					// File → Import of the MS Project file, named Imp13, into a new project under All Projects.
+					c.Tree("treeProjects").SelectedNode = c.Tree("treeProjects").Nodes[0];
+					using (new DialogAnswer("ImportExport", wizard =>
+					{
+						((C1.Win.C1List.C1Combo)wizard.Controls.Find("comboBoxTarget", true)[0]).SelectedIndex = 2;
+						((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true)[0]).PerformClick();
+						wizard.Controls.Find("uTextTDProjName", true)[0].Text = "Imp13";
+						((C1.Win.C1Input.C1Button)wizard.Controls.Find("uButtonOK", true)[0]).PerformClick();
+					}))
+					using (BelteVelTests.answerOpenFileDialog(export.Filename))
+					using (new DialogAnswer("UpdatingIntelliGantt", dialog => { }))
+					{
+						c.View.ImportWorkspace();
+					}
+					IWorkspace imported = undone();
+					Assert.Equal(new[] { "Imp13", "Design" }, imported.Project.Tasks.Select(t => t.DisplayName));
+
+					// Templates → New Template.
+					((C1.Win.C1Command.C1NavBar)c.View.Controls.Find("navBar", true)[0]).SelectedButton = ((C1.Win.C1Command.C1NavBarPanel)c.View.Controls.Find("panelTemplates", true)[0]).Button;
+					((C1.Win.C1Command.C1Command)typeof(WorkspacesView).GetField("commandNewTemplate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c.View)).PerformClick();
+					IWorkspace template = undone();
+					Assert.Equal(WorkspaceConfiguration.NewTemplate, template.Project.DisplayName);
+					Assert.NotNull(template.Project.FindResource(template.Channel.CurrentMember.ID));
+				}
+			}
+			finally
+			{
+				UIConfiguration.AutoCloseUpdateIntelliGanttReportValue = autoClose;
+				File.Delete(export.Filename);
+			}
+		});
+	}
 }

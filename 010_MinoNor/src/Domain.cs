@@ -426,13 +426,11 @@ namespace MinoNor
         /// <summary>
         /// A new project's or template's workspace: the creator, the channel's first member, is its
         /// project's first resource too, so projects made from a new template have it as well.
-        /// The workspace starts with no undo step.
         /// </summary>
         private static Workspace newWorkspace()
         {
             Workspace workspace = new Workspace();
             ProjectController.AddMember(workspace.Project, workspace.Channel.CurrentMember);
-            workspace.ClearHistory();
             return workspace;
         }
 
@@ -545,6 +543,8 @@ namespace MinoNor
         {
             Leaf leaf = new Leaf(parentID, newWorkspace());
             leaf.DisplayName = WorkspaceConfiguration.NewTemplate;
+            // The new template starts with no undo step.
+            ((Workspace)leaf.IWorkspace).ClearHistory();
             leaf.IsTemplate = true;
             sItems[leaf.ID] = leaf;
             MoveItem(sTemplates, leaf, parentID, -1);

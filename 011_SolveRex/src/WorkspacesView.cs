@@ -1936,7 +1936,8 @@ namespace SolveRex{
 				importExport.Dispose();
 				if( isNew ){
 					if( result == DialogResult.OK ){
-						//If this is a new project create it and add it to the active workspaces
+						//If this is a new project create it and add it to the active workspaces; it starts with no undo step
+						((Workspace)leaf.IWorkspace).ClearHistory();
 						addToNode( treeProjects, sn, leaf );
 						Domain.SaveWorkspace( leaf.ID );
 						Domain.SaveWorkspacesLocalData();
