@@ -628,21 +628,27 @@ public class IntelliGanttTests
 		}
 	}
 
-	// The invitation of a known project that was closed (its box unticked), handed to the running
-	// window, opens it as ticking its box does.
-	[Fact]
-	public void InvitationOfAClosedProject_HandedOver_OpensIt()
+	// The invitation, project file or backup (Revert: Yes) of a known project that was closed (its
+	// box unticked), handed to the running window, opens it as ticking its box does.
+	[Theory]
+	[InlineData("iginvite")]
+	[InlineData("igworkspace")]
+	[InlineData("igbackup")]
+	public void FileOfAClosedProject_HandedOver_OpensIt(string extension)
 	{
 		SolveRexTests.withCatalogueKept(() =>
 		{
 			DorveNex.Workspace owner = new DorveNex.Workspace();
 			string share;
-			string file = localInvitation(owner, out share);
+			string file = extension == BaseConfiguration.InvitationFileExtension ? localInvitation(owner, out share) : writtenTo(owner, extension);
 			Domain.CreateWorkspace(DomainConfiguration.RootID, owner);
 			using (Main main = new Main(new string[0]))
 			{
 				show(main);
-				main.HandleArguments(new[] { file });
+				using (answering("Would you like to revert '" + owner.DisplayName + "' to this backup?", DialogResult.Yes))
+				{
+					main.HandleArguments(new[] { file });
+				}
 
 				Assert.True(main.WorkingContext.HasWorkspace(owner.ID));
 				Assert.True(tree(main, "treeProjects").Nodes.Find(owner.ID, true)[0].Checked);
