@@ -185,17 +185,21 @@ public class DorveNexTests
 	}
 
 	[Fact]
-	public void NewWorkspace_TaskWithRatedResource_CostSameWhenWrittenAndReadAgain()
+	public void NewWorkspace_TasksWithRatedResourceOrOwnCost_CostSameWhenWrittenAndReadAgain()
 	{
 		Workspace ws = new Workspace();
 		Task task = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Build");
 		Resource ann = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "ann", "ann@example.com", "Ann", "A", Resource.ROLES.Member);
 		ProjectController.AssignResource(ws.Project, task, ann, 50.0, 1.0);
+		Task own = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 1, "Design");
+		ProjectController.ChangeCost(ws.Project, own, 100.0);
 		string file = tempFile(".igworkspace");
 		try
 		{
 			Assert.True(ws.ToFile(file));
-			Assert.Equal(task.Cost, new Workspace(new Uri(file)).Project.FindTask(task.ID).Cost, 6);
+			Project back = new Workspace(new Uri(file)).Project;
+			Assert.Equal(task.Cost, back.FindTask(task.ID).Cost, 6);
+			Assert.Equal(own.Cost, back.FindTask(own.ID).Cost, 6);
 		}
 		finally
 		{
