@@ -476,8 +476,10 @@ public class ValneMexTests
 		});
 	}
 
-	[Fact]
-	public void LocalWorkgroup_OwnerExportedStayingConnected_KeepsTheMembersNamesAndReadsEachTaskOnce()
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void LocalWorkgroup_OwnerExportedStayingConnected_KeepsTheMembersNamesAndReadsEachTaskOnce(bool renamedBeforeExport)
 	{
 		Workspace owner = new Workspace();
 		owner.AddNewTasks = true;
@@ -499,14 +501,21 @@ public class ValneMexTests
 			System.Threading.Thread.Sleep(1100);
 		};
 		Func<Workspace, string> names = ws => string.Join(" ", ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName));
+		// The member's rename before the owner's export, with no Update of the owner between them;
+		// or after it, taken in by the owner's Update and that and the export undone.
+		if (renamedBeforeExport)
+			renamed("Build", "Build Bob");
 		withExport(owner, null, file =>
 		{
-			renamed("Build", "Build Bob");
-			update(new[] { owner });
-			// As Edit → Undo of the Update's step, then of the export's, does: the tasks stay unread.
-			ProjectController.Undo(owner.Project, owner.ProjectHistory);
-			ProjectController.Undo(owner.Project, owner.ProjectHistory);
-			Assert.DoesNotContain(owner.Project.TaskRoot.SubTasks, t => t.IsRead);
+			if (!renamedBeforeExport)
+			{
+				renamed("Build", "Build Bob");
+				update(new[] { owner });
+				// As Edit → Undo of the Update's step, then of the export's, does: the tasks stay unread.
+				ProjectController.Undo(owner.Project, owner.ProjectHistory);
+				ProjectController.Undo(owner.Project, owner.ProjectHistory);
+				Assert.DoesNotContain(owner.Project.TaskRoot.SubTasks, t => t.IsRead);
+			}
 			update(new[] { owner, member });
 			Assert.Equal(new[] { "Design Build Bob Test Deploy", "Design Build Bob Test Deploy" }, new[] { owner, member }.Select(names));
 
