@@ -522,4 +522,38 @@ public class ValneMexTests
 			Assert.Equal(new[] { "Design Build Bob Test Deploy Bob", "Design Build Bob Test Deploy Bob" }, new[] { owner, member }.Select(names));
 		});
 	}
+
+	[Fact]
+	public void ReadFromDesktop_OfAnUnchangedFileOfAPlanWithSummaries_StampsNoTaskAndReadsATaskMovedInTheFileIntoItsPlace()
+	{
+		Workspace ws = new Workspace();
+		ws.AddNewTasks = true;
+		addSummary(ws, "Phase One", "Gather Needs", "Write Spec");
+		addSummary(ws, "Phase Two", "Build", "Test");
+		ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Release");
+		Resource ann = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "ann@example.com", "ann@example.com", "Ann Lee", "AL", Resource.ROLES.Member);
+		Assert.NotNull(ProjectController.AssignResource(ws.Project, task(ws, "Gather Needs"), ann, ann.HourlyRate, 1.0));
+		// Each task's level, name and stamp, in the workspace's order.
+		Func<string[]> stamps = () => outline(ws).Zip(ws.Project.Tasks.Where(t => t.ID != ws.Project.TaskRoot.ID), (line, t) => line + " " + t.ModifiedOn.ToDateTime().ToString("o")).ToArray();
+		withExport(ws, null, file =>
+		{
+			// The first Read takes in the outline numbers the file gives; stamps are kept to the second.
+			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
+			string[] before = stamps();
+			System.Threading.Thread.Sleep(1100);
+			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
+			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
+			Assert.Equal(before, stamps());
+
+			// Release moved to the top in MS Project.
+			System.Xml.Linq.XDocument plan = System.Xml.Linq.XDocument.Load(file);
+			System.Xml.Linq.XElement release = plan.Root.Elements("Task").Single(e => e.Elements("Field").Any(f => f.Value == "Release"));
+			release.Remove();
+			plan.Root.Element("Task").AddBeforeSelf(release);
+			plan.Save(file);
+			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
+			Assert.Equal(new[] { "Release", "Phase One", "Phase Two" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
+			Assert.NotEqual(before.Last(), stamps().First());
+		});
+	}
 }

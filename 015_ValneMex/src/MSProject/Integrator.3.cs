@@ -164,10 +164,31 @@ namespace ValneMex.MSProject
 		}
 
 		/// <summary>
-		/// Places a new task under its plan parent when that parent is already in the workspace,
-		/// otherwise under the root. The ordinal comes from the plan's row IDs, which start at 1: a
-		/// task with ID 7 under a parent with ID 4 gets ordinal 7 - 4 - 1 = 2, and a top-level task
-		/// with ID 7 gets ordinal 6.
+		/// The task's place among its siblings in the plan, from 0: the tasks at its outline level
+		/// between its outline parent (or the top of the plan) and it. Its row ID, which starts at 1,
+		/// also counts the rows of the earlier siblings' subtasks.
+		/// </summary>
+		private int getMSOrdinal(Microsoft.Office.Interop.MSProject.Task msTask, Microsoft.Office.Interop.MSProject.Task msParentTask)
+		{
+			Microsoft.Office.Interop.MSProject.Tasks msTasks = mActiveProject.Tasks;
+			int ordinal = 0;
+			for (int id = (msParentTask == null ? 0 : msParentTask.ID) + 1; id < msTask.ID; id++)
+			{
+				Microsoft.Office.Interop.MSProject.Task msSibling = msTasks[id];
+				if (msSibling != null)
+				{
+					ordinal += msSibling.OutlineLevel == msTask.OutlineLevel ? 1 : 0;
+					ComObject.Release(msSibling);
+				}
+			}
+			ComObject.Release(msTasks);
+			return ordinal;
+		}
+
+		/// <summary>
+		/// Places a new task under its plan parent, or the root for a top-level task, at its place
+		/// among its siblings in the plan; under the root at its row ID less 1 when the plan parent is
+		/// not in the workspace.
 		/// </summary>
 		private void computeParentIDAndOrdinal(Microsoft.Office.Interop.MSProject.Task msTask, ref string parentID, ref int ordinal)
 		{
@@ -175,7 +196,7 @@ namespace ValneMex.MSProject
 			if (msParentTask == null)
 			{
 				parentID = mWorkspace.Project.TaskRoot.ID;
-				ordinal = msTask.ID - 1;
+				ordinal = getMSOrdinal(msTask, null);
 				return;
 			}
 
@@ -183,7 +204,7 @@ namespace ValneMex.MSProject
 			if (tdParentTask != null)
 			{
 				parentID = (tdParentTask as ProjectItem).ID;
-				ordinal = msTask.ID - msParentTask.ID - 1;
+				ordinal = getMSOrdinal(msTask, msParentTask);
 				return;
 			}
 
@@ -192,9 +213,7 @@ namespace ValneMex.MSProject
 		}
 
 		/// <summary>
-		/// Same placement as above for a task already in the workspace. It keeps the task's current
-		/// ordinal when that already equals the one worked out from the plan, and uses the computed
-		/// value otherwise.
+		/// Same placement as above for a task already in the workspace.
 		/// </summary>
 		private void computeParentIDAndOrdinal(Microsoft.Office.Interop.MSProject.Task msTask, Task tdTask, ref string parentID, ref int ordinal)
 		{
@@ -217,31 +236,15 @@ namespace ValneMex.MSProject
 			// the code falls through to the Guid comparison below.
 			if (parentMSTask == null && tdParentTask.IndentLevel == 0)
 			{
-				if (tdTask.Ordinal == msTask.ID - 1)
-				{
-					parentID = (tdParentTask as ProjectItem).ID;
-					ordinal = tdTask.Ordinal;
-				}
-				else
-				{
-					parentID = (tdParentTask as ProjectItem).ID;
-					ordinal = msTask.ID - 1;
-				}
+				parentID = (tdParentTask as ProjectItem).ID;
+				ordinal = getMSOrdinal(msTask, null);
 				return;
 			}
 
 			if (parentMSTask.Guid == tdParentTask.DesktopID)
 			{
-				if (tdTask.Ordinal == msTask.ID - parentMSTask.ID - 1)
-				{
-					parentID = (tdParentTask as ProjectItem).ID;
-					ordinal = tdTask.Ordinal;
-				}
-				else
-				{
-					parentID = (tdParentTask as ProjectItem).ID;
-					ordinal = msTask.ID - parentMSTask.ID - 1;
-				}
+				parentID = (tdParentTask as ProjectItem).ID;
+				ordinal = getMSOrdinal(msTask, parentMSTask);
 				return;
 			}
 
@@ -252,7 +255,7 @@ namespace ValneMex.MSProject
 			if (tdParentTask != null)
 			{
 				parentID = (tdParentTask as ProjectItem).ID;
-				ordinal = msTask.ID - parentMSTask.ID - 1;
+				ordinal = getMSOrdinal(msTask, parentMSTask);
 				TelroNo.ExitingMethod();
 				return;
 			}

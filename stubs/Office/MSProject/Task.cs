@@ -221,7 +221,8 @@ namespace Microsoft.Office.Interop.MSProject
 		public object ActualFinish { get { return date("ActualFinish"); } set { mFields["ActualFinish"] = FieldStore.ToDate(value); } }
 		public object ActualDuration { get { return whole("ActualDuration"); } set { mFields["ActualDuration"] = toWhole(value); } }
 		public object ActualWork { get { return amount("ActualWork"); } set { mFields["ActualWork"] = Convert.ToDouble(value); } }
-		public object RemainingWork { get { return amount("RemainingWork"); } set { mFields["RemainingWork"] = Convert.ToDouble(value); } }
+		// A remaining work never set is the task's work less its actual work, as the host computes it.
+		public object RemainingWork { get { return mFields.ContainsKey("RemainingWork") ? amount("RemainingWork") : (double)Work - (double)ActualWork; } set { mFields["RemainingWork"] = Convert.ToDouble(value); } }
 		public object ActualCost { get { return amount("ActualCost"); } set { mFields["ActualCost"] = Convert.ToDouble(value); } }
 		public object BCWS { get { return amount("BCWS"); } }
 		public object BCWP { get { return amount("BCWP"); } }
