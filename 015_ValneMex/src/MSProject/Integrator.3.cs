@@ -213,7 +213,9 @@ namespace ValneMex.MSProject
 		}
 
 		/// <summary>
-		/// Same placement as above for a task already in the workspace.
+		/// Same placement as above for a task already in the workspace. It keeps the task's current
+		/// ordinal when that already equals the one worked out from the plan, and uses the computed
+		/// value otherwise.
 		/// </summary>
 		private void computeParentIDAndOrdinal(Microsoft.Office.Interop.MSProject.Task msTask, Task tdTask, ref string parentID, ref int ordinal)
 		{
@@ -236,15 +238,33 @@ namespace ValneMex.MSProject
 			// the code falls through to the Guid comparison below.
 			if (parentMSTask == null && tdParentTask.IndentLevel == 0)
 			{
-				parentID = (tdParentTask as ProjectItem).ID;
-				ordinal = getMSOrdinal(msTask, null);
+				int msOrdinal = getMSOrdinal(msTask, null);
+				if (tdTask.Ordinal == msOrdinal)
+				{
+					parentID = (tdParentTask as ProjectItem).ID;
+					ordinal = tdTask.Ordinal;
+				}
+				else
+				{
+					parentID = (tdParentTask as ProjectItem).ID;
+					ordinal = msOrdinal;
+				}
 				return;
 			}
 
 			if (parentMSTask.Guid == tdParentTask.DesktopID)
 			{
-				parentID = (tdParentTask as ProjectItem).ID;
-				ordinal = getMSOrdinal(msTask, parentMSTask);
+				int msOrdinal = getMSOrdinal(msTask, parentMSTask);
+				if (tdTask.Ordinal == msOrdinal)
+				{
+					parentID = (tdParentTask as ProjectItem).ID;
+					ordinal = tdTask.Ordinal;
+				}
+				else
+				{
+					parentID = (tdParentTask as ProjectItem).ID;
+					ordinal = msOrdinal;
+				}
 				return;
 			}
 
