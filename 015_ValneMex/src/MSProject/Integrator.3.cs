@@ -171,13 +171,13 @@ namespace ValneMex.MSProject
 		private int getMSOrdinal(Microsoft.Office.Interop.MSProject.Task msTask, Microsoft.Office.Interop.MSProject.Task msParentTask)
 		{
 			Microsoft.Office.Interop.MSProject.Tasks msTasks = mActiveProject.Tasks;
-			int ordinal = 0;
-			for (int id = (msParentTask == null ? 0 : msParentTask.ID) + 1; id < msTask.ID; id++)
+			int ordinal = 0, taskID = msTask.ID, outlineLevel = msTask.OutlineLevel;
+			for (int id = (msParentTask == null ? 0 : msParentTask.ID) + 1; id < taskID; id++)
 			{
 				Microsoft.Office.Interop.MSProject.Task msSibling = msTasks[id];
 				if (msSibling != null)
 				{
-					ordinal += msSibling.OutlineLevel == msTask.OutlineLevel ? 1 : 0;
+					ordinal += msSibling.OutlineLevel == outlineLevel ? 1 : 0;
 					ComObject.Release(msSibling);
 				}
 			}
