@@ -532,37 +532,59 @@ public class ValneMexTests
 		});
 	}
 
-	[Fact]
-	public void ReadFromDesktop_OfAnUnchangedFileOfAPlanWithSummaries_StampsNoTaskAndReadsATaskMovedInTheFileIntoItsPlace()
+	// Each case: a task moved or added in MS Project (none: the file as it is) at an outline level
+	// before another task, then Read from Desktop; the outline read.
+	[Theory]
+	[InlineData(null, 0, null, "1 Phase One,2 Gather Needs,2 Write Spec,1 Phase Two,2 Build,3 Code,3 Review,2 Test,1 Release")]
+	[InlineData("Release", 1, "Phase One", "1 Release,1 Phase One,2 Gather Needs,2 Write Spec,1 Phase Two,2 Build,3 Code,3 Review,2 Test")]
+	[InlineData("Test", 2, "Build", "1 Phase One,2 Gather Needs,2 Write Spec,1 Phase Two,2 Test,2 Build,3 Code,3 Review,1 Release")]
+	[InlineData("Gather Needs", 1, "Phase Two", "1 Phase One,2 Write Spec,1 Gather Needs,1 Phase Two,2 Build,3 Code,3 Review,2 Test,1 Release")]
+	[InlineData("Kickoff", 1, "Phase Two", "1 Phase One,2 Gather Needs,2 Write Spec,1 Kickoff,1 Phase Two,2 Build,3 Code,3 Review,2 Test,1 Release")]
+	[InlineData("Deploy", 2, "Test", "1 Phase One,2 Gather Needs,2 Write Spec,1 Phase Two,2 Build,3 Code,3 Review,2 Deploy,2 Test,1 Release")]
+	[InlineData("Gather Needs", 2, "Test", "1 Phase One,2 Write Spec,1 Phase Two,2 Build,3 Code,3 Review,2 Gather Needs,2 Test,1 Release")]
+	public void ReadFromDesktop_OfAFileOfAPlanWithNestedSummaries_StampsNoUnchangedTaskAndReadsATaskMovedOrAddedInTheFileIntoItsPlace(string moved, int level, string before, string read)
 	{
 		Workspace ws = new Workspace();
 		ws.AddNewTasks = true;
 		addSummary(ws, "Phase One", "Gather Needs", "Write Spec");
 		addSummary(ws, "Phase Two", "Build", "Test");
+		foreach (string name in new[] { "Code", "Review" })
+			ProjectController.AddTask(ws.Project, task(ws, "Build").ID, -1, name);
 		ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Release");
 		Resource ann = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "ann@example.com", "ann@example.com", "Ann Lee", "AL", Resource.ROLES.Member);
 		Assert.NotNull(ProjectController.AssignResource(ws.Project, task(ws, "Gather Needs"), ann, ann.HourlyRate, 1.0));
-		// Each task's level, name and stamp, in the workspace's order.
-		Func<string[]> stamps = () => outline(ws).Zip(ws.Project.Tasks.Where(t => t.ID != ws.Project.TaskRoot.ID), (line, t) => line + " " + t.ModifiedOn.ToDateTime().ToString("o")).ToArray();
+		// Each task's name and stamp.
+		Func<Dictionary<string, DateTime>> stamps = () => ws.Project.Tasks.Where(t => t.ID != ws.Project.TaskRoot.ID).ToDictionary(t => t.DisplayName, t => t.ModifiedOn.ToDateTime());
 		withExport(ws, null, file =>
 		{
 			// The first Read takes in the outline numbers the file gives; stamps are kept to the second.
 			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
-			string[] before = stamps();
+			Dictionary<string, DateTime> first = stamps();
 			System.Threading.Thread.Sleep(1100);
+			if (moved != null)
+				moveInFile(file, moved, level, before);
 			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
+			Assert.Equal(read.Split(','), outline(ws));
 			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
-			Assert.Equal(before, stamps());
-
-			// Release moved to the top in MS Project.
-			System.Xml.Linq.XDocument plan = System.Xml.Linq.XDocument.Load(file);
-			System.Xml.Linq.XElement release = plan.Root.Elements("Task").Single(e => e.Elements("Field").Any(f => f.Value == "Release"));
-			release.Remove();
-			plan.Root.Element("Task").AddBeforeSelf(release);
-			plan.Save(file);
-			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
-			Assert.Equal(new[] { "Release", "Phase One", "Phase Two" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
-			Assert.NotEqual(before.Last(), stamps().First());
+			string[] stamped = stamps().Where(t => !first.Contains(t)).Select(t => t.Key).ToArray();
+			if (moved == null)
+				Assert.Empty(stamped);
+			else
+				Assert.Contains(moved, stamped);
 		});
+	}
+
+	// As a user moves the named task in MS Project, or adds it when the file has none: put at this
+	// outline level before the task named there.
+	private static void moveInFile(string file, string name, int level, string before)
+	{
+		System.Xml.Linq.XDocument plan = System.Xml.Linq.XDocument.Load(file);
+		Func<string, System.Xml.Linq.XElement> find = n => plan.Root.Elements("Task").SingleOrDefault(e => e.Elements("Field").Any(f => f.Value == n));
+		System.Xml.Linq.XElement moved = find(name) ?? System.Xml.Linq.XElement.Parse("<Task uid='99' guid='" + Guid.NewGuid() + "'><Field name='Name' type='String'>" + name + "</Field><Field name='OutlineLevel' type='Int16'/></Task>");
+		if (moved.Parent != null)
+			moved.Remove();
+		moved.Elements("Field").Single(f => (string)f.Attribute("name") == "OutlineLevel").Value = level.ToString();
+		find(before).AddBeforeSelf(moved);
+		plan.Save(file);
 	}
 }

@@ -233,11 +233,12 @@ namespace ValneMex.MSProject
 			Microsoft.Office.Interop.MSProject.Task parentMSTask = getMSParentTask(msTask);
 			Task tdParentTask = mWorkspace.Project.FindTask(tdTask.ParentID);
 
-			// tdParentTask is dereferenced without a null test, so tdTask.ParentID must resolve to
-			// a task. If the plan task has a parent but the workspace parent has indent level 0,
-			// the code falls through to the Guid comparison below.
-			if (parentMSTask == null && tdParentTask.IndentLevel == 0)
+			// A task with no parent in the plan goes under the root, at its place among the plan's
+			// top-level tasks. tdParentTask is dereferenced below without a null test, so
+			// tdTask.ParentID must resolve to a task.
+			if (parentMSTask == null)
 			{
+				tdParentTask = mWorkspace.Project.TaskRoot;
 				int msOrdinal = getMSOrdinal(msTask, null);
 				if (tdTask.Ordinal == msOrdinal)
 				{
