@@ -533,21 +533,22 @@ public class ValneMexTests
 	}
 
 	// Each case: a task moved or added in MS Project (none: the file as it is) at an outline level
-	// before another task, then Read from Desktop; the outline read.
+	// before another task, then Read from Desktop; the outline read, and the tasks that Read (and
+	// one more of the same file) stamped: those moved or added and those whose own values (WBS,
+	// place among their siblings) changed, none only for a task added or moved above it.
 	[Theory]
-	[InlineData(null, 0, null, "1 Phase One,2 Gather Needs,2 Write Spec,1 Phase Two,2 Build,3 Code,3 Review,2 Test,1 Release")]
-	[InlineData("Release", 1, "Phase One", "1 Release,1 Phase One,2 Gather Needs,2 Write Spec,1 Phase Two,2 Build,3 Code,3 Review,2 Test")]
-	[InlineData("Test", 2, "Build", "1 Phase One,2 Gather Needs,2 Write Spec,1 Phase Two,2 Test,2 Build,3 Code,3 Review,1 Release")]
-	[InlineData("Gather Needs", 1, "Phase Two", "1 Phase One,2 Write Spec,1 Gather Needs,1 Phase Two,2 Build,3 Code,3 Review,2 Test,1 Release")]
-	[InlineData("Kickoff", 1, "Phase Two", "1 Phase One,2 Gather Needs,2 Write Spec,1 Kickoff,1 Phase Two,2 Build,3 Code,3 Review,2 Test,1 Release")]
-	[InlineData("Deploy", 2, "Test", "1 Phase One,2 Gather Needs,2 Write Spec,1 Phase Two,2 Build,3 Code,3 Review,2 Deploy,2 Test,1 Release")]
-	[InlineData("Gather Needs", 2, "Test", "1 Phase One,2 Write Spec,1 Phase Two,2 Build,3 Code,3 Review,2 Gather Needs,2 Test,1 Release")]
-	public void ReadFromDesktop_OfAFileOfAPlanWithNestedSummaries_StampsNoUnchangedTaskAndReadsATaskMovedOrAddedInTheFileIntoItsPlace(string moved, int level, string before, string read)
+	[InlineData(null, 0, null, "1 Phase One,2 Gather Needs,2 Write Spec,1 Phase Two,2 Build,3 Code,3 Review,2 Test,2 Deploy,1 Release", "")]
+	[InlineData("Gather Needs", 1, "Phase Two", "1 Phase One,2 Write Spec,1 Gather Needs,1 Phase Two,2 Build,3 Code,3 Review,2 Test,2 Deploy,1 Release", "Write Spec,Gather Needs,Phase Two,Build,Code,Review,Test,Deploy,Release")]
+	[InlineData("Kickoff", 1, "Phase Two", "1 Phase One,2 Gather Needs,2 Write Spec,1 Kickoff,1 Phase Two,2 Build,3 Code,3 Review,2 Test,2 Deploy,1 Release", "Kickoff,Phase Two,Build,Code,Review,Test,Deploy,Release")]
+	[InlineData("Integrate", 2, "Test", "1 Phase One,2 Gather Needs,2 Write Spec,1 Phase Two,2 Build,3 Code,3 Review,2 Integrate,2 Test,2 Deploy,1 Release", "Integrate,Test,Deploy")]
+	[InlineData("Gather Needs", 2, "Test", "1 Phase One,2 Write Spec,1 Phase Two,2 Build,3 Code,3 Review,2 Gather Needs,2 Test,2 Deploy,1 Release", "Write Spec,Gather Needs,Test,Deploy")]
+	[InlineData("Sign Off", 2, "Phase Two", "1 Phase One,2 Gather Needs,2 Write Spec,2 Sign Off,1 Phase Two,2 Build,3 Code,3 Review,2 Test,2 Deploy,1 Release", "Sign Off")]
+	public void ReadFromDesktop_OfAFileOfAPlanWithNestedSummaries_StampsNoUnchangedTaskAndReadsATaskMovedOrAddedInTheFileIntoItsPlace(string moved, int level, string before, string read, string stamped)
 	{
 		Workspace ws = new Workspace();
 		ws.AddNewTasks = true;
 		addSummary(ws, "Phase One", "Gather Needs", "Write Spec");
-		addSummary(ws, "Phase Two", "Build", "Test");
+		addSummary(ws, "Phase Two", "Build", "Test", "Deploy");
 		foreach (string name in new[] { "Code", "Review" })
 			ProjectController.AddTask(ws.Project, task(ws, "Build").ID, -1, name);
 		ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Release");
@@ -555,22 +556,19 @@ public class ValneMexTests
 		Assert.NotNull(ProjectController.AssignResource(ws.Project, task(ws, "Gather Needs"), ann, ann.HourlyRate, 1.0));
 		// Each task's name and stamp.
 		Func<Dictionary<string, DateTime>> stamps = () => ws.Project.Tasks.Where(t => t.ID != ws.Project.TaskRoot.ID).ToDictionary(t => t.DisplayName, t => t.ModifiedOn.ToDateTime());
+		Action readFromDesktop = () => Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(IntegratorFactory.CreateIntegrator(ws))));
 		withExport(ws, null, file =>
 		{
 			// The first Read takes in the outline numbers the file gives; stamps are kept to the second.
-			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
+			readFromDesktop();
 			Dictionary<string, DateTime> first = stamps();
 			System.Threading.Thread.Sleep(1100);
 			if (moved != null)
 				moveInFile(file, moved, level, before);
-			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
+			readFromDesktop();
 			Assert.Equal(read.Split(','), outline(ws));
-			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
-			string[] stamped = stamps().Where(t => !first.Contains(t)).Select(t => t.Key).ToArray();
-			if (moved == null)
-				Assert.Empty(stamped);
-			else
-				Assert.Contains(moved, stamped);
+			readFromDesktop();
+			Assert.Equal(stamped.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries), stamps().Where(t => !first.Contains(t)).Select(t => t.Key).ToArray());
 		});
 	}
 

@@ -221,14 +221,25 @@ namespace tdiproject
 		}
 
 		/// <summary>
+		/// True when the item's place among its siblings differs from the one it had when the open
+		/// transaction began (before is its snapshot then); an item with no place has none.
+		/// </summary>
+		internal virtual bool MovedAmongSiblingsSince(BaseState before)
+		{
+			return false;
+		}
+
+		/// <summary>
 		/// Marks the item changed by the project's user now; in an open transaction only when it
-		/// differs from what it was when the transaction began, so a set that leaves its values as
-		/// they were is no change, nor is this copy's link to its desktop file or its unread marks.
+		/// differs from what it was when the transaction began or its place among its siblings
+		/// does, so a set that leaves its values as they were is no change, nor is this copy's link
+		/// to its desktop file, its unread marks or a task's row in the whole outline, which moves
+		/// with the tasks above it.
 		/// </summary>
 		internal void Touch()
 		{
 			BaseState before = this.Project?.BeforeTransaction(this);
-			if (before != null && !this.DiffersFrom(before, "DesktopID", "DesktopModifiedOn", "IsRead", "UnreadFields"))
+			if (before != null && !this.DiffersFrom(before, "ProjectOrdinal", "DesktopID", "DesktopModifiedOn", "IsRead", "UnreadFields") && !this.MovedAmongSiblingsSince(before))
 			{
 				return;
 			}

@@ -280,8 +280,8 @@ namespace tdiproject
 		/// <summary>
 		/// Moves a task under a parent at an ordinal (clamped to the children); false when the
 		/// parent is the task or one of its descendants. Only the task is stamped: its record holds its
-		/// place, and the parents' own values are unchanged. The ordinals are computed first, so a
-		/// move among its siblings is a change of the task.
+		/// place, and the parents' own values are unchanged. A move among its siblings is a change
+		/// of the task; the rows of the tasks below it in the whole outline, renumbered, are none.
 		/// </summary>
 		internal bool Move(TaskState task, TaskState parent, int ordinal)
 		{

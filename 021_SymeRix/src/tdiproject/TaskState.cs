@@ -202,6 +202,17 @@ namespace tdiproject
 			get { return (this.Parent == null) ? 0 : this.Parent.Children.IndexOf(this); }
 		}
 
+		/// <summary>
+		/// True when the task is under the same parent at another place than in the parent's
+		/// snapshot; a change of parent is a change of the task's Parent.
+		/// </summary>
+		internal override bool MovedAmongSiblingsSince(BaseState before)
+		{
+			TaskState parent = ((TaskState)before).Parent;
+			TaskState parentBefore = (parent == null) ? null : (TaskState)this.Project.BeforeTransaction(parent);
+			return parentBefore != null && parentBefore.Children.IndexOf(this) != this.Ordinal;
+		}
+
 		internal bool IsCompleted
 		{
 			get { return this.CompletedOn != DateTime.MinValue || this.DurationPercentComplete >= 1.0; }
