@@ -543,6 +543,7 @@ public class ValneMexTests
 	[InlineData("Integrate", 2, "Test", "1 Phase One,2 Gather Needs,2 Write Spec,1 Phase Two,2 Build,3 Code,3 Review,2 Integrate,2 Test,2 Deploy,1 Release", "Integrate,Test,Deploy")]
 	[InlineData("Gather Needs", 2, "Test", "1 Phase One,2 Write Spec,1 Phase Two,2 Build,3 Code,3 Review,2 Gather Needs,2 Test,2 Deploy,1 Release", "Write Spec,Gather Needs,Test,Deploy")]
 	[InlineData("Sign Off", 2, "Phase Two", "1 Phase One,2 Gather Needs,2 Write Spec,2 Sign Off,1 Phase Two,2 Build,3 Code,3 Review,2 Test,2 Deploy,1 Release", "Sign Off")]
+	[InlineData("Deploy", 2, "Phase Two", "1 Phase One,2 Gather Needs,2 Write Spec,2 Deploy,1 Phase Two,2 Build,3 Code,3 Review,2 Test,1 Release", "Deploy")]
 	public void ReadFromDesktop_OfAFileOfAPlanWithNestedSummaries_StampsNoUnchangedTaskAndReadsATaskMovedOrAddedInTheFileIntoItsPlace(string moved, int level, string before, string read, string stamped)
 	{
 		Workspace ws = new Workspace();

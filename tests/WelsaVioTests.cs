@@ -592,14 +592,16 @@ public class WelsaVioTests
 		return tasks;
 	}
 
-	// A row dragged by its ID cell onto another's: S4 onto S1's, the first place, or S2 onto S4's, lower down.
+	// A row dragged by its ID cell onto another's: S4 onto S1's, the first place among its
+	// siblings, or S2 onto S4's, out of S1; the dragged task is stamped by the drag.
 	[Theory]
 	[InlineData(3, 0)]
 	[InlineData(1, 3)]
-	public void TaskGrid_RowDraggedOntoAnother_MakesTheDraggedTaskCurrentAndItsRowHighlighted(int dragged, int onto)
+	public void TaskGrid_RowDraggedOntoAnother_MakesTheDraggedTaskCurrentStampedAndItsRowHighlighted(int dragged, int onto)
 	{
 		Workspace ws = new Workspace();
 		Task[] tasks = outline(ws);
+		tasks[dragged].TimeStamp(new ISODateTime("2020-01-01T00:00:00Z"));
 		using (TaskGrid taskGrid = loadedGrid(ws))
 		{
 			C1FlexGrid grid = taskGrid.FlexGrid;
@@ -609,6 +611,7 @@ public class WelsaVioTests
 			mouse(grid, "OnMouseUp", x, grid.Rows.DefaultSize * rowOf(grid, tasks[onto]).Index + 5);
 			Assert.Equal(tasks[dragged].DisplayName, taskGrid.CurrentTask?.DisplayName);
 			Assert.Equal(tasks[dragged].DisplayName, ((PaintableTask)grid.Rows[grid.Row].UserData).DisplayName);
+			Assert.NotEqual(2020, tasks[dragged].ModifiedOn.ToDateTime().Year);
 		}
 	}
 

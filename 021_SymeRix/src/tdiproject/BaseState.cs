@@ -233,13 +233,13 @@ namespace tdiproject
 		/// Marks the item changed by the project's user now; in an open transaction only when it
 		/// differs from what it was when the transaction began or its place among its siblings
 		/// does, so a set that leaves its values as they were is no change, nor is this copy's link
-		/// to its desktop file, its unread marks or a task's row in the whole outline, which moves
-		/// with the tasks above it.
+		/// to its desktop file, its unread marks, a task's row in the whole outline, which moves
+		/// with the tasks above it, or its list of children, whose places are their own records'.
 		/// </summary>
 		internal void Touch()
 		{
 			BaseState before = this.Project?.BeforeTransaction(this);
-			if (before != null && !this.DiffersFrom(before, "ProjectOrdinal", "DesktopID", "DesktopModifiedOn", "IsRead", "UnreadFields") && !this.MovedAmongSiblingsSince(before))
+			if (before != null && !this.DiffersFrom(before, "ProjectOrdinal", "Children", "DesktopID", "DesktopModifiedOn", "IsRead", "UnreadFields") && !this.MovedAmongSiblingsSince(before))
 			{
 				return;
 			}
