@@ -1566,7 +1566,7 @@ namespace ValsaFen.Implementations.Basecamp
 			fieldSwitch = findFieldSwitch ( "PCD" );
 			if ( fieldSwitch != null && fieldSwitch.ToService == true )
 			{
-				if ( tdTask.IsMilestone == true )
+				if ( tdTask.IsSummary == false )
 				{
 					// Rounds to two places so that small float noise on the local side does not
 					// trigger an update.
