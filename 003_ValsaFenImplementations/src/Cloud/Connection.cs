@@ -45,6 +45,7 @@ namespace ValsaFen.Implementations.Cloud
         public Connection():base(new System.Uri(Connection.sAmazonURI))
         {
             mServerType = ServerTypes.Cloud;
+            mRequestor = new Requestor(ID, new System.Uri(Connection.sAmazonURI));
         }
         #endregion
         static Connection()

@@ -29,6 +29,7 @@ namespace ValsaFen.Implementations.GoogleDocs {
 
 		public Connection() : base(new System.Uri(Connection.sAmazonURI)) {
 			mServerType = ServerTypes.GoogleDocs;
+			mRequestor = new Requestor(ID, new System.Uri(sAmazonURI));
 		}
 		public Connection(IWorkspace iw) : base(iw) {
 			mServerType = ServerTypes.GoogleDocs;
