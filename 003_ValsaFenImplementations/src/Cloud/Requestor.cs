@@ -183,7 +183,7 @@ namespace ValsaFen.Implementations.Cloud
                 }
             }
         }
-        private void unpackageData(byte[] rawData)
+        private bool unpackageData(byte[] rawData)
         {
             MemoryStream ms = null;
             C1ZipFile zipFile = null;
@@ -205,7 +205,7 @@ namespace ValsaFen.Implementations.Cloud
             {
                 TelroNo.LogException(ex);
                 mActivityReporter.ReportError(ValsaFen.Common.ErrorCodes.GetFailed, "S3 Get failed.  Zip stream not read.");
-                return;
+                return false;
             }
             finally
             {
@@ -221,6 +221,7 @@ namespace ValsaFen.Implementations.Cloud
                     ms = null;
                 }
             }
+            return true;
         }
         #endregion Protected Interface
 
@@ -268,7 +269,8 @@ namespace ValsaFen.Implementations.Cloud
                 else
                 {
                     mActivityReporter.Message = GaldaBex.CloudWorkGroupConfiguration.CloudGet;
-                    this.unpackageData(retrievedData);
+                    if (!this.unpackageData(retrievedData))
+                        return false;
                     retVal = true;
                 }
             }

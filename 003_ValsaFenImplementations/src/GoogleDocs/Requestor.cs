@@ -159,6 +159,7 @@ namespace ValsaFen.Implementations.GoogleDocs {
 			String v = MelmeVex.Utilities.IntV;
 			String Key = MelmeVex.Utilities.IntVK;
 			byte[] DecryptedData = null;
+			mUnpacked = false;
 
 			try {
 				this.mActivityReporter.Message = "Unpackaging project";
@@ -170,6 +171,7 @@ namespace ValsaFen.Implementations.GoogleDocs {
 
 				l_c1ZipFile.Close();
 				l_c1ZipFile = null;
+				mUnpacked = true;
 			} catch (System.Exception lIex) {
 				TelroNo.LogException(lIex);
 
@@ -221,6 +223,9 @@ namespace ValsaFen.Implementations.GoogleDocs {
 					mActivityReporter.Message = CloudWorkGroupConfiguration.CloudGet;
 
 					unpackageData(data);
+					if (!mUnpacked) {
+						return false;
+					}
 					//
 					// Release the memory
 					//
@@ -391,6 +396,7 @@ namespace ValsaFen.Implementations.GoogleDocs {
 		protected const string s_brinetixFolder = "BrineTix";
 		private IWorkspace mWorkspace = new Workspace();
 		private string mBucketID = "";
+		private bool mUnpacked = false;
 
 		protected const string s_suspendedBucket = "suspendedUserIDs";
 		private static S3 sAmazon;
