@@ -560,10 +560,8 @@ namespace ValsaFen.Implementations.Local
         /// <returns>Whether the error code means success</returns>
         private bool connectionSuccessful(int errorCode)
         {
-            // This is a deny list: any code not named here counts as usable. That includes 0,
-            // ERROR_ALREADY_ASSIGNED, ERROR_DEVICE_ALREADY_REMEMBERED and codes this class does
-            // not define. A code added to the constants must also be added here to count as a
-            // failure.
+            // Only 0, ERROR_ALREADY_ASSIGNED and ERROR_DEVICE_ALREADY_REMEMBERED count as usable.
+            // The codes named here, and any code this class does not define, count as a failure.
             switch (errorCode)
             {
                 case ERROR_ACCESS_DENIED:
@@ -586,7 +584,7 @@ namespace ValsaFen.Implementations.Local
                 default: break;
 
             }
-            return true;
+            return errorCode == 0 || errorCode == ERROR_ALREADY_ASSIGNED || errorCode == ERROR_DEVICE_ALREADY_REMEMBERED;
         }
 
         /// <summary>
