@@ -166,6 +166,10 @@ namespace ValsaFen.Implementations.SharePoint2007
                     // items by their new server IDs.
                     Hyperlink hyperlink = (Hyperlink) linksCreated[j++];
                     hyperlink.ServerID = linkData.ServerID;
+                    if (m_partialLinkData != null)
+                    {
+                        m_partialLinkData.Add(linkData);
+                    }
                 }
             }
         }
@@ -207,6 +211,10 @@ namespace ValsaFen.Implementations.SharePoint2007
             // getHyperlinks refreshes m_partialLinkData as a side effect.
             ArrayList alReadItems = 
                 (m_partialLinkData == null ? getHyperlinks() : m_partialLinkData);
+            if (alReadItems == null)
+            {
+                return false;
+            }
             Hashtable tblReadItems = new Hashtable();
 
             foreach (PartialLinkData partialLinkData in alReadItems)
