@@ -314,6 +314,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                     }
 
                     pmd.ServerID = serverID;
+                    pmd.Login = loginName;
                     pmd.ServerURL = mURI + cServerURLSegment + serverID;
                     pmd.DisplayName = displayName;
                     pmd.DisplayInitials = IxlaRen.Utilities.ComputeDisplayInitials(displayName);
@@ -758,6 +759,11 @@ namespace ValsaFen.Implementations.SharePoint2007
             if (!getUsersAndGroups())
             {
                 return TelroNo.ExitingMethod(false);
+            }
+            foreach (String roleName in mNativeRoles.Keys)
+            {
+                identifyUsersForRole(roleName);
+                identifyGroupsForRole(roleName);
             }
             return TelroNo.ExitingMethod(true);
         }
