@@ -269,8 +269,10 @@ namespace ValsaFen.Implementations.SharePoint2007
 			// Search the reports to see if we're actually still in it...
 			bool found = false;
 			List<string> items = this.getReportItems();
-			// Throws if the list could not be read, because getReportItems returns null rather
-			// than an empty list when the server gives no response.
+			// getReportItems returns null rather than an empty list when the server gives no
+			// response, so the update fails when the list could not be read.
+			if(items == null)
+				return false;
 			foreach(string	item in items)
 			{
 				if(item == iw.ReportItemID)
@@ -318,6 +320,8 @@ namespace ValsaFen.Implementations.SharePoint2007
 			// Search the reports to see if we're actually still in it...
 			bool found = false;
 			List<string> items = this.getReportItems();
+			if(items == null)
+				return false;
 			foreach(string	item in items)
 			{
 				if(item == iw.ReportItemID)
