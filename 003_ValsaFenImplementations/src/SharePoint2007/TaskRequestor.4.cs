@@ -1233,8 +1233,8 @@ namespace ValsaFen.Implementations.SharePoint2007
             }
 
 
-            // The assignee switch is fetched here, but unlike the other fields it is not tested
-            // for null or ToService before use below.
+            // The assignee switch is fetched here and tested for null and ToService before each
+            // use below.
             fs = findFieldSwitch("AD");
 
             // The server record has no assignees. Clearing versus filling is decided by whether
@@ -1248,7 +1248,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                 // for its assignees.
                 if (ptd.Updatable == false)
                 {
-                    if (task.IsAssignedToResourceWithServerID)
+                    if (fs != null && fs.ToService && task.IsAssignedToResourceWithServerID)
                     {
                         logSharePointUpdate(fs, ptd);
                     }
@@ -1285,7 +1285,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                     {
                         // ContainsKey is an ordinal, case-sensitive string comparison of server
                         // IDs.
-                        if (! resourceData.ContainsKey(s))
+                        if (fs != null && fs.ToService && ! resourceData.ContainsKey(s))
                         {
                             logSharePointUpdate(fs, ptd);
                         }
@@ -1309,7 +1309,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 
                         // A single missing assignee is enough to rewrite the whole assignee field,
                         // so stop scanning.
-                        if (! found)
+                        if (fs != null && fs.ToService && ! found)
                         {
                             logSharePointUpdate(fs, ptd);
                             break;
