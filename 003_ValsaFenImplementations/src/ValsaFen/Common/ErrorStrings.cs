@@ -418,7 +418,7 @@ namespace ValsaFen.Common
 				case ErrorCodes.LinksToolNotFound:
 					if (action == Actions.Publish)
 					{
-						return GaldaBex.ApplicationConfiguration.ErrorCodeProjectToolNotFoundPublish;
+						return GaldaBex.ApplicationConfiguration.ErrorCodeLinksToolNotFoundPublish;
 					}
 					else if (action == Actions.Subscribe)
 					{
