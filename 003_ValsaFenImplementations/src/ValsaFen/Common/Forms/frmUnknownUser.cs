@@ -131,6 +131,7 @@ namespace ValsaFen.Common.Forms {
 			this.buttonOK.Size = new System.Drawing.Size(75, 23);
 			this.buttonOK.TabIndex = 3;
 			this.buttonOK.Text = "OK";
+			this.buttonOK.Click += new System.EventHandler(this.btnOK_Click);
 			this.buttonOK.UseVisualStyleBackColor = true;
 			this.buttonOK.VisualStyleBaseStyle = C1.Win.C1Input.VisualStyle.OfficeXP;
 			// 
@@ -173,6 +174,7 @@ namespace ValsaFen.Common.Forms {
 			this.textBoxDisplayName.Name = "textBoxDisplayName";
 			this.textBoxDisplayName.Size = new System.Drawing.Size(291, 21);
 			this.textBoxDisplayName.TabIndex = 1;
+			this.textBoxDisplayName.TextChanged += new System.EventHandler(this.textDisplayName_TextChanged);
 			this.textBoxDisplayName.Tag = null;
 			this.textBoxDisplayName.TextDetached = true;
 			this.textBoxDisplayName.VisualStyle = C1.Win.C1Input.VisualStyle.OfficeXP;
@@ -185,6 +187,7 @@ namespace ValsaFen.Common.Forms {
 			this.textBoxEmail.Name = "textBoxEmail";
 			this.textBoxEmail.Size = new System.Drawing.Size(291, 21);
 			this.textBoxEmail.TabIndex = 0;
+			this.textBoxEmail.TextChanged += new System.EventHandler(this.textEmail_TextChanged);
 			this.textBoxEmail.Tag = null;
 			this.textBoxEmail.TextDetached = true;
 			this.textBoxEmail.VisualStyle = C1.Win.C1Input.VisualStyle.OfficeXP;
