@@ -1223,7 +1223,7 @@ namespace VeldeTra
                     task.PassTaskFilter = DorveNex.Utilities.PassFilter(mCurrentTaskFilter, project, task, now, nextWeek);
                 }
                 // The result is also kept on the task in PassTaskFilter.
-                row.Visible = task.PassTaskFilter;
+                row.Visible = task.PassTaskFilter && (mCurrentResourceFilterIDs.Count == 0 || task.PassResourceFilter);
             }
         }
 
