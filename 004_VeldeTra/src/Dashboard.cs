@@ -988,12 +988,16 @@ namespace VeldeTra
 
         /// <summary>
         /// Keeps the first two links, For Everyone and For Me from the designer, and removes the
-        /// rest. Only the links are removed; their commands stay in c1CommandHolder1.
+        /// rest, together with their commands in c1CommandHolder1.
         /// </summary>
         private void clearCommandResourceFilter()
         {
             if (commandResourceFilter.CommandLinks.Count > 2)
             {
+                for (int i = 2; i < commandResourceFilter.CommandLinks.Count; i++)
+                {
+                    c1CommandHolder1.Commands.Remove(commandResourceFilter.CommandLinks[i].Command);
+                }
                 commandResourceFilter.CommandLinks.RemoveRange(2, commandResourceFilter.CommandLinks.Count - 2);
             }
         }

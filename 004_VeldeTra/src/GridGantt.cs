@@ -1321,9 +1321,13 @@ namespace VeldeTra
     private void clearCommandResourceFilter()
     {
       // The first two links are the designer's fixed entries ("For Everyone" and "For Me"). Only
-      // the member links added after them are removed.
+      // the member links added after them, together with their commands, are removed.
       if (commandResourceFilter.CommandLinks.Count > 2)
       {
+        for (int i = 2; i < commandResourceFilter.CommandLinks.Count; i++)
+        {
+          commandHolder.Commands.Remove(commandResourceFilter.CommandLinks[i].Command);
+        }
         commandResourceFilter.CommandLinks.RemoveRange(2, commandResourceFilter.CommandLinks.Count - 2);
       }
     }
