@@ -2506,6 +2506,7 @@ namespace GaldaBex
             saveProxySettings(xmlDocument, xmlElement);
             saveUnshare(xmlDocument, xmlElement);
             saveDesktopReporter(xmlDocument, xmlElement);
+            saveReassignResources(xmlDocument, xmlElement);
             saveGanttSettings(xmlDocument, xmlElement);
             // Creates the directory on first save. The second check skips the write if creation
             // did not leave a directory in place.
