@@ -27,32 +27,31 @@ namespace GaldaBex
 
 		/// <summary>
 		/// Each Name constant is the XML attribute name under the Requester element, and the
-		/// matching Default seeds the static field. Some names hold spaces, such as "Cloud Get",
-		/// which is not a legal XML name, so CreateAttribute throws XmlException on them in
-		/// saveRequester. Renaming any Name constant makes values stored under the old name be
-		/// silently ignored on load.
+		/// matching Default seeds the static field. Every name is a legal XML name with no spaces,
+		/// so CreateAttribute accepts it in saveRequester. Renaming any Name constant makes values
+		/// stored under the old name be silently ignored on load.
 		/// </summary>
 		public const string cCloudPostName = "CloudPost";
 		public const string cCloudPostDefault = "Cloud Post Information";
 		private static string sCloudPost = cCloudPostDefault;
 
-		public const string cCloudGetName = "Cloud Get";
+		public const string cCloudGetName = "CloudGet";
 		public const string cCloudGetDefault = "Cloud Get Information";
 		private static string sCloudGet = cCloudGetDefault;
 
-		public const string cCloudLockName = "Cloud Lock";
+		public const string cCloudLockName = "CloudLock";
 		public const string cCloudLockDefault = "Cloud Lock Information";
 		private static string sCloudLock = cCloudLockDefault;
 
-		public const string cCloudUnlockName = "Cloud Unlock";
+		public const string cCloudUnlockName = "CloudUnlock";
 		public const string cCloudUnlockDefault = "Cloud Unlock Information";
 		private static string sCloudUnlock = cCloudUnlockDefault;
 
-		public const string cCloudErrorIsLockedName = "Cloud Error Is Locked";
+		public const string cCloudErrorIsLockedName = "CloudErrorIsLocked";
 		public const string cCloudErrorIsLockedDefault = "Cloud Error Is Locked Information";
 		private static string sCloudErrorIsLocked = cCloudErrorIsLockedDefault;
 
-		public const string cCloudErrorGetFailedRetryingName = "Cloud Error Get Failed Retrying";
+		public const string cCloudErrorGetFailedRetryingName = "CloudErrorGetFailedRetrying";
 		public const string cCloudErrorGetFailedRetryingDefault = "Cloud Error Get Failed Retrying Information";
 		private static string sCloudErrorGetFailedRetrying = cCloudErrorGetFailedRetryingDefault;
 
@@ -285,15 +284,15 @@ namespace GaldaBex
 
 		/// <summary>
 		/// Returns the first direct child element whose Name matches exactly, or null when none
-		/// matches. The match is case-sensitive and includes any prefix. Iteration casts each child
-		/// to XmlElement, so a comment, text or whitespace child node throws InvalidCastException.
+		/// matches. The match is case-sensitive and includes any prefix. Comment, text and
+		/// whitespace child nodes are skipped.
 		/// </summary>
 		private static XmlElement findChildElement(XmlElement xmlElement, string childElementName)
 		{
-			foreach (XmlElement childNode in xmlElement)
+			foreach (XmlNode childNode in xmlElement)
 			{
-				if (childNode.Name == childElementName)
-					return childNode;
+				if (childNode is XmlElement && childNode.Name == childElementName)
+					return (XmlElement)childNode;
 			}
 			return null;
 		}
