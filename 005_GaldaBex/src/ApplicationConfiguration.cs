@@ -2114,7 +2114,7 @@ namespace GaldaBex
         /// </summary>
         private static XmlElement findChildElement(XmlElement xmlElement, string childElementName)
         {
-            foreach (XmlElement itemAttribute in xmlElement)
+            foreach (XmlElement itemAttribute in xmlElement.SelectNodes("*"))
             {
                 if (itemAttribute.Name == childElementName) { return itemAttribute; }
             }

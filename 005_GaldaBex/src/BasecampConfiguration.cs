@@ -137,13 +137,12 @@ namespace GaldaBex
         #region Save/Load XML
 
         /// <summary>
-        /// Returns the first direct child with a matching name, or null. The cast in the foreach
-        /// assumes every child is an element; a comment or text node under the root throws
-        /// InvalidCastException.
+        /// Returns the first direct child with a matching name, or null. A comment or text node
+        /// under the root is skipped.
         /// </summary>
         private static XmlElement findChildElement(XmlElement xmlElement, String childElementName)
         {
-            foreach (XmlElement childXmlElement in xmlElement)
+            foreach (XmlElement childXmlElement in xmlElement.SelectNodes("*"))
             {
                 if (childXmlElement.Name == childElementName)
                 {

@@ -899,14 +899,12 @@ namespace GaldaBex
 
 		/// <summary>
 		/// Returns the first direct child whose Name equals childElementName, or null if there is
-		/// none. The comparison is ordinal and case-sensitive. The foreach casts every child node
-		/// to XmlElement, so a text or comment node directly under the parent throws
-		/// InvalidCastException.
+		/// none. The comparison is ordinal and case-sensitive. Text and comment nodes are skipped.
 		/// </summary>
 		private static XmlElement findChildElement(XmlElement xmlElement,
 												   string childElementName)
 		{
-			foreach(XmlElement childElement in xmlElement)
+			foreach(XmlElement childElement in xmlElement.SelectNodes("*"))
 			{
 				if(childElement.Name == childElementName)
 					return childElement;

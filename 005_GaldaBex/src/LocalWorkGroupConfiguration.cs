@@ -545,7 +545,7 @@ namespace GaldaBex
         private static XmlElement findChildElement(XmlElement xmlElement, string childElementName)
         {
             // Go through all the child elements of the xml element
-            foreach (XmlElement childElement in xmlElement)
+            foreach (XmlElement childElement in xmlElement.SelectNodes("*"))
             {
                 // If the child element is the child
                 if (childElement.Name == childElementName)

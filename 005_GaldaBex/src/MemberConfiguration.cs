@@ -253,9 +253,9 @@ namespace GaldaBex
 
         private static XmlElement findChildElement(XmlElement xmlElement, string childElementName)
         {
-            foreach (XmlElement childElement in xmlElement)
+            foreach (XmlNode childNode in xmlElement)
             {
-                if (childElement.Name == childElementName) return childElement;
+                if (childNode is XmlElement && childNode.Name == childElementName) return (XmlElement)childNode;
             }
             return null;
         }
@@ -293,7 +293,7 @@ namespace GaldaBex
             {
                 // Attributes are applied in document order, so a later attribute wins when two of
                 // them target the same field.
-                SetValue(attribute.Name, attribute.Value);
+                SetValue(XmlConvert.DecodeName(attribute.Name), attribute.Value);
             }
         }
 
@@ -312,7 +312,7 @@ namespace GaldaBex
                 // When a key repeats, Append replaces the attribute already present with that
                 // name. The file then keeps a single "SharePoint" and a single "Outlook"
                 // attribute, holding GetValue's radio button caption.
-                XmlAttribute attribute = xmlDocument.CreateAttribute(key);
+                XmlAttribute attribute = xmlDocument.CreateAttribute(XmlConvert.EncodeLocalName(key));
                 attribute.Value = GetValue(key);
 
                 peopleWizardElement.Attributes.Append(attribute);

@@ -2269,7 +2269,7 @@ namespace GaldaBex
 		/// </summary>
 		private static XmlElement findChildElement(XmlElement xmlElement,string childElementName)
 		{
-			foreach (XmlElement xmlelement in xmlElement)
+			foreach (XmlElement xmlelement in xmlElement.SelectNodes("*"))
 				if (xmlelement.Name == childElementName)
 					return xmlelement;
 			return null;

@@ -764,9 +764,8 @@ namespace GaldaBex
         private static XmlElement findChildElement(XmlElement xmlElement, string childElementName)
         {
             // Returns the first direct child with the given name, matched by exact, case-sensitive
-            // Name, or null if there is none. The cast in the foreach means a non-element child,
-            // such as a comment, makes the search throw instead of skipping it.
-            foreach (XmlElement element in xmlElement)
+            // Name, or null if there is none. A non-element child, such as a comment, is skipped.
+            foreach (XmlElement element in xmlElement.SelectNodes("*"))
                 if (element.Name == childElementName)
                     return element;
             return null;

@@ -294,10 +294,9 @@ namespace GaldaBex
 		/// </summary>
 		private static XmlElement findChildElement(XmlElement xmlElement, string childElementName)
 		{
-			// Every child node is cast to XmlElement, so the root is expected to hold only
-			// elements. A comment or text node directly under it throws here. When two children
-			// share a name, only the first is returned.
-			foreach (XmlElement childElement in xmlElement)
+			// Only element children are searched; a comment or text node directly under the root
+			// is skipped. When two children share a name, only the first is returned.
+			foreach (XmlElement childElement in xmlElement.SelectNodes("*"))
 			{
 				if (childElement.Name == childElementName)
 				{

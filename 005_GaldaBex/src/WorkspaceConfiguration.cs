@@ -333,7 +333,7 @@ namespace GaldaBex
         {
             XmlElement rtnElement = null;
 
-            foreach (XmlElement xmlChildElement2 in xmlElement)
+            foreach (XmlElement xmlChildElement2 in xmlElement.SelectNodes("*"))
             {
                 if (xmlChildElement2.Name == childElementName)
                 {
