@@ -582,7 +582,7 @@ namespace GaldaBex
         public const string cStartToFinishWithLagCaptionName = "StartToFinishWithLagCaption";
         public const string cStartToFinishWithLagCaptionDefault = "Start To Finish With LagCaption";
 
-        public const string cStartToFinishWithLeadCaptionName = "StartToFinishWithLagCaption";
+        public const string cStartToFinishWithLeadCaptionName = "StartToFinishWithLeadCaption";
         /// <summary>
         /// This caption shows for a start-to-finish link that has lead time.
         /// </summary>
