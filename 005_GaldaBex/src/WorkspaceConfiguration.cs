@@ -150,7 +150,7 @@ namespace GaldaBex
         public enum DataSources
         {
             Unknown = 0,
-            LocalWorkgroup = 2,
+            LocalWorkgroup = 1,
             CloudWorkgroup = 2,
             SharePoint = 3,
             Groove = 4,
