@@ -50,6 +50,8 @@ namespace DrataVia
 				// record set still resolves.
 				Item parent = (Item)Find(item.ParentID);
 				item.Parent = parent;
+				if (parent is Folder)
+					((Folder)parent).Add(item);
 			}
 		}
 
