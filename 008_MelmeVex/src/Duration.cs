@@ -285,6 +285,7 @@ namespace MelmeVex
 			case 'Q':
 				// A quarter counts as twelve weeks: "1Q" gives 7,257,600 seconds.
 				num2 = (int)(num * 60.0 * 60.0 * 24.0 * 7.0 * 4.0 * 3.0);
+				displayformat = Duration.DISPLAYFORMAT.Quarters;
 				break;
 			case 'Y':
 				// A year counts as 52 weeks: "1Y" gives 31,449,600 seconds. The int casts truncate
