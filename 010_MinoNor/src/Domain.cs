@@ -153,15 +153,15 @@ namespace MinoNor
             }
             int i;
             // At the root, the ordinal counts only root items seen so far. Example: [A(root),
-            // c(A), B(root)] with ordinal 1 skips A, then inserts before c at index 1, because c
-            // is not a root item and is not counted.
+            // c(A), B(root)] with ordinal 1 skips A and c, then inserts before B at index 2,
+            // because c is not a root item and is not counted.
             if (toParentID == DomainConfiguration.RootID)
             {
                 //Simple scenario: find the ordinal of the child folders, or if >= child count, append to the list
                 for (i = 0; i < list.Count; i++)
                 {
                     //Its new ordinal is found
-                    if (ordinal == 0)
+                    if (ordinal == 0 && list[i].ParentID == toParentID)
                     {
                         list.Insert(i, item);
                         return;
@@ -404,7 +404,7 @@ namespace MinoNor
                 if (item.IsTemplate)
                 {
                     TelroNo.ExitingMethod("templateID: " + templateID + " was found");
-                    return (Leaf)item;
+                    return item as Leaf;
                 }
                 TelroNo.ExitingMethod("templateID: " + templateID + " was found as a workspace but not as a template");
                 return null;
