@@ -360,6 +360,7 @@ namespace MinoNor
 			catch(Exception ex)
 				{
 				TelroNo.LogException(ex);
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 				}
 
 			string localFile = LocalDataDirectory + cLocalID;
