@@ -239,11 +239,11 @@ namespace SolveRex{
 		public List<Leaf> CheckedPeople{
 			get{ return getCheckedPeople( treePeople.Nodes );  }
 			set{
-				// Keys are set through the indexer, so two leaves with the same email keep the
+				// Keys are set through the indexer, so two leaves with the same ID keep the
 				// last one instead of throwing.
 				SortedList<string,Leaf> checkedPeople = new SortedList<string,Leaf>();
 				foreach( Leaf leaf in value ){
-					checkedPeople[ leaf.Email ] = leaf;
+					checkedPeople[ leaf.ID ] = leaf;
 				}
 				// Every node is assigned, so nodes not in the list are unchecked. The ignore flag
 				// is not raised here, so each box that flips runs treePeople_AfterCheck and adds
@@ -1938,7 +1938,7 @@ namespace SolveRex{
 					if( result == DialogResult.OK ){
 						//If this is a new project create it and add it to the active workspaces; it starts with no undo step
 						((Workspace)leaf.IWorkspace).ClearHistory();
-						addToNode( treeProjects, sn, leaf );
+						addToNode( treeProjects, tv == treeProjects ? sn : null, leaf );
 						Domain.SaveWorkspace( leaf.ID );
 						Domain.SaveWorkspacesLocalData();
 					}else{
