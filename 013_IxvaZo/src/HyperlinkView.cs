@@ -232,6 +232,7 @@ namespace IxvaZo
             this.listView1.TabIndex = 1;
             this.listView1.UseCompatibleStateImageBehavior = false;
             this.listView1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.listView1_MouseClick);
+            this.listView1.SelectedIndexChanged += new System.EventHandler(this.listView1_SelectedIndexChanged);
             // 
             // c1CommandHolder1
             // 
@@ -418,8 +419,20 @@ namespace IxvaZo
             {
                 // The URL goes to the shell, which opens it with whatever program is registered
                 // for it.
-                System.Diagnostics.Process.Start(hl.URL);
+                try
+                {
+                    System.Diagnostics.Process.Start(hl.URL);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, ex.Message);
+                }
             }
+        }
+
+        private void listView1_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            updateState();
         }
 
         void updateState()
