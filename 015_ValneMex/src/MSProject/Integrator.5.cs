@@ -399,7 +399,7 @@ namespace ValneMex.MSProject
           break;
 
         case MSP.PjField.pjTaskFlag20:
-          tdTask.Flag11 = System.Convert.ToBoolean(newValue);
+          tdTask.Flag20 = System.Convert.ToBoolean(newValue);
           break;
       }
     }
