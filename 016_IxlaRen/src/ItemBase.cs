@@ -338,6 +338,7 @@ namespace IxlaRen
     {
       // Works on a copy, so the caller's record is not changed by later edits or commits.
       mRecord = new Record(record);
+      mAttributes.Clear();
 
       // Copies every field first; the known ones below are then pulled out, leaving only extra
       // fields in mAttributes.
@@ -495,6 +496,12 @@ namespace IxlaRen
         return;
       }
 
+      if (mDesktopURL != mRecord.GetData(cDesktopURL))
+      {
+        mIsDirty = true;
+        return;
+      }
+
       // Escapes before comparing because the record holds the escaped form; comparing raw text
       // would flag unchanged names with special characters as dirty.
       string v1 = Utilities.Escape(mDisplayName);
@@ -525,6 +532,19 @@ namespace IxlaRen
       mRecord.ModifyData(modifiedBy, modifiedOn, cDesktopID, mDesktopID, true);
       mRecord.ModifyData(modifiedBy, modifiedOn, cServerID, mServerID, true);
       mRecord.ModifyData(modifiedBy, modifiedOn, cServerURL, mServerURL, true);
+      // The desktop URL and extra fields are written only when changed, so a record gains no
+      // empty field and a field read from it keeps its type.
+      if (mDesktopURL != mRecord.GetData(cDesktopURL))
+      {
+        mRecord.ModifyData(modifiedBy, modifiedOn, cDesktopURL, mDesktopURL, true);
+      }
+      foreach (DictionaryEntry de in mAttributes)
+      {
+        if ((string)de.Value != mRecord.GetData((string)de.Key))
+        {
+          mRecord.ModifyData(modifiedBy, modifiedOn, (string)de.Key, (string)de.Value, true);
+        }
+      }
 
       string v1 = Utilities.Escape(mDisplayName);
       mRecord.ModifyData(modifiedBy, modifiedOn, cDisplayName, v1, true);
