@@ -67,7 +67,7 @@ namespace TDINETMemberModel
         //--------------------------------------------------------------------------------------
         public bool CanAddMembers
         {
-            get { return this.CurrentMember.CanAddMember; }
+            get { Member cm = this.CurrentMember; return cm != null && cm.CanAddMember; }
         }
 
         //--------------------------------------------------------------------------------------
@@ -84,7 +84,8 @@ namespace TDINETMemberModel
         {
             get
             {
-                return this.CurrentMember.CanRemoveMember;
+                Member cm = this.CurrentMember;
+                return cm != null && cm.CanRemoveMember;
             }
         }
 
@@ -246,6 +247,7 @@ namespace TDINETMemberModel
             foreach (Member m in channel.Members)
             {
                 Member newMember = CreateMember(m.Email, m.DisplayName);
+                newMember.Email = m.Email;
                 newMember.ServerID = m.ServerID;
                 newMember.ServerURL = m.ServerURL;
                 newMember.DesktopID = m.DesktopID;
