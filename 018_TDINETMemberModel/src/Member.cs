@@ -521,9 +521,9 @@ namespace TDINETMemberModel
             TelroNo.EnteringMethod();
             if (groupID != null && groupID.Length > 0)
             {
-                // Groups are stored as "id;" entries; searching for the id followed by ";" avoids
+                // Groups are stored as "id;" entries; searching for ";id;" in the list led by ";" avoids
                 // a substring hit such as "g1;" inside "xg1;". An empty or null ID is ignored.
-                if (m_group.IndexOf(groupID + ";") == -1)
+                if ((";" + m_group).IndexOf(";" + groupID + ";") == -1)
                 {
                     m_group = m_group + groupID + ";";
                 }
@@ -535,8 +535,8 @@ namespace TDINETMemberModel
         //--------------------------------------------------------------------------------------
         public bool InGroup(string groupID)
         {
-            // Uses the same "id;" form as AddGroupID; a null id still searches for ";" alone.
-            if (m_group.IndexOf(groupID + ";") == -1)
+            // Uses the same ";id;" search as AddGroupID; a null id searches for ";;" alone.
+            if ((";" + m_group).IndexOf(";" + groupID + ";") == -1)
             {
                 return false;
             }
