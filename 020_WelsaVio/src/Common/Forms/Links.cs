@@ -497,15 +497,15 @@ namespace WelsaVio.Common.Forms
 			bool ret = false;
 			// Only the control the user last touched is applied, and only when its sign matches: a
 			// lag must be above zero and a lead below it. If both are zero, a zero lag is written.
-			if (mLagControlLastUsed && lagDuration.InMinutesOnly > 0)
+			if (mLagControlLastUsed && lagDuration != null && lagDuration.InMinutesOnly > 0)
 			{
 				ret = SymeRix.ProjectController.ChangeLag(this.m_link.Project, this.m_link.Link, lagDuration);
 			}
-			if (mLeadControlLastUsed && leadDuration.InMinutesOnly < 0)
+			if (mLeadControlLastUsed && leadDuration != null && leadDuration.InMinutesOnly < 0)
 			{
 				ret = SymeRix.ProjectController.ChangeLag(this.m_link.Project, this.m_link.Link, leadDuration);
 			}
-			if (lagDuration.InMinutesOnly == 0 && leadDuration.InMinutesOnly == 0)
+			if (lagDuration != null && leadDuration != null && lagDuration.InMinutesOnly == 0 && leadDuration.InMinutesOnly == 0)
 			{
 				ret = SymeRix.ProjectController.ChangeLag(this.m_link.Project, this.m_link.Link, lagDuration);
 			}
