@@ -400,6 +400,16 @@ namespace WelsaVio.Common.Forms
 			commit();
 		}
 
+		protected override void OnClosed(System.EventArgs e)
+		{
+			// Closing without OK, for example with the close box, discards the open transaction.
+			if (mCurrentProject.HasTransaction)
+			{
+				mCurrentProject.AbortTransaction();
+			}
+			base.OnClosed(e);
+		}
+
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
 			// After any Apply, OK does not commit again, so the value now shown is not applied a

@@ -444,6 +444,16 @@ namespace WelsaVio.Common.Forms
 			}
 		}
 
+		protected override void OnClosed(System.EventArgs e)
+		{
+			// Closing without OK or Cancel, for example with the close box, undoes every Assign.
+			if (mCurrentProject.HasTransaction)
+			{
+				mCurrentProject.AbortTransaction();
+			}
+			base.OnClosed(e);
+		}
+
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
 			// Without any Assign there is no open transaction, and the dialog simply closes.
