@@ -345,6 +345,7 @@ namespace WelsaVio.Common.Forms
                     // The form is reused across hovers, so each format method must reset every
                     // location and visibility the other one changes. Otherwise a task shown after
                     // a milestone would keep the milestone layout.
+                    lblPercentCompleteVal.Text = task.DisplayDurationPercentComplete;
                     this.milestoneFormat();
                 }
                 else
