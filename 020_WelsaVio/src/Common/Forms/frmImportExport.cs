@@ -386,7 +386,8 @@ namespace WelsaVio.Common.Forms
 			openFileDialog.InitialDirectory = path ;
 			if(openFileDialog.ShowDialog(this) == DialogResult.OK)
 			{
-				openFileDialog.OpenFile();
+				openFileDialog.OpenFile().Close();
+				tbFilePath.Text = openFileDialog.FileName;
 				
 			}
 		}
