@@ -58,6 +58,7 @@ namespace WelsaVio.Common.Forms
 		private bool mCanCurrentMemberPPMEdit;
 		private bool mIsProjectLockdownEnabled;
 		private bool mIsMSProjectSynch;
+		private bool mTransactionPending;
 		#region Resource fields
 		private static Color sDialogBackground;
 	
@@ -152,7 +153,7 @@ namespace WelsaVio.Common.Forms
 			//Populate the grid with predecesor links;
 			linksClass.LoadGridWithPredecessorLinks(linksClass.GetFilteredPredecessorLinks(Paintables));
 			m_count=1;
-			if(linkGrid.Rows.Count > 0)
+			if(linkGrid.Rows.Count > 1)
 			{
 				// Row 0 is the fixed header row, so row 1 is the first link.
 				m_link = linksClass.GetLink(1);
@@ -182,6 +183,8 @@ namespace WelsaVio.Common.Forms
 
 			// Open a tranaction to allow the user to cancel the changes.
 			m_paintable.Project.OpenTransaction("LinkLag form edit transaction.");
+			mTransactionPending = true;
+			this.Closed += new System.EventHandler(this.frmLinkLag_Closed);
 
 			this.mIsLoading = false;
 			Text = MeldaNo.Utils.GetWindowTitle(sWindowTitle);
@@ -470,6 +473,7 @@ namespace WelsaVio.Common.Forms
 			try
 			{
 				m_paintable.Project.CommitTransaction();
+				mTransactionPending = false;
 
 				// Close the linkLag dialog.
 				this.Close();
@@ -489,6 +493,7 @@ namespace WelsaVio.Common.Forms
 				// After the abort restores the link values, the path of the selected link is
 				// recomputed from its restored sub type so its drawing matches the data again.
 				m_paintable.Project.AbortTransaction();
+				mTransactionPending = false;
 				if (m_link != null)
 				{
 					m_link.ComputeLinkPath(m_link.SubType);
@@ -643,6 +648,27 @@ namespace WelsaVio.Common.Forms
 		private void frmLinkLag_Load(object sender, System.EventArgs e)
 		{
 			setButtonStates();
+		}
+
+		private void frmLinkLag_Closed(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (mTransactionPending)
+				{
+					mTransactionPending = false;
+					m_paintable.Project.AbortTransaction();
+					if (m_link != null)
+					{
+						m_link.ComputeLinkPath(m_link.SubType);
+					}
+				}
+			}
+			catch(Exception ex)
+			{
+				MeldaNo.TDMessageBox.Show("~~GeneralExceptionMsgID","frmLinkLag_Closed method in file frmLinkLag.cs. Error:" + ex.Message);
+				MeldaNo.TelroNo.LogException(ex);
+			}
 		}
 
 		private void linkGrid_BeforeDoubleClick(object sender, C1.Win.C1FlexGrid.BeforeMouseDownEventArgs e)
