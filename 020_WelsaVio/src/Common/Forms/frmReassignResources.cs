@@ -313,6 +313,10 @@ namespace WelsaVio.Common.Forms
 
 		private void loadResourceGrid(List<Resource> resources)
 		{
+			foreach (Resource resource in resources)
+			{
+				resourceList.Items.Add(resource);
+			}
 			if (resourceList.Items.Count > 0)
 			{
 				resourceList.SelectedIndex = 0;
