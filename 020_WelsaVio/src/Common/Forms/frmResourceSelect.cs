@@ -112,6 +112,7 @@ namespace WelsaVio.Common.Forms
 			// the constructor argument.
 			mWorkspaces = workspaces;
 			mIsMember = true;
+			addAllRow();
 			loadMembers();
 		}
 
@@ -511,6 +512,21 @@ namespace WelsaVio.Common.Forms
 						if (mSelectedResources.Contains(m_currentResource.ID))
 						{
 							mSelectedResources.Remove(m_currentResource.ID);
+						}
+						else
+						{
+							ArrayList oldKeys = new ArrayList();
+							foreach (DictionaryEntry entry in mSelectedResources)
+							{
+								if (((Resource)entry.Value).DisplayName == m_currentResource.DisplayName)
+								{
+									oldKeys.Add(entry.Key);
+								}
+							}
+							foreach (object oldKey in oldKeys)
+							{
+								mSelectedResources.Remove(oldKey);
+							}
 						}
 					}
 				}
