@@ -275,7 +275,7 @@ namespace WelsaVio.Common.Painter
         protected void paintIP(Palette.IPaintable ip, Graphics g)
         {
             // An item centred in the view is drawn from its body and edge bitmaps; any other
-            // position paints bars and, if enabled, an off-screen arrow.
+            // position paints, if enabled, an off-screen arrow.
             if (ip[Common.Constants.Painting.XAxis.Middle, Common.Constants.Painting.YAxis.Middle])
             {
                 if (ip.BitmapBody != null && adjustBodyDrawingRectangles(ip))
@@ -295,24 +295,13 @@ namespace WelsaVio.Common.Painter
             }
             else
             {
-                if (ip.ViewEstimates)
-                {
-                    paintEstimates(g, ip);
-                }
-
-                if (ip.ViewActuals)
-                {
-                    paintActuals(g, ip);
-                }
-
                 if (m_canPaintArrows == true)
                 {
                     paintArrow(g, ip);
                 }
             }
 
-            // Estimates and actuals are painted again here for every item, so an item that takes
-            // the else branch above gets them twice.
+            // Estimates and actuals are painted once for every item, centred or not.
             if (ip.ViewEstimates)
             {
                 paintEstimates(g, ip);
