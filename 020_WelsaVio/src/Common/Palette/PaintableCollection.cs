@@ -306,6 +306,14 @@ namespace WelsaVio.Common.Palette
         {
             // Paintables are disposed and lists emptied before the fields are nulled. After
             // Dispose, any member that touches the lists throws NullReferenceException.
+            if (mWorkingContext != null)
+            {
+                foreach (IWorkspace iw in mWorkingContext.Workspaces)
+                {
+                    detachWorkspace(iw);
+                }
+            }
+            detachWorkingContext(mWorkingContext);
             Clear();
 
             mOnBeforeWorkspaceAddedHandler = null;
@@ -410,18 +418,7 @@ namespace WelsaVio.Common.Palette
                 if (iw != null)
                 {
                     TelroNo.Log("iw != null");
-                    iw.BeforeImport -= mOnBeforeWorkspaceImportedHandler;
-                    iw.AfterImport -= mOnAfterWorkspaceImportedHandler;
-                    iw.BeforeExport -= mOnBeforeWorkspaceExportedHandler;
-                    iw.AfterExport -= mOnAfterWorkspaceExportedHandler;
-                    iw.BeforePublish -= mOnBeforeWorkspacePublishedHandler;
-                    iw.AfterPublish -= mOnAfterWorkspacePublishedHandler;
-                    iw.BeforeSubscribe -= mOnBeforeWorkspaceSubscribedHandler;
-                    iw.AfterSubscribe -= mOnAfterWorkspaceSubscribedHandler;
-                    iw.BeforeSynchronize -= mOnBeforeWorkspaceSynchronizedHandler;
-                    iw.AfterSynchronize -= mOnAfterWorkspaceSynchronizedHandler;
-
-                    iw.TransactionCommitted -= mOnTransactionCommittedHandler;
+                    detachWorkspace(iw);
                 }
 
                 // then tell others
@@ -1114,6 +1111,22 @@ namespace WelsaVio.Common.Palette
             TelroNo.ExitingMethod();
         }
 
+        private void detachWorkspace(IWorkspace iw)
+        {
+            iw.BeforeImport -= mOnBeforeWorkspaceImportedHandler;
+            iw.AfterImport -= mOnAfterWorkspaceImportedHandler;
+            iw.BeforeExport -= mOnBeforeWorkspaceExportedHandler;
+            iw.AfterExport -= mOnAfterWorkspaceExportedHandler;
+            iw.BeforePublish -= mOnBeforeWorkspacePublishedHandler;
+            iw.AfterPublish -= mOnAfterWorkspacePublishedHandler;
+            iw.BeforeSubscribe -= mOnBeforeWorkspaceSubscribedHandler;
+            iw.AfterSubscribe -= mOnAfterWorkspaceSubscribedHandler;
+            iw.BeforeSynchronize -= mOnBeforeWorkspaceSynchronizedHandler;
+            iw.AfterSynchronize -= mOnAfterWorkspaceSynchronizedHandler;
+
+            iw.TransactionCommitted -= mOnTransactionCommittedHandler;
+        }
+
         private void detachWorkingContext(WorkingContext wc)
         {
             TelroNo.EnteringMethod();
@@ -1598,7 +1611,7 @@ namespace WelsaVio.Common.Palette
                 if (mResources[pos] == ip)
                 {
                     index = pos;
-                    removeCount = index;
+                    removeCount = index + 1;
                     found = true;
                 }
                 else if (found)
@@ -1874,6 +1887,7 @@ namespace WelsaVio.Common.Palette
                 pt.Workspace = iw;
                 pt.Project = iw.Project;
                 pt.Link = link;
+                connectLinkSourceAndSink(pt);
 
                 mPaintables[pt.ID] = pt;
             }
