@@ -147,9 +147,10 @@ namespace WelsaVio.Common.Palette
 
 		public override IPaintable ShallowCopy()
 		{
-			// With a null resource this throws on resource.ID in the constructor, so the
-			// unassigned row cannot be copied this way.
-			PaintableResource paintableResource = new PaintableResource(m_Workspace, m_project, m_resource);
+			// With a null resource the unassigned-row constructor is used.
+			PaintableResource paintableResource = (m_resource == null)
+				? new PaintableResource(m_Workspace, m_project)
+				: new PaintableResource(m_Workspace, m_project, m_resource);
 
 			return paintableResource;
 		}
