@@ -95,8 +95,7 @@ public class BoolEditor: UserControl, IC1EmbeddedEditor
 
 	#region IC1EmbeddedEditor memebers
 	/// <summary>
-	/// The incoming value is not applied; the checkbox keeps whatever state it had until
-	/// C1EditorSetValue is called.
+	/// The incoming value is applied to the checkbox; anything that is not a bool counts as false.
 	/// </summary>
 	public void C1EditorInitialize(object value, System.Collections.IDictionary editorAttributes)
 	{
@@ -106,7 +105,8 @@ public class BoolEditor: UserControl, IC1EmbeddedEditor
 		// change handler does not reach changedValue.
 		mInternallyChanging = true;
 		// Default to false
-		mOriginalState = false;
+		mOriginalState = value is bool b && b;
+		ultraCheckEditor1.Checked = mOriginalState;
 		
 		TelroNo.ExitingMethod();
 	}
