@@ -37,10 +37,13 @@ public class CultureEditor : UserControl, IC1EmbeddedEditor
 
 			this.BackColor = TDColor.MenuIconAreaExpandedGradientDark;
 
-			// The culture list is built here but never added to the combo box, so its items come
-			// from elsewhere or it stays empty.
+			// The culture list is built here and its names are added to the combo box.
 			CultureInfo[] info = CultureInfo.GetCultures(CultureTypes.SpecificCultures);
 			ArrayList list = new ArrayList(info.Length);
+			foreach (CultureInfo ci in info)
+			{
+				comboBox1.Items.Add(ci.Name);
+			}
 
 			comboBox1.SortStyle = ValueListSortStyle.Ascending;
 
