@@ -129,12 +129,14 @@ public class CurrencyEditor: UserControl, IC1EmbeddedEditor
 
 	
 	/// <summary>
-	/// The cell's value is ignored; the editor starts from mOriginalValue, which is never assigned
-	/// in this class.
+	/// The editor starts from the cell's value, kept in mOriginalValue so a cancel can restore it.
 	/// </summary>
 	public void C1EditorInitialize(object Value, System.Collections.IDictionary editorAttributes)
 	{
 		TelroNo.EnteringMethod();
+
+		CultureInfo culture = mCultureInfo ?? CultureInfo.CurrentCulture;
+		double.TryParse(Convert.ToString(Value, culture), NumberStyles.Currency, culture, out mOriginalValue);
 
 		c1NumericEdit1.Value = mOriginalValue;
 
