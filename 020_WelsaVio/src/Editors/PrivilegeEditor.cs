@@ -115,8 +115,8 @@ namespace WelsaVio.Editors
 		#region IC1EmbeddedEditor Members
 
 		/// <summary>
-		/// Stores the original text but does not write it into the combo, so the combo keeps
-		/// whatever it showed before.
+		/// Stores the original text and writes it into the combo, so the combo shows the
+		/// current cell's value.
 		/// </summary>
 		public void C1EditorInitialize(object value, IDictionary editorAttributes)
 		{
@@ -131,6 +131,8 @@ namespace WelsaVio.Editors
 				// A non-string cell value throws at this cast.
 				mOriginalText = (string)value;
 			}
+
+			this.comboBox1.Text = mOriginalText;
 
 			this.mInternallyChangingValue = false;
 		}
