@@ -666,8 +666,8 @@ namespace WelsaVio.Gantt.Painters {
 				g.DrawLine(m_currentCalendarMetrics.SeparatorPen, XPos, m_currentCalendarMetrics.MinorTextTop, XPos, m_currentCalendarMetrics.MinorTextBottom);
 				
 				// The minor caption uses the first three characters of the culture's month name.
-				// This relies on every name having at least three characters.
-				string mCaption = s_months[m_runner.Month-1].Substring(0, 3);
+				// A name shorter than three characters is used whole.
+				string mCaption = s_months[m_runner.Month-1].Substring(0, Math.Min(3, s_months[m_runner.Month-1].Length));
 				SizeF mSize = g.MeasureString(mCaption, m_currentCalendarMetrics.MajorFont);
 				int mXPos = XPos + (mWidth - (int)mSize.Width) / 2;
 
