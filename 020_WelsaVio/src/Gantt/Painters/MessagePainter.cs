@@ -40,9 +40,8 @@ namespace WelsaVio.Gantt.Painters
 			// The background is drawn at twice the width, so the image covers the whole area.
 			g.DrawImage( m_background, Left, Top, 2*Width, Height );
 			g.DrawImage( m_leftBorder, Left, Top, m_leftBorder.Width, Height );
-			// The right border is placed using Width alone, without Left, so it lines up only when
-			// Left is 0.
-			g.DrawImage( m_rightBorder, Width-m_rightBorder.Width, Top, m_rightBorder.Width, Height );
+			// The right border is placed at the right edge of the painter's area.
+			g.DrawImage( m_rightBorder, Left+Width-m_rightBorder.Width, Top, m_rightBorder.Width, Height );
 		}
 
 
