@@ -49,11 +49,11 @@ namespace WelsaVio.Gantt.Painters
 
 				top += (Int32)m_currentMetrics.RowHeight;
 
-				// Every item in Visibles is cast to PaintableTask, so any other item type in the
-				// list would throw an InvalidCastException.
-				foreach( WelsaVio.Common.Palette.PaintableTask pt in m_paintables.Visibles )
+				// Only the PaintableTask items in Visibles are considered; other item types are skipped.
+				foreach( object item in m_paintables.Visibles )
 				{
-					if( pr.Resource.HasTask( pt.Task ) )
+					WelsaVio.Common.Palette.PaintableTask pt = item as WelsaVio.Common.Palette.PaintableTask;
+					if( pt != null && pr.Resource.HasTask( pt.Task ) )
 					{
 						pt.ComputeDimensions(
 							vTicket, 
