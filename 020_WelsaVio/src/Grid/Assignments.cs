@@ -273,7 +273,7 @@ namespace WelsaVio.Grid
       else
         row["E"] = TelroFen.BuildEffortDisplayString(assignment.LevelOfEffort);
 
-      if (markAssigned)
+      if (markAssigned && assignment != null)
       {
         row["W"] = TelroFen.BuildWorkDisplayString(mWorkingContext.CurrentTask.TimeTable, assignment.Work);
         row["WE"] = TelroFen.BuildWorkDisplayString(mWorkingContext.CurrentTask.TimeTable, assignment.WorkEstimate);
@@ -641,7 +641,7 @@ namespace WelsaVio.Grid
         {
           SymeRix.Resource resource = (SymeRix.Resource) row.UserData;
 
-          if (mWorkingContext != null)
+          if (mWorkingContext != null && mWorkingContext.CurrentChannel != null && resource != null)
           {
             // Data rows get an icon only for resources that are members of the current channel.
             // Overbooked members get the overbooked icon.
