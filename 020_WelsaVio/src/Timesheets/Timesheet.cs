@@ -268,7 +268,7 @@ namespace WelsaVio.Timesheets
             row["ReportedOn"] = ts.ReportedOn.ToDateTime();
             row["ReportedBy"] = ts.ReportedBy;
             row["ReporterNotes"] = ts.ReporterNotes;
-            row["ReporterNotes"] = ts.ReporterNotes;
+            row["ApproverNotes"] = ts.ApproverNotes;
             row["EditedOn"] = ts.EditedOn.ToDateTime();
             row["EditedBy"] = ts.EditedBy;
             row["EditorNotes"] = ts.EditorNotes;
