@@ -676,7 +676,7 @@ namespace SymeRix {
                 return answer;
                 }
             set {
-                tddll.belrolio_TaskSetVisible (m_pTask, value);
+                tddll.belrolio_TaskSetCollapsed (m_pTask, value);
                 }
             }
 

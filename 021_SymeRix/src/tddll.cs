@@ -77,6 +77,7 @@ internal static unsafe class tddll
 	public static bool belrolio_TaskIsVisible(tdiproject.Task* p) { return S(p).Visible; }
 	public static void belrolio_TaskSetVisible(tdiproject.Task* p, bool visible) { S(p).Visible = visible; }
 	public static bool belrolio_TaskIsCollapsed(tdiproject.Task* p) { return S(p).Collapsed; }
+	public static void belrolio_TaskSetCollapsed(tdiproject.Task* p, bool collapsed) { S(p).Collapsed = collapsed; }
 
 	/// <summary>
 	/// The number of tasks below this one, at every level.
