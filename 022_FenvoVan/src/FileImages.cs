@@ -10,6 +10,9 @@ namespace FenvoVan
 	{
 		private const uint conFILE_ATTRIBUTE_DIRECTORY = 0x00000010;	// folder
 
+		[DllImport("user32.dll")]
+		private static extern bool DestroyIcon(IntPtr hIcon);
+
 
 		public FileImages()
 		{
@@ -41,8 +44,10 @@ namespace FenvoVan
 				SHFILEINFO shFileInfo = new SHFILEINFO();
 				Win32.SHGetFileInfo (fileName, 0,  ref shFileInfo, (uint)Marshal.SizeOf(shFileInfo), (uint)Win32.SHGFI_ICON);
 
-				// The Icon wraps the shell's handle; it does not own or free it.
-				return (System.Drawing.Icon.FromHandle(shFileInfo.hIcon));
+				// The returned Icon owns a copy; the shell's handle is freed here.
+				Icon fileIcon = (Icon)System.Drawing.Icon.FromHandle(shFileInfo.hIcon).Clone();
+				DestroyIcon(shFileInfo.hIcon);
+				return (fileIcon);
 			}
 
 			return (GetFolderIcon(Environment.GetFolderPath(Environment.SpecialFolder.Personal)));
@@ -60,7 +65,9 @@ namespace FenvoVan
 			// The directory attribute marks the path as a folder for the icon lookup.
 			Win32.SHGetFileInfo (folderPath, conFILE_ATTRIBUTE_DIRECTORY, ref shFileInfo, (uint)Marshal.SizeOf(shFileInfo), (uint)Win32.SHGFI_ICON);
 
-			return (System.Drawing.Icon.FromHandle(shFileInfo.hIcon));
+			Icon folderIcon = (Icon)System.Drawing.Icon.FromHandle(shFileInfo.hIcon).Clone();
+			DestroyIcon(shFileInfo.hIcon);
+			return (folderIcon);
 		}
 	}
 }

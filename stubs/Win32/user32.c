@@ -1,7 +1,8 @@
 /*
  * Stand-in for user32.dll, loaded by Mono in its place through the <dllmap> in
- * IntelliGantt.dll.config. Only the calls the program makes: HideCaret (BelteVel.SynchLogViewer)
- * and GetKeyState for the Shift, Control and Alt keys (BelteVel.TDInput).
+ * IntelliGantt.dll.config. Only the calls the program makes: HideCaret (BelteVel.SynchLogViewer),
+ * GetKeyState for the Shift, Control and Alt keys (BelteVel.TDInput) and DestroyIcon for the
+ * icons of the shell32 stand-in (FenvoVan.FileImages).
  */
 #include <dlfcn.h>
 #include <stddef.h>
@@ -49,4 +50,22 @@ short GetKeyState(int nVirtKey)
 		return 0;
 	}
 	return (keys[code / 8] & (1 << (code % 8))) ? (short)0x8000 : 0;
+}
+
+/*
+ * Under Mono an HICON is a libgdiplus image (as the shell32 stand-in makes it), so destroying the
+ * icon disposes of the image.
+ */
+int DestroyIcon(void *hIcon)
+{
+	static int (*disposeImage)(void *);
+
+	if (disposeImage == NULL) {
+		void *gdiplus = dlopen("libgdiplus.so.0", RTLD_NOW);
+		if (gdiplus == NULL) {
+			return 0;
+		}
+		disposeImage = (int (*)(void *))dlsym(gdiplus, "GdipDisposeImage");
+	}
+	return hIcon != NULL && disposeImage(hIcon) == 0;
 }
