@@ -41,6 +41,27 @@ namespace BelteVel
         private const uint conFILE_ATTRIBUTE_DIRECTORY = 0x00000010;
         #endregion
 
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
+        // Returns an Icon that owns its own copy of the shell handle, then destroys the shell handle.
+        private static Icon TakeShellIcon(IntPtr hIcon)
+        {
+            if (hIcon == IntPtr.Zero)
+                return Icon.FromHandle(hIcon);
+            try
+            {
+                using (Icon shellIcon = Icon.FromHandle(hIcon))
+                {
+                    return (Icon)shellIcon.Clone();
+                }
+            }
+            finally
+            {
+                DestroyIcon(hIcon);
+            }
+        }
+
         #region Constructor
 
         /// <summary>
@@ -78,9 +99,9 @@ namespace BelteVel
                         (uint)Marshal.SizeOf(fileinfo),
                         (uint)(Win32.SHGFI_ICON | Win32.SHGFI_SMALLICON));
                 // Icon.FromHandle does not own the handle, so disposing the Icon does not destroy
-                // it; nothing shown here frees it either. If the shell call failed, hIcon stays
+                // it; TakeShellIcon copies it and then frees it. If the shell call failed, hIcon stays
                 // zero.
-                return Icon.FromHandle(fileinfo.hIcon);
+                return TakeShellIcon(fileinfo.hIcon);
             }
             return null;
         } // End getIconForExtension()
@@ -101,8 +122,8 @@ namespace BelteVel
                 (uint)Marshal.SizeOf(fileinfo),
                 (uint)(Win32.SHGFI_ICON | Win32.SHGFI_SMALLICON));
 
-            // The returned handle is not owned by the Icon, as in getIconForExtension.
-            return Icon.FromHandle(fileinfo.hIcon);
+            // The shell handle is copied and then freed, as in getIconForExtension.
+            return TakeShellIcon(fileinfo.hIcon);
         } // End GetFolderIcon()
         #endregion
     } // End FileImages Class
