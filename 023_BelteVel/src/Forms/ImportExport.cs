@@ -1625,7 +1625,7 @@ namespace BelteVel.Forms
             openFileDialog.Multiselect = false;
             openFileDialog.CheckFileExists = true;
             openFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            openFileDialog.Filter = mDialogFilter + "|All Files (*.*)|*.*";
+            openFileDialog.Filter = (String.IsNullOrEmpty(mDialogFilter) ? "" : mDialogFilter + "|") + "All Files (*.*)|*.*";
             if (openFileDialog.ShowDialog(this) != DialogResult.OK)
             {
                 return TelroNo.ExitingMethod(false);
