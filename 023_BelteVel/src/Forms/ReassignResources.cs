@@ -393,6 +393,15 @@ namespace BelteVel.Forms
 			this.Close();
 		}
 
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			base.OnFormClosing(e);
+			if (!e.Cancel && mWorkspace.Project.HasTransaction)
+			{
+				mWorkspace.Project.AbortTransaction();
+			}
+		}
+
 		private void updateButtons()
 		{
 			// This uses the same rule as the guard in buttonReassign_Click.
