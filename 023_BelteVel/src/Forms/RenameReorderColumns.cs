@@ -300,7 +300,7 @@ namespace BelteVel.Forms {
 		private bool checkBadChars(int rowIndex) {
 			C1.Win.C1FlexGrid.Row r = grid.Rows[rowIndex];
 			// An empty name has no characters, so it never triggers a warning.
-			string inputName = (string) r[cColDisplayName];
+			string inputName = (string) r[cColDisplayName] ?? "";
 			char[] charArray = inputName.ToCharArray();
 			bool hasBadChar = false;
 
