@@ -110,7 +110,7 @@ namespace BelteVel.Forms {
 			}
 			else {
 				buttonAddToPool.Enabled = false;
-				buttonOK.Enabled = false;
+				buttonOK.Enabled = true;
 			}
 		}
 
@@ -638,7 +638,7 @@ namespace BelteVel.Forms {
 			// buttonOK
 			// 
 			this.buttonOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.buttonOK.Location = new System.Drawing.Point(364, 487);
 			this.buttonOK.Name = "buttonOK";
 			this.buttonOK.Size = new System.Drawing.Size(75, 24);
