@@ -190,6 +190,11 @@ namespace BelteVel.Forms
             // data" the task and resource links are kept.
             removeHyperlinks();
           }
+          else
+          {
+            DialogResult = DialogResult.Cancel;
+            return;
+          }
         }
       }
       else if( radioButtonRemoveList.Checked == true )
@@ -212,7 +217,7 @@ namespace BelteVel.Forms
       }
 
       // These steps run for every choice, including leaving the shared data, so the workspace
-      // always ends up local and saved once execute returns.
+      // ends up local and saved unless removing the site was declined.
       mLeaf.IsShared = false;
       mLeaf.IsLocal = true;
       mLeaf.IWorkspace.ClearShare();
