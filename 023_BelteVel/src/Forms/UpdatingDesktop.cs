@@ -96,7 +96,7 @@ namespace BelteVel.Forms
 		{
 			List<string> allKeys = UIConfiguration.UpdateReportKeys;
 			var configurationForm = new Configuration(allKeys);
-			if (configurationForm.ShowDialog(this) == DialogResult)
+			if (configurationForm.ShowDialog(this) == DialogResult.OK)
 			{
 				InitializeConfiguration();
 			}
