@@ -98,6 +98,7 @@ namespace BelteVel.Forms
             this.TaskFilter = mWorkspace.ServerTaskFilter;
             this.checkboxAddNewTasks.Checked = mWorkspace.AddNewTasks;
             this.checkboxEnforceMemberAssignments.Checked = mWorkspace.EnforceMemberAssignments;
+            this.checkBoxEnableIntelliGanttUsers.Checked = mWorkspace.EnableIntelliGanttSharing;
 
             // Checking the box raises CheckedChanged_checkBoxTimeBoxActive, which enables the
             // pickers and recounts. While the box is checked, setting each picker below recounts
