@@ -37,8 +37,9 @@ namespace BelteVel
 
 		public static void ClearTreeNodes(TreeNodeCollection nodes)
 		{
-			foreach (TreeNode node in nodes)
+			for (int i = nodes.Count - 1; i >= 0; --i)
 			{
+				TreeNode node = nodes[i];
 				ClearTreeNodes(node.Nodes);
 				node.Remove();
 			}
