@@ -39,6 +39,22 @@ public class GaldaBexTests
 	}
 
 	[Fact]
+	public void ApplicationConfiguration_SavedReassignTexts_LoadBack()
+	{
+		withFileKept("ApplicationConfiguration.xml", () =>
+		{
+			ApplicationConfiguration.ButtonReassign = "Hand over";
+			ApplicationConfiguration.SaveXML();
+
+			ApplicationConfiguration.ButtonReassign = ApplicationConfiguration.cButtonReassignDefault;
+			ApplicationConfiguration.LoadXML();
+
+			Assert.Equal("Hand over", ApplicationConfiguration.ButtonReassign);
+		});
+		ApplicationConfiguration.ButtonReassign = ApplicationConfiguration.cButtonReassignDefault;
+	}
+
+	[Fact]
 	public void UIConfiguration_SavedSettings_LoadBack()
 	{
 		withFileKept("UIConfiguration.xml", () =>

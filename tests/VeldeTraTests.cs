@@ -91,6 +91,27 @@ public class VeldeTraTests
 	}
 
 	[Fact]
+	public void Dashboard_TaskFilterChangedUnderResourceFilter_KeepsOtherResourcesTasksHidden()
+	{
+		Workspace ws = new Workspace();
+		Task design = addTask(ws.Project, "Design", 1);
+		addTask(ws.Project, "Build", 2);
+		Resource ann = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "ann", "ann@example.com", "Ann", "A", Resource.ROLES.Member);
+		ProjectController.AssignResource(ws.Project, design, ann, 0.0, 1.0);
+
+		using (Dashboard dashboard = new Dashboard())
+		{
+			dashboard.LoadTasks(ws);
+			C1FlexGrid grid = dashboard.Controls.Find("grid", true)[0] as C1FlexGrid;
+			Func<Row, string> nameOf = r => r.UserData == null ? null : (string)r["DN"];
+
+			dashboard.CurrentResourceFilterIDs = new List<string> { "ann" };
+			dashboard.CurrentTaskFilter = ProjectConfiguration.TaskFilters.TasksOnly;
+			Assert.Equal(new[] { "Design" }, visibleNames(grid, nameOf));
+		}
+	}
+
+	[Fact]
 	public void Dashboard_ColumnLayout_SavedAndLoadedIntoTheNextDashboard()
 	{
 		string before = UIConfiguration.DashboardGridColumnInfo;
