@@ -57,6 +57,26 @@ public class IxvaZoTests
 	}
 
 	[Fact]
+	public void HyperlinkView_SelectingALinkOfAnEditableTask_EnablesEditAndRemove()
+	{
+		Workspace ws = new Workspace();
+		Task task = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, 0, "Build");
+		using (HyperlinkView view = shownView(ws, task))
+		{
+			using (answerLinkDialog("http://127.0.0.1/specs/plan.pdf", "Plan", "The build plan"))
+			{
+				view.Add();
+			}
+			((ListView)view.Controls["listView1"]).Items[0].Selected = true;
+
+			foreach (string name in new[] { "commandEdit", "commandRemove" })
+			{
+				Assert.True(((C1.Win.C1Command.C1Command)typeof(HyperlinkView).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view)).Enabled);
+			}
+		}
+	}
+
+	[Fact]
 	public void HyperlinkView_LinkAddedToATask_IsOnTheTaskAfterTheWorkspaceIsSavedAndOpened()
 	{
 		string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString() + ".igworkspace");

@@ -66,6 +66,20 @@ public class MinoNorTests
 	}
 
 	[Fact]
+	public void Domain_MoveItem_ToTheRoot_GoesAfterThePreviousFoldersChildren()
+	{
+		Folder a = new Folder(DomainConfiguration.RootID, "a", "A");
+		Folder a1 = new Folder("a", "a1", "A1");
+		Folder b = new Folder(DomainConfiguration.RootID, "b", "B");
+		List<Item> list = new List<Item> { a, a1, b };
+
+		Folder x = new Folder("a", "x", "X");
+		Domain.MoveItem(list, x, DomainConfiguration.RootID, 1);
+
+		Assert.Equal(new[] { "a", "a1", "x", "b" }, list.ConvertAll(i => i.ID).ToArray());
+	}
+
+	[Fact]
 	public void Domain_MoveItem_IntoNestedFolder_StopsAtTheFolderEnd()
 	{
 		Folder a = new Folder(DomainConfiguration.RootID, "a", "A");
