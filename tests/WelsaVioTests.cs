@@ -690,4 +690,26 @@ public class WelsaVioTests
 			Assert.False(grid.StartEditing(grid.RowSel, grid.Cols["Hours"].Index));
 		});
 	}
+
+	// Links Design→Build and Build→Test; the first is deleted from the project as the links
+	// dialog deletes it: the link left on the chart runs from Build to Test.
+	[Fact]
+	public void PaintableCollection_FirstOfTwoLinksDeleted_DrawsTheOtherBetweenItsOwnTasks()
+	{
+		Workspace ws = new Workspace();
+		Task design = addTask(ws.Project, "Design", 1, 0);
+		Task build = addTask(ws.Project, "Build", 1, 1);
+		Task test = addTask(ws.Project, "Test", 1, 2);
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		{
+			Link first = ProjectController.AssignSuccessor(ws.Project, build.ID, design.ID, Link.SubTypes.FinishToStart, new Duration());
+			ProjectController.AssignSuccessor(ws.Project, test.ID, build.ID, Link.SubTypes.FinishToStart, new Duration());
+
+			ProjectController.Remove(ws.Project, first.ID);
+
+			PaintableLink pl = (PaintableLink)taskGrid.PaintableCollection.Links.Single();
+			Assert.Equal(build.ID, ((PaintableTask)pl.Source).Task.ID);
+			Assert.Equal(test.ID, ((PaintableTask)pl.Sink).Task.ID);
+		}
+	}
 }
