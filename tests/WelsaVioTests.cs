@@ -712,4 +712,39 @@ public class WelsaVioTests
 			Assert.Equal(test.ID, ((PaintableTask)pl.Sink).Task.ID);
 		}
 	}
+
+	// Phase holding Design, Tina assigned to Phase; with Design current, the Assignments tab's
+	// Show All Assignments clicked: Tina's row, inherited from Phase, is listed.
+	[Fact]
+	public void Assignments_ShowAllOnATaskWhoseSummaryHasTheResource_ListsIt()
+	{
+		Workspace ws = new Workspace();
+		Task phase = addTask(ws.Project, "Phase", 1, 0);
+		Task design = addTask(ws.Project, "Design", 1, 0);
+		ProjectController.IndentTask(ws.Project, design.ID);
+		Resource tina = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "tina", "tina@example.com", "Tina", "T", Resource.ROLES.Member);
+		ProjectController.AssignResource(ws.Project, phase, tina, 0.0, 1.0);
+		using (WelsaVio.Grid.Assignments view = new WelsaVio.Grid.Assignments())
+		{
+			view.WorkingContext.CurrentWorkspace = ws;
+			view.WorkingContext.CurrentTask = design;
+			view.IsVisible = true;
+			((C1.Win.C1Command.C1Command)typeof(WelsaVio.Grid.Assignments).GetField("commandShowAll", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view)).PerformClick();
+			C1FlexGrid grid = view.Controls.OfType<C1FlexGrid>().Single();
+			Assert.Equal("Tina", grid[1, "DN"]);
+		}
+	}
+
+	// A timesheet added on Design, its approver notes set, then the Timesheets tab shown.
+	[Fact]
+	public void Timesheet_ShownWithApproverNotes_ShowsThemInTheirColumn()
+	{
+		withTimesheetAdded(Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID), view =>
+		{
+			C1FlexGrid grid = view.Controls.OfType<C1FlexGrid>().Single();
+			ProjectController.UpdateTimesheetApproverNotes(view.WorkingContext.CurrentProject, (TimeSheet)grid.Rows[1].UserData, "Approved");
+			view.IsVisible = true;
+			Assert.Equal("Approved", grid[1, "ApproverNotes"]);
+		});
+	}
 }
