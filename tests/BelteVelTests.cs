@@ -310,4 +310,39 @@ public class BelteVelTests
 			}
 		});
 	}
+
+	[Fact]
+	public void WorkspaceSettings_OK_KeepsIntelliGanttSharingOn()
+	{
+		Workspace ws = new Workspace();
+		ws.EnableIntelliGanttSharing = true;
+		using (WorkspaceSettings dialog = new WorkspaceSettings(ws))
+		{
+			dialog.Show();
+			control<Button>(dialog, "btnOK").PerformClick();
+		}
+		Assert.True(ws.EnableIntelliGanttSharing);
+	}
+
+	[Fact]
+	public void Unshare_RemovingTheWorkspaceDeclined_WorkspaceStaysSharedAndTheDialogCancels()
+	{
+		Workspace ws = new Workspace();
+		ValsaFen.Interfaces.IConnection connection = new ValsaFen.Implementations.Local.Connection(ws);
+		Assert.True(connection.Connect(new Uri(ValsaFenTests.newShare() + ws.ID + @"\")));
+		Assert.True(connection.Publish(false));
+		Leaf leaf = new Leaf(DomainConfiguration.RootID, ws);
+		leaf.IsShared = true;
+		DialogResult result;
+		using (new DialogAnswer("Unshare", form => control<Button>(form, "buttonYes").PerformClick()))
+		using (new DialogAnswer("This operation will remove the SharePoint Site. Do you wish to continue?", box => box.DialogResult = DialogResult.No))
+		using (Unshare dialog = new Unshare(leaf))
+		{
+			dialog.RemoveWorkspace = true;
+			result = dialog.ShowDialog();
+		}
+		Assert.Equal(DialogResult.Cancel, result);
+		Assert.True(leaf.IsShared);
+		Assert.NotEqual(IxlaRen.ServerTypes.None, ws.ServerType);
+	}
 }
