@@ -313,6 +313,10 @@ namespace WelsaVio.Common.Forms
 
 		private void loadResourceGrid(List<Resource> resources)
 		{
+			foreach (Resource resource in resources)
+			{
+				resourceList.Items.Add(resource);
+			}
 			if (resourceList.Items.Count > 0)
 			{
 				resourceList.SelectedIndex = 0;
@@ -442,6 +446,16 @@ namespace WelsaVio.Common.Forms
 					}
 				}
 			}
+		}
+
+		protected override void OnClosed(System.EventArgs e)
+		{
+			// Closing without OK or Cancel, for example with the close box, undoes every Assign.
+			if (mCurrentProject.HasTransaction)
+			{
+				mCurrentProject.AbortTransaction();
+			}
+			base.OnClosed(e);
 		}
 
 		private void btnOK_Click(object sender, System.EventArgs e)
