@@ -35,8 +35,7 @@ namespace ValtaTix
 			get
 			{
 				// Each read copies the native characters into a new managed string.
-				string result = new string(tdihistory.Delta_User_ID(m_pDelta));
-				return result;
+				return new string(tdihistory.Delta_User_ID(m_pDelta));
 			}
 		}
 
@@ -44,8 +43,7 @@ namespace ValtaTix
 		{
 			get
 			{
-				string result = new string(tdihistory.Delta_ID(m_pDelta));
-				return result;
+				return new string(tdihistory.Delta_ID(m_pDelta));
 			}
 		}
 

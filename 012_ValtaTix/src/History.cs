@@ -61,8 +61,7 @@ namespace ValtaTix
 		{
 			get
 			{
-				string result = new string(tdihistory.History_User_ID(m_pHistory));
-				return result;
+				return new string(tdihistory.History_User_ID(m_pHistory));
 			}
 		}
 
@@ -73,8 +72,7 @@ namespace ValtaTix
 		{
 			get
 			{
-				int result = tdihistory.History_Count(m_pHistory);
-				return result;
+				return tdihistory.History_Count(m_pHistory);
 			}
 		}
 

@@ -62,8 +62,7 @@ namespace ValtaTix
 		{
 			get
 			{
-				int result = tdihistory.Transaction_ID(m_pTransaction);
-				return result;
+				return tdihistory.Transaction_ID(m_pTransaction);
 			}
 		}
 
@@ -71,8 +70,7 @@ namespace ValtaTix
 		{
 			get
 			{
-				string result = new string(tdihistory.Transaction_Name(m_pTransaction));
-				return result;
+				return new string(tdihistory.Transaction_Name(m_pTransaction));
 			}
 		}
 
@@ -81,8 +79,7 @@ namespace ValtaTix
 			get
             {
 				// Counts every state in the transaction's delta, whatever its operation.
-				int result = (int) tdihistory.Delta_Size(tdihistory.Transaction_Delta(m_pTransaction));
-				return result;
+				return tdihistory.Delta_Size(tdihistory.Transaction_Delta(m_pTransaction));
             }
 		}
 
