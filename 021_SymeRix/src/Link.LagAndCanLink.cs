@@ -15,8 +15,7 @@ namespace SymeRix
 		{
 			if (!pSink.CanEdit)
 				return false;
-			bool ok = m_pLink->CanLink((tdiproject.Base*)pSource.GetRawPointer(), (tdiproject.Base*)pSink.GetRawPointer(), (tdiproject.Link.LINKTYPES)linkType, subType);
-			return ok;
+			return m_pLink->CanLink((tdiproject.Base*)pSource.GetRawPointer(), (tdiproject.Base*)pSink.GetRawPointer(), (tdiproject.Link.LINKTYPES)linkType, subType);
 		}
 
 		/// <summary>
