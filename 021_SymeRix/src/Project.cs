@@ -339,7 +339,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					double pValue = (double) ((tdiproject.Project *) m_pProject)->get_ScheduledValue();
+					double pValue = ((tdiproject.Project *) m_pProject)->get_ScheduledValue();
 					return pValue;
 				}
 			}
@@ -357,7 +357,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					double pValue = (double) ((tdiproject.Project *) m_pProject)->get_EarnedValue();
+					double pValue = ((tdiproject.Project *) m_pProject)->get_EarnedValue();
 					return pValue;
 				}
 			}
@@ -375,7 +375,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					double pValue = (double) ((tdiproject.Project *) m_pProject)->get_ActualValue();
+					double pValue = ((tdiproject.Project *) m_pProject)->get_ActualValue();
 					return pValue;
 				}
 			}
