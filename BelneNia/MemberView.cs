@@ -218,7 +218,7 @@ namespace BelneNia
                 int i = 1;
                 foreach(Resource resource in resources)
                 {
-                    TelroNo.Log("Load " + resource.DisplayName + " to row " + i.ToString());
+                    Logger.Log("Load " + resource.DisplayName + " to row " + i.ToString());
                     var row = grid.Rows[i++];
                     // Reported work is rebuilt on every load from the project's time sheets,
                     // starting from zero minutes, and overwrites the resource's WorkReported.
@@ -723,12 +723,12 @@ namespace BelneNia
         /// </summary>
         public void PoolToWorkspace()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (null == mWorkingContext.CurrentWorkspace)
             {
                 MessageBox.Show(this, "Please select a workspace", BaseConfiguration.IntelliGanttDisplayName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                TelroNo.ExitingMethod("mWorkingContext.CurrentWorkspace == null");
+                Logger.ExitingMethod("mWorkingContext.CurrentWorkspace == null");
                 return;
             }
 
@@ -736,7 +736,7 @@ namespace BelneNia
             if ((null == mWorkingContext.CurrentPeopleFolder) && (null == mWorkingContext.CurrentPeopleLeaf))
             {
                 MessageBox.Show(this, "Please select a group or person in the People tab", BaseConfiguration.IntelliGanttDisplayName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                TelroNo.ExitingMethod("mWorkingContext.CurrentPeopleLeaf == null");
+                Logger.ExitingMethod("mWorkingContext.CurrentPeopleLeaf == null");
                 return;
             }
 
@@ -750,7 +750,7 @@ namespace BelneNia
                 if (mWorkingContext.CurrentWorkspace.Channel.HasMember(personLeaf.ID) || mWorkingContext.CurrentWorkspace.Channel.HasMember(personLeaf.Email))
                 {
                     MessageBox.Show(this, personLeaf.DisplayName + " is already a member of this project");
-                    TelroNo.ExitingMethod(personLeaf.DisplayName + " is already a member of this project");
+                    Logger.ExitingMethod(personLeaf.DisplayName + " is already a member of this project");
                     return;
                 }
                 else
@@ -775,7 +775,7 @@ namespace BelneNia
                         if(mWorkingContext.CurrentWorkspace.Channel.HasMember(item.ID) || mWorkingContext.CurrentWorkspace.Channel.HasMember(item.Email))
                         {
                             MessageBox.Show(this, item.DisplayName + " is already a member of this project");
-                            TelroNo.ExitingMethod(item.DisplayName + " is already a member of this project");
+                            Logger.ExitingMethod(item.DisplayName + " is already a member of this project");
                         }
                         else
                         {
@@ -789,13 +789,13 @@ namespace BelneNia
             }
             else
             {
-                TelroNo.LogError("both personFolder and personLeaf are null!");
+                Logger.LogError("both personFolder and personLeaf are null!");
             }
             // Fired with this control as sender so its own OnRefreshResources ignores it; it fires
             // even if nobody was added.
             mWorkingContext.FireRefreshResources(this);    
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -803,7 +803,7 @@ namespace BelneNia
         /// </summary>
         public void WorkspaceToPool()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             string folderID = null;
 
@@ -814,7 +814,7 @@ namespace BelneNia
                 if (null == mWorkingContext.CurrentPeopleLeaf)
                 {
                     MessageBox.Show(this, "Please select a group in the 'People' tab", BaseConfiguration.IntelliGanttDisplayName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    TelroNo.ExitingMethod("mWorkingContext.CurrentPeopleLeaf == null");
+                    Logger.ExitingMethod("mWorkingContext.CurrentPeopleLeaf == null");
                     return;
                 }
                 else
@@ -828,14 +828,14 @@ namespace BelneNia
             Resource resource = (Resource)grid.Rows[grid.RowSel].UserData;
             if (null == resource)
             {
-                TelroNo.ExitingMethod("resource == null");
+                Logger.ExitingMethod("resource == null");
                 return;
             }
             Domain.CreatePerson(folderID, resource);
 
             mWorkingContext.FireWorkspaceResourceToPeoplePool(this, resource.ID);
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -859,7 +859,7 @@ namespace BelneNia
         /// </summary>
         public void SendInvitations()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             ImportExport.ImportExportTargets target = ImportExport.ImportExportTargets.unknown;
 
@@ -880,7 +880,7 @@ namespace BelneNia
             else
             {
                 MessageBox.Show("Please share this project in order to send invitations");
-                TelroNo.ExitingMethod("target == " + target.ToString());
+                Logger.ExitingMethod("target == " + target.ToString());
                 return;
             }
 
@@ -896,7 +896,7 @@ namespace BelneNia
             }
             importExport.Dispose();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -918,7 +918,7 @@ namespace BelneNia
         /// </summary>
         public void Remove()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             List<Row> rows = new List<Row>();
             // Only the row at RowSel matches; rows are collected first and removed afterwards, so
@@ -947,7 +947,7 @@ namespace BelneNia
 
             mWorkingContext.FireRefreshResources(this);
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
             return;
         }
 
@@ -956,17 +956,17 @@ namespace BelneNia
         /// </summary>
         public void MergeResource()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (null == mWorkingContext || null == mWorkingContext.CurrentChannel)
             {
-                TelroNo.ExitingMethod("mWorkingContext == null || mWorkingContext.CurrentChannel == null");
+                Logger.ExitingMethod("mWorkingContext == null || mWorkingContext.CurrentChannel == null");
                 return;
             }
             // A data row and a non-fixed column must both be selected.
             if (grid.RowSel <= 0 || grid.ColSel <= 0)
             {
-                TelroNo.ExitingMethod("grid.RowSel <= 0 || grid.ColSel <= 0");
+                Logger.ExitingMethod("grid.RowSel <= 0 || grid.ColSel <= 0");
                 return;
             }
             Row row = grid.Rows[grid.RowSel];
@@ -983,7 +983,7 @@ namespace BelneNia
             }
             resourcesAndMembers.Dispose();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -1078,7 +1078,7 @@ namespace BelneNia
         /// </summary>
         public void LoadWindowSettings()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             try
             {
@@ -1100,9 +1100,9 @@ namespace BelneNia
             {
                 // A parse or apply failure is logged; columns already updated keep their new
                 // values.
-                TelroNo.LogException(e);
+                Logger.LogException(e);
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -1110,7 +1110,7 @@ namespace BelneNia
         /// </summary>
         public void SaveWindowSettings(FormWindowState formWindowState)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             try
             {
@@ -1125,9 +1125,9 @@ namespace BelneNia
             }
             catch (Exception e)
             {
-                TelroNo.LogException(e);
+                Logger.LogException(e);
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
     }

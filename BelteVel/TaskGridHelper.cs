@@ -130,7 +130,7 @@ namespace BelteVel
         /// </summary>
         public static void LoadWorkspace(C1FlexGrid grid, IWorkspace iw)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // The workspace-name column is optional. Its presence is checked once so each row
             // knows whether to write it.
@@ -151,7 +151,7 @@ namespace BelteVel
                 }
                 ProjectTaskToGridRow(new GridContext(iw, iw.Project, t), grid.Rows.Add(), hasWorkspaceName);
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace BelteVel
         /// </summary>
         public static void ProjectTaskToGridRow(GridContext context, Row row, Boolean hasWorkspaceNameName)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             // The row carries its workspace, project and task, so later handlers can get from a
             // row back to its task.
             row.UserData = context;
@@ -373,7 +373,7 @@ namespace BelteVel
             row["F18"] = context.Task.Flag18;
             row["F19"] = context.Task.Flag19;
             row["F20"] = context.Task.Flag20;
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -619,7 +619,7 @@ namespace BelteVel
         /// </summary>
         public static String BuildFieldSwitches(ColumnCollection columns)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             StringBuilder sb = new StringBuilder();
             FieldSwitch fs;
             foreach (Column col in columns)
@@ -627,7 +627,7 @@ namespace BelteVel
                 fs = new FieldSwitch(col.Name, "", col.Caption, col.Visible, col.Visible);
                 sb.Append(fs.ToString());
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
             return sb.ToString();
         }
 
@@ -1049,7 +1049,7 @@ namespace BelteVel
             }
             // Logs the raw cell value before any cast, so a failing cast can be traced to the
             // value that caused it.
-            TelroNo.Log(String.Format("CellEditToTask  Row: {0} Column: {1} Value: {2}", row.Index, col.Name, row[col.Index]));
+            Logger.Log(String.Format("CellEditToTask  Row: {0} Column: {1} Value: {2}", row.Index, col.Name, row[col.Index]));
             if (col.Name == "DN")
             {
                 SymeRix.ProjectController.ChangeDisplayName(project, task, row[col.Index].ToString());
@@ -2020,7 +2020,7 @@ namespace BelteVel
             {
                 return false;
             }
-            TelroNo.Log(String.Format("CellEditToResource  Row: {0} Column: {1} Value: {2}", row.Index, col.Name, row[col.Index]));
+            Logger.Log(String.Format("CellEditToResource  Row: {0} Column: {1} Value: {2}", row.Index, col.Name, row[col.Index]));
             if (col.Name == "DN")
             {
                 SymeRix.ProjectController.ChangeDisplayName(project, resource, row[col.Index].ToString());
@@ -2294,7 +2294,7 @@ namespace BelteVel
             {
                 return false;
             }
-            TelroNo.Log(String.Format("CellEditToMember  Row: {0} Column: {1} Value: {2}", row.Index, col.Name, row[col.Index]));
+            Logger.Log(String.Format("CellEditToMember  Row: {0} Column: {1} Value: {2}", row.Index, col.Name, row[col.Index]));
             if (col.Name == "DN")
             {
                 // The member, when present, is updated before the resource.

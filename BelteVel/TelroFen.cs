@@ -124,7 +124,7 @@ namespace BelteVel
 			else if (treeView == TreeViews.People)
 				itemChildren = Domain.GetPeopleChildren(item.ID);
 			else
-				TelroNo.LogAssert(false, "what kind of TreeViews is this: " + treeView.ToString());
+				Logger.LogAssert(false, "what kind of TreeViews is this: " + treeView.ToString());
 
 			// This Add Tree Node method must be called from the main thread...
 			foreach (Item child in itemChildren)
@@ -498,7 +498,7 @@ namespace BelteVel
 			}
 			catch(Exception ex)
 			{
-				TelroNo.LogException(ex);
+				Logger.LogException(ex);
 				return 0;
 			}
 			return (double)i / 100;

@@ -413,17 +413,17 @@ namespace DorveNex
 
 		public Invitation()
 		{
-			TelroNo.EnteringMethod();
-			TelroNo.ExitingMethod();
+			Logger.EnteringMethod();
+			Logger.ExitingMethod();
 		}
 
 		public Invitation(string filename)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			this.Read(filename);
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -431,7 +431,7 @@ namespace DorveNex
 		/// </summary>
 		public Invitation(IWorkspace iw)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			this.mServerType				= iw.ServerType;
 
@@ -468,7 +468,7 @@ namespace DorveNex
 			this.mHyperlinksServerScopeID	= iw.Hyperlinks.ServerScopeID;
 			this.mHyperlinksServerURL		= iw.Hyperlinks.ServerURL;
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -495,14 +495,14 @@ namespace DorveNex
 		/// </summary>
 		private	void readConnectionAttributes(XmlDocument xmlDocument)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			XmlElement child = findChildElement(xmlDocument.DocumentElement, cConnection);
 
 			if (child == null)
 			{
-				TelroNo.LogError("could not find element: Connection");
-				TelroNo.ExitingMethod();
+				Logger.LogError("could not find element: Connection");
+				Logger.ExitingMethod();
 				return;
 			}
 			
@@ -528,11 +528,11 @@ namespace DorveNex
 				{
 					// Unknown attributes are logged and ignored rather than rejected, so extra
 					// attributes do not stop a file loading.
-					TelroNo.LogError("value not found for Connection with attribute " + attribute.Name);
+					Logger.LogError("value not found for Connection with attribute " + attribute.Name);
 				}
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			return;	
 		}
 
@@ -542,7 +542,7 @@ namespace DorveNex
 		/// </summary>
 		private	void readAttributes(XmlDocument xmlDocument, string elementName)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			if (elementName == cConnection)
 			{
@@ -555,8 +555,8 @@ namespace DorveNex
 
 				if (child == null)
 				{
-					TelroNo.LogError("Could not find element: " + elementName);
-					TelroNo.ExitingMethod();
+					Logger.LogError("Could not find element: " + elementName);
+					Logger.ExitingMethod();
 					return;
 				}
 
@@ -589,7 +589,7 @@ namespace DorveNex
 					}
 					else
 					{
-						TelroNo.LogError("value not found for " + elementName + " with attribute " + attribute.Name);
+						Logger.LogError("value not found for " + elementName + " with attribute " + attribute.Name);
 					}
 				}
 
@@ -637,15 +637,15 @@ namespace DorveNex
 				}
 				else
 				{
-					TelroNo.LogError("unable to handle element name of " + elementName);
+					Logger.LogError("unable to handle element name of " + elementName);
 				}
 
 				// This branch logs the exit once here and again below the if, so the exit is
 				// recorded twice for these elements.
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			return;
 		}
 
@@ -655,7 +655,7 @@ namespace DorveNex
 		/// </summary>
 		public bool Read(string filename)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			try
 			{
@@ -679,11 +679,11 @@ namespace DorveNex
 			}
 			catch (Exception e)
 			{
-				TelroNo.LogException(e);
-				return TelroNo.ExitingMethod(false);
+				Logger.LogException(e);
+				return Logger.ExitingMethod(false);
 			}
 
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 
 		/// <summary>
@@ -737,7 +737,7 @@ namespace DorveNex
 
 		public bool Write(string filename)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			XmlDocument xmlDocument = new XmlDocument();
 
@@ -771,11 +771,11 @@ namespace DorveNex
 			}
 			catch (Exception e)
 			{
-				TelroNo.LogException(e);
-				return TelroNo.ExitingMethod(false);
+				Logger.LogException(e);
+				return Logger.ExitingMethod(false);
 			}
 
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 	}
 }

@@ -21,11 +21,11 @@ namespace DorveNex
 		/// </summary>
 		public static string FromStream(C1ZipFile zipFile, string name)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			if (zipFile.Entries.Contains(name) == false)
 			{
-				TelroNo.ExitingMethod("mZipFile.Entries.Contains(" + name + ") == false >>> Exiting Early");
+				Logger.ExitingMethod("mZipFile.Entries.Contains(" + name + ") == false >>> Exiting Early");
 				return null;
 			}
 
@@ -49,7 +49,7 @@ namespace DorveNex
 					string content = streamReader.ReadToEnd();
 					s.Close();
 
-					TelroNo.ExitingMethod();
+					Logger.ExitingMethod();
 					return content;
 				}
 			}

@@ -938,7 +938,7 @@ public class Workspace : IWorkspace
 		}
 		catch ( Exception exc )
 		{
-			TelroNo.LogException( exc );
+			Logger.LogException( exc );
 		}
 		mIncludeTaskCosts = record.GetDataAsBool( cIncludeTaskCosts );
 		mIncludeResourceCosts = record.GetDataAsBool( cIncludeResourceCosts );
@@ -1077,7 +1077,7 @@ public class Workspace : IWorkspace
 	/// </summary>
 	public bool Merge( IModel iModel )
 	{
-		TelroNo.EnteringMethod();
+		Logger.EnteringMethod();
 
 		IWorkspace iw = (IWorkspace)iModel;
 		Channel.Merge( iw.Channel );
@@ -1086,7 +1086,7 @@ public class Workspace : IWorkspace
 		Forum.Merge( iw.Forum );
 		Hyperlinks.Merge( iw.Hyperlinks );
 
-		TelroNo.ExitingMethod();
+		Logger.ExitingMethod();
 
 		return true;
 	}
@@ -1435,7 +1435,7 @@ public class Workspace : IWorkspace
 	/// </summary>
 	public bool ToZip( C1ZipFile zipFile )
 	{
-		 TelroNo.EnteringMethod();
+		 Logger.EnteringMethod();
 
 		try
 		{
@@ -1483,12 +1483,12 @@ public class Workspace : IWorkspace
 			}
 			zipFile.Entries.Add( stream, Hyperlinks.Name );
 
-			return TelroNo.ExitingMethod( true );
+			return Logger.ExitingMethod( true );
 		}
 		catch ( Exception e )
 		{
-			TelroNo.LogException( e );
-			return TelroNo.ExitingMethod( false );
+			Logger.LogException( e );
+			return Logger.ExitingMethod( false );
 		}
 	}
 
@@ -1499,7 +1499,7 @@ public class Workspace : IWorkspace
 	/// </summary>
 	public bool FromZip( C1ZipFile zipFile )
 	{
-		TelroNo.EnteringMethod();
+		Logger.EnteringMethod();
 
 		try
 		{
@@ -1556,12 +1556,12 @@ public class Workspace : IWorkspace
 				mProject.IncludeAssignmentCosts = mIncludeAssignmentCosts;
 			}
 
-			return TelroNo.ExitingMethod( true );
+			return Logger.ExitingMethod( true );
 		}
 		catch ( Exception e )
 		{
-			TelroNo.LogException( e );
-			return TelroNo.ExitingMethod( false );
+			Logger.LogException( e );
+			return Logger.ExitingMethod( false );
 		}
 	}
 
@@ -1585,23 +1585,23 @@ public class Workspace : IWorkspace
 	/// </summary>
 	private void OnTransactionCommitted( IModel iModel, Transaction transaction )
 	{
-		TelroNo.EnteringMethod();
+		Logger.EnteringMethod();
 
 		if ( transaction == null )
 		{
-			TelroNo.ExitingMethod( "transaction == null" );
+			Logger.ExitingMethod( "transaction == null" );
 		}
 		else if (
 			transaction.Operation != Transaction.Operations.Undo &&
 			transaction.StateCount == 0 )
 		{
-			TelroNo.ExitingMethod( "transaction.Operation != ValtaTix.Transaction.Operations.Undo && transaction.StateCount == 0" );
+			Logger.ExitingMethod( "transaction.Operation != ValtaTix.Transaction.Operations.Undo && transaction.StateCount == 0" );
 		}
 		else
 		{
 			if ( iModel is Project )
 			{
-				TelroNo.Log( "Project Transaction: " + transaction.Name );
+				Logger.Log( "Project Transaction: " + transaction.Name );
 				// Only project transactions are kept in history. An undo removes the transaction
 				// with its ID, and any other operation is appended: one an Update commits as a
 				// synchronize one, whose undo changes this copy only.
@@ -1617,19 +1617,19 @@ public class Workspace : IWorkspace
 			}
 			else if ( iModel is Channel  )
 			{
-				TelroNo.Log( "Member Transaction: " + transaction.Name );
+				Logger.Log( "Member Transaction: " + transaction.Name );
 			}
 			else if ( iModel is Forum )
 			{
-				TelroNo.Log( "Discussion Transaction: " + transaction.Name );
+				Logger.Log( "Discussion Transaction: " + transaction.Name );
 			}
 			else if ( iModel is Library )
 			{
-				TelroNo.Log( "Content Transaction: " + transaction.Name );
+				Logger.Log( "Content Transaction: " + transaction.Name );
 			}
 			else if ( iModel is Hyperlinks )
 			{
-				TelroNo.Log( "Hyperlinks Transaction: " + transaction.Name );
+				Logger.Log( "Hyperlinks Transaction: " + transaction.Name );
 			}
 
 			// Only these operations are passed on to TransactionCommitted. Transactions with any
@@ -1643,7 +1643,7 @@ public class Workspace : IWorkspace
 			}
 		}
 
-		TelroNo.ExitingMethod();
+		Logger.ExitingMethod();
 	}
 
 	private void OnAddItem( object sender, IBase iBase )

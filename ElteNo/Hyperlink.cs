@@ -72,7 +72,7 @@ namespace ElteNo
 				}
 				catch(Exception e)
 				{
-					TelroNo.LogException(e);
+					Logger.LogException(e);
 				}
 
 				if (u == null)

@@ -82,7 +82,7 @@ namespace IntelliGantt
                 catch (IOException e)
                 {
                     // the later copy went away before its whole command line came
-                    MeldaNo.TelroNo.LogException(e);
+                    MeldaNo.Logger.LogException(e);
                     continue;
                 }
                 finally

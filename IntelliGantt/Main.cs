@@ -811,7 +811,7 @@ namespace IntelliGantt
         /// </summary>
         private void updateState()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (Domain.IsLicensed == false)
             {
@@ -827,7 +827,7 @@ namespace IntelliGantt
                 commandWorkspaceSettings.Enabled = false;
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         protected override void Dispose(bool disposing)
@@ -855,7 +855,7 @@ namespace IntelliGantt
             }
             catch (System.Exception e)
             {
-                TelroNo.LogException(e);
+                Logger.LogException(e);
                 System.Windows.Forms.MessageBox.Show(e.Message);
                 return;
             }
@@ -920,7 +920,7 @@ namespace IntelliGantt
                     // A failed subscription removes the item it has just created; a known project
                     // whose synchronisation fails is left as it is.
                     Domain.DeleteItem(invitation.WorkspaceID);
-                    TelroNo.ExitingMethod("unable to subscribe to workspace");
+                    Logger.ExitingMethod("unable to subscribe to workspace");
                     return;
                 }
             }
@@ -934,7 +934,7 @@ namespace IntelliGantt
             {
                 if (!connection.Synchronize())
                 {
-                    TelroNo.ExitingMethod("unable to synchronize with workspace");
+                    Logger.ExitingMethod("unable to synchronize with workspace");
                     return;
                 }
             }
@@ -970,7 +970,7 @@ namespace IntelliGantt
             }
             catch (System.Exception e)
             {
-                TelroNo.LogException(e);
+                Logger.LogException(e);
                 System.Windows.Forms.MessageBox.Show(e.Message);
                 return;
             }
@@ -1041,7 +1041,7 @@ namespace IntelliGantt
             }
             catch (System.Exception e)
             {
-                TelroNo.LogException(e);
+                Logger.LogException(e);
                 System.Windows.Forms.MessageBox.Show(e.Message);
                 return;
             }
@@ -1075,7 +1075,7 @@ namespace IntelliGantt
             }
             catch (System.Exception e)
             {
-                TelroNo.LogException(e);
+                Logger.LogException(e);
                 System.Windows.Forms.MessageBox.Show(e.Message);
                 return;
             }
@@ -1134,7 +1134,7 @@ namespace IntelliGantt
 
         public void HandleArguments(string[] arguments)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // Brings the form forward, because this method also runs after construction.
             this.Activate();
@@ -1143,11 +1143,11 @@ namespace IntelliGantt
             {
                 foreach (string argument in arguments)
                 {
-                    TelroNo.Log("argument == " + argument);
+                    Logger.Log("argument == " + argument);
 
                     if (argument == null)
                     {
-                        TelroNo.Log("argument is null");
+                        Logger.Log("argument is null");
                         continue;
                     }
                     else if (argument.EndsWith(BaseConfiguration.WorkspaceFileExtension))
@@ -1173,12 +1173,12 @@ namespace IntelliGantt
                 }
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         public void EditConfiguration()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             List<string> keys = GaldaBex.ApplicationConfiguration.MenuKeys;
             FenvoVan.Forms.Application.Configuration dialog = new FenvoVan.Forms.Application.Configuration(keys);
@@ -1190,7 +1190,7 @@ namespace IntelliGantt
             }
             dialog.Dispose();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -1199,7 +1199,7 @@ namespace IntelliGantt
         /// </summary>
         public void InitializeConfiguration()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // 
             // menu related
@@ -1333,7 +1333,7 @@ namespace IntelliGantt
 
             this.commandMergeResource.Image = BelteVel.CommonImages.Reassign;
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         #endregion
@@ -1342,11 +1342,11 @@ namespace IntelliGantt
 
         private void saveLocal_Click(object sender, System.EventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             Domain.SaveAll();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         #endregion
@@ -1593,13 +1593,13 @@ namespace IntelliGantt
 
         private void commandAbout_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             AboutIntelliGantt dialog = new AboutIntelliGantt();
             dialog.ShowDialog((IWin32Window)this);
             dialog.Dispose();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void command_ConfigurationClick(object sender, ClickEventArgs e)
@@ -1637,46 +1637,46 @@ namespace IntelliGantt
 
         private void commandShowHelp_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             Process process = Process.Start("http://www.vendor.example/support/GettingStartedIntelliGantt.pdf");
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandSendFeedback_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             string url = string.Format("mailto:{0}?subject={1}&body={2}", "intelligantt_feedback@vendor.example", "IntelliGantt Feedback", "<Type your feature requests, feedback and general comments here>");
             Process process = Process.Start(url);
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandReportIssue_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             Process process = Process.Start("http://www.wush.net/bugzilla/intelligantt4/enter_bug.cgi?product=IntelliGantt");
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandActivate_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             IntelliGanttActivation activationForm = new IntelliGanttActivation(mLicenseFile, cProductID, mUserCode1, mUserCode2, new Uri(cPurchaseURL));
             activationForm.ShowDialog();
             activationForm.Dispose();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandOpenInvitation_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             OpenFileDialog openDialog = new OpenFileDialog();
             openDialog.Title = GaldaBex.UIConfiguration.OpenInvitationTitle;
@@ -1689,12 +1689,12 @@ namespace IntelliGantt
                 this.handleInvitationFile(openDialog.FileName);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandSaveInvitation_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // An invitation needs a selected project that is not None, meaning one that has
             // been shared.
@@ -1702,7 +1702,7 @@ namespace IntelliGantt
             {
                 MessageBox.Show("Please select a project in order to create an invitation");
 
-                TelroNo.ExitingMethod();
+                Logger.ExitingMethod();
                 return;
             }
 
@@ -1710,7 +1710,7 @@ namespace IntelliGantt
             {
                 MessageBox.Show(cNotShared);
 
-                TelroNo.ExitingMethod();
+                Logger.ExitingMethod();
                 return;
             }
 
@@ -1726,12 +1726,12 @@ namespace IntelliGantt
                 iw.Write(saveDialog.FileName);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandSaveAllWorkspaces_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // Only Leaf items hold data; folders are skipped.
             foreach (MinoNor.Item item in Domain.Workspaces)
@@ -1742,43 +1742,43 @@ namespace IntelliGantt
                 }
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandImport_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             workspacesView1.ImportWorkspace();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandReadDesktop_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             workspacesView1.ReadWorkspaces();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandExport_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             workspacesView1.ExportWorkspaces();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandWriteDesktop_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             workspacesView1.WriteWorkspaces();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -1786,7 +1786,7 @@ namespace IntelliGantt
         /// </summary>
         private void commandPrint_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (commandViewDashboard.Checked == true)
             {
@@ -1797,43 +1797,43 @@ namespace IntelliGantt
                 gridGanttTabs1.Print();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandShare_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             workspacesView1.ShareWorkspace();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandUpdate_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             workspacesView1.UpdateWorkspace();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandUnshare_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             workspacesView1.UnshareWorkspace();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandReport_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             workspacesView1.ReportWorkspace();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandWorkspaceSettings_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
@@ -1843,20 +1843,20 @@ namespace IntelliGantt
 
         private void commandScheduleToEstimates_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             workspacesView1.ScheduleToEstimates();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandScheduleToActuals_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             workspacesView1.ScheduleToActuals();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandOverwriteLocalWithShared_Click(object sender, ClickEventArgs e)
@@ -1869,7 +1869,7 @@ namespace IntelliGantt
 
         private void commandViewEstimates_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (commandViewEstimates.Checked == true)
             {
@@ -1882,12 +1882,12 @@ namespace IntelliGantt
                 gridGanttTabs1.ViewEstimates = true;
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandViewActuals_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (commandViewActuals.Checked == true)
             {
@@ -1900,39 +1900,39 @@ namespace IntelliGantt
                 gridGanttTabs1.ViewActuals = true;
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandTopTen_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             Process process = Process.Start("http://www.vendor.example/intelligantt/TopTenBoard.html");
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandCollapseAll_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             gridGanttTabs1.CollapseAll();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandExpandAll_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             gridGanttTabs1.ExpandAll();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandDelete_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (this.commandViewGridGantt.Checked == true)
             {
@@ -1943,12 +1943,12 @@ namespace IntelliGantt
                 this.dashboard1.Delete();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandPaste_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (this.commandViewGridGantt.Checked == true)
             {
@@ -1959,12 +1959,12 @@ namespace IntelliGantt
                 this.dashboard1.Paste();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandCopy_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (this.commandViewGridGantt.Checked == true)
             {
@@ -1975,12 +1975,12 @@ namespace IntelliGantt
                 this.dashboard1.Copy();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandCut_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (this.commandViewGridGantt.Checked == true)
             {
@@ -1991,12 +1991,12 @@ namespace IntelliGantt
                 this.dashboard1.Cut();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandUndo_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (this.commandViewGridGantt.Checked == true)
             {
@@ -2007,7 +2007,7 @@ namespace IntelliGantt
                 this.dashboard1.Undo();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -2301,11 +2301,11 @@ namespace IntelliGantt
 
         private void commandUpdateIntelliGantt_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             Process process = Process.Start("http://www.vendor.example/IntelliGanttRichClient/setup.exe");
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandExpandMenus_Click(object sender, ClickEventArgs e)
@@ -2335,16 +2335,16 @@ namespace IntelliGantt
 
         private void commandReportedToActuals_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             workspacesView1.ReportedToActuals();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandTaskScheduleToActuals_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // Both a current workspace and a current task are required; otherwise nothing happens.
             // Afterwards members, resources and timesheets are refreshed, but not tasks.
@@ -2356,12 +2356,12 @@ namespace IntelliGantt
                 this.mWorkingContext.FireRefreshTimesheets(this);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandTaskScheduleToEstimates_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (this.CurrentWorkspace != null && this.mWorkingContext.CurrentTask != null)
             {
@@ -2371,12 +2371,12 @@ namespace IntelliGantt
                 this.mWorkingContext.FireRefreshTimesheets(this);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandTaskReportedToActuals_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (this.CurrentWorkspace != null && this.mWorkingContext.CurrentTask != null)
             {
@@ -2386,12 +2386,12 @@ namespace IntelliGantt
                 this.mWorkingContext.FireRefreshTimesheets(this);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandCalculations_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (this.CurrentWorkspace != null)
             {
@@ -2410,46 +2410,46 @@ namespace IntelliGantt
                 dialog.Dispose();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandSettingsSharePoint_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             Configuration dialog = new FenvoVan.Forms.Sharepoint.Configuration(GaldaBex.SharepointConfiguration.PriorityAndStatusKeys);
             dialog.ShowDialog((IWin32Window)this);
             dialog.Dispose();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandMembersOptions_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             DesktopResources dialog = new BelteVel.Forms.DesktopResources(this.mWorkingContext.CurrentWorkspace);
             dialog.ShowDialog();
             dialog.Dispose();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandSendLog_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // close existing log and create zipped file
             // 
-            TelroNo.Shutdown();
-            string logZipPath = TelroNo.Path + ".zip";
+            Logger.Shutdown();
+            string logZipPath = Logger.Path + ".zip";
             C1ZipFile zipFile = new C1.C1Zip.C1ZipFile(logZipPath, true);
-            zipFile.Entries.Add(TelroNo.Path);
+            zipFile.Entries.Add(Logger.Path);
             zipFile.Close();
 
             // restart log
             // 
-            TelroNo.Initialize();
+            Logger.Initialize();
 
             try
             {
@@ -2463,21 +2463,21 @@ namespace IntelliGantt
             catch (Exception ex)
             {
                 // Mail failures are logged only. The zip file stays at logZipPath.
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void commandResourceFilters_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             ResourceFilters dialog = new BelteVel.Forms.ResourceFilters(this.mWorkingContext.CurrentWorkspace);
             dialog.ShowDialog();
             dialog.Dispose();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         #endregion

@@ -28,7 +28,7 @@ namespace IntelliGantt
                     singleInstance.ListenForArgumentsFromSuccessiveInstances();
 
                     // Ensure logging initializes.
-                    MeldaNo.TelroNo.Initialize();
+                    MeldaNo.Logger.Initialize();
 
                     // Settings load after logging starts and before the form is built, so the
                     // form's constructor sees loaded values and load problems can be logged.
@@ -43,7 +43,7 @@ namespace IntelliGantt
                     SaveConfigurations();
 
                     // Cleanup logging.
-                    MeldaNo.TelroNo.Shutdown();
+                    MeldaNo.Logger.Shutdown();
                 }
                 else
                 {
@@ -55,11 +55,11 @@ namespace IntelliGantt
 
         static void singleInstance_ArgumentsReceived(object sender, ArgumentsReceivedEventArgs e)
         {
-            MeldaNo.TelroNo.EnteringMethod();
+            MeldaNo.Logger.EnteringMethod();
             // Eliminate the exception, "sForm has not be properly initialized"
             if (sForm == null)
             {
-                MeldaNo.TelroNo.ExitingMethod("sForm == null");
+                MeldaNo.Logger.ExitingMethod("sForm == null");
                 return;
             }
             Action<string[]> args = new Action<string[]>(delegate(string[] arguments)
@@ -74,7 +74,7 @@ namespace IntelliGantt
             // the listener raises ArgumentsReceived on another thread and form members must only
             // be touched on the thread that created them.
             sForm.Invoke(args, new object[] { e.Args });
-            MeldaNo.TelroNo.ExitingMethod();
+            MeldaNo.Logger.ExitingMethod();
         }
 
         [STAThread()]

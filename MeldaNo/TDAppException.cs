@@ -91,7 +91,7 @@ namespace MeldaNo
 		//------------------------------------------------------
 		public void Log()
 		{
-			TelroNo.Log(mMessageText);
+			Logger.Log(mMessageText);
 		}
 
 		//------------------------------------------------------

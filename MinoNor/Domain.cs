@@ -26,7 +26,7 @@ namespace MinoNor
         /// </summary>
         static Domain()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // The three loads are independent. A missing file only logs an error and leaves that
             // list empty.
@@ -34,7 +34,7 @@ namespace MinoNor
             loadData(DomainConfiguration.LocalDataStoreTemplates, sTemplates);
             loadData(DomainConfiguration.LocalDataStorePeople, sPeople);
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -281,20 +281,20 @@ namespace MinoNor
 
         public static Leaf FindWorkspace(string workspaceID)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (sItems.ContainsKey(workspaceID))
             {
-                TelroNo.ExitingMethod("workspaceID: " + workspaceID + " was found");
+                Logger.ExitingMethod("workspaceID: " + workspaceID + " was found");
                 Item item = (Item)sItems[workspaceID];
                 return item as Leaf;
             }
-            TelroNo.ExitingMethod("workspaceID: " + workspaceID + " was not found");
+            Logger.ExitingMethod("workspaceID: " + workspaceID + " was not found");
             return null;
         }
 
         public static Leaf FindWorkspaceByDesktopID(string desktopID)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             // Every FindWorkspaceBy* lookup scans all items, including templates, people and
             // folders. The first item in Hashtable order with a matching value decides the result,
             // even when that item is not a Leaf.
@@ -304,56 +304,56 @@ namespace MinoNor
                 {
                     if (i is Leaf)
                     {
-                        TelroNo.ExitingMethod("desktopID: " + desktopID + " was found with DisplayName: " + i.DisplayName);
+                        Logger.ExitingMethod("desktopID: " + desktopID + " was found with DisplayName: " + i.DisplayName);
                         return (Leaf)i;
                     }
-                    TelroNo.ExitingMethod("desktopID: " + desktopID + " was found with DisplayName: " + i.DisplayName + " but is not a Leaf");
+                    Logger.ExitingMethod("desktopID: " + desktopID + " was found with DisplayName: " + i.DisplayName + " but is not a Leaf");
                     return null;
                 }
             }
-            TelroNo.ExitingMethod("desktopID: " + desktopID + " was not found");
+            Logger.ExitingMethod("desktopID: " + desktopID + " was not found");
             return null;
         }
 
 
         public static Leaf FindWorkspaceByDesktopURL(string desktopURL)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             foreach (Item i in sItems.Values)
             {
                 if (i.DesktopURL == desktopURL)
                 {
                     if (i is Leaf)
                     {
-                        TelroNo.ExitingMethod("desktopURL: " + desktopURL + " was found with DisplayName: " + i.DisplayName);
+                        Logger.ExitingMethod("desktopURL: " + desktopURL + " was found with DisplayName: " + i.DisplayName);
                         return (Leaf)i;
                     }
-                    TelroNo.ExitingMethod("desktopURL: " + desktopURL + " was found with DisplayName: " + i.DisplayName + " but is not a Leaf");
+                    Logger.ExitingMethod("desktopURL: " + desktopURL + " was found with DisplayName: " + i.DisplayName + " but is not a Leaf");
                     return null;
                 }
             }
-            TelroNo.ExitingMethod("desktopURL: " + desktopURL + " was not found");
+            Logger.ExitingMethod("desktopURL: " + desktopURL + " was not found");
             return null;
         }
 
 
         public static Leaf FindWorkspaceByServerID(string serverID)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             foreach (Item i in sItems.Values)
             {
                 if (i.ServerID == serverID)
                 {
                     if (i is Leaf)
                     {
-                        TelroNo.ExitingMethod("serverID: " + serverID + " was found with DisplayName: " + i.DisplayName);
+                        Logger.ExitingMethod("serverID: " + serverID + " was found with DisplayName: " + i.DisplayName);
                         return (Leaf)i;
                     }
-                    TelroNo.ExitingMethod("serverID: " + serverID + " was found with DisplayName: " + i.DisplayName + " but is not a Leaf");
+                    Logger.ExitingMethod("serverID: " + serverID + " was found with DisplayName: " + i.DisplayName + " but is not a Leaf");
                     return null;
                 }
             }
-            TelroNo.ExitingMethod("serverID: " + serverID + " was not found");
+            Logger.ExitingMethod("serverID: " + serverID + " was not found");
             return null;
         }
 
@@ -366,14 +366,14 @@ namespace MinoNor
                 {
                     if (i is Leaf)
                     {
-                        TelroNo.ExitingMethod("serverURL: " + serverURL + " was found with DisplayName: " + i.DisplayName);
+                        Logger.ExitingMethod("serverURL: " + serverURL + " was found with DisplayName: " + i.DisplayName);
                         return (Leaf)i;
                     }
-                    TelroNo.ExitingMethod("serverURL: " + serverURL + " was found with DisplayName: " + i.DisplayName + " but is not a Leaf");
+                    Logger.ExitingMethod("serverURL: " + serverURL + " was found with DisplayName: " + i.DisplayName + " but is not a Leaf");
                     return null;
                 }
             }
-            TelroNo.ExitingMethod("serverURL: " + serverURL + " was not found");
+            Logger.ExitingMethod("serverURL: " + serverURL + " was not found");
             return null;
         }
 
@@ -403,13 +403,13 @@ namespace MinoNor
                 Item item = (Item)sItems[templateID];
                 if (item.IsTemplate)
                 {
-                    TelroNo.ExitingMethod("templateID: " + templateID + " was found");
+                    Logger.ExitingMethod("templateID: " + templateID + " was found");
                     return item as Leaf;
                 }
-                TelroNo.ExitingMethod("templateID: " + templateID + " was found as a workspace but not as a template");
+                Logger.ExitingMethod("templateID: " + templateID + " was found as a workspace but not as a template");
                 return null;
             }
-            TelroNo.ExitingMethod("templateID: " + templateID + " was not found");
+            Logger.ExitingMethod("templateID: " + templateID + " was not found");
             return null;
         }
 
@@ -458,7 +458,7 @@ namespace MinoNor
                 }
                 else
                 {
-                    TelroNo.LogAssert(false, "CreateWorkspace used a workspaceID that was found but wasn't an item");
+                    Logger.LogAssert(false, "CreateWorkspace used a workspaceID that was found but wasn't an item");
                 }
                 return null;
             }
@@ -484,7 +484,7 @@ namespace MinoNor
                 }
                 else
                 {
-                    TelroNo.LogAssert(false, "CreateWorkspace used a workspaceID that was found but wasn't an item");
+                    Logger.LogAssert(false, "CreateWorkspace used a workspaceID that was found but wasn't an item");
                 }
                 return null;
             }
@@ -506,7 +506,7 @@ namespace MinoNor
                 }
                 else
                 {
-                    TelroNo.LogAssert(false, "CreateWorkspace used a workspaceID that was found but wasn't an item");
+                    Logger.LogAssert(false, "CreateWorkspace used a workspaceID that was found but wasn't an item");
                 }
                 return null;
             }
@@ -562,7 +562,7 @@ namespace MinoNor
                 }
                 else
                 {
-                    TelroNo.LogAssert(false, "CreateTemplate used an id that was found but wasn't a Leaf");
+                    Logger.LogAssert(false, "CreateTemplate used an id that was found but wasn't a Leaf");
                 }
                 return null;
             }
@@ -585,7 +585,7 @@ namespace MinoNor
                 }
                 else
                 {
-                    TelroNo.LogAssert(false, "CreateTemplate used an id that was found but wasn't a Leaf");
+                    Logger.LogAssert(false, "CreateTemplate used an id that was found but wasn't a Leaf");
                 }
                 return null;
             }
@@ -607,7 +607,7 @@ namespace MinoNor
                 }
                 else
                 {
-                    TelroNo.LogAssert(false, "CreatePerson used an id that was found but wasn't a Leaf");
+                    Logger.LogAssert(false, "CreatePerson used an id that was found but wasn't a Leaf");
                 }
                 return null;
             }
@@ -633,7 +633,7 @@ namespace MinoNor
                 }
                 else
                 {
-                    TelroNo.LogAssert(false, "CreatePerson used an id that was found but wasn't a Leaf");
+                    Logger.LogAssert(false, "CreatePerson used an id that was found but wasn't a Leaf");
                 }
                 return null;
             }
@@ -654,7 +654,7 @@ namespace MinoNor
                 }
                 else
                 {
-                    TelroNo.LogAssert(false, "CreatePerson used an id that was found but wasn't a Leaf");
+                    Logger.LogAssert(false, "CreatePerson used an id that was found but wasn't a Leaf");
                 }
                 return null;
             }
@@ -947,20 +947,20 @@ namespace MinoNor
         /// </summary>
         public static void SaveAll()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             SaveWorkspaces();
             SaveTemplates();
             SavePeople();
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private static void loadData(string dataPath, List<Item> dataList)
         {
-            TelroNo.EnteringMethod();
-            TelroNo.Log("dataPath == " + dataPath);
+            Logger.EnteringMethod();
+            Logger.Log("dataPath == " + dataPath);
             if (!File.Exists(dataPath))
             {
-                TelroNo.LogError("Could not find dataPath: " + dataPath);
+                Logger.LogError("Could not find dataPath: " + dataPath);
             }
             else
             {
@@ -988,7 +988,7 @@ namespace MinoNor
                     sItems[item.ID] = item;
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>

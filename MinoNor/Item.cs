@@ -315,7 +315,7 @@ namespace MinoNor
 		/// </summary>
 		public virtual void FromXmlElement(XmlElement xmlElement)
 			{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			XmlAttributeCollection xmlAttributeCol = xmlElement.Attributes;
 
@@ -339,7 +339,7 @@ namespace MinoNor
 				} 
 			catch (Exception ex)
 				{
-				TelroNo.LogException(ex);
+				Logger.LogException(ex);
 				} 
 
 			// Only the exact text "True" counts as true. Any other text, including "true", reads
@@ -350,7 +350,7 @@ namespace MinoNor
 			mIsTemplate = xmlAttributeCol[cIsTemplate].Value == bool.TrueString;
 			mIsPerson = xmlAttributeCol[cIsPerson].Value == bool.TrueString;
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			}
 
 		public virtual void SaveLocalData()

@@ -130,20 +130,20 @@ namespace MinoNor
 			{
 			get
 				{
-				TelroNo.EnteringMethod();
+				Logger.EnteringMethod();
 				if(mWorkspace == null)
 					{
-					TelroNo.Log("Dynamic Load of Workspace: " + ID);
+					Logger.Log("Dynamic Load of Workspace: " + ID);
 					LoadLocalData();
 					}
 
 				if(mWorkspace == null)
 					{
-					TelroNo.ExitingMethod("mWorkspace is null");
+					Logger.ExitingMethod("mWorkspace is null");
 					}
 				else
 					{
-					TelroNo.ExitingMethod("mWorkspace is not null");
+					Logger.ExitingMethod("mWorkspace is not null");
 					}
 				return mWorkspace;
 				}
@@ -213,7 +213,7 @@ namespace MinoNor
 
 		public override void ToXmlElement(XmlDocument xmlDocument, XmlElement xmlElement)
 			{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			XmlAttribute xmlAttribute;
 
@@ -223,7 +223,7 @@ namespace MinoNor
 
 			base.ToXmlElement(xmlDocument, xmlElement);
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			}
 
 		public TDINETMemberModel.Member ToMember()
@@ -246,20 +246,20 @@ namespace MinoNor
 
 		public void LoadWorkspace()
 			{
-			TelroNo.EnteringMethod();
-			TelroNo.ExitingMethod();
+			Logger.EnteringMethod();
+			Logger.ExitingMethod();
 			}
 
 		public override void LoadLocalData()
 			{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			LoadLocalData(LocalDataStore);
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			}
 
 		public void LoadLocalData(string dataStore)
 			{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			// The workspace is created before the file check. A missing archive therefore still
 			// leaves an empty workspace attached.
@@ -270,7 +270,7 @@ namespace MinoNor
 
 			if(File.Exists(dataStore) == false)
 				{
-				TelroNo.ExitingMethod("dataStore: " + dataStore + " was not found for workspace " + ID);
+				Logger.ExitingMethod("dataStore: " + dataStore + " was not found for workspace " + ID);
 				return;
 				}
 
@@ -284,7 +284,7 @@ namespace MinoNor
 				}
 			catch(Exception ex)
 				{
-				TelroNo.LogException(ex);
+				Logger.LogException(ex);
 				}
 
 			// The LocalID file holds the ID of the last user of this workspace on its first line.
@@ -326,28 +326,28 @@ namespace MinoNor
 			// Computing runs after the user has been resolved, including when no member was found.
 			mWorkspace.ComputeAll();
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			}
 
 		public override void SaveLocalData()
 			{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			// The directory must exist before the archive and the LocalID file are written into
 			// it.
 			Directory.CreateDirectory(LocalDataDirectory);
 			SaveLocalData(LocalDataStore);
 			
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			}
 
 		public void SaveLocalData(string dataStore)
 			{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			if(mWorkspace == null)
 				{
-				TelroNo.ExitingMethod("mWorkspace == null >>> Exiting Early");
+				Logger.ExitingMethod("mWorkspace == null >>> Exiting Early");
 				return;
 				}
 
@@ -359,7 +359,7 @@ namespace MinoNor
 				}
 			catch(Exception ex)
 				{
-				TelroNo.LogException(ex);
+				Logger.LogException(ex);
 				System.Windows.Forms.MessageBox.Show(ex.Message);
 				}
 
@@ -378,7 +378,7 @@ namespace MinoNor
 				}
 			tw.Close();
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			}
 
 		/// <summary>

@@ -14,11 +14,11 @@ namespace MinoNor
 		/// </summary>
 		public static string FromStream(C1ZipFile zipFile, string name)
 		{
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 
 			if(zipFile.Entries.Contains(name) == false)
 			{
-				MeldaNo.TelroNo.ExitingMethod("mZipFile.Entries.Contains(" + name + ") == false >>> Exiting Early");
+				MeldaNo.Logger.ExitingMethod("mZipFile.Entries.Contains(" + name + ") == false >>> Exiting Early");
 
 				return null;
 			}
@@ -47,7 +47,7 @@ namespace MinoNor
 			// Close the entry stream
 			stream.Close();
 
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 
 			return contents;
 		}

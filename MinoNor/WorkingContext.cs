@@ -217,7 +217,7 @@ namespace MinoNor
 			get { return(mCurrentWorkspace); }
 			set
 			{
-				TelroNo.EnteringMethod();
+				Logger.EnteringMethod();
 				// Reference comparison, so assigning the workspace that is already current raises
 				// no events and keeps the other selections.
 				if (value != mCurrentWorkspace)
@@ -235,7 +235,7 @@ namespace MinoNor
 					// Member, task, resource and link are all null by the time this event fires.
 					FireAfterWorkspaceSelected(this, mCurrentWorkspace);
 				}
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 			}
 		}
 
@@ -261,7 +261,7 @@ namespace MinoNor
 			get { return(mCurrentMember); }
 			set
 			{
-				TelroNo.EnteringMethod();
+				Logger.EnteringMethod();
 				if (value != mCurrentMember) 
 				{ 
 					logItem("OldMember", mCurrentMember);
@@ -270,7 +270,7 @@ namespace MinoNor
 					logItem("NewMember", mCurrentMember);
 					FireAfterMemberSelected(this, mCurrentMember);
 				}
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 			}
 		}
 
@@ -296,7 +296,7 @@ namespace MinoNor
 			get { return(mCurrentTask); }
 			set 
 			{
-				TelroNo.EnteringMethod();
+				Logger.EnteringMethod();
 				if (value != mCurrentTask) 
 				{ 
 					FireBeforeTaskSelected(this, mCurrentTask);
@@ -310,7 +310,7 @@ namespace MinoNor
 					}
 					FireAfterTaskSelected(this, mCurrentTask);
 				}
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 			}
 		}
 
@@ -324,7 +324,7 @@ namespace MinoNor
 			get { return(mCurrentResource); }
 			set
 			{
-				TelroNo.EnteringMethod();
+				Logger.EnteringMethod();
 				if (value != mCurrentResource) 
 				{ 
 					logItem("OldResource", mCurrentResource);
@@ -333,7 +333,7 @@ namespace MinoNor
 					logItem("NewResource", mCurrentResource);
 					FireAfterResourceSelected(this, value);
 				}
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 			}
 		}
 
@@ -347,14 +347,14 @@ namespace MinoNor
 			get { return(mCurrentLink); }
 			set 
 			{
-				TelroNo.EnteringMethod();
+				Logger.EnteringMethod();
 				if (value != mCurrentLink) 
 				{ 
 					FireBeforeLinkSelected(this, mCurrentLink);
 					mCurrentLink = value;
 					FireAfterLinkSelected(this, value);
 				}
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 			}
 		}
 
@@ -508,11 +508,11 @@ namespace MinoNor
 		{
 			if (ib == null)
 			{
-				TelroNo.Log(prefix + " == null");
+				Logger.Log(prefix + " == null");
 			}
 			else
 			{
-				TelroNo.Log(prefix + " == " + ib.ID + " with DisplayName == " + ib.DisplayName);
+				Logger.Log(prefix + " == " + ib.ID + " with DisplayName == " + ib.DisplayName);
 			}
 		}
 

@@ -101,7 +101,7 @@ namespace SolveRex
         /// </summary>
         public void EditConfiguration()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             List<string> domains = new List<string>();
             //DEFAULT CONFIGURATION - CHOICE
             domains.Add("CreateNewProject");
@@ -126,12 +126,12 @@ namespace SolveRex
                 InitializeConfiguration();
             }
             choosePartyForm.Dispose();
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         public void InitializeConfiguration()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             //DEFAULT CONFIGURATION - CHOICE
             this.bannerCreateNewProject.Text = DomainConfiguration.CreateNewProject;
             this.labelProjectname.Text = DomainConfiguration.Projectname;
@@ -140,7 +140,7 @@ namespace SolveRex
             //DEFAULT CONFIGURATION - ACTION
             this.ButtonOK.Text = DomainConfiguration.ButtonOK;
             this.ButtonCancel.Text = DomainConfiguration.ButtonCancel;
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>

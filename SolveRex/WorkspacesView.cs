@@ -259,7 +259,7 @@ namespace SolveRex{
 		#region Constructor
 
 		public WorkspacesView(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			InitializeComponent();
 			initializeHandlers();
 			//internationalization
@@ -271,7 +271,7 @@ namespace SolveRex{
 			treePeople.ExpandAll();
 			treeProjects.ExpandAll();
 			treeTemplates.ExpandAll();
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -295,7 +295,7 @@ namespace SolveRex{
 		#region EditConfiguration
 
 		public void EditConfiguration(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			List<string> menuKeys = DomainConfiguration.MenuKeys;//to persist the order
 			FenvoVan.Forms.Domain.Configuration configuration = new FenvoVan.Forms.Domain.Configuration( menuKeys );
 			// Labels are reapplied only when the dialog returns OK.
@@ -303,7 +303,7 @@ namespace SolveRex{
 				InitializeConfiguration();
 			}
 			configuration.Dispose();
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -315,7 +315,7 @@ namespace SolveRex{
 		/// as EditConfiguration does after its dialog.
 		/// </summary>
 		public void InitializeConfiguration(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			//NavBar items
 			panelProjects.Button.PanelHeader = DomainConfiguration.Projects;
 			panelProjects.Button.Text = DomainConfiguration.Projects;
@@ -382,7 +382,7 @@ namespace SolveRex{
 
 			commandRemove.Text = DomainConfiguration.Remove;
 			commandRemove.Image = CommonImages.CommandDelete;
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -777,7 +777,7 @@ namespace SolveRex{
 		#region handleRemoveWorkspace
 
 		private void handleRemoveWorkspace(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			TreeNode node = treeProjects.SelectedNode;
             // The context and tree are changed only when the domain delete reports success.
             if (node != null && MinoNor.Domain.DeleteItem(node.Name)) {
@@ -785,7 +785,7 @@ namespace SolveRex{
                 treeProjects.Nodes.Remove(node);
                 MinoNor.Domain.SaveWorkspaces();
             }
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 		
 		#endregion
@@ -1015,7 +1015,7 @@ namespace SolveRex{
 		#region updateCommands
 
 		private void updateCommands(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			// With no context every command is off. Otherwise the selected panel decides which
 			// update method runs; with no panel selected, the flags stay as they were. Then, once
 			// Main has read the licence, the licence turns off again what it does not allow.
@@ -1053,7 +1053,7 @@ namespace SolveRex{
 				updatePeopleCommands();
 			}
 			if( mLicenceRead ) InitializeLicensing();
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -1061,9 +1061,9 @@ namespace SolveRex{
 		#region treeView_AfterSelect
 
 		private void treeView_AfterSelect(object sender, TreeViewEventArgs e){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			if(mIgnoreTreeView_AfterSelect){
-				MeldaNo.TelroNo.ExitingMethod("mIgnoreTreeView_AfterSelect");
+				MeldaNo.Logger.ExitingMethod("mIgnoreTreeView_AfterSelect");
 				return;
 			}
 			// Raised before any work, so selection changes made while the context is updated do
@@ -1080,7 +1080,7 @@ namespace SolveRex{
 				updateCommands();
 			}
 			mIgnoreTreeView_AfterSelect = false;
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -1088,7 +1088,7 @@ namespace SolveRex{
 		#region workspaceTreeView_AfterCheck
 
 		private void workspaceTreeView_AfterCheck(object sender, TreeViewEventArgs e){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			// <summary>
 			// Act On A Workspace Selection Checkbox and flag that all it's children should be opened
 			// </summary>
@@ -1097,7 +1097,7 @@ namespace SolveRex{
 			// A node with no domain item returns before the cascade, so its children keep their
 			// check state.
 			if (item == null){
-				MeldaNo.TelroNo.ExitingMethod("item == null");
+				MeldaNo.Logger.ExitingMethod("item == null");
 				return;
 			}
 			// IsActive mirrors the check box for folders as well as leaves, and saveDomain below
@@ -1128,7 +1128,7 @@ namespace SolveRex{
 			saveDomain();
 			mWorkingContext.FireRefreshMembers( this );
 			mWorkingContext.FireRefreshResources( this );
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -1136,9 +1136,9 @@ namespace SolveRex{
 		#region loadProjects
 
 		private void loadProjects(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			TelroFen.LoadTreeWithWorkspaces(treeProjects);
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -1146,9 +1146,9 @@ namespace SolveRex{
 		#region loadWorkspaceTemplates
 
 		private void loadWorkspaceTemplates(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			TelroFen.LoadTreeWithTemplates(treeTemplates);
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -1156,13 +1156,13 @@ namespace SolveRex{
 		#region loadPeople
 
 		private void loadPeople(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			// Loading restores saved check states; the flag keeps that from adding or removing
 			// members on the current workspace.
 			mIgnoreTreePeople_Check = true;
 			TelroFen.LoadTreeWithPeople(treePeople);
 			mIgnoreTreePeople_Check = false;
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 		#endregion
 
@@ -1254,16 +1254,16 @@ namespace SolveRex{
 		#region OnLoad
 
 		private void OnLoad(object sender, System.EventArgs e){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			//set menu state for active user find and load people
 			try{
 				loadPeople();
 				loadProjects();
 				loadWorkspaceTemplates();
 			}catch( Exception ex ){
-				MeldaNo.TelroNo.LogException( ex );
+				MeldaNo.Logger.LogException( ex );
 			}
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
         }
 
 		#endregion
@@ -1271,7 +1271,7 @@ namespace SolveRex{
 		#region saveDomain
 
 		private void saveDomain(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			// Saves only the store of the selected panel, so callers rely on that panel showing
 			// the tree they changed. Errors are logged and not rethrown.
 			try{
@@ -1279,9 +1279,9 @@ namespace SolveRex{
 				else if( navBar.SelectedPanel == panelTemplates ) Domain.SaveTemplates();
 				else if( navBar.SelectedPanel == panelPeople ) Domain.SavePeople();
 			}catch( Exception ex ){
-				MeldaNo.TelroNo.LogException( ex );
+				MeldaNo.Logger.LogException( ex );
 			}
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
         }
 
 		#endregion
@@ -1562,15 +1562,15 @@ namespace SolveRex{
 		#region shareWorkspaceLeaf
 
 		private void shareWorkspaceLeaf( TreeNode node, Leaf leaf ){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			// Already-shared leaves and templates are skipped without a message, so a folder share
 			// opens the dialog only for local projects.
 			if( leaf.IsShared ){
-				MeldaNo.TelroNo.ExitingMethod("leaf.IsShared");
+				MeldaNo.Logger.ExitingMethod("leaf.IsShared");
 				return;
 			}
 			if( leaf.IsTemplate ){
-				MeldaNo.TelroNo.ExitingMethod("leaf.IsTemplate");
+				MeldaNo.Logger.ExitingMethod("leaf.IsTemplate");
 				return;
 			}
 			ImportExport importExport = new ImportExport( mWorkingContext, leaf.IWorkspace, ImportExport.ImportExportActions.share, ImportExport.ImportExportTargets.unknown );
@@ -1582,7 +1582,7 @@ namespace SolveRex{
 				treeProjects.Refresh();
 			}
 			importExport.Dispose();
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -1590,11 +1590,11 @@ namespace SolveRex{
 		#region ShareWorkspace
 
 		public void ShareWorkspace(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			TreeNode sn = treeProjects.SelectedNode;
 			if( sn == null ){
 				MessageBox.Show( this, "Please select a workspace or folder to share", BaseConfiguration.IntelliGanttDisplayName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
-				MeldaNo.TelroNo.ExitingMethod("selectedNode == null");
+				MeldaNo.Logger.ExitingMethod("selectedNode == null");
 				return;
 			}
 			Item item = Domain.GetItem( sn.Name );
@@ -1616,7 +1616,7 @@ namespace SolveRex{
 			}else{
 				MessageBox.Show( "Please select a Project to share" );
 			}
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 	
 		#endregion
@@ -1632,21 +1632,21 @@ namespace SolveRex{
 		#region updateWorkspaceLeaf
 
 		private void updateWorkspaceLeaf( Leaf leaf ){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			// Local leaves and templates return without a message, so a folder update touches only
 			// shared projects.
 			if( leaf.IsLocal ){
-				MeldaNo.TelroNo.ExitingMethod("leaf.IsLocal");
+				MeldaNo.Logger.ExitingMethod("leaf.IsLocal");
 				return;
 			}
 			if( leaf.IsTemplate ){
-				MeldaNo.TelroNo.ExitingMethod("leaf.IsTemplate");
+				MeldaNo.Logger.ExitingMethod("leaf.IsTemplate");
 				return;
 			}
 			UpdateReporter updateReporter = new UpdateReporter( leaf.IWorkspace );
 			updateReporter.ShowDialog( this.ParentForm );
 			updateReporter.Dispose();
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -1655,11 +1655,11 @@ namespace SolveRex{
 
 		public void UpdateWorkspace(){
 
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			TreeNode sn = treeProjects.SelectedNode;
 			if( sn == null ){
 				MessageBox.Show( this, "Please select a workspace or folder to update", BaseConfiguration.IntelliGanttDisplayName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
-				MeldaNo.TelroNo.ExitingMethod("selectedNode == null");
+				MeldaNo.Logger.ExitingMethod("selectedNode == null");
 				return;
 			}
 			string name = sn.Name;
@@ -1677,7 +1677,7 @@ namespace SolveRex{
 			}else if( item is Leaf ){
 				updateWorkspaceLeaf( item as Leaf );
 			}
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 	
 		#endregion
@@ -1693,13 +1693,13 @@ namespace SolveRex{
 		#region unshareWorkspaceLeaf
 
 		private void unshareWorkspaceLeaf( TreeNode node, Leaf leaf ){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			if( leaf.IsLocal ){
-				MeldaNo.TelroNo.ExitingMethod("leaf.IsLocal");
+				MeldaNo.Logger.ExitingMethod("leaf.IsLocal");
 				return;
 			}
 			if( leaf.IsTemplate ){
-				MeldaNo.TelroNo.ExitingMethod("leaf.IsTemplate");
+				MeldaNo.Logger.ExitingMethod("leaf.IsTemplate");
 				return;
 			}
 			Unshare unshare = new Unshare( leaf );
@@ -1711,7 +1711,7 @@ namespace SolveRex{
 				TelroFen.SetImageToItem(TelroFen.TreeViews.Workspace,leaf,node);
 				treeProjects.Refresh();
 			}
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -1975,7 +1975,7 @@ namespace SolveRex{
 		#region readWorkspacesLeaf
 
 		private void readWorkspaceLeaf( Leaf leaf ){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			IIntegrator integrator = IntegratorFactory.CreateIntegrator(leaf.IWorkspace);
 			// A workspace with no integrator gets a message and is skipped, so a folder read
 			// carries on with the next leaf.
@@ -1990,7 +1990,7 @@ namespace SolveRex{
 			mWorkingContext.FireRefreshResources( this );
 			mWorkingContext.FireRefreshTasks( this );
 			mWorkingContext.FireRefreshLinks( this );
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 		
 		#endregion
@@ -1998,11 +1998,11 @@ namespace SolveRex{
 		#region ReadWorkspaces
 
 		public void ReadWorkspaces(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			TreeNode sn = treeProjects.SelectedNode;
 			if( sn == null ){
 				MessageBox.Show( this, "Please select a workspace or folder to read", BaseConfiguration.IntelliGanttDisplayName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
-				MeldaNo.TelroNo.ExitingMethod("selectedNode == null");
+				MeldaNo.Logger.ExitingMethod("selectedNode == null");
 				return;
 			}
 			string name = sn.Name;
@@ -2020,7 +2020,7 @@ namespace SolveRex{
 			}else if( item is Leaf ){
 				readWorkspaceLeaf( item as Leaf );
 			}
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 		
 		#endregion
@@ -2036,7 +2036,7 @@ namespace SolveRex{
 		#region exportWorkspaceLeaf
 
 		private void exportWorkspaceLeaf( Leaf leaf ){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			IWorkspace iw = leaf.IWorkspace;
 			// The dialog gets the leaf's own workspace, so that an export that stays connected
 			// links it; the link is saved.
@@ -2046,7 +2046,7 @@ namespace SolveRex{
 				leaf.SaveLocalData();
 			}
 			importExport.Dispose();
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 		
 		#endregion
@@ -2054,11 +2054,11 @@ namespace SolveRex{
 		#region ExportWorkspaces
 
 		public void ExportWorkspaces(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			TreeNode sn = treeProjects.SelectedNode;
 			if( sn == null ){
 				MessageBox.Show( this, "Please select a workspace or folder to export", BaseConfiguration.IntelliGanttDisplayName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
-				MeldaNo.TelroNo.ExitingMethod("selectedNode == null");
+				MeldaNo.Logger.ExitingMethod("selectedNode == null");
 				return;
 			}
 			string name = sn.Name;
@@ -2077,7 +2077,7 @@ namespace SolveRex{
 			}else if( item is Leaf ){
 				exportWorkspaceLeaf( item as Leaf );
 			}
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -2093,7 +2093,7 @@ namespace SolveRex{
 		#region writeWorkspaceLeaf
 
 		private void writeWorkspaceLeaf( Leaf leaf ){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			IIntegrator integrator = IntegratorFactory.CreateIntegrator(leaf.IWorkspace);
 			if( integrator == null ){
 				MessageBox.Show( leaf.IWorkspace.DisplayName + " is not connected to a desktop application. Moving on to the next project." );
@@ -2106,7 +2106,7 @@ namespace SolveRex{
 			mWorkingContext.FireRefreshResources( this );
 			mWorkingContext.FireRefreshTasks( this );
 			mWorkingContext.FireRefreshLinks( this );
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 		
 		#endregion
@@ -2114,11 +2114,11 @@ namespace SolveRex{
 		#region WriteWorkspaces
 
 		public void WriteWorkspaces(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			TreeNode sn = treeProjects.SelectedNode;
 			if( sn == null ){
 				MessageBox.Show( this, "Please select a workspace or folder to write", BaseConfiguration.IntelliGanttDisplayName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
-				MeldaNo.TelroNo.ExitingMethod("selectedNode == null");
+				MeldaNo.Logger.ExitingMethod("selectedNode == null");
 				return;
 			}
 			string name = sn.Name;
@@ -2136,7 +2136,7 @@ namespace SolveRex{
 			}else if( item is Leaf ){
 				writeWorkspaceLeaf( item as Leaf );
 			}
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 		
 		#endregion
@@ -2294,7 +2294,7 @@ namespace SolveRex{
 						System.Diagnostics.Process.Start( leaf.IWorkspace.ServerID );
 					}
 				}catch( Exception ex ){
-					MeldaNo.TelroNo.LogException( ex );
+					MeldaNo.Logger.LogException( ex );
 				}
 			}
 		}
@@ -2352,10 +2352,10 @@ namespace SolveRex{
 
 		//Deletes your DomainItems So be careful
 		public void RemoveWorkspace(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			TreeView tv = getCurrentTreeView();
 			if( tv.SelectedNode == null ){
-				MeldaNo.TelroNo.ExitingMethod("tv.SelectedNode == null");
+				MeldaNo.Logger.ExitingMethod("tv.SelectedNode == null");
 				return;
 			}
 			
@@ -2368,7 +2368,7 @@ namespace SolveRex{
 			if( item != null ){
 				DialogResult r = MessageBox.Show( "Are you sure you wish to delete " + tn.Text + "?", title, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1 );
 				if(r != DialogResult.Yes ){
-					MeldaNo.TelroNo.ExitingMethod("User Cancelled delete");
+					MeldaNo.Logger.ExitingMethod("User Cancelled delete");
 					return;
 				}
 				// Context selections that point at the item are cleared before the item is
@@ -2401,7 +2401,7 @@ namespace SolveRex{
 				Domain.DeleteItem( name );
 				tn.Remove();
 			}
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -2474,7 +2474,7 @@ namespace SolveRex{
 			// handlePerson.
 			if( mIgnoreTreePeople_Check ) return;
 
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			// As in workspaceTreeView_AfterCheck, each child assignment raises this handler again,
 			// so the whole group below is processed and saved.
 			if( e.Node.Nodes.Count > 0 ){
@@ -2501,7 +2501,7 @@ namespace SolveRex{
 				e.Node.EnsureVisible();
 			}
 			saveDomain();
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -2596,15 +2596,15 @@ namespace SolveRex{
 		#region reportWorkspaceLeaf
 
 		private void reportWorkspaceLeaf( Leaf leaf ){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			if( leaf.IsTemplate ){
-				MeldaNo.TelroNo.ExitingMethod("leaf.IsTemplate");
+				MeldaNo.Logger.ExitingMethod("leaf.IsTemplate");
 				return;
 			}
 			Report report = new Report( leaf.IWorkspace );
 			report.ShowDialog( this.ParentForm );
 			report.Dispose();
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -2659,24 +2659,24 @@ namespace SolveRex{
 		#region commandEmailWorkspace_Click
 
 		private void commandEmailWorkspace_Click(object sender, C1.Win.C1Command.ClickEventArgs e){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			TreeView tv = getCurrentTreeView();
 			if( tv == null ){
-				MeldaNo.TelroNo.ExitingMethod("treeView == null");
+				MeldaNo.Logger.ExitingMethod("treeView == null");
 				return;
 			}
 			TreeNode tn = tv.SelectedNode;
 			if( tn == null ){
-				MeldaNo.TelroNo.ExitingMethod("treeNode == null");
+				MeldaNo.Logger.ExitingMethod("treeNode == null");
 				return;
 			}
 			Item item = Domain.GetItem( tn.Name );
 			if( item == null ){
-				MeldaNo.TelroNo.ExitingMethod("item == null");
+				MeldaNo.Logger.ExitingMethod("item == null");
 				return;
 			}
 			if( !( item is Leaf ) ){
-				MeldaNo.TelroNo.ExitingMethod("!(item is MinoNor.Leaf)");
+				MeldaNo.Logger.ExitingMethod("!(item is MinoNor.Leaf)");
 				return;
 			}
 			Leaf leaf = item as Leaf;
@@ -2699,24 +2699,24 @@ namespace SolveRex{
 		#region commandBackup_Click
 
 		private void commandBackup_Click(object sender, C1.Win.C1Command.ClickEventArgs e){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			TreeView tv = getCurrentTreeView();
 			if( tv == null ){
-				MeldaNo.TelroNo.ExitingMethod("treeView == null");
+				MeldaNo.Logger.ExitingMethod("treeView == null");
 				return;
 			}
 			TreeNode tn = tv.SelectedNode;
 			if( tn == null ){
-				MeldaNo.TelroNo.ExitingMethod("treeNode == null");
+				MeldaNo.Logger.ExitingMethod("treeNode == null");
 				return;
 			}
 			Item item = Domain.GetItem( tn.Name );
 			if( item == null ){
-				MeldaNo.TelroNo.ExitingMethod("item == null");
+				MeldaNo.Logger.ExitingMethod("item == null");
 				return;
 			}
 			if( !( item is Leaf ) ){
-				MeldaNo.TelroNo.ExitingMethod("!(item is MinoNor.Leaf)");
+				MeldaNo.Logger.ExitingMethod("!(item is MinoNor.Leaf)");
 				return;
 			}
 			Leaf leaf = item as Leaf;
@@ -2738,7 +2738,7 @@ namespace SolveRex{
 				// overwriting.
 				leaf.IWorkspace.ToFile( saveFileDialog.FileName );
 			}
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -2774,7 +2774,7 @@ namespace SolveRex{
 		private bool mLicenceRead = false;
 
 		public void InitializeLicensing(){
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			// Only turns commands off when unlicensed. Main first runs it once it has read the
 			// licence (the tree selects the active project before that); from then on
 			// updateCommands runs it again after the per-panel update methods assign these flags.
@@ -2791,7 +2791,7 @@ namespace SolveRex{
 				commandSettings.Enabled = false;
 				commandNewWorkspace.Enabled = false;
 			}
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 		#endregion
 

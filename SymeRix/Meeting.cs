@@ -17,8 +17,8 @@ namespace SymeRix
 
 		private void initialize()
 		{
-			TelroNo.EnteringMethod();
-			TelroNo.ExitingMethod();
+			Logger.EnteringMethod();
+			Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -27,13 +27,13 @@ namespace SymeRix
 
 		protected override unsafe void MyDispose(bool isDisposing)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			// Cleared on both dispose paths, because this class owns no managed fields to release.
 			m_pMeeting = null;
 			base.MyDispose(isDisposing);
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		#endregion

@@ -1200,7 +1200,7 @@ namespace SymeRix
 		/// </summary>
 		public void ReleaseTransactionMutex()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			if(m_pTransactionMutex != null)
 			{
@@ -1210,25 +1210,25 @@ namespace SymeRix
 				m_pTransactionMutex.ReleaseMutex();
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
         public virtual void TimeStamp(ISODateTime pModifiedOn)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
                 ((tdiproject.Project*)m_pProject)->TimeStamp((tdicore.ISODateTime*)pModifiedOn.GetRawPointer());
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public virtual void Clear()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         /// <summary>
         /// The native clear runs between OpenTransaction and CommitTransaction under the name given
@@ -1236,7 +1236,7 @@ namespace SymeRix
         /// </summary>
         public void ClearResources()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             OpenTransaction("SymeRix::Project::ClearResources");
 
@@ -1247,11 +1247,11 @@ namespace SymeRix
 
             CommitTransaction();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public void ClearTimesheets()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             OpenTransaction("SymeRix::Project::ClearTimesheets");
 
@@ -1262,12 +1262,12 @@ namespace SymeRix
 
             CommitTransaction();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         public void ClearActuals()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             OpenTransaction("SymeRix::Project::ClearTimesheets");
 
@@ -1278,7 +1278,7 @@ namespace SymeRix
 
             CommitTransaction();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -1287,36 +1287,36 @@ namespace SymeRix
         /// </summary>
         public virtual void ClearCreatedIDs()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
                 ((tdiproject.Project*)m_pProject)->ClearCreatedIDs();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public virtual void ClearRemovedIDs()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
                 ((tdiproject.Project*)m_pProject)->ClearRemovedIDs();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public virtual void ClearOverrideIDs()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
                 ((tdiproject.Project*)m_pProject)->ClearOverrideIDs();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -1325,7 +1325,7 @@ namespace SymeRix
         /// </summary>
         public void ConnectAllIDs()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (RequestTransactionMutex())
             {
@@ -1336,11 +1336,11 @@ namespace SymeRix
                 ReleaseTransactionMutex();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public void UnconnectAllIDs()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (RequestTransactionMutex())
             {
@@ -1351,12 +1351,12 @@ namespace SymeRix
                 ReleaseTransactionMutex();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         public virtual void FromRecordSet(RecordSet  pRS)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // A null record set returns before a transaction is opened, so nothing is opened or
             // committed for it.
@@ -1374,13 +1374,13 @@ namespace SymeRix
 
             CommitTransaction();
             
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public virtual void FromModel(IModel pIM)
         {
             Project pProject = null;
 
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // The same rule holds here: a model that is not a Project fails the cast before any
             // transaction is opened.
@@ -1395,7 +1395,7 @@ namespace SymeRix
             
             CommitTransaction();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public virtual bool InitializeMerge()
         {
@@ -1548,7 +1548,7 @@ namespace SymeRix
         }
         public virtual void MarkAllRead()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (RequestTransactionMutex())
             { 
@@ -1559,11 +1559,11 @@ namespace SymeRix
                 ReleaseTransactionMutex();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public void Import(Project pProject)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // Import and the recompute that follows run under one mutex hold, so no guarded call
             // can see the imported but uncomputed model. The native ComputeAll is called directly,
@@ -1579,7 +1579,7 @@ namespace SymeRix
                 ReleaseTransactionMutex();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         #region collection management
@@ -1922,25 +1922,25 @@ namespace SymeRix
 
         public void ClearLinkCycleIssues()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
                 ((tdiproject.Project*)m_pProject)->ClearLinkCycleIssues();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public void ComputeProjectOrdinals()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
                 ((tdiproject.Project*)m_pProject)->ComputeProjectOrdinals();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -1949,13 +1949,13 @@ namespace SymeRix
         /// </summary>
         public void ComputePermissions()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
                 if(((tdiproject.Project*)m_pProject)->get_IsSynchronizing())
                 {
-                    TelroNo.ExitingMethod();
+                    Logger.ExitingMethod();
                     return;
                 }
             }
@@ -1969,17 +1969,17 @@ namespace SymeRix
                 ReleaseTransactionMutex();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public void ComputeDuration()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
                 if(((tdiproject.Project*)m_pProject)->get_IsSynchronizing())
                 {
-                    TelroNo.ExitingMethod();
+                    Logger.ExitingMethod();
                     return;
                 }
             }
@@ -1993,17 +1993,17 @@ namespace SymeRix
                 ReleaseTransactionMutex();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public void ComputeWork()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
                 if(((tdiproject.Project*)m_pProject)->get_IsSynchronizing())
                 {
-                    TelroNo.ExitingMethod();
+                    Logger.ExitingMethod();
                     return;
                 }
             }
@@ -2017,17 +2017,17 @@ namespace SymeRix
                 ReleaseTransactionMutex();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public void ComputePercentComplete()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
                 if(((tdiproject.Project*)m_pProject)->get_IsSynchronizing())
                 {
-                    TelroNo.ExitingMethod();
+                    Logger.ExitingMethod();
                     return;
                 }
             }
@@ -2041,17 +2041,17 @@ namespace SymeRix
                 ReleaseTransactionMutex();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public void ComputeCost()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
                 if(((tdiproject.Project*)m_pProject)->get_IsSynchronizing())
                 {
-                    TelroNo.ExitingMethod();
+                    Logger.ExitingMethod();
                     return;
                 }
             }
@@ -2064,17 +2064,17 @@ namespace SymeRix
                 ReleaseTransactionMutex();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public void ComputeOverlaps()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
                 if(((tdiproject.Project*)m_pProject)->get_IsSynchronizing())
                 {
-                    TelroNo.ExitingMethod();
+                    Logger.ExitingMethod();
                     return;
                 }
 
@@ -2087,13 +2087,13 @@ namespace SymeRix
         }
         public void ComputeStatus()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
                 if(((tdiproject.Project*)m_pProject)->get_IsSynchronizing())
                 {
-                    TelroNo.ExitingMethod();
+                    Logger.ExitingMethod();
                     return;
                 }
             }
@@ -2106,7 +2106,7 @@ namespace SymeRix
                 ReleaseTransactionMutex();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -2115,7 +2115,7 @@ namespace SymeRix
         /// </summary>
         public void ComputeOverbookedTasksAndResources()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if(RequestTransactionMutex())
             { 
@@ -2126,11 +2126,11 @@ namespace SymeRix
                 ReleaseTransactionMutex();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public void ClearOverbookedTasksAndResources()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if(RequestTransactionMutex())
             { 
@@ -2141,7 +2141,7 @@ namespace SymeRix
                 ReleaseTransactionMutex();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -2150,13 +2150,13 @@ namespace SymeRix
         /// </summary>
         public void ComputeAll()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
                 if(((tdiproject.Project*)m_pProject)->get_IsSynchronizing())
                 {
-                    TelroNo.ExitingMethod();
+                    Logger.ExitingMethod();
                     return;
                 }
             }
@@ -2169,14 +2169,14 @@ namespace SymeRix
                 ReleaseTransactionMutex();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void FireOpenTransaction()
         {
             string pName = null;
 
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
@@ -2188,13 +2188,13 @@ namespace SymeRix
                 m_pTransactionOpened(this, pName);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         private void FireAbortTransaction()
         {
             string pName = null;
 
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             unsafe
             {
@@ -2205,17 +2205,17 @@ namespace SymeRix
                 m_pTransactionAborted(this, pName);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         private void FireCommitTransaction(ValtaTix.Transaction pTransaction)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if(m_pTransactionCommitted != null)
             {
                 m_pTransactionCommitted(this, pTransaction);
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         /// <summary>
         /// Listeners always receive this project as sender, even when the item belongs to a task or
@@ -2223,25 +2223,25 @@ namespace SymeRix
         /// </summary>
         public virtual void FireAddItem(IBase pItem)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if(m_pAddItem != null)
             {
                 m_pAddItem(this, pItem);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public virtual void FireRemoveItem(string pID)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if(m_pRemoveItem != null)
             {
                 m_pRemoveItem(this, pID);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         #endregion
         #endregion 

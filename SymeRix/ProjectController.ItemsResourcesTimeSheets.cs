@@ -16,16 +16,16 @@ namespace SymeRix {
         /// is no such item (or it is the root task).
         /// </summary>
         static public unsafe bool Remove(Project pProject, string pID) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (pProject == null) {
-                TelroNo.ExitingMethod("pProject == nullptr");
+                Logger.ExitingMethod("pProject == nullptr");
                 return false;
             }
 
             tdiproject.Project* pProjectRaw = pProject.GetRawPointer();
             tdiproject.Base* pBaseRaw = NativeUtilities.FindTask(pProjectRaw, pID);
             if (pBaseRaw == null || (NativeUtilities.GetTaskType(pBaseRaw) == tdiproject.Base.TYPES.TASK_TASK && pProjectRaw->IsTaskRoot((tdiproject.Task*)pBaseRaw))) {
-                TelroNo.ExitingMethod("no such item");
+                Logger.ExitingMethod("no such item");
                 return false;
             }
 
@@ -43,7 +43,7 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
             return true;
         }
 
@@ -53,15 +53,15 @@ namespace SymeRix {
         /// so a set can be added more than once.
         /// </summary>
         static public unsafe void AddRecordSet(Project pProject, string pParentID, int ordinal, RecordSet pRecordSet) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (pProject == null || pRecordSet == null) {
-                TelroNo.ExitingMethod("pProject == nullptr || pRecordSet == nullptr");
+                Logger.ExitingMethod("pProject == nullptr || pRecordSet == nullptr");
                 return;
             }
 
             Task pParentTask = (pParentID == null || pParentID.Length == 0) ? pProject.TaskRoot : pProject.FindTask(pParentID);
             if (pParentTask == null) {
-                TelroNo.ExitingMethod("pParentTask == nullptr");
+                Logger.ExitingMethod("pParentTask == nullptr");
                 return;
             }
 
@@ -76,7 +76,7 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -161,9 +161,9 @@ namespace SymeRix {
         /// e-mail, names, server and desktop IDs, role and time table.
         /// </summary>
         static public unsafe Resource AddResource(Project pProject, string pTimeTableID, string pID, string pEMail, string pDisplayName, string pDisplayInitials, string pServerID, string pDesktopID, Resource.ROLES projectRole) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (pProject == null) {
-                TelroNo.ExitingMethod("pProject == nullptr");
+                Logger.ExitingMethod("pProject == nullptr");
                 return null;
             }
 
@@ -185,7 +185,7 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
             return pResource;
         }
         #endregion

@@ -71,29 +71,29 @@ namespace SymeRix {
             Task pTask = default(Task);
             Task pParentTask = null;
 
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (pProject == null) {
-                TelroNo.ExitingMethod("pProject == nullptr");
+                Logger.ExitingMethod("pProject == nullptr");
                 return null;
             }
 
             pParentTask = pProject.FindTask(pParentID);
             if (pParentTask == null) {
-                TelroNo.ExitingMethod("pParentTask == nullptr");
+                Logger.ExitingMethod("pParentTask == nullptr");
                 return null;
             }
 
             // A parent that cannot be edited is only logged: the current user and resource are
             // written out, and the task is still added.
             if (!pParentTask.CanEdit) {
-                TelroNo.Log("!pParentTask->CanEdit");
-                TelroNo.Log(pProject.UserID);
+                Logger.Log("!pParentTask->CanEdit");
+                Logger.Log(pProject.UserID);
                 if (pProject.CurrentResource == null) {
-                    TelroNo.Log("pParent->CurrentResource == nullptr");
+                    Logger.Log("pParent->CurrentResource == nullptr");
                 } else {
-                    TelroNo.Log(pProject.CurrentResource.ID);
-                    TelroNo.Log(pProject.CurrentResource.DisplayName);
-                    TelroNo.Log(pProject.CurrentResource.Role.ToString());
+                    Logger.Log(pProject.CurrentResource.ID);
+                    Logger.Log(pProject.CurrentResource.DisplayName);
+                    Logger.Log(pProject.CurrentResource.Role.ToString());
                 }
             }
 
@@ -135,7 +135,7 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
             return pTask;
         }
 
@@ -259,12 +259,12 @@ namespace SymeRix {
         /// before a transaction is opened.
         /// </summary>
         static public unsafe void OutdentTask(Project pProject, string pID) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             tdiproject.Project* pProjectRaw = pProject.GetRawPointer();
             tdiproject.Base* pTaskBaseRaw = NativeUtilities.FindTask(pProjectRaw, pID);
             if ((pTaskBaseRaw == null) || (NativeUtilities.GetTaskType(pTaskBaseRaw) != tdiproject.Base.TYPES.TASK_TASK)) {
-                TelroNo.ExitingMethod();
+                Logger.ExitingMethod();
                 return;
             }
 
@@ -280,7 +280,7 @@ namespace SymeRix {
                 pProject.CommitTransaction();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -456,14 +456,14 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
         /// Initials are recomputed from the new name, so any initials set by hand are overwritten.
         /// </summary>
         static public void ChangeDisplayName(Project pProject, Resource pResource, string pDisplayName) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             bool openedTransaction = false;
             if (!pProject.HasTransaction) {
@@ -478,11 +478,11 @@ namespace SymeRix {
                 pProject.CommitTransaction();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeDisplayName(Project pProject, Task pTask, string pDisplayName) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             Console.Write("ChangeDisplayName: ");
             Console.WriteLine(pDisplayName);
 
@@ -498,11 +498,11 @@ namespace SymeRix {
                 pProject.CommitTransaction();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeDurationPercentComplete(Project pProject,  Task pTask, double durationPercentComplete) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             bool openedTransaction = false;
             if (!pProject.HasTransaction) {
@@ -517,7 +517,7 @@ namespace SymeRix {
                 pProject.CommitTransaction();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -527,12 +527,12 @@ namespace SymeRix {
         /// </summary>
         static public void ChangeDuration(Project pProject, Task pTask, Duration pDuration) {
             Duration pDelta = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             pDelta = pDuration - pTask.Duration;
             // A null or zero delta returns before any transaction is opened, so no empty undo step
             // is recorded.
             if (pDelta == null || pDelta.InSeconds == 0) {
-                TelroNo.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
+                Logger.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
                 return;
             }
             // The delta takes the caller's display format so the stored duration keeps the format
@@ -550,17 +550,17 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeDurationEstimate(Project pProject, Task pTask, Duration pDuration) {
             Duration pDelta = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             // Delta is taken against the estimate, not the scheduled duration. Zero returns
             // without a transaction.
             pDelta = pDuration - pTask.DurationEstimate;
             if (pDelta == null || pDelta.InSeconds == 0) {
-                TelroNo.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
+                Logger.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
                 return;
             }
             pDelta.DisplayFormat = pDuration.DisplayFormat;
@@ -576,17 +576,17 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeDurationActual(Project pProject, Task pTask, Duration pDuration) {
             Duration pDelta = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             // Delta is taken against the actual duration, then applied through
             // ChangeDurationActual.
             pDelta = pDuration - pTask.DurationActual;
             if (pDelta == null || pDelta.InSeconds == 0) {
-                TelroNo.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
+                Logger.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
                 return;
             }
             pDelta.DisplayFormat = pDuration.DisplayFormat;
@@ -602,16 +602,16 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeDurationRemaining(Project pProject, Task pTask, Duration pDuration) {
             Duration pDelta = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             // Delta is measured against the remaining duration and passed to ChangeDuration.
             pDelta = pDuration - pTask.DurationRemaining;
             if (pDelta == null || pDelta.InSeconds == 0) {
-                TelroNo.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
+                Logger.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
                 return;
             }
             pDelta.DisplayFormat = pDuration.DisplayFormat;
@@ -627,11 +627,11 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeWorkPercentComplete(Project pProject, Task pTask, double workPercentComplete) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             bool openedTransaction = false;
             if (!pProject.HasTransaction) {
@@ -645,7 +645,7 @@ namespace SymeRix {
                 pProject.CommitTransaction();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -654,10 +654,10 @@ namespace SymeRix {
         /// </summary>
         static public void ChangeWork(Project pProject, Link pAssignment, Duration pWork) {
             Duration pDelta = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             pDelta = pWork - pAssignment.Work;
             if (pDelta == null || pDelta.InSeconds == 0) {
-                TelroNo.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
+                Logger.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
                 return;
             }
             pDelta.DisplayFormat = pWork.DisplayFormat;
@@ -673,7 +673,7 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -681,10 +681,10 @@ namespace SymeRix {
         /// </summary>
         static public void ChangeWork(Project pProject, Task pTask, Duration pDuration) {
             Duration pDelta = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             pDelta = pDuration - pTask.Work;
             if (pDelta == null || pDelta.InSeconds == 0) {
-                TelroNo.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
+                Logger.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
                 return;
             }
             
@@ -699,16 +699,16 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeWorkEstimate(Project pProject, Link pAssignment, Duration pWork) {
             Duration pDelta = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             // Delta is taken against the assignment's work estimate.
             pDelta = pWork - pAssignment.WorkEstimate;
             if (pDelta == null || pDelta.InSeconds == 0) {
-                TelroNo.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
+                Logger.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
                 return;
             }
             pDelta.DisplayFormat = pWork.DisplayFormat;
@@ -724,15 +724,15 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeWorkEstimate(Project pProject, Task pTask, Duration pDuration) {
             Duration pDelta = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             pDelta = pDuration - pTask.WorkEstimate;
             if (pDelta == null || pDelta.InSeconds == 0) {
-                TelroNo.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
+                Logger.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
                 return;
             }
 
@@ -747,16 +747,16 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeWorkActual(Project pProject, Link pAssignment, Duration pWork) {
             Duration pDelta = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             // Delta is taken against the assignment's actual work.
             pDelta = pWork - pAssignment.WorkActual;
             if (pDelta == null || pDelta.InSeconds == 0) {
-                TelroNo.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
+                Logger.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
                 return;
             }
             pDelta.DisplayFormat = pWork.DisplayFormat;
@@ -772,15 +772,15 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeWorkActual(Project pProject, Task pTask, Duration pDuration) {
             Duration pDelta = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             pDelta = pDuration - pTask.WorkActual;
             if (pDelta == null || pDelta.InSeconds == 0) {
-                TelroNo.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
+                Logger.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
                 return;
             }
 
@@ -795,16 +795,16 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeWorkRemaining(Project pProject, Link pAssignment, Duration pWork) {
             Duration pDelta = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             // Delta is measured against remaining work and applied through ChangeWork.
             pDelta = pWork - pAssignment.WorkRemaining;
             if (pDelta == null || pDelta.InSeconds == 0) {
-                TelroNo.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
+                Logger.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
                 return;
             }
             pDelta.DisplayFormat = pWork.DisplayFormat;
@@ -820,15 +820,15 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeWorkRemaining(Project pProject, Task pTask, Duration pDuration) {
             Duration pDelta = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             pDelta = pDuration - pTask.WorkRemaining;
             if (pDelta == null || pDelta.InSeconds == 0) {
-                TelroNo.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
+                Logger.ExitingMethod("!pDelta || pDelta->InSeconds == 0");
                 return;
             }
 
@@ -843,7 +843,7 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -852,10 +852,10 @@ namespace SymeRix {
         /// </summary>
         static public void ChangeDateStart(Project pProject, Task pTask, ISODateTime pDateStart) {
             Duration pDelta = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             pDelta = pTask.TimeTable.ComputeDuration(pTask.DateStart, pDateStart);
             if (pDelta == null || pDelta.InSeconds == 0) {
-                TelroNo.ExitingMethod();
+                Logger.ExitingMethod();
                 return;
             }
 
@@ -881,17 +881,17 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeDateFinish(Project pProject, Task pTask, ISODateTime pDateFinish) {
             Duration pDelta = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             // Measured in working time on the task's timetable. The result is used without a null
             // check.
             pDelta = pTask.TimeTable.ComputeDuration(pTask.DateFinish, pDateFinish);
             if (pDelta.InSeconds == 0) {
-                TelroNo.ExitingMethod();
+                Logger.ExitingMethod();
                 return;
             }
 
@@ -916,11 +916,11 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeTaskDurationFormat(Project pProject, Task pTask, Duration.DISPLAYFORMAT displayFormat) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             bool openedTransaction = false;
             if (!pProject.HasTransaction) {
@@ -935,11 +935,11 @@ namespace SymeRix {
                 pProject.CommitTransaction();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeOrdinal(Project pProject, Task pTask, int ordinal) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             bool openedTransaction = false;
             if (!pProject.HasTransaction) {
@@ -954,7 +954,7 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public bool ChangePriority(Project pProject, Task pTask, int priority) {
@@ -999,7 +999,7 @@ namespace SymeRix {
         }
 
         static public void ChangeTaskSuccessors(Project pProject, Task pTask, Duration pRelativeDuration) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             bool openedTransaction = false;
             if (!pProject.HasTransaction) {
@@ -1013,11 +1013,11 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ChangeTaskPredecessors(Project pProject, Task pTask, Duration pRelativeDuration) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             bool openedTransaction = false;
             if (!pProject.HasTransaction) {
@@ -1030,7 +1030,7 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -1671,7 +1671,7 @@ namespace SymeRix {
 
         #region Resource
         static public void ChangeInitials(Project pProject, Resource pResource, string pInitials) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             bool openedTransaction = false;
             if (!pProject.HasTransaction) {
@@ -1684,7 +1684,7 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -1935,9 +1935,9 @@ namespace SymeRix {
         /// transaction is opened.
         /// </summary>
         static public unsafe void ClearResourceAssignments(Project pProject, Resource pResource) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (pProject == null || pResource == null) {
-                TelroNo.ExitingMethod();
+                Logger.ExitingMethod();
                 return;
             }
 
@@ -1954,16 +1954,16 @@ namespace SymeRix {
             if (externallyOpenedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public void ClearResourceAssignments(Project pProject, string pResourceID) {
             Resource pResource = null;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             pResource = pProject.FindResource(pResourceID);
 
             ClearResourceAssignments(pProject, pResource);
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -2738,7 +2738,7 @@ namespace SymeRix {
         /// Removes the assignment link between the task and the resource.
         /// </summary>
         static public unsafe void Unassign(Project pProject, Task pTask, Resource pResource) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
     
             bool openedTransaction = false;
             if (!pProject.HasTransaction) {
@@ -2752,7 +2752,7 @@ namespace SymeRix {
             if (openedTransaction) {
                 pProject.CommitTransaction();
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         static public unsafe bool ChangeLinkSubType(Project pProject, Link pLink, Link.SubTypes subType) {
@@ -2802,7 +2802,7 @@ namespace SymeRix {
         /// Undoes the most recent saved command.
         /// </summary>
         static public unsafe void Undo(Project pProject, History pHistory) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             tdihistory.History * pHistoryRaw;
             tdiproject.Project * pProjectRaw = pProject.GetRawPointer();
             pHistoryRaw = (tdihistory.History*)pHistory.GetRawPointer();
@@ -2823,7 +2823,7 @@ namespace SymeRix {
             NativeUtilities.Pop(pHistoryRaw, NativeUtilities.GetUUID(pTransactionRaw));
             pProject.CommitUndoTransaction();
             
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 }
 }

@@ -309,13 +309,13 @@ namespace SymeRix
 		/// Set the modified-on time of this item when the given time is valid.
 		/// </summary>
 		virtual unsafe public void TimeStamp(ISODateTime pModifiedOn)
-		{	TelroNo.EnteringMethod();
+		{	Logger.EnteringMethod();
             // An invalid time leaves the native modified-on stamp unchanged and raises no error,
             // so callers cannot tell from this call whether a stamp was applied.
             if (pModifiedOn.IsValid) {
                 Module1.aze(m_pBase, (tdicore.ISODateTime*)pModifiedOn.GetRawPointer());
             }
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -325,7 +325,7 @@ namespace SymeRix
 		/// <returns>Always <b>false</b> for this class.</returns>
 		[return: MarshalAs(UnmanagedType.U1)]
 		virtual public bool Merge(IBase pIBase)
-		{	TelroNo.EnteringMethod();
+		{	Logger.EnteringMethod();
 			// The base class merges nothing and always reports false.
 			bool bResult = false;
 			return bResult;
@@ -338,8 +338,8 @@ namespace SymeRix
 		/// <param name="pToID">The new item-id to use.</param>
 		virtual public void ChangeID(string pFromID, string pToID)
 		{
-			TelroNo.EnteringMethod();
-			TelroNo.ExitingMethod();
+			Logger.EnteringMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -348,8 +348,8 @@ namespace SymeRix
 		/// </summary>
 		virtual public void ComputeIsDirty()
 		{
-			TelroNo.EnteringMethod();
-			TelroNo.ExitingMethod();
+			Logger.EnteringMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -357,8 +357,8 @@ namespace SymeRix
 		/// </summary>
 		virtual public void Open()
 		{
-			TelroNo.EnteringMethod();
-			TelroNo.ExitingMethod();
+			Logger.EnteringMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -366,8 +366,8 @@ namespace SymeRix
 		/// </summary>
 		virtual public void Abort()
 		{
-			TelroNo.EnteringMethod();
-			TelroNo.ExitingMethod();
+			Logger.EnteringMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>

@@ -51,7 +51,7 @@ namespace SymeRix
 		/// </summary>
 		protected override unsafe void MyDispose(bool isDisposing)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			if (isDisposing)
 			{
 				m_pDateStart = null;
@@ -66,7 +66,7 @@ namespace SymeRix
 			}
 			m_pResource = null;
 			base.MyDispose(isDisposing);
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		public unsafe ROLES Role
@@ -383,7 +383,7 @@ namespace SymeRix
 		/// </summary>
 		protected override unsafe void MyDispose(bool isDisposing)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			if (isDisposing)
 			{
 				m_pLag = null;
@@ -395,7 +395,7 @@ namespace SymeRix
 			}
 			m_pLink = null;
 			base.MyDispose(isDisposing);
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		#endregion
 
@@ -726,29 +726,29 @@ namespace SymeRix
 		}
 		public unsafe void AddWork(Duration pWork)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			m_pLink->AddWork(pWork.GetRawPointer());
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		public unsafe void ChangeWork(Duration pDelta)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			// The argument is a delta applied to the current work, not a new total. AddWork passes
 			// its argument through unchanged.
 			m_pLink->ChangeWork(pDelta.GetRawPointer());
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		public unsafe void ChangeWorkEstimate(Duration pDelta)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			m_pLink->ChangeWorkEstimate(pDelta.GetRawPointer());
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		public unsafe void ChangeWorkActual(Duration pDelta)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			m_pLink->ChangeWorkActual(pDelta.GetRawPointer());
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		public unsafe bool CanLink(Resource pResource, Task pTask, int linkType, int units)
 		{
@@ -785,30 +785,30 @@ namespace SymeRix
 		}
 		public unsafe void ApplyEndpointRamifications()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			// Only successor links propagate, so assignment and reporting links make this call a
 			// no-op.
 			if( m_pLink->GetType() == tdiproject.Link.LINKTYPES.LT_SUCCESSOR_OF )
 				m_pLink->ApplyPredecessorRamifications();
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		public unsafe void ConnectEndpoints()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			m_pLink->ConnectEndpoints();
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		public unsafe void DisconnectEndpoints()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			m_pLink->DisconnectEndpoints();
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		public unsafe void ClearCycleIssue()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			m_pLink->ClearCycleIssue();
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 	}
 }

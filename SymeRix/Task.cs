@@ -48,7 +48,7 @@ namespace SymeRix {
         protected override unsafe void MyDispose (
             bool isDisposing
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             // The managed wrappers are dropped only on an explicit Dispose. On the finalizer path
             // they are left alone, because other managed objects may already have been finalized.
@@ -81,7 +81,7 @@ namespace SymeRix {
             // when base cleanup runs.
             base.MyDispose (isDisposing);
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         // accessors
@@ -1776,20 +1776,20 @@ namespace SymeRix {
             ) {
             // Entry and exit logging wrap the engine call. An exception from the engine skips the
             // exit log.
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskSetToStartOfDay (m_pTask);
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         unsafe public void SetToFinishOfDay (
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskSetToFinishOfDay (m_pTask);
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         /// <summary>
@@ -1798,71 +1798,71 @@ namespace SymeRix {
         unsafe public void ChangeDuration (
             Duration pWorkingDuration
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskChangeDuration (m_pTask, (tdicore.Duration*) pWorkingDuration.GetRawPointer ());
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         unsafe public void ChangeDurationEstimate (
             Duration pWorkingDuration
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskChangeDurationEstimate (m_pTask, (tdicore.Duration*) pWorkingDuration.GetRawPointer ());
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         unsafe public void ChangeDurationActual (
             Duration pWorkingDuration
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskChangeDurationActual (m_pTask, (tdicore.Duration*) pWorkingDuration.GetRawPointer ());
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         unsafe public void ChangeWork (
             Duration pWorkingDuration
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskChangeWork (m_pTask, (tdicore.Duration*) pWorkingDuration.GetRawPointer ());
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         unsafe public void ChangeWorkEstimate (
             Duration pWorkingDuration
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskChangeWorkEstimate (m_pTask, (tdicore.Duration*) pWorkingDuration.GetRawPointer ());
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         unsafe public void ChangeWorkActual (
             Duration pWorkingDuration
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskChangeWorkActual (m_pTask, (tdicore.Duration*) pWorkingDuration.GetRawPointer ());
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         unsafe public void ChangeStartDate (
             Duration pDuration
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskChangeStartDate (m_pTask, (tdicore.Duration*) pDuration.GetRawPointer ());
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         /// <summary>
@@ -1873,11 +1873,11 @@ namespace SymeRix {
             ISODateTime pFromDateTime,
             ISODateTime pToDateTime
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskChangeFinishDate (m_pTask, (tdicore.ISODateTime*) pFromDateTime.GetRawPointer (), (tdicore.ISODateTime*) pToDateTime.GetRawPointer ());
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         /// <summary>
@@ -1887,11 +1887,11 @@ namespace SymeRix {
         unsafe public void ChangeFinishDate (
             Duration pWorkingDuration
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskChangeFinishDate (m_pTask, (tdicore.Duration*) pWorkingDuration.GetRawPointer ());
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         /// <summary>
@@ -1902,21 +1902,21 @@ namespace SymeRix {
             ISODateTime pFromDateTime,
             ISODateTime pToDateTime
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskChangeStartAndFinishDates (m_pTask, (tdicore.ISODateTime*) pFromDateTime.GetRawPointer (), (tdicore.ISODateTime*) pToDateTime.GetRawPointer ());
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         unsafe public void ChangeStartAndFinishDates (
             Duration pWorkingDuration
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskChangeStartAndFinishDates (m_pTask, (tdicore.Duration*) pWorkingDuration.GetRawPointer ());
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         /// <summary>
@@ -1926,11 +1926,11 @@ namespace SymeRix {
             ISODateTime pDateStart,
             ISODateTime pDateFinish
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskSetStartAndFinishDates (m_pTask, (tdicore.ISODateTime*) pDateStart.GetRawPointer (), (tdicore.ISODateTime*) pDateFinish.GetRawPointer ());
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         unsafe public bool Indent (
@@ -1956,21 +1956,21 @@ namespace SymeRix {
         unsafe public void ChangePredecessors (
             Duration pRelativeDuration
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskChangePredecessors (m_pTask, (tdicore.Duration*) pRelativeDuration.GetRawPointer ());
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         unsafe public void ChangeSuccessors (
             Duration pRelativeDuration
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskChangeSuccessors (m_pTask, (tdicore.Duration*) pRelativeDuration.GetRawPointer ());
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         /// <summary>
@@ -1979,31 +1979,31 @@ namespace SymeRix {
         public unsafe void RoundStartToDurationFormat (
             Duration.DISPLAYFORMAT	displayFormat
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskRoundStartToDurationFormat (m_pTask, displayFormat);
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         public unsafe void RoundFinishToDurationFormat (
             Duration.DISPLAYFORMAT	displayFormat
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskRoundFinishToDurationFormat (m_pTask, displayFormat);
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         public unsafe void RoundStartAndFinishToDurationFormat (
             Duration.DISPLAYFORMAT	displayFormat
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskRoundStartAndFinishToDurationFormat (m_pTask, displayFormat);
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         /// <summary>
@@ -2050,11 +2050,11 @@ namespace SymeRix {
         /// </summary>
         unsafe public void ValidateEndPoints (
             ) {
-            TelroNo.EnteringMethod ();
+            Logger.EnteringMethod ();
 
             tddll.belrolio_TaskValidateEndPoints (m_pTask);
 
-            TelroNo.ExitingMethod ();
+            Logger.ExitingMethod ();
             }
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace SymeRix
                 bool isDisposing
             )
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // The helper fields are managed objects and are only dropped on an explicit dispose;
             // on the finalizer path other managed objects may already be finalized.
@@ -87,7 +87,7 @@ namespace SymeRix
             // released its references.
             base.MyDispose(isDisposing);
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
             return;
         }
         #endregion

@@ -33,7 +33,7 @@ namespace SymeRix
 
 		private void release()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			if (m_pShift1Start!=null)
 			{
 				m_pShift1Start=null;
@@ -58,13 +58,13 @@ namespace SymeRix
 			{
 				m_pWorkingToRelative=null;
 			}
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 
 		unsafe override protected void MyDispose(bool isDisposing)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			// The managed Duration references are dropped only for an explicit Dispose; the
 			// finalizer path leaves managed fields untouched.
@@ -76,7 +76,7 @@ namespace SymeRix
 			// Free unmanaged resources here
 			m_pTimeTable=(tdiproject.TimeTable*)0;
 			base.MyDispose(isDisposing);
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 
@@ -140,40 +140,40 @@ namespace SymeRix
 
 		public unsafe void SetIsWorkingDay(ISODateTime.WEEKDAY w, bool flag)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			TDINETModel.Timetable_setIsWorkingDay(m_pTimeTable, w, flag);
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 
 		public unsafe void SetShift1Start(Duration pDuration)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			TDINETModel.Timetable_setShift1Start (m_pTimeTable, (tdicore.Duration*)pDuration.GetRawPointer());
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		public unsafe void SetShift1Finish(Duration pDuration)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			TDINETModel.Timetable_setShift1Finish(m_pTimeTable, (tdicore.Duration*)pDuration.GetRawPointer());
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 
 		public unsafe void SetShift2Start(Duration pDuration)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			TDINETModel.Timetable_setShift2Start(m_pTimeTable, (tdicore.Duration*)pDuration.GetRawPointer());
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		public unsafe void SetShift2Finish(Duration pDuration)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			TDINETModel.Timetable_setShift2Finish(m_pTimeTable, (tdicore.Duration*)pDuration.GetRawPointer());
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -189,7 +189,7 @@ namespace SymeRix
 
 		public unsafe void SetToShift1Start(ISODateTime pDateTime)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			// Only a working day is moved; on a non-working day the date is returned unchanged,
 			// and the exit is not logged.
 			if (TDINETModel.Timetables_isWorkingDay(m_pTimeTable, (tdicore.ISODateTime*)(pDateTime.GetRawPointer())))
@@ -198,40 +198,40 @@ namespace SymeRix
 				// The shift start is an offset from midnight, so a 30600-second start on a working
 				// day gives 08:30 of that same day.
 				pDateTime.AddSeconds(m_pShift1Start.InSeconds);
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 			}
 		}
 
 		public unsafe void SetToShift1Finish(ISODateTime pDateTime)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			if (TDINETModel.Timetables_isWorkingDay(m_pTimeTable, (tdicore.ISODateTime*)(pDateTime.GetRawPointer())))
 			{
 				pDateTime.SetToMidnight();
 				pDateTime.AddSeconds(m_pShift1Finish.InSeconds);
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 			}
 		}
 
 		public unsafe void SetToShift2Start(ISODateTime pDateTime)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			if (TDINETModel.Timetables_isWorkingDay(m_pTimeTable, (tdicore.ISODateTime*)(pDateTime.GetRawPointer())))
 			{
 				pDateTime.SetToMidnight();
 				pDateTime.AddSeconds(m_pShift2Start.InSeconds);
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 			}
 		}
 
 		public unsafe void SetToShift2Finish(ISODateTime pDateTime)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			if (TDINETModel.Timetables_isWorkingDay(m_pTimeTable, (tdicore.ISODateTime*)(pDateTime.GetRawPointer())))
 			{
 				pDateTime.SetToMidnight();
 				pDateTime.AddSeconds(m_pShift2Finish.InSeconds);
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 			}
 		}
 

@@ -273,11 +273,11 @@ namespace TDINETAssociationTabs
 
         public void InitializeLicensing()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             bool canCheckout = Domain.IsLicensed;
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -286,14 +286,14 @@ namespace TDINETAssociationTabs
         /// </summary>
         public void LoadWindowSettings()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             memberView1.LoadWindowSettings();
             timesheet1.LoadWindowSettings();
             assignments1.LoadWindowSettings();
             dependencies1.LoadWindowSettings();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -301,14 +301,14 @@ namespace TDINETAssociationTabs
         /// </summary>
         public void SaveWindowSettings(FormWindowState formWindowState)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             memberView1.SaveWindowSettings(formWindowState);
             timesheet1.SaveWindowSettings(formWindowState);
             assignments1.SaveWindowSettings(formWindowState);
             dependencies1.SaveWindowSettings(formWindowState);
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
     }
 }

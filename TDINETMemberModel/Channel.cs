@@ -140,8 +140,8 @@ namespace TDINETMemberModel
         //--------------------------------------------------------------------------------------
         private void loadIDs()
         {
-            TelroNo.EnteringMethod();
-            TelroNo.ExitingMethod();
+            Logger.EnteringMethod();
+            Logger.ExitingMethod();
         }
 
         //--------------------------------------------------------------------------------------
@@ -178,7 +178,7 @@ namespace TDINETMemberModel
                         }
                         else
                         {
-                            TelroNo.LogError("mItems already contains member key: " + m.ID + " with DisplayName: " + this.mDisplayName);
+                            Logger.LogError("mItems already contains member key: " + m.ID + " with DisplayName: " + this.mDisplayName);
                         }
                     }
                     else
@@ -196,7 +196,7 @@ namespace TDINETMemberModel
         // Create a new MemberCollection from the IModel passed in.  
         public override void FromModel(IModel im)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             base.FromModel(im);
 
             this.OpenTransaction("TDINETMemberModel.Channel.FromModel");
@@ -208,7 +208,7 @@ namespace TDINETMemberModel
             }
             loadIDs();
             this.CommitTransaction();
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         //--------------------------------------------------------------------------------------
@@ -216,7 +216,7 @@ namespace TDINETMemberModel
 
         public override void Clear()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             // The current member is taken out before the base clear and put back after, so it
             // survives clearing.
             Member currentMember = this.CurrentMember;
@@ -236,7 +236,7 @@ namespace TDINETMemberModel
                 mItems[currentMember.ID] = currentMember;
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         //--------------------------------------------------------------------------------------

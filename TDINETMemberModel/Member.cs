@@ -337,7 +337,7 @@ namespace TDINETMemberModel
         //--------------------------------------------------------------------------------------
         public override void FromRecord(Record record)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             // The base call fills mAttributes; each known key is read and then removed so that
             // only unrecognised attributes remain there.
             base.FromRecord(record);
@@ -376,7 +376,7 @@ namespace TDINETMemberModel
                 }
                 catch (Exception ex)
                 {
-                    TelroNo.LogException(ex);
+                    Logger.LogException(ex);
                 }
                 mAttributes.Remove(cLevelOfEffort);
             }
@@ -392,7 +392,7 @@ namespace TDINETMemberModel
                 }
                 catch (Exception ex)
                 {
-                    TelroNo.LogException(ex);
+                    Logger.LogException(ex);
                 }
                 mAttributes.Remove(cHourlyRate);
             }
@@ -450,22 +450,22 @@ namespace TDINETMemberModel
                 mAttributes.Remove(s_role);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         //--------------------------------------------------------------------------------------
         // Makes every member regarded as dirty
         public override void ComputeIsDirty()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             this.mIsDirty = true;
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         
         //--------------------------------------------------------------------------------------
         public override void Commit(string modifiedBy, ISODateTime modifiedOn)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             mRecord.ModifyData(modifiedBy, modifiedOn, s_displayInitials, m_displayInitials, true);
             mRecord.ModifyData(modifiedBy, modifiedOn, s_group, m_group, true);
@@ -499,7 +499,7 @@ namespace TDINETMemberModel
 
             base.Commit(modifiedBy, modifiedOn);
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         //--------------------------------------------------------------------------------------
@@ -518,7 +518,7 @@ namespace TDINETMemberModel
         //--------------------------------------------------------------------------------------
         public void AddGroupID(string groupID)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (groupID != null && groupID.Length > 0)
             {
                 // Groups are stored as "id;" entries; searching for ";id;" in the list led by ";" avoids
@@ -529,7 +529,7 @@ namespace TDINETMemberModel
                 }
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         //--------------------------------------------------------------------------------------

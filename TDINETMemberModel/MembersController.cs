@@ -156,12 +156,12 @@ namespace TDINETMemberModel
             // e.g. 1.5 becomes 1.0.
             if (effort < 0.0)
             {
-                TelroNo.LogAssert(false, "effort < 0.0");
+                Logger.LogAssert(false, "effort < 0.0");
                 member.LevelOfEffort = 0.0;
             }
             else if (effort > 1.0)
             {
-                TelroNo.LogAssert(false, "effort > 1.0");
+                Logger.LogAssert(false, "effort > 1.0");
                 member.LevelOfEffort = 1.0;
             }
             else

@@ -30,7 +30,7 @@ namespace ValneMex
 
             // Any other desktop type is logged and null is returned, so callers must check for
             // null before using the integrator.
-            TelroNo.Log("CreateIntegrator -- Unknown DesktopType: " + iw.DesktopType.ToString() + " for project: " + iw.DisplayName);
+            Logger.Log("CreateIntegrator -- Unknown DesktopType: " + iw.DesktopType.ToString() + " for project: " + iw.DisplayName);
             return null;
         }
     }

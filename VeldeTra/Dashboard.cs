@@ -279,7 +279,7 @@ namespace VeldeTra
         /// </summary>
         public void InitializeConfiguration()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             commandSave.Image = CommonImages.CommandSave;
             commandSave.Text = ProjectConfiguration.CommandSave;
@@ -351,7 +351,7 @@ namespace VeldeTra
             // This is the same call OnRefreshTaskConfiguration makes for the grid.
             TaskGridHelper.InitializeProjectConfiguration(grid);
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void attachWorkingContext(WorkingContext wc)
@@ -403,7 +403,7 @@ namespace VeldeTra
         /// </summary>
         public void LoadTasks()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // Shrinking to one row keeps only the header, so the first task goes into row 1. Each
             // workspace's block follows the previous one.
@@ -419,7 +419,7 @@ namespace VeldeTra
                 }
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         public void LoadTasks(IWorkspace iw)
@@ -436,7 +436,7 @@ namespace VeldeTra
         /// </summary>
         private void loadTasks(IWorkspace iw, ref int uiOrdinal)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // The work notes column is looked up once, not per task.
             bool hasWorkNotes = grid.Cols.Contains("WN");
@@ -450,7 +450,7 @@ namespace VeldeTra
                 TaskGridHelper.ProjectTaskToGridRow(ctx, grid.Rows[uiOrdinal++], hasWorkNotes);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace VeldeTra
         /// </summary>
         private void sizeChanged()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             c1ToolBar1.Left = 0;
             c1ToolBar1.Top = 0;
@@ -471,21 +471,21 @@ namespace VeldeTra
             grid.Width = this.Width;
             grid.Height = this.Height - c1ToolBar1.Height;
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void OnLayout(object sender, LayoutEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             sizeChanged();
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void OnSizeChanged(object sender, EventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             sizeChanged();
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -494,7 +494,7 @@ namespace VeldeTra
         /// </summary>
         private void grid_AfterEdit(object sender, RowColEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             Row row = grid.Rows[e.Row];
             Column col = grid.Cols[e.Col];
@@ -502,7 +502,7 @@ namespace VeldeTra
             TaskGridHelper.CellEditToTask(grid, row, col, ctx.Project, ctx.Task);
             grid.Refresh();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void grid_StartEdit(object sender, RowColEventArgs e)
@@ -712,9 +712,9 @@ namespace VeldeTra
 
         private void commandExport_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             ExportWorkspaces();
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -727,9 +727,9 @@ namespace VeldeTra
 
         private void commandPrint_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             PrintWorkspaces();
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -844,7 +844,7 @@ namespace VeldeTra
         /// </summary>
         private void CommandHolder_CommandClick(object sender, CommandClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             C1Command command = e.Command;
             string name = null;
@@ -975,7 +975,7 @@ namespace VeldeTra
                 }
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void clearResourceFilterIDs()
@@ -1250,7 +1250,7 @@ namespace VeldeTra
 
         private void applyResourceFilter(List<string> resourceIDs)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             bool everyone = false;
             // An empty list means no resource filter: every task row is shown without calling
@@ -1285,7 +1285,7 @@ namespace VeldeTra
                 row.Visible = task.PassResourceFilter;
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void handleReadOnly()
@@ -1442,7 +1442,7 @@ namespace VeldeTra
         /// </summary>
         public void InitializeLicensing()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (!Domain.IsLicensed)
             {
@@ -1452,7 +1452,7 @@ namespace VeldeTra
                 commandSynchronize.Enabled = false;
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -1462,7 +1462,7 @@ namespace VeldeTra
         /// </summary>
         public void LoadWindowSettings()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             try
             {
@@ -1482,10 +1482,10 @@ namespace VeldeTra
             catch (Exception ex)
             {
                 // The error is logged, and saved entries after the failing one are not applied.
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -1506,15 +1506,15 @@ namespace VeldeTra
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
         }
 
         public void SaveWindowSettings(FormWindowState formWindowState)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             saveColumnInfos();
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
     }
 }

@@ -295,7 +295,7 @@ namespace VeldeTra
 
     public void InitializeConfiguration()
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       commandSave.Image = BelteVel.CommonImages.CommandSave;
       commandSave.Text = ProjectConfiguration.CommandSave;
@@ -449,7 +449,7 @@ namespace VeldeTra
       taskGrid1.InitializeConfiguration();
       taskGantt1.InitializeConfiguration();
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
     #endregion
 
@@ -478,7 +478,7 @@ namespace VeldeTra
 
     private void sizeChanged()
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       // The toolbar is docked at the top. The split container is placed directly below it and
       // takes the remaining height, for example 444 - 28 = 416.
@@ -488,61 +488,61 @@ namespace VeldeTra
       c1ToolBar1.Width = Width;
       splitContainer1.Width = Width;
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     private void OnLayout(object sender, LayoutEventArgs e)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       sizeChanged();
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     private void OnSizeChanged(object sender, EventArgs e)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       sizeChanged();
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
 
     private void taskGrid1_AfterScroll(object sender)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       // Copies the grid's vertical offset to the Gantt so that rows stay side by side.
       taskGantt1.TopOffset = taskGrid1.TopOffset;
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     private void taskGrid1_CausalPaint(object sender)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       // A paint in one view refreshes the other. The Gantt handler does the same the other way
       // round.
       taskGantt1.Refresh();
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     private void taskGantt1_CausalPaint(object sender, IPaintable ip)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       taskGrid1.Refresh();
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     void OnCommandClick(object sender, CommandClickEventArgs e)          
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       C1.Win.C1Command.C1Command command = e.Command;
       string commandName = null;
@@ -888,7 +888,7 @@ namespace VeldeTra
         }
       }
       
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     public void CollapseAll()
@@ -1097,7 +1097,7 @@ namespace VeldeTra
       {
         if (mTickCount > 32)
         {
-          TelroNo.Log("VeldeTra.GridGantt.timer1_OnTick");
+          Logger.Log("VeldeTra.GridGantt.timer1_OnTick");
           mWorkingContext.CurrentProject.ComputeAll();
 
           mTickCount = 0;
@@ -1128,7 +1128,7 @@ namespace VeldeTra
         // synchronise.
         if (wsl == null)
         {
-          TelroNo.Log("activeWorkspace " + workspace.ID + " was not found");
+          Logger.Log("activeWorkspace " + workspace.ID + " was not found");
           continue;
         }
 
@@ -1206,7 +1206,7 @@ namespace VeldeTra
 
         if (wsl == null)
         {
-          TelroNo.Log("activeWorkspace " + workspace.ID + " was not found");
+          Logger.Log("activeWorkspace " + workspace.ID + " was not found");
           continue;
         }
 
@@ -1508,18 +1508,18 @@ namespace VeldeTra
 
     public void Undo()
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       if (!hasProjectContext())
       {
-        TelroNo.ExitingMethod("commandUndo_Click -- hasProjectContext returned false");
+        Logger.ExitingMethod("commandUndo_Click -- hasProjectContext returned false");
         return;
       }
 
       // With an empty history there is nothing to undo, and nothing is refreshed.
       if (mWorkingContext.CurrentWorkspace.ProjectHistory.Count == 0)
       {
-        TelroNo.ExitingMethod("commandUndo_Click -- mWorkingContext.CurrentWorkspace.ProjectHistory.Count == 0");
+        Logger.ExitingMethod("commandUndo_Click -- mWorkingContext.CurrentWorkspace.ProjectHistory.Count == 0");
         return;
       }
 
@@ -1553,7 +1553,7 @@ namespace VeldeTra
         }
       }
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     public void Cut()
@@ -1670,7 +1670,7 @@ namespace VeldeTra
 
     public void Print()
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       PrintDialog pd = new PrintDialog();
 
@@ -1692,12 +1692,12 @@ namespace VeldeTra
         }
       }
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     public void InitializeLicensing()
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
 
       // Only disables commands. Nothing here enables them again if licensing changes later.
@@ -1726,12 +1726,12 @@ namespace VeldeTra
       taskGrid1.InitializeLicensing();
       taskGantt1.InitializeLicensing();
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     public void LoadWindowSettings()
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       try
       {
@@ -1745,17 +1745,17 @@ namespace VeldeTra
       }
       catch (Exception ex)
       {
-        TelroNo.LogException(ex);
+        Logger.LogException(ex);
       }
 
       taskGrid1.LoadWindowSettings();
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     public void SaveWindowSettings(FormWindowState formWindowState)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       try
       {
@@ -1772,12 +1772,12 @@ namespace VeldeTra
       }
       catch (Exception ex)
       {
-        TelroNo.LogException(ex);
+        Logger.LogException(ex);
       }
 
       taskGrid1.SaveWindowSettings(formWindowState);
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
     #endregion
     #endregion
@@ -1786,11 +1786,11 @@ namespace VeldeTra
 
     private void commandPrint_Click(object sender, ClickEventArgs e)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       Print();
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
     #endregion
 

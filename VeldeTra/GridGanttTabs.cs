@@ -103,17 +103,17 @@ namespace VeldeTra
 
     public void InitializeLicensing()
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       gridGantt1.InitializeLicensing();
       associationTabs1.InitializeLicensing();
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     public void LoadWindowSettings()
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       try
       {
@@ -125,18 +125,18 @@ namespace VeldeTra
       }
       catch (Exception ex)
       {
-        TelroNo.LogException(ex);
+        Logger.LogException(ex);
       }
 
       gridGantt1.LoadWindowSettings();
       associationTabs1.LoadWindowSettings();
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     public void SaveWindowSettings(FormWindowState formWindowState)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       try
       {
@@ -152,13 +152,13 @@ namespace VeldeTra
       }
       catch (Exception ex)
       {
-        TelroNo.LogException(ex);
+        Logger.LogException(ex);
       }
 
       gridGantt1.SaveWindowSettings(formWindowState);
       associationTabs1.SaveWindowSettings(formWindowState);
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     public void ApplyCurrentFilters()

@@ -27,13 +27,13 @@ public class IntelliGanttTests
 	// program's start makes that folder when it starts its log, before licensing: so do the tests.
 	private static void withLicenseFile(Action action)
 	{
-		MeldaNo.TelroNo.Initialize();
+		MeldaNo.Logger.Initialize();
 		byte[] before = File.Exists(sLicenseFile) ? File.ReadAllBytes(sLicenseFile) : null;
 		bool licensed = Domain.IsLicensed;
 		try { action(); }
 		finally
 		{
-			MeldaNo.TelroNo.Shutdown();
+			MeldaNo.Logger.Shutdown();
 			if (before != null) File.WriteAllBytes(sLicenseFile, before);
 			else if (File.Exists(sLicenseFile)) File.Delete(sLicenseFile);
 			Domain.IsLicensed = licensed;

@@ -19,14 +19,14 @@ public class SolveRexTests
 	internal static void withCatalogueKept(Action action)
 	{
 		string[] paths = { DomainConfiguration.LocalDataStoreWorkspaces, DomainConfiguration.LocalDataStoreTemplates, DomainConfiguration.LocalDataStorePeople };
-		MeldaNo.TelroNo.Initialize();
+		MeldaNo.Logger.Initialize();
 		byte[][] before = new byte[paths.Length][];
 		for (int i = 0; i < paths.Length; i++)
 			before[i] = File.Exists(paths[i]) ? File.ReadAllBytes(paths[i]) : null;
 		try { action(); }
 		finally
 		{
-			MeldaNo.TelroNo.Shutdown();
+			MeldaNo.Logger.Shutdown();
 			for (int i = 0; i < paths.Length; i++)
 			{
 				if (before[i] != null) File.WriteAllBytes(paths[i], before[i]);

@@ -256,7 +256,7 @@ namespace BelteVel.Classes
 			mStatus = errorCode;
 			this.Message = message;
 			// Logging comes after the list box update, so the message is both shown and logged.
-			TelroNo.LogError(message);
+			Logger.LogError(message);
 		}
 	}
 }

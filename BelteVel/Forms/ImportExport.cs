@@ -1312,7 +1312,7 @@ namespace BelteVel.Forms
 		/// </summary>
 		private void pvtSetImpExpState()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			string  thisDialogFilterName;
 
@@ -1536,7 +1536,7 @@ namespace BelteVel.Forms
                 tdBanner1.URI = new Uri("http://www.vendor.example/support/Invite.html");
             }
 
-			TelroNo.ExitingMethod();           
+			Logger.ExitingMethod();           
 		}
 
         private bool pvtLoadIGBackupAsTemplate(String theFilename, bool resetProject)
@@ -1550,7 +1550,7 @@ namespace BelteVel.Forms
 		/// <returns></returns>
         private bool doImportMSProject()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             bool retVal = false;
 
@@ -1578,12 +1578,12 @@ namespace BelteVel.Forms
             loadProgressDialog.Dispose();
 
 
-            return TelroNo.ExitingMethod(retVal);
+            return Logger.ExitingMethod(retVal);
         }
 
         private bool doImportMManager()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             bool retVal = false;
 
@@ -1609,7 +1609,7 @@ namespace BelteVel.Forms
             loadProgressDialog.Dispose();
 
 
-            return TelroNo.ExitingMethod(retVal);
+            return Logger.ExitingMethod(retVal);
         }
 
         /// <summary>
@@ -1618,7 +1618,7 @@ namespace BelteVel.Forms
         /// <returns></returns>
         private bool doImportIGBackup()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Title = UIConfiguration.ImportDialogTitle;
@@ -1628,7 +1628,7 @@ namespace BelteVel.Forms
             openFileDialog.Filter = (String.IsNullOrEmpty(mDialogFilter) ? "" : mDialogFilter + "|") + "All Files (*.*)|*.*";
             if (openFileDialog.ShowDialog(this) != DialogResult.OK)
             {
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
             }
 
             string filePath = openFileDialog.FileName;
@@ -1656,8 +1656,8 @@ namespace BelteVel.Forms
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
-                TelroNo.LogException(e);
-                return TelroNo.ExitingMethod(false);
+                Logger.LogException(e);
+                return Logger.ExitingMethod(false);
             }
 
             // The backup is loaded into a separate workspace and then copied into the current one
@@ -1665,7 +1665,7 @@ namespace BelteVel.Forms
             IWorkspace wBackup = new Workspace(clientLocalUri);
             mCurrentWorkspace.FromModel(wBackup);
 
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         }
 
         /// <summary>
@@ -1834,13 +1834,13 @@ namespace BelteVel.Forms
 
         private bool doShareSharePoint()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // Row 0 is the header, so an unselected list stops the share with a prompt.
             if (gridServerLists.RowSel < 1)
             {
                 MessageBox.Show("Please enter a URL, click 'Go' and select a task list");
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
             }           
 
             mConnection.TaskRequestor = (ValsaFen.Interfaces.ITaskRequestor)gridServerLists.Rows[gridServerLists.RowSel].UserData;
@@ -1866,21 +1866,21 @@ namespace BelteVel.Forms
                 }
 
                 dlg.Dispose();
-                return TelroNo.ExitingMethod(true);
+                return Logger.ExitingMethod(true);
             }
             dlg.Dispose();
 
-            return TelroNo.ExitingMethod(false);
+            return Logger.ExitingMethod(false);
         }
 
         private bool doShareBasecamp()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (gridServerLists.RowSel < 1)
             {
                 MessageBox.Show("Please type or paste your basecamp dashboard URL, click 'Go' and select a project");
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
             }
 
             mConnection.TaskRequestor = (ValsaFen.Interfaces.ITaskRequestor)gridServerLists.Rows[gridServerLists.RowSel].UserData;
@@ -1899,23 +1899,23 @@ namespace BelteVel.Forms
                     mWorkingContext.FireRefreshResources(this);
                 }
                 dlg.Dispose();
-                return TelroNo.ExitingMethod(true);
+                return Logger.ExitingMethod(true);
             }
             dlg.Dispose();
 
-            return TelroNo.ExitingMethod(false);
+            return Logger.ExitingMethod(false);
         }
 
         private bool doShareLocalWorkgroup()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // Empty text, or text that does not start with a backslash, stops the share without a
             // message.
             if (this.comboBoxLocalWorkgroupPath.Text.Length == 0)
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
             if (!this.comboBoxLocalWorkgroupPath.Text.StartsWith("\\"))
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
             string path = "";
             // The backslash (UNC) form: Mono gives IsUnc only to it, not to file://host/share.
             path = this.comboBoxLocalWorkgroupPath.Text;
@@ -1930,8 +1930,8 @@ namespace BelteVel.Forms
             }
             catch (Exception e)
             {
-                TelroNo.LogException(e);
-                return TelroNo.ExitingMethod(false);
+                Logger.LogException(e);
+                return Logger.ExitingMethod(false);
             }
 
 
@@ -1944,7 +1944,7 @@ namespace BelteVel.Forms
                     GaldaBex.LocalWorkGroupConfiguration.AddLocalDirectory(this.comboBoxLocalWorkgroupPath.Text);
                     handleStayConnected();
                     dlg.Dispose();
-                    return TelroNo.ExitingMethod(true);
+                    return Logger.ExitingMethod(true);
                 }
                 // A failed share shows the share dialog's activity message. A failed connect shows
                 // nothing.
@@ -1952,12 +1952,12 @@ namespace BelteVel.Forms
                 dlg.Dispose();
             }
 
-            return TelroNo.ExitingMethod(false);
+            return Logger.ExitingMethod(false);
         }
 
         private bool doShareCloudWorkgroup()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // The cloud target needs no URL. The connection created when the entry page was left
             // is used as is.
@@ -1966,11 +1966,11 @@ namespace BelteVel.Forms
             {
                 handleStayConnected();
                 dlg.Dispose();
-                return TelroNo.ExitingMethod(true);
+                return Logger.ExitingMethod(true);
             }
             dlg.Dispose();
 
-            return TelroNo.ExitingMethod(false);
+            return Logger.ExitingMethod(false);
         }
 
         /// <summary>
@@ -2171,7 +2171,7 @@ namespace BelteVel.Forms
 		/// <returns></returns>
         private bool doExportMSProject()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             bool retVal = false;
 
@@ -2213,7 +2213,7 @@ namespace BelteVel.Forms
 
             wExportWorkspace.AddNewTasks = nt;
 
-            return TelroNo.ExitingMethod(retVal);
+            return Logger.ExitingMethod(retVal);
         }
 
 		/// <summary> 
@@ -2223,8 +2223,8 @@ namespace BelteVel.Forms
         private bool doExportMManager()
         {
             bool retVal = false;
-            TelroNo.EnteringMethod();
-            TelroNo.Log("Export to MindManager. Workspace: '" + mCurrentWorkspace.DisplayName + "'");
+            Logger.EnteringMethod();
+            Logger.Log("Export to MindManager. Workspace: '" + mCurrentWorkspace.DisplayName + "'");
 
             // Refresh repaints the wizard before the modal save dialog opens over it.
             Refresh();
@@ -2261,18 +2261,18 @@ namespace BelteVel.Forms
                     }
                     else
                     {
-                        TelroNo.Log("Error exporting to MindManager");
+                        Logger.Log("Error exporting to MindManager");
                         retVal = false;
                     }
                 }
             }
             catch (Exception e)
             {
-                TelroNo.LogException(e);
+                Logger.LogException(e);
                 retVal = false;
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
             return retVal;
         }
 
@@ -2322,9 +2322,9 @@ namespace BelteVel.Forms
         private bool pvtImportOptions(Project aProject)
         {
             bool retVal = true;
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
             return retVal;
         }
 
@@ -2681,7 +2681,7 @@ namespace BelteVel.Forms
 
                 if (mTarget != ImportExportTargets.sharepoint && mTarget != ImportExportTargets.basecamp)
                 {
-                    TelroNo.LogAssert(false, "unhandled target type: " + mTarget.ToString());
+                    Logger.LogAssert(false, "unhandled target type: " + mTarget.ToString());
                 }
 
                 fillServerLists();
@@ -2735,7 +2735,7 @@ namespace BelteVel.Forms
 
         private void ImportExport_Load(object sender, EventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             uTextTDProjName.MaxLength = TDBounds.ProjectNameCharLimit;
             uButtonCancel.Text = UIConfiguration.Cancel;
@@ -2777,12 +2777,12 @@ namespace BelteVel.Forms
                 comboBoxTarget.SelectedIndex = 0;
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void comboBoxTarget_SelChange(object sender, CancelEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (comboBoxTarget.WillChangeToIndex > -1)
             {
@@ -2795,7 +2795,7 @@ namespace BelteVel.Forms
 
             pvtSetImpExpState();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void button_ConfigurationClicked(object sender, EventArgs e)
@@ -2805,21 +2805,21 @@ namespace BelteVel.Forms
 
         private void initializeLocalDirectories()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             foreach (string s in GaldaBex.LocalWorkGroupConfiguration.LocalDirectories)
             {
                 comboBoxLocalWorkgroupPath.AddItem(s);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void initializeSharePointSites()
         {
             
             // add a list of site urls to the dropdown box.
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // Saved site URLs are appended to the dropdown each time this runs.
             foreach (string s in GaldaBex.SharepointConfiguration.SharePointSites)
@@ -2833,13 +2833,13 @@ namespace BelteVel.Forms
                 this.comboBoxServerSites.Text = mWorkingContext.LastBrowsedUri.ToString();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void initializeBasecampSites()
         {
            // add a list of site urls to the dropdown box.
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             foreach (string s in GaldaBex.BasecampConfiguration.BasecampSites)
             {
@@ -2852,7 +2852,7 @@ namespace BelteVel.Forms
                 this.comboBoxServerSites.Text = mWorkingContext.LastBrowsedUri.ToString();
             }
 
-            TelroNo.ExitingMethod();  
+            Logger.ExitingMethod();  
         }
 
         #region Invitations
@@ -2879,13 +2879,13 @@ namespace BelteVel.Forms
 
             if (this.mConnection == null)
             {
-                TelroNo.LogError("mConnection is null");
+                Logger.LogError("mConnection is null");
                 return;
             }
 
             if (this.mCurrentWorkspace == null)
             {
-                TelroNo.LogError("mCurrentWorkspace is null");
+                Logger.LogError("mCurrentWorkspace is null");
                 return;
             }
 
@@ -2893,20 +2893,20 @@ namespace BelteVel.Forms
 
             if (item == null)
             {
-                TelroNo.LogError("Null item for ID: " + e.Node.Name);
+                Logger.LogError("Null item for ID: " + e.Node.Name);
                 return; 
             }
 
             if ((item is MinoNor.Leaf) == false)
             {
-                TelroNo.LogError("Item not a leaf for ID: " + e.Node.Name);
+                Logger.LogError("Item not a leaf for ID: " + e.Node.Name);
                 return;
             }
 
             MinoNor.Leaf personLeaf = (MinoNor.Leaf)item;
             if (personLeaf.IsPerson == false)
             {
-                TelroNo.LogError("Leaf not a person for ID: " + e.Node.Name);
+                Logger.LogError("Leaf not a person for ID: " + e.Node.Name);
                 return;
             }
 
@@ -2915,7 +2915,7 @@ namespace BelteVel.Forms
             // Test the connection -- mConnection is connected
             if (mConnection.TestConnection() == false)
             {
-                TelroNo.LogError("Connection Test Failed");
+                Logger.LogError("Connection Test Failed");
                 return;
             }
 
@@ -2964,7 +2964,7 @@ namespace BelteVel.Forms
 
         private void buttonStop_Click(object sender, EventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // Same rule as uButtonCancel_Click: closing from the invitations page is OK, and
             // anywhere else the share setup is cleared and the result is Cancel.
@@ -2980,12 +2980,12 @@ namespace BelteVel.Forms
 
             Close();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void uButtonOK_Click(object sender, EventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // The button is disabled while the project name is blank (see
             // uTextTDProjName_ValueChanged), so a click then does nothing.
@@ -3367,12 +3367,12 @@ namespace BelteVel.Forms
 
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void uButtonCancel_Click(object sender, EventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // On the invitations page the share has already happened, so closing counts as OK. On
             // any earlier page ClearShare undoes the share setup and the dialog returns Cancel.
@@ -3387,7 +3387,7 @@ namespace BelteVel.Forms
             }
             Close();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>

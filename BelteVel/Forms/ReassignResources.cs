@@ -274,7 +274,7 @@ namespace BelteVel.Forms
 
 		public void InitializeConfiguration()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			this.Text = UIConfiguration.ReassignCaption;
 			this.banner1.DisplayText = UIConfiguration.ReassignBanner;
 			this.labelFromList.Text = UIConfiguration.ReassignFromThisResource;
@@ -283,7 +283,7 @@ namespace BelteVel.Forms
 			this.buttonReassign.Text = UIConfiguration.ReassignReassign;
 			this.buttonOK.Text = UIConfiguration.OK;
 			this.buttonCancel.Text = UIConfiguration.Cancel;
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		#endregion
 

@@ -115,7 +115,7 @@ namespace BelteVel.Forms {
 		}
 
 		public void InitializeConfiguration() {
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			this.buttonOK.Text = GaldaBex.UIConfiguration.OK;
 			this.buttonCancel.Text = GaldaBex.UIConfiguration.Cancel;
 			this.buttonReset.Text = GaldaBex.UIConfiguration.Reset;
@@ -123,7 +123,7 @@ namespace BelteVel.Forms {
 			this.tdBanner1.DisplayText = GaldaBex.UIConfiguration.RenameColumnsBannerCaption;
 			this.grid.Cols[cColVisible].Caption = GaldaBex.UIConfiguration.RenameColumnsVisible;
 			this.grid.Cols[cColDisplayName].Caption = GaldaBex.UIConfiguration.RenameColumnsDisplayName;
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		
 		#region Init Work .................................................

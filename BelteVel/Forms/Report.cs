@@ -427,10 +427,10 @@ namespace BelteVel.Forms
 		#region Report
 		private bool pvtDoReport()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			bool rtnValue = false;
 			
-			return (TelroNo.ExitingMethod(rtnValue));
+			return (Logger.ExitingMethod(rtnValue));
 		}
 		#region SharePoint
 		private bool acquireSharePointSite(string uriString)
@@ -487,22 +487,22 @@ namespace BelteVel.Forms
 		#region Form Load and related
 		private void Report_Load(object sender, System.EventArgs e)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		#endregion Form Load and related
 
 		#region Events
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			if (gridSharePointLists.RowSel < 1)
 			{
 				if (this.mCurrentWorkspace.ReportType == IxlaRen.ReportTypes.None)
 				{
-					TelroNo.ExitingMethod();
+					Logger.ExitingMethod();
 					return; //Do nothing
 				}
 				// With no list chosen, the report goes to the workspace's earlier target, rebuilt
@@ -531,15 +531,15 @@ namespace BelteVel.Forms
 				Close();
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private void buttonCancel_Click(object sender, System.EventArgs e)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.Close();
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private void uTextTDProjName_ValueChanged(object sender, System.EventArgs e)

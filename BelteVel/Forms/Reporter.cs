@@ -82,7 +82,7 @@ namespace BelteVel.Forms
         #region methods
         private void EditConfiguration()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             List<string> editList = UIConfiguration.UpdateReportKeys;
             FenvoVan.Forms.UI.Configuration newConfiguration = new FenvoVan.Forms.UI.Configuration(editList);
             if (newConfiguration.ShowDialog(this) == DialogResult.OK)
@@ -90,7 +90,7 @@ namespace BelteVel.Forms
                 InitializeConfiguration();
             }
             newConfiguration.Dispose();
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         public void InitializeConfiguration()
         {
@@ -462,7 +462,7 @@ namespace BelteVel.Forms
         #region methods
         public void EditConfiguration()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             // These keys name the settings InitializeConfiguration reloads after the editor is
             // confirmed.
             List<string> editList = new List<string>();
@@ -475,16 +475,16 @@ namespace BelteVel.Forms
                 InitializeConfiguration();
             }
             newConfiguration.Dispose();
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         public void InitializeConfiguration()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             listBoxBaselines.Text = ApplicationConfiguration.ListBoxBaseLines;
             listBoxOutput.Text = ApplicationConfiguration.ListBoxBaseLines;
             buttonUseThisBaseline.Text = ApplicationConfiguration.ButtonUseThisBaseline;
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         #endregion
         #region helpers

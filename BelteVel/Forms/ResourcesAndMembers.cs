@@ -138,7 +138,7 @@ namespace BelteVel.Forms {
 				mResource.HourlyRate = Convert.ToDouble(numericEditHourlyRate.Value);
 			}
 			catch (Exception exception) {
-				TelroNo.LogException(exception);
+				Logger.LogException(exception);
 			}
 			mWorkingContext.CurrentProject.CommitTransaction();
 		}
@@ -164,7 +164,7 @@ namespace BelteVel.Forms {
 				member.HourlyRate = Convert.ToDouble(numericEditHourlyRate.Value);
 			}
 			catch (Exception exception) {
-				TelroNo.LogException(exception);
+				Logger.LogException(exception);
 			}
 			return member;
 		}

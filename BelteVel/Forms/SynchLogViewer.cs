@@ -12,7 +12,7 @@ using FenvoVan;
 namespace BelteVel.Forms
 {
 	/// <summary>
-	/// Read-only view of the file at TelroNo.Path with a Copy menu. The text caret is hidden so the
+	/// Read-only view of the file at Logger.Path with a Copy menu. The text caret is hidden so the
 	/// box acts as a display, not an editor.
 	/// </summary>
 	public sealed class SynchLogViewer : System.Windows.Forms.Form
@@ -155,7 +155,7 @@ namespace BelteVel.Forms
 		{
 			try
 			{
-				string logFilePath = MeldaNo.TelroNo.Path;
+				string logFilePath = MeldaNo.Logger.Path;
 				if (File.Exists(logFilePath))
 				{
 					// LoadFile(string) reads the file as RTF. A file that is not RTF throws, the
@@ -166,12 +166,12 @@ namespace BelteVel.Forms
 				{
 					// A missing file is not reported to the user. The box stays empty and only the
 					// log records it.
-					MeldaNo.TelroNo.Log("Synch Log File '" + logFilePath + "' does not exist.  Unable to display it for the user.");
+					MeldaNo.Logger.Log("Synch Log File '" + logFilePath + "' does not exist.  Unable to display it for the user.");
 				}
 			}
 			catch(Exception exc)
 			{
-				MeldaNo.TelroNo.Log("Exception encounterd.  Unable to display synch log file for the user.  Exception message is "+exc.Message);
+				MeldaNo.Logger.Log("Exception encounterd.  Unable to display synch log file for the user.  Exception message is "+exc.Message);
 			}
 		}
 
@@ -227,7 +227,7 @@ namespace BelteVel.Forms
             }
             catch(Exception exc)
             {
-                MeldaNo.TelroNo.Log("Error performing RTF field copy.  The exception string is "+exc.Message);
+                MeldaNo.Logger.Log("Error performing RTF field copy.  The exception string is "+exc.Message);
             }
         }
 

@@ -91,7 +91,7 @@ namespace BelteVel.Forms
 
     public void EditConfiguration()
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       List<string> activities = new List<string>();
       activities.Add( "Unsharing" );
@@ -109,12 +109,12 @@ namespace BelteVel.Forms
         InitializeConfiguration();
       dlg.Dispose();
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     public void InitializeConfiguration()
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       labelUnsharing.Text = ApplicationConfiguration.LabelUnsharing;
       radioButtonLeaveData.Text = ApplicationConfiguration.RadioButtonLeaveSharedData;
@@ -123,7 +123,7 @@ namespace BelteVel.Forms
       radioButtonRemoveWorkspace.Text = ApplicationConfiguration.RadioButtonRemoveWorkspace;
       buttonYesToAll.Text = ApplicationConfiguration.ButtonYesToAll;
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     private void buttonYesToAll_Click( object sender, EventArgs e )

@@ -165,7 +165,7 @@ namespace BelteVel.Forms
 		{
 			// Stopping the timer before the work keeps the run from repeating.
 			timer1.Enabled = false;
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			try
 			{
 				// Export wins over the filename. Without a filename the parameterless update runs.
@@ -186,7 +186,7 @@ namespace BelteVel.Forms
 			{
 				// A thrown exception is treated as failure and leads to Cancel.
 				mResult = false;
-				TelroNo.LogException(exception);
+				Logger.LogException(exception);
 			}
 			// This is checked after the run finishes. mForceAutoClose, set at construction, forces
 			// closing even with the box unchecked. If neither applies, the user closes the form
@@ -203,7 +203,7 @@ namespace BelteVel.Forms
 				}
 				Close();
 			}
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		protected override void Dispose(bool disposing)

@@ -188,7 +188,7 @@ namespace BelteVel.Forms
 			{
 				// Any exception counts as a failed run, so the dialog ends with Cancel.
 				mResult = false;
-				TelroNo.LogException(exception);
+				Logger.LogException(exception);
 			}
 			// The setting is read here, after the run. mForceAutoClose is fixed when the form is
 			// built and closes the dialog even when the box is unchecked. Otherwise the form stays

@@ -14,30 +14,30 @@ namespace ValneMex.MSProject
         public void MSTaskToTDTask(  Microsoft.Office.Interop.MSProject.Task msTask
                                    , Task tdTask )
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (msTask == null || tdTask == null)
             {
-                TelroNo.Log("msTask == null || tdTask == null");
-                TelroNo.ExitingMethod();
+                Logger.Log("msTask == null || tdTask == null");
+                Logger.ExitingMethod();
                 return;
             }
 
             string timeTableID = getTDTimeTableID(msTask);
             if (timeTableID != null)
             {
-                TelroNo.Log("Setting TD Task TimeTable ID.");
+                Logger.Log("Setting TD Task TimeTable ID.");
                 tdTask.TimeTableID = timeTableID;
             }
 
             bool isSummary = Convert.ToBoolean(msTask.Summary);
             bool isSubProjectParentTask = !(Utils.IsBlank(msTask.Subproject));
-            TelroNo.Log("isSummary and isSubProjectParentTask set");
+            Logger.Log("isSummary and isSubProjectParentTask set");
 
             tdTask.UIOrdinal = msTask.ID;
             tdTask.WBS       = msTask.WBS;
             tdTask.DisplayName = msTask.Name;
-            TelroNo.Log("UIOrdinal, WBS and DisplayName set");
+            Logger.Log("UIOrdinal, WBS and DisplayName set");
 
             try
             {
@@ -46,11 +46,11 @@ namespace ValneMex.MSProject
             catch (Exception thrownException)
             {
                 mActivityReporter.Message = "    Unable to set Notes because of Microsoft Project exception -- could be an embedded object";
-                TelroNo.LogException(thrownException);
+                Logger.LogException(thrownException);
             }
-            TelroNo.Log("Notes set");
+            Logger.Log("Notes set");
             tdTask.DesktopID = msTask.Guid;
-            TelroNo.Log("DesktopID set");
+            Logger.Log("DesktopID set");
 
             if (!isSummary && !isSubProjectParentTask)
             {
@@ -76,28 +76,28 @@ namespace ValneMex.MSProject
                         double taskWork_hrs = (double)msTask.Work;                              
 
                         tdTask.Work = new MelmeVex.Duration(60 * (int)taskWork_hrs);
-                        TelroNo.Log("StartAndFinish set");
+                        Logger.Log("StartAndFinish set");
                     }
                     catch (Exception thrownException)
                     {
-                        TelroNo.LogException(thrownException);
+                        Logger.LogException(thrownException);
                     }
                 }
 
                 try
                 {
                     tdTask.DurationPercentComplete = Convert.ToDouble(msTask.PercentComplete) / 100.0;
-                    TelroNo.Log("Duration set");
+                    Logger.Log("Duration set");
                     tdTask.WorkPercentComplete = Convert.ToDouble(msTask.PercentWorkComplete) / 100.0;
-                    TelroNo.Log("WorkPercentComplete set");
+                    Logger.Log("WorkPercentComplete set");
                     tdTask.Priority            = Convert.ToInt32(msTask.Priority);
-                    TelroNo.Log("Priority set");
+                    Logger.Log("Priority set");
                     tdTask.IsMilestone         = (bool)msTask.Milestone;
-                    TelroNo.Log("IsMilestone set");
+                    Logger.Log("IsMilestone set");
                 }
                 catch (Exception thrownException)
                 {
-                    TelroNo.LogException(thrownException);
+                    Logger.LogException(thrownException);
                 }
 
                 MSTaskEstimatesToTDTaskEstimates(  msTask
@@ -108,7 +108,7 @@ namespace ValneMex.MSProject
                                              , tdTask );
             }
 
-            TelroNo.Log("Text1 - Text30");
+            Logger.Log("Text1 - Text30");
             tdTask.Text1  = msTask.Text1;
             tdTask.Text2  = msTask.Text2;
             tdTask.Text3  = msTask.Text3;
@@ -142,7 +142,7 @@ namespace ValneMex.MSProject
             tdTask.Text29 = msTask.Text29;
             tdTask.Text30 = msTask.Text30;
 
-            TelroNo.Log("Number1 - Number20");
+            Logger.Log("Number1 - Number20");
             tdTask.Number1  = msTask.Number1;
             tdTask.Number2  = msTask.Number2;
             tdTask.Number3  = msTask.Number3;
@@ -165,7 +165,7 @@ namespace ValneMex.MSProject
             tdTask.Number19 = msTask.Number19;
             tdTask.Number20 = msTask.Number20;
 
-            TelroNo.Log("Cost1 - Cost10");
+            Logger.Log("Cost1 - Cost10");
             if (!mWorkspace.IncludeTaskCosts && !mWorkspace.IncludeResourceCosts)
             {
                 tdTask.Cost  = Convert.ToDouble(msTask.Cost);
@@ -183,7 +183,7 @@ namespace ValneMex.MSProject
             tdTask.Cost9  = Convert.ToDouble(msTask.Cost9);
             tdTask.Cost10 = Convert.ToDouble(msTask.Cost10);
 
-            TelroNo.Log("Date1 - Date10");
+            Logger.Log("Date1 - Date10");
             if (msTask.Date1 == null)
             {
                 tdTask.Date1 = null;
@@ -334,7 +334,7 @@ namespace ValneMex.MSProject
                 tdTask.Date10 = d;
             }
 
-            TelroNo.Log("Flag1 - Flag20");
+            Logger.Log("Flag1 - Flag20");
             tdTask.Flag1 = Convert.ToBoolean(msTask.Flag1);
             tdTask.Flag2 = Convert.ToBoolean(msTask.Flag2);
             tdTask.Flag3 = Convert.ToBoolean(msTask.Flag3);
@@ -360,7 +360,7 @@ namespace ValneMex.MSProject
             tdTask.Flag20 = Convert.ToBoolean(msTask.Flag20);
                                                      
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private bool hasFormula( Microsoft.Office.Interop.MSProject.PjCustomField pjField ) 
@@ -383,7 +383,7 @@ namespace ValneMex.MSProject
         private void TDTextToMSText ( Task tdTask
                                     , Microsoft.Office.Interop.MSProject.Task msTask )
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             try
             {
@@ -394,7 +394,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -406,7 +406,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -418,7 +418,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -430,7 +430,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -442,7 +442,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -454,7 +454,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -466,7 +466,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -478,7 +478,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -490,7 +490,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -502,7 +502,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -514,7 +514,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -526,7 +526,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -538,7 +538,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -550,7 +550,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -562,7 +562,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -574,7 +574,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -586,7 +586,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -598,7 +598,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -610,7 +610,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -622,7 +622,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -634,7 +634,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -646,7 +646,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -658,7 +658,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -670,7 +670,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -682,7 +682,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -694,7 +694,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -706,7 +706,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -718,7 +718,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -730,7 +730,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -742,16 +742,16 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void TDNumberToMSNumber ( Task tdTask
                                         , Microsoft.Office.Interop.MSProject.Task msTask )
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             try
             {
@@ -762,7 +762,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -774,7 +774,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -786,7 +786,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -798,7 +798,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -810,7 +810,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -822,7 +822,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -834,7 +834,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -846,7 +846,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -858,7 +858,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -870,7 +870,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -882,7 +882,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -894,7 +894,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -906,7 +906,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -918,7 +918,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -930,7 +930,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -942,7 +942,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -954,7 +954,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -966,7 +966,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -978,7 +978,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -990,16 +990,16 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
             
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void TDCostToMSCost ( Task tdTask
                                     , Microsoft.Office.Interop.MSProject.Task msTask )
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             try
             {
@@ -1010,7 +1010,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -1022,7 +1022,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -1034,7 +1034,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -1046,7 +1046,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -1058,7 +1058,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -1070,7 +1070,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -1082,7 +1082,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -1094,7 +1094,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -1106,7 +1106,7 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
             try
@@ -1118,10 +1118,10 @@ namespace ValneMex.MSProject
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace ValneMex.MSProject {
 
         private bool IsProjectAlreadyOpen(string filename, bool makeActive)
         {
-            TelroNo.Log("Checking to see if MS Project File, '"+filename+"' is already open.");
+            Logger.Log("Checking to see if MS Project File, '"+filename+"' is already open.");
             bool result = false;
 
             System.Collections.IEnumerator ee = mApplication.Projects.GetEnumerator();
@@ -27,7 +27,7 @@ namespace ValneMex.MSProject {
                 try
                 {
                     string loc = doc.Path+"\\"+doc.Name;
-                    TelroNo.Log("The open project's full path is '"+loc+"'");
+                    Logger.Log("The open project's full path is '"+loc+"'");
                     if (loc.Equals(filename))
                     {
                         result = true;
@@ -40,7 +40,7 @@ namespace ValneMex.MSProject {
                 }
                 catch (Exception ie)
                 {
-                    TelroNo.LogException(ie);
+                    Logger.LogException(ie);
                 }
                 finally
                 {
@@ -62,7 +62,7 @@ namespace ValneMex.MSProject {
          */
         public bool Export ()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             bool isNew = false;
             bool openedByMe = false;
 
@@ -72,24 +72,24 @@ namespace ValneMex.MSProject {
                 if (mApplication == null)
                 {
                     if (! loadApplication())
-                        return TelroNo.ExitingMethod(false);
+                        return Logger.ExitingMethod(false);
                     isNew = true;
 
                     if (! mApplication.FileNew(Missing.Value, Missing.Value, true, false))
-                        return TelroNo.ExitingMethod(false);
+                        return Logger.ExitingMethod(false);
                     mActiveProject = mApplication.ActiveProject;
                     openedByMe = true;
                 }
 
                 this.mIsExporting = true;
                 if (! Export(mActiveProject))
-                    return TelroNo.ExitingMethod(false);
+                    return Logger.ExitingMethod(false);
 
                 return mApplication.FileSave();
             }
             catch (Exception be)
-            {   TelroNo.LogException(be);
-                return TelroNo.ExitingMethod(false);
+            {   Logger.LogException(be);
+                return Logger.ExitingMethod(false);
             }
             finally
             {   if (openedByMe)
@@ -102,7 +102,7 @@ namespace ValneMex.MSProject {
 
         public bool UpdateDesktop()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             bool isNew = false;
             bool openedByMe = false;
 
@@ -111,19 +111,19 @@ namespace ValneMex.MSProject {
                 if (mApplication == null)    // if this is a new application
                 {
                     if (! loadApplication())
-                        return TelroNo.ExitingMethod(false);
+                        return Logger.ExitingMethod(false);
                     isNew = true;
                     if (! openFilename(mWorkspace.DesktopURL, false))
-                        return TelroNo.ExitingMethod(false);
+                        return Logger.ExitingMethod(false);
                     mActiveProject = mApplication.ActiveProject;
                     openedByMe = true;
                 }
 
-                return TelroNo.ExitingMethod(UpdateDesktop(mActiveProject) && (! openedByMe || mApplication.FileSave()));
+                return Logger.ExitingMethod(UpdateDesktop(mActiveProject) && (! openedByMe || mApplication.FileSave()));
             }
             catch (Exception ie)
-            {   TelroNo.LogException(ie);
-                return TelroNo.ExitingMethod(false);
+            {   Logger.LogException(ie);
+                return Logger.ExitingMethod(false);
             }
             finally
             {   if (openedByMe)
@@ -135,7 +135,7 @@ namespace ValneMex.MSProject {
 
         public bool Export (string filename)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             bool isNew = false;
             bool openedByMe = false;
 
@@ -145,22 +145,22 @@ namespace ValneMex.MSProject {
                 if (mApplication == null)
                 {
                     if (! loadApplication())
-                        return TelroNo.ExitingMethod(false);
+                        return Logger.ExitingMethod(false);
                     isNew = true;
                     if (! openFilename(filename, false))
-                        return TelroNo.ExitingMethod(false);
+                        return Logger.ExitingMethod(false);
                     mActiveProject = mApplication.ActiveProject;
                     openedByMe = true;
                 }
 
                 if (! Export(mActiveProject))
-                    return TelroNo.ExitingMethod(false);
+                    return Logger.ExitingMethod(false);
 
                 return mApplication.FileSave();
             }
             catch (Exception ie)
-            {   TelroNo.LogException(ie);
-                return TelroNo.ExitingMethod(false);
+            {   Logger.LogException(ie);
+                return Logger.ExitingMethod(false);
             }
             finally
             {    if (openedByMe)
@@ -172,7 +172,7 @@ namespace ValneMex.MSProject {
 
         public bool UpdateDesktop (string filename)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             bool isNew = false;
             bool openedByMe = false;
 
@@ -182,19 +182,19 @@ namespace ValneMex.MSProject {
                 if (mApplication == null)
                 {
                     if (! loadApplication())
-                        return TelroNo.ExitingMethod(false);
+                        return Logger.ExitingMethod(false);
                     isNew = true;
                     if (! openFilename(filename, false))
-                        return TelroNo.ExitingMethod(false);
+                        return Logger.ExitingMethod(false);
                     mActiveProject = mApplication.ActiveProject;
                     openedByMe = true;
                 }
 
-                return TelroNo.ExitingMethod(UpdateDesktop(mActiveProject) && (! openedByMe || mApplication.FileSave()));
+                return Logger.ExitingMethod(UpdateDesktop(mActiveProject) && (! openedByMe || mApplication.FileSave()));
             }
             catch (Exception ie)
-            {   TelroNo.LogException(ie);
-                return TelroNo.ExitingMethod(false);
+            {   Logger.LogException(ie);
+                return Logger.ExitingMethod(false);
             }
             finally
             {   if (openedByMe)
@@ -219,7 +219,7 @@ namespace ValneMex.MSProject {
          */
         public bool UpdateDesktop (MS.Project activeProject)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             mActiveProject = activeProject;
             try
             {   mMSProjectGuid = mActiveProject.ProjectSummaryTask.Guid;
@@ -227,7 +227,7 @@ namespace ValneMex.MSProject {
             }
             catch (Exception ie)
             {
-                TelroNo.LogException(ie);
+                Logger.LogException(ie);
             }
 
             mActivityReporter.Steps = 8;
@@ -238,30 +238,30 @@ namespace ValneMex.MSProject {
 
                 mActivityReporter.AddStep("Updating Resources");
                 if (! updateMSProjectResources())
-                    return TelroNo.ExitingMethod(false);
+                    return Logger.ExitingMethod(false);
 
                 mActivityReporter.AddStep("Updating Project Tasks");
                 if (! updateMSProjectTasks())
-                    return TelroNo.ExitingMethod(false);
+                    return Logger.ExitingMethod(false);
 
                 mActivityReporter.AddStep("Updating Project Dependencies");
                 if (! updateMSProjectDependencies())
-                    return TelroNo.ExitingMethod(false);
+                    return Logger.ExitingMethod(false);
 
                 mActivityReporter.AddStep("Updating Assignments");
                 if (! updateMSProjectAssignments())
-                    return TelroNo.ExitingMethod(false);
+                    return Logger.ExitingMethod(false);
 
                 mActivityReporter.AddStep("Release Scope");
                 releaseScope();
 
                 mActivityReporter.AddStep("Completed");
 
-                return TelroNo.ExitingMethod(true);
+                return Logger.ExitingMethod(true);
             }
             catch (Exception ee)
-            {   TelroNo.LogException(ee);
-                return TelroNo.ExitingMethod(false);
+            {   Logger.LogException(ee);
+                return Logger.ExitingMethod(false);
             }
             finally
             {
@@ -356,7 +356,7 @@ namespace ValneMex.MSProject {
                     
                 }
                 catch (Exception ee)
-                {   TelroNo.LogException(ee);
+                {   Logger.LogException(ee);
                     mActivityReporter.Message = "    Unable to adjust Start or Finish";
                     mActivityReporter.Message = "    " + msStart +" != "+ tdTask.DateStart.ToDateTime();
                     mActivityReporter.Message = "    " + msFinish +" != "+ tdTask.DateFinish.ToDateTime();
@@ -374,7 +374,7 @@ namespace ValneMex.MSProject {
          */
         private bool updateMSProjectTasks ()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             MS.Tasks msTasks = mActiveProject.Tasks;
 
@@ -403,7 +403,7 @@ namespace ValneMex.MSProject {
                     }
                     else
                     {
-                        TelroNo.Log("No tdTask for "+msTask.Name+" ["+msTask.Guid+"]");
+                        Logger.Log("No tdTask for "+msTask.Name+" ["+msTask.Guid+"]");
                     }
 
                     ComObject.Release(msTask);
@@ -421,12 +421,12 @@ namespace ValneMex.MSProject {
                               (tdTask.PassServerTaskFilter && ! tdTask.HasDesktopID)  )
                         {
                             mActivityReporter.Message = "Adding new task: "+tdTask.DisplayName;
-                            TelroNo.Log("Adding new task: "+tdTask.DisplayName);
+                            Logger.Log("Adding new task: "+tdTask.DisplayName);
                             tdTask.IsRead = false;
                             SymeRix.Task tdParentTask = mWorkspace.Project.FindTask(tdTask.ParentID);
                             if (tdParentTask == null)
                             {
-                                TelroNo.LogError("tdParentTask is null for new task: "+tdTask.DisplayName);
+                                Logger.LogError("tdParentTask is null for new task: "+tdTask.DisplayName);
                             }
                             else
                             {
@@ -465,7 +465,7 @@ namespace ValneMex.MSProject {
 
             ComObject.Release(msTasks);
 
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         } // updateMSProjectTasks()
 
         private MS.TaskDependency getMSTaskDependency (MS.TaskDependencies msTaskDependencies, string fromGuid)
@@ -487,7 +487,7 @@ namespace ValneMex.MSProject {
 
         private bool updateMSProjectDependencies ()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             bool openTransaction = false;
 
             foreach (SymeRix.Link tdLink in mWorkspace.Project.SuccessorLinks)  // a "Predecessor" link
@@ -500,12 +500,12 @@ namespace ValneMex.MSProject {
 
                 if (msTaskFrom == null)
                 {
-                    TelroNo.Log ("msTaskFrom was not found in scope: "+tdTaskFrom.DisplayName);
+                    Logger.Log ("msTaskFrom was not found in scope: "+tdTaskFrom.DisplayName);
                     continue;
                 }
                 if (msTaskTo == null)
                 {
-                    TelroNo.Log ("msTaskTo was not found in scope: "+tdTaskTo.DisplayName);
+                    Logger.Log ("msTaskTo was not found in scope: "+tdTaskTo.DisplayName);
                     continue;
                 }
 
@@ -602,7 +602,7 @@ namespace ValneMex.MSProject {
                 }
             }
 
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         } // updateMSProjectDependencies ()
 
 
@@ -622,10 +622,10 @@ namespace ValneMex.MSProject {
 
         private bool updateMSProjectResources ()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // stage 1:  update existing resources, matching by guid or by email
-            TelroNo.Log ("    stage 1 resource update");
+            Logger.Log ("    stage 1 resource update");
             bool openTransaction = false;
             MS.Resources msResources = mActiveProject.Resources;
             foreach (MS.Resource msResource in msResources)
@@ -686,7 +686,7 @@ namespace ValneMex.MSProject {
             //           just add them.  Don't do anything fancy like put them in an Organization
             if (mWorkspace.AddMembersAsResources)
             {
-                TelroNo.Log ("    stage 2 resource update");
+                Logger.Log ("    stage 2 resource update");
                 foreach (SymeRix.Resource tdResource in mWorkspace.Project.Resources)
                 {
                     if (! tdResource.HasDesktopID  || getMSResource (tdResource.DesktopID) == null)
@@ -708,7 +708,7 @@ namespace ValneMex.MSProject {
             }
             else
             {
-                TelroNo.Log ("    skipping stage 2 -- AddMembersAsResources == false");
+                Logger.Log ("    skipping stage 2 -- AddMembersAsResources == false");
             }
 
             if (openTransaction)
@@ -718,7 +718,7 @@ namespace ValneMex.MSProject {
 
             ComObject.Release(msResources);
 
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         } // updateMSProjectResources ()
     }
 }

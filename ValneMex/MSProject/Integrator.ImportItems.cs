@@ -23,13 +23,13 @@ namespace ValneMex.MSProject
 		/// </summary>
 		private bool updateMSProjectAssignments()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			// With enforced member assignments this pass is skipped entirely, so the plan's
 			// assignments are left as they are.
 			if (mWorkspace.EnforceMemberAssignments)
 			{
-				return TelroNo.ExitingMethod(true);
+				return Logger.ExitingMethod(true);
 			}
 
 			// The transaction is opened lazily, on the first desktop ID written back, so a pass
@@ -46,7 +46,7 @@ namespace ValneMex.MSProject
 				Microsoft.Office.Interop.MSProject.Task msTask = (Microsoft.Office.Interop.MSProject.Task)m_msTasksInScope[tdTask.DesktopID];
 				if (msTask == null)
 				{
-					TelroNo.LogAssert(false, "tdTask has a desktop ID but no msTask found");
+					Logger.LogAssert(false, "tdTask has a desktop ID but no msTask found");
 					continue;
 				}
 
@@ -82,14 +82,14 @@ namespace ValneMex.MSProject
 						Resource tdResource = mWorkspace.Project.FindResource(tdAssignment.SourceID);
 						if (tdResource == null)
 						{
-							TelroNo.LogAssert(false, "tdAssignment has a resource ID but no resource found");
+							Logger.LogAssert(false, "tdAssignment has a resource ID but no resource found");
 							continue;
 						}
 
 						Microsoft.Office.Interop.MSProject.Resource msResource = getMSResource(tdResource.DesktopID);
 						if (msResource == null)
 						{
-							TelroNo.LogAssert(false, "tdResource has a desktop ID but no msResource found");
+							Logger.LogAssert(false, "tdResource has a desktop ID but no msResource found");
 							continue;
 						}
 
@@ -145,7 +145,7 @@ namespace ValneMex.MSProject
 					}
 					catch (Exception e)
 					{
-						TelroNo.LogException(e);
+						Logger.LogException(e);
 
 						mActivityReporter.Message = "    Unable to adjust Start or Finish";
 						mActivityReporter.Message = "    " + msTask.Start + " != " + tdTask.DateStart.ToDateTime();
@@ -160,7 +160,7 @@ namespace ValneMex.MSProject
 			{
 				mWorkspace.Project.CommitTransaction();
 			}
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 
 		/// <summary>
@@ -219,7 +219,7 @@ namespace ValneMex.MSProject
 		/// </summary>
 		private void computeParentIDAndOrdinal(Microsoft.Office.Interop.MSProject.Task msTask, Task tdTask, ref string parentID, ref int ordinal)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			// The task whose Guid is the desktop scope ID always becomes the first child of the
 			// root.
@@ -277,14 +277,14 @@ namespace ValneMex.MSProject
 			{
 				parentID = (tdParentTask as ProjectItem).ID;
 				ordinal = getMSOrdinal(msTask, parentMSTask);
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 				return;
 			}
 
 			parentID = mWorkspace.Project.TaskRoot.ID;
 			ordinal = msTask.ID - 1;
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -293,7 +293,7 @@ namespace ValneMex.MSProject
 		/// </summary>
 		private bool updateIGTasks()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			// The field-switch table is cached before MSTaskToTDTask runs for each task.
 			mCachedFieldHashes = FieldSwitch.ToHashtable(mWorkspace.MemberFieldSwitches);
@@ -369,12 +369,12 @@ namespace ValneMex.MSProject
 					}
 					else
 					{
-						TelroNo.Log("tdTask.DesktopModifiedOn == null");
+						Logger.Log("tdTask.DesktopModifiedOn == null");
 					}
 				}
 				else
 				{
-					TelroNo.Log("tdTask == null for msTask: " + msTask.Name);
+					Logger.Log("tdTask == null for msTask: " + msTask.Name);
 				}
 
 				ComObject.Release(msTask);
@@ -399,7 +399,7 @@ namespace ValneMex.MSProject
 
 			mWorkspace.Project.CommitTransaction();
 
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 
 		/// <summary>
@@ -419,7 +419,7 @@ namespace ValneMex.MSProject
 
 		private bool updateIGDependencies()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			mWorkspace.Project.OpenTransaction("updateIGDependencies");
 
@@ -472,7 +472,7 @@ namespace ValneMex.MSProject
 						{
 							// Both endpoint tasks must already be imported, so updateIGTasks has
 							// to run before this method.
-							TelroNo.LogAssert(false, "need to find both endpoints of this link --   From (" + fromGuid + ")   To (" + toGuid + ")");
+							Logger.LogAssert(false, "need to find both endpoints of this link --   From (" + fromGuid + ")   To (" + toGuid + ")");
 						}
 					}
 					else
@@ -529,12 +529,12 @@ namespace ValneMex.MSProject
 
 			mWorkspace.Project.CommitTransaction();
 
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 
 		private bool updateIGResources()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			(mWorkspace.Channel as ModelBase).OpenTransaction("updateIGResources");
 			mWorkspace.Project.OpenTransaction("updateIGResources");
@@ -638,12 +638,12 @@ namespace ValneMex.MSProject
 			(mWorkspace.Channel as ModelBase).CommitTransaction();
 			mWorkspace.Project.CommitTransaction();
 
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 
 		private bool updateIGAssignments()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			mWorkspace.Project.OpenTransaction("updateIGAssignments");
 
@@ -729,7 +729,7 @@ namespace ValneMex.MSProject
 
 			mWorkspace.Project.CommitTransaction();
 
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 
 		/// <summary>
@@ -793,7 +793,7 @@ namespace ValneMex.MSProject
 			}
 			catch (Exception e)
 			{
-				TelroNo.LogException(e);
+				Logger.LogException(e);
 				return false;
 			}
 		}
@@ -805,7 +805,7 @@ namespace ValneMex.MSProject
 		/// </summary>
 		public bool Import()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			bool applicationMyLoad = false;
 			bool mineOpenedProject = false;
 			try
@@ -814,24 +814,24 @@ namespace ValneMex.MSProject
 				{
 					if (loadApplication() == false)
 					{
-						return TelroNo.ExitingMethod(false);
+						return Logger.ExitingMethod(false);
 					}
 					applicationMyLoad = true;
 
 					if (openFilename(null, true) == false)
 					{
-						return TelroNo.ExitingMethod(false);
+						return Logger.ExitingMethod(false);
 					}
 					mActiveProject = mApplication.ActiveProject;
 					mineOpenedProject = true;
 				}
 
-				return TelroNo.ExitingMethod(Import(mActiveProject));
+				return Logger.ExitingMethod(Import(mActiveProject));
 			}
 			catch (Exception e)
 			{
-				TelroNo.LogException(e);
-				return TelroNo.ExitingMethod(false);
+				Logger.LogException(e);
+				return Logger.ExitingMethod(false);
 			}
 			finally
 			{

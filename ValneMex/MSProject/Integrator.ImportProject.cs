@@ -22,7 +22,7 @@ namespace ValneMex.MSProject
 		#region setup methods
 		public bool UpdateIntelliGantt()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			bool bLoadApplication = false;
 			bool bAppOpenedProject = false;
 			
@@ -31,11 +31,11 @@ namespace ValneMex.MSProject
 				if(mApplication == null)
 				{
 					if(!loadApplication())
-						return (TelroNo.ExitingMethod(false));
+						return (Logger.ExitingMethod(false));
 					bLoadApplication = true;
 
 					if(!openFilename(mWorkspace.DesktopURL, true))
-						return (TelroNo.ExitingMethod(false));
+						return (Logger.ExitingMethod(false));
 					mActiveProject = mApplication.ActiveProject;
 					bAppOpenedProject = true;
 				}
@@ -45,7 +45,7 @@ namespace ValneMex.MSProject
 			}
 			catch(Exception e)
 			{
-				TelroNo.LogException(e);
+				Logger.LogException(e);
 				return (false);
 			}
 			finally
@@ -61,7 +61,7 @@ namespace ValneMex.MSProject
 
 		public bool Import(string filename)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			bool bLoadApplication = false;
 			bool bAppOpenedProject = false;
@@ -71,11 +71,11 @@ namespace ValneMex.MSProject
 				if(mApplication == null)
 				{
 					if(!loadApplication())
-						return (TelroNo.ExitingMethod(false));
+						return (Logger.ExitingMethod(false));
 					bLoadApplication = true;
 
 					if(!openFilename(filename, true))
-						return (TelroNo.ExitingMethod(false));
+						return (Logger.ExitingMethod(false));
 					mActiveProject = mApplication.ActiveProject;
 					bAppOpenedProject = true;
 				}
@@ -89,7 +89,7 @@ namespace ValneMex.MSProject
 							Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, 
 							PjPoolOpen.pjPromptPool, Missing.Value, Missing.Value, Missing.Value, Missing.Value))
 						{
-							return (TelroNo.ExitingMethod(false));
+							return (Logger.ExitingMethod(false));
 						}
 					}
 				}
@@ -98,7 +98,7 @@ namespace ValneMex.MSProject
 			}
 			catch(Exception e)
 			{
-				TelroNo.LogException(e);
+				Logger.LogException(e);
 				return (false);
 			}
 			finally
@@ -115,7 +115,7 @@ namespace ValneMex.MSProject
 		/// </summary>
 		public bool UpdateIntelliGantt(string filename)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			bool bLoadApplication = false;
 			bool bAppOpenedProject = false;
 			
@@ -124,11 +124,11 @@ namespace ValneMex.MSProject
 				if(mApplication == null)
 				{
 					if(!loadApplication())
-						return (TelroNo.ExitingMethod(false));
+						return (Logger.ExitingMethod(false));
 					bLoadApplication = true;
 
 					if(!openFilename(filename, true))
-						return (TelroNo.ExitingMethod(false));
+						return (Logger.ExitingMethod(false));
 					mActiveProject = mApplication.ActiveProject;
 					bAppOpenedProject = true;
 				}
@@ -138,7 +138,7 @@ namespace ValneMex.MSProject
 			}
 			catch(Exception e)
 			{
-				TelroNo.LogException(e);
+				Logger.LogException(e);
 				return (false);
 			}
 			finally
@@ -158,15 +158,15 @@ namespace ValneMex.MSProject
 		/// <returns>true - we have imported the adapter, false - we have not</returns>
 		public bool Import(Project activeProject)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			if(activeProject == null)
-				return (TelroNo.ExitingMethod(false));
+				return (Logger.ExitingMethod(false));
 
 			//reset our workspace
 			mWorkspace.Clear();
 			mWorkspace.DisplayName = activeProject.Name;
 
-			return (TelroNo.ExitingMethod(UpdateIntelliGantt(activeProject)));
+			return (Logger.ExitingMethod(UpdateIntelliGantt(activeProject)));
 		}//Import
 
 		/// <summary>
@@ -176,10 +176,10 @@ namespace ValneMex.MSProject
 		/// <returns>true - we have imported the adapter, false - we have not</returns>
 		public bool UpdateIntelliGantt(Project activeProject)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			if(activeProject == null)
-				return (TelroNo.ExitingMethod(false));
+				return (Logger.ExitingMethod(false));
 
 			mActiveProject = activeProject;
 
@@ -191,7 +191,7 @@ namespace ValneMex.MSProject
 			}
 			catch(Exception e)
 			{
-				TelroNo.LogException(e);
+				Logger.LogException(e);
 			}
 
 			// The currency is read before any resources are imported, because their rates depend
@@ -211,30 +211,30 @@ namespace ValneMex.MSProject
 
 				mActivityReporter.AddStep("Updating IntelliGantt Resources");
 				if(!updateIGResources())
-					return (TelroNo.ExitingMethod(false));
+					return (Logger.ExitingMethod(false));
 
 				mActivityReporter.AddStep("Updating IntelliGantt Tasks");
 				if(!updateIGTasks())
-					return (TelroNo.ExitingMethod(false));
+					return (Logger.ExitingMethod(false));
 
 				mActivityReporter.AddStep("Updating IntelliGantt Dependencies");
 				if(!updateIGDependencies())
-					return (TelroNo.ExitingMethod(false));
+					return (Logger.ExitingMethod(false));
 
 				mActivityReporter.AddStep("Updating IntelliGantt Assignments");
 				if(!updateIGAssignments())
-					return (TelroNo.ExitingMethod(false));
+					return (Logger.ExitingMethod(false));
 
 				mActivityReporter.AddStep("Releasing Scope");
 				releaseScope();
 				
 				mActivityReporter.AddStep("Completed");
-				return (TelroNo.ExitingMethod(true));
+				return (Logger.ExitingMethod(true));
 			}
 			catch(Exception e)
 			{
-				TelroNo.LogException(e);
-				return (TelroNo.ExitingMethod(false));
+				Logger.LogException(e);
+				return (Logger.ExitingMethod(false));
 			}
 			finally
 			{
@@ -336,7 +336,7 @@ namespace ValneMex.MSProject
 		/// </summary>
 		private void importMSCalendars()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			
 			foreach(Calendar msCal in m_msCalendarMap.Values)
 			{
@@ -346,7 +346,7 @@ namespace ValneMex.MSProject
 					SymeRix.TimeTable aTimeTable = null;
 					string msCalendarName = msCal.Name;
 
-					TelroNo.Log("addMSProjectCalendars: adding calendar for MS Calendar" + msCalendarName + ".");
+					Logger.Log("addMSProjectCalendars: adding calendar for MS Calendar" + msCalendarName + ".");
 					// The calendar named "Standard" is mapped onto the project's own time table
 					// instead of a new one, so tasks that fall back to the project time table
 					// share its settings.
@@ -363,22 +363,22 @@ namespace ValneMex.MSProject
 						aTimeTable = getTimeTableByMSCalendarName(msCalendarName);		//it's a new time table so let's create one
 						if(aTimeTable == null)
 						{
-							TelroNo.Log("addMSProjectCalendars: aTimeTable is null.");
+							Logger.Log("addMSProjectCalendars: aTimeTable is null.");
 							aTimeTable = SymeRix.ProjectController.AddTimeTable(mWorkspace.Project, msCalendarName);
 						}
 					}
 
 					//now import the calendar current date
-					TelroNo.Log("addMSProjectCalendars: Adding calendar to project");
+					Logger.Log("addMSProjectCalendars: Adding calendar to project");
 					importMSCalendar(msCal, aTimeTable);	//pass by reference is ok here.
 				}
 				catch(Exception e)
 				{
-					TelroNo.Log("addMSProjectCalendarsException: " + e.Message);
+					Logger.Log("addMSProjectCalendarsException: " + e.Message);
 				}
 			}
 			
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}//importMSCalendars
 		#endregion
 		#endregion
@@ -566,7 +566,7 @@ namespace ValneMex.MSProject
 				// An unknown type is logged as an assert and falls back to finish-to-start, so the
 				// conversion never throws.
 				default:
-					TelroNo.LogAssert(false, "unknown tdLinkSubType --> " + tdLinkSubType.ToString());
+					Logger.LogAssert(false, "unknown tdLinkSubType --> " + tdLinkSubType.ToString());
 					return (PjTaskLinkType.pjFinishToStart);
 			}
 		}//tdLinkSubTypeToMSTaskLinkType
@@ -585,7 +585,7 @@ namespace ValneMex.MSProject
 				case PjTaskLinkType.pjStartToStart:		
 					return (SymeRix.Link.SubTypes.StartToStart);
 				default:
-					TelroNo.LogAssert(false, "unknown PjTaskLinkType --> " + dependentType.ToString());
+					Logger.LogAssert(false, "unknown PjTaskLinkType --> " + dependentType.ToString());
 					return (SymeRix.Link.SubTypes.FinishToStart);
 			}
 		}//msTaskLinkTypeToTDLinkSubType

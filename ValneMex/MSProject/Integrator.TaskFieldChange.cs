@@ -27,7 +27,7 @@ namespace ValneMex.MSProject
     {
       // Only this method logs entry. It has no matching exit log, including when a conversion
       // throws.
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       switch (msField)
       {
@@ -430,7 +430,7 @@ namespace ValneMex.MSProject
       }
       catch (System.Exception exc)
       {
-        TelroNo.LogException(exc);
+        Logger.LogException(exc);
       }
 
       try
@@ -452,8 +452,8 @@ namespace ValneMex.MSProject
       }
       catch (System.Exception exc)
       {
-        TelroNo.LogError("Unable to handle dateStartObj");
-        TelroNo.LogException(exc);
+        Logger.LogError("Unable to handle dateStartObj");
+        Logger.LogException(exc);
       }
 
       try
@@ -469,8 +469,8 @@ namespace ValneMex.MSProject
       }
       catch (System.Exception exc)
       {
-        TelroNo.LogError("Unable to handle dateFinishObj");
-        TelroNo.LogException(exc);
+        Logger.LogError("Unable to handle dateFinishObj");
+        Logger.LogException(exc);
       }
 
       try
@@ -489,8 +489,8 @@ namespace ValneMex.MSProject
       }
       catch (System.Exception exc)
       {
-        TelroNo.LogError("Unable to handle durationObj");
-        TelroNo.LogException(exc);
+        Logger.LogError("Unable to handle durationObj");
+        Logger.LogException(exc);
       }
 
       try
@@ -507,8 +507,8 @@ namespace ValneMex.MSProject
       }
       catch (System.Exception exc)
       {
-        TelroNo.LogError("Unable to handle workObj");
-        TelroNo.LogException(exc);
+        Logger.LogError("Unable to handle workObj");
+        Logger.LogException(exc);
       }
     }
 
@@ -527,7 +527,7 @@ namespace ValneMex.MSProject
       SymeRix.Task tdTask
     )
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       // The workspace setting is compared to the enum member name with an ordinal, case-sensitive
       // string match. Any other value, including null, matches no branch, so no estimate is
@@ -535,7 +535,7 @@ namespace ValneMex.MSProject
       if (mWorkspace.CurrentMSPBaseline == Baselines.Baseline.ToString())
       {
         mActivityReporter.Message = "        Retrieving Estimates (Using Baseline)";
-        TelroNo.Log("Using Baseline");
+        Logger.Log("Using Baseline");
 
         // Each branch passes the five values of one baseline in the same order: cost, start,
         // finish, duration, work.
@@ -544,75 +544,75 @@ namespace ValneMex.MSProject
       else if (mWorkspace.CurrentMSPBaseline == Baselines.Baseline1.ToString())
       {
         mActivityReporter.Message = "        Retrieving Estimates (Using Baseline1)";
-        TelroNo.Log("Using Baseline1");
+        Logger.Log("Using Baseline1");
 
         handleBaselineToEstimates(tdTask, msTask.Baseline1Cost, msTask.Baseline1Start, msTask.Baseline1Finish, msTask.Baseline1Duration, msTask.Baseline1Work);
       }
       else if (mWorkspace.CurrentMSPBaseline == Baselines.Baseline2.ToString())
       {
         mActivityReporter.Message = "        Retrieving Estimates (Using Baseline2)";
-        TelroNo.Log("Using Baseline2");
+        Logger.Log("Using Baseline2");
 
         handleBaselineToEstimates(tdTask, msTask.Baseline2Cost, msTask.Baseline2Start, msTask.Baseline2Finish, msTask.Baseline2Duration, msTask.Baseline2Work);
       }
       else if (mWorkspace.CurrentMSPBaseline == Baselines.Baseline3.ToString())
       {
         mActivityReporter.Message = "        Retrieving Estimates (Using Baseline3)";
-        TelroNo.Log("Using Baseline3");
+        Logger.Log("Using Baseline3");
 
         handleBaselineToEstimates(tdTask, msTask.Baseline3Cost, msTask.Baseline3Start, msTask.Baseline3Finish, msTask.Baseline3Duration, msTask.Baseline3Work);
       }
       else if (mWorkspace.CurrentMSPBaseline == Baselines.Baseline4.ToString())
       {
         mActivityReporter.Message = "        Retrieving Estimates (Using Baseline4)";
-        TelroNo.Log("Using Baseline4");
+        Logger.Log("Using Baseline4");
 
         handleBaselineToEstimates(tdTask, msTask.Baseline4Cost, msTask.Baseline4Start, msTask.Baseline4Finish, msTask.Baseline4Duration, msTask.Baseline4Work);
       }
       else if (mWorkspace.CurrentMSPBaseline == Baselines.Baseline5.ToString())
       {
         mActivityReporter.Message = "        Retrieving Estimates (Using Baseline5)";
-        TelroNo.Log("Using Baseline5");
+        Logger.Log("Using Baseline5");
 
         handleBaselineToEstimates(tdTask, msTask.Baseline5Cost, msTask.Baseline5Start, msTask.Baseline5Finish, msTask.Baseline5Duration, msTask.Baseline5Work);
       }
       else if (mWorkspace.CurrentMSPBaseline == Baselines.Baseline6.ToString())
       {
         mActivityReporter.Message = "        Retrieving Estimates (Using Baseline6)";
-        TelroNo.Log("Using Baseline6");
+        Logger.Log("Using Baseline6");
 
         handleBaselineToEstimates(tdTask, msTask.Baseline6Cost, msTask.Baseline6Start, msTask.Baseline6Finish, msTask.Baseline6Duration, msTask.Baseline6Work);
       }
       else if (mWorkspace.CurrentMSPBaseline == Baselines.Baseline7.ToString())
       {
         mActivityReporter.Message = "        Retrieving Estimates (Using Baseline7)";
-        TelroNo.Log("Using Baseline7");
+        Logger.Log("Using Baseline7");
 
         handleBaselineToEstimates(tdTask, msTask.Baseline7Cost, msTask.Baseline7Start, msTask.Baseline7Finish, msTask.Baseline7Duration, msTask.Baseline7Work);
       }
       else if (mWorkspace.CurrentMSPBaseline == Baselines.Baseline8.ToString())
       {
         mActivityReporter.Message = "        Retrieving Estimates (Using Baseline8)";
-        TelroNo.Log("Using Baseline8");
+        Logger.Log("Using Baseline8");
 
         handleBaselineToEstimates(tdTask, msTask.Baseline8Cost, msTask.Baseline8Start, msTask.Baseline8Finish, msTask.Baseline8Duration, msTask.Baseline8Work);
       }
       else if (mWorkspace.CurrentMSPBaseline == Baselines.Baseline9.ToString())
       {
         mActivityReporter.Message = "        Retrieving Estimates (Using Baseline9)";
-        TelroNo.Log("Using Baseline9");
+        Logger.Log("Using Baseline9");
 
         handleBaselineToEstimates(tdTask, msTask.Baseline9Cost, msTask.Baseline9Start, msTask.Baseline9Finish, msTask.Baseline9Duration, msTask.Baseline9Work);
       }
       else if (mWorkspace.CurrentMSPBaseline == Baselines.Baseline10.ToString())
       {
         mActivityReporter.Message = "        Retrieving Estimates (Using Baseline10)";
-        TelroNo.Log("Using Baseline10");
+        Logger.Log("Using Baseline10");
 
         handleBaselineToEstimates(tdTask, msTask.Baseline10Cost, msTask.Baseline10Start, msTask.Baseline10Finish, msTask.Baseline10Duration, msTask.Baseline10Work);
       }
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
 
     }
 
@@ -625,7 +625,7 @@ namespace ValneMex.MSProject
       SymeRix.Task tdTask
     )
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
 
       try
       {
@@ -636,7 +636,7 @@ namespace ValneMex.MSProject
       }
       catch (System.Exception exc)
       {
-        TelroNo.LogException(exc);
+        Logger.LogException(exc);
       }
 
       // For some reason upon reversionize or publish, this field may come in as a System.String instead of a DateTime
@@ -659,8 +659,8 @@ namespace ValneMex.MSProject
       }
       catch (System.Exception exc)
       {
-        TelroNo.LogError("Unable to handle msTask.ActualStart");
-        TelroNo.LogException(exc);
+        Logger.LogError("Unable to handle msTask.ActualStart");
+        Logger.LogException(exc);
       }
 
       // For some reason upon reversionize or publish, this field may come in as a System.String instead of a DateTime
@@ -678,8 +678,8 @@ namespace ValneMex.MSProject
       }
       catch (System.Exception exc)
       {
-        TelroNo.LogError("Unable to handle msTask.ActualFinish");
-        TelroNo.LogException(exc);
+        Logger.LogError("Unable to handle msTask.ActualFinish");
+        Logger.LogException(exc);
       }
 
       // For some reason upon reversionize or publish, this field may come in as a System.String instead of a double
@@ -697,8 +697,8 @@ namespace ValneMex.MSProject
       }
       catch (System.Exception exc)
       {
-        TelroNo.LogError("Unable to handle msTask.ActualCost");
-        TelroNo.LogException(exc);
+        Logger.LogError("Unable to handle msTask.ActualCost");
+        Logger.LogException(exc);
       }
 
       // For some reason upon reversionize or publish, this field may come in as a System.String instead of a int
@@ -717,8 +717,8 @@ namespace ValneMex.MSProject
       }
       catch (System.Exception exc)
       {
-        TelroNo.LogError("Unable to handle msTask.ActualDuration");
-        TelroNo.LogException(exc);
+        Logger.LogError("Unable to handle msTask.ActualDuration");
+        Logger.LogException(exc);
       }
 
       // For some reason upon reversionize or publish, this field may come in as a System.String instead of a double
@@ -736,8 +736,8 @@ namespace ValneMex.MSProject
       }
       catch (System.Exception exc)
       {
-        TelroNo.LogError("Unable to handle msTask.ActualWork");
-        TelroNo.LogException(exc);
+        Logger.LogError("Unable to handle msTask.ActualWork");
+        Logger.LogException(exc);
       }
 
       // For some reason upon reversionize or publish, this field may come in as a System.String instead of a double
@@ -754,11 +754,11 @@ namespace ValneMex.MSProject
       }
       catch (System.Exception exc)
       {
-        TelroNo.LogError("Unable to handle msTask.RemainingWork");
-        TelroNo.LogException(exc);
+        Logger.LogError("Unable to handle msTask.RemainingWork");
+        Logger.LogException(exc);
       }
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
   }
 }

@@ -20,7 +20,7 @@ namespace ValneMex.MSProject
 	{
 		private void TDDateToMSDate(TDINETPM.Task tdTask, MSP.Task msTask)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			try
 			{
 				// Each custom date is set in its own try block, so a failure on one field is
@@ -39,7 +39,7 @@ namespace ValneMex.MSProject
 					}
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskDate2) == false)
@@ -54,7 +54,7 @@ namespace ValneMex.MSProject
 					}
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskDate3) == false)
@@ -69,7 +69,7 @@ namespace ValneMex.MSProject
 					}
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskDate4) == false)
@@ -84,7 +84,7 @@ namespace ValneMex.MSProject
 					}
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskDate5) == false)
@@ -99,7 +99,7 @@ namespace ValneMex.MSProject
 					}
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskDate6) == false)
@@ -114,7 +114,7 @@ namespace ValneMex.MSProject
 					}
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskDate7) == false)
@@ -129,7 +129,7 @@ namespace ValneMex.MSProject
 					}
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskDate8) == false)
@@ -144,7 +144,7 @@ namespace ValneMex.MSProject
 					}
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskDate9) == false)
@@ -159,7 +159,7 @@ namespace ValneMex.MSProject
 					}
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskDate10) == false)
@@ -174,8 +174,8 @@ namespace ValneMex.MSProject
 					}
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
-			TelroNo.ExitingMethod();
+			catch (Exception aException) { Logger.LogException(aException); }
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -184,7 +184,7 @@ namespace ValneMex.MSProject
 		/// </summary>
 		private void TDFlagsToMSFlags(TDINETPM.Task tdTask, MSP.Task msTask)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag1) == false)
@@ -192,7 +192,7 @@ namespace ValneMex.MSProject
 					msTask.Flag1 = (object)tdTask.Flag1;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag2) == false)
@@ -200,7 +200,7 @@ namespace ValneMex.MSProject
 					msTask.Flag2 = (object)tdTask.Flag2;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag3) == false)
@@ -208,7 +208,7 @@ namespace ValneMex.MSProject
 					msTask.Flag3 = (object)tdTask.Flag3;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag4) == false)
@@ -216,7 +216,7 @@ namespace ValneMex.MSProject
 					msTask.Flag4 = (object)tdTask.Flag4;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag5) == false)
@@ -224,7 +224,7 @@ namespace ValneMex.MSProject
 					msTask.Flag5 = (object)tdTask.Flag5;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag6) == false)
@@ -232,7 +232,7 @@ namespace ValneMex.MSProject
 					msTask.Flag6 = (object)tdTask.Flag6;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag7) == false)
@@ -240,7 +240,7 @@ namespace ValneMex.MSProject
 					msTask.Flag7 = (object)tdTask.Flag7;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag8) == false)
@@ -248,7 +248,7 @@ namespace ValneMex.MSProject
 					msTask.Flag8 = (object)tdTask.Flag8;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag9) == false)
@@ -256,7 +256,7 @@ namespace ValneMex.MSProject
 					msTask.Flag9 = (object)tdTask.Flag9;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag10) == false)
@@ -264,7 +264,7 @@ namespace ValneMex.MSProject
 					msTask.Flag10 = (object)tdTask.Flag10;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag11) == false)
@@ -272,7 +272,7 @@ namespace ValneMex.MSProject
 					msTask.Flag11 = (object)tdTask.Flag11;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag12) == false)
@@ -280,7 +280,7 @@ namespace ValneMex.MSProject
 					msTask.Flag12 = (object)tdTask.Flag12;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag13) == false)
@@ -288,7 +288,7 @@ namespace ValneMex.MSProject
 					msTask.Flag13 = (object)tdTask.Flag13;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag14) == false)
@@ -296,7 +296,7 @@ namespace ValneMex.MSProject
 					msTask.Flag14 = (object)tdTask.Flag14;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag15) == false)
@@ -304,7 +304,7 @@ namespace ValneMex.MSProject
 					msTask.Flag15 = (object)tdTask.Flag15;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag16) == false)
@@ -312,7 +312,7 @@ namespace ValneMex.MSProject
 					msTask.Flag16 = (object)tdTask.Flag16;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag17) == false)
@@ -320,7 +320,7 @@ namespace ValneMex.MSProject
 					msTask.Flag17 = (object)tdTask.Flag17;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag18) == false)
@@ -328,7 +328,7 @@ namespace ValneMex.MSProject
 					msTask.Flag18 = (object)tdTask.Flag18;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag19) == false)
@@ -336,7 +336,7 @@ namespace ValneMex.MSProject
 					msTask.Flag19 = (object)tdTask.Flag19;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
+			catch (Exception aException) { Logger.LogException(aException); }
 			try
 			{
 				if (hasFormula(MSP.PjCustomField.pjTaskFlag20) == false)
@@ -344,8 +344,8 @@ namespace ValneMex.MSProject
 					msTask.Flag20 = (object)tdTask.Flag20;
 				}
 			}
-			catch (Exception aException) { TelroNo.LogException(aException); }
-			TelroNo.ExitingMethod();
+			catch (Exception aException) { Logger.LogException(aException); }
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -442,11 +442,11 @@ namespace ValneMex.MSProject
 		/// </summary>
 		public void TDTaskToMSTask(TDINETPM.Task tdTask, MSP.Task msTask)
 		{
-			TelroNo.EnteringMethod();			
+			Logger.EnteringMethod();			
 			if ((msTask == null) || (tdTask == null))
 			{
-				TelroNo.Log("msTask == null || tdTask == null");
-				TelroNo.ExitingMethod();
+				Logger.Log("msTask == null || tdTask == null");
+				Logger.ExitingMethod();
 				return;
 			}
 			// The hyperlink is set before the unread-only check below, so it is refreshed even for
@@ -464,7 +464,7 @@ namespace ValneMex.MSProject
 			if ((mUpdateUnreadOnly == true) && (tdTask.IsRead == true))
 			{
 				mActivityReporter.Message = "No Changes [" + msTask.ID + "] " + msTask.Name;
-				TelroNo.ExitingMethod("Updating dirty tasks only");
+				Logger.ExitingMethod("Updating dirty tasks only");
 				return;
 			}
 			mActivityReporter.Message = "Updating Task [" + msTask.ID + "] " + msTask.Name;
@@ -472,9 +472,9 @@ namespace ValneMex.MSProject
 			// the same display name, so that calendar must already exist in the project.
 			if (tdTask.TimeTableID != mWorkspace.Project.TimeTable.ID)
 			{
-				TelroNo.Log("exportIGTasks: Timetable IDs are different. Finding timetable");
+				Logger.Log("exportIGTasks: Timetable IDs are different. Finding timetable");
 				TDINETPM.TimeTable aTimeTable = mWorkspace.Project.FindTimeTable(tdTask.TimeTableID);
-				TelroNo.Log("exportIGTasks: Changing msTask.Calendar to " + aTimeTable.DisplayName);
+				Logger.Log("exportIGTasks: Changing msTask.Calendar to " + aTimeTable.DisplayName);
 				msTask.Calendar = aTimeTable.DisplayName;
 			}
 			bool summary = System.Convert.ToBoolean(msTask.Summary);
@@ -484,7 +484,7 @@ namespace ValneMex.MSProject
 			string t = removeTabs(tdTask.DisplayName);
 			t = removeNewLine(t);
 			t = removeCarriageReturn(t);
-			TelroNo.Log("Updating " + t + " [" + tdTask.DesktopID + "]");
+			Logger.Log("Updating " + t + " [" + tdTask.DesktopID + "]");
 			msTask.Name = t;
 			// Reading and writing Notes are both inside the try, so a failure on either is logged
 			// and the rest of the update continues.
@@ -496,7 +496,7 @@ namespace ValneMex.MSProject
 			catch (Exception aException)
 			{
 				mActivityReporter.Message = "    Unable to set Microsoft Project Task Notes field -- could be an embedded object.";
-				TelroNo.LogException(aException);
+				Logger.LogException(aException);
 			}
 			if (summary == false && subProject == false)
 			{
@@ -543,7 +543,7 @@ namespace ValneMex.MSProject
 					}
 					catch (Exception aException)
 					{
-						TelroNo.LogException(aException);
+						Logger.LogException(aException);
 						mActivityReporter.Message = "   Unable to set Remaining Work";
 						mActivityReporter.Message = "   attempted to set " + tdTask.WorkRemaining.ToString();
 					}
@@ -606,10 +606,10 @@ namespace ValneMex.MSProject
 		/// </summary>
 		public void MSResourceToTDResource(MSP.Resource msResource, TDINETPM.Resource tdResource)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			if ((msResource == null) || (tdResource == null))
 			{
-				TelroNo.ExitingMethod("msResource == null || tdResource == null");
+				Logger.ExitingMethod("msResource == null || tdResource == null");
 				return;
 			}
 			try
@@ -627,8 +627,8 @@ namespace ValneMex.MSProject
 			}
 			catch (Exception aException)
 			{
-				TelroNo.LogError("DisplayName & DisplayInitials");
-				TelroNo.LogException(aException);
+				Logger.LogError("DisplayName & DisplayInitials");
+				Logger.LogException(aException);
 			}
 			try
 			{
@@ -646,7 +646,7 @@ namespace ValneMex.MSProject
 			}
 			catch (Exception)
 			{
-				TelroNo.LogError("emailAddress");
+				Logger.LogError("emailAddress");
 				// this is not a fatal error
 			}
 			try
@@ -655,8 +655,8 @@ namespace ValneMex.MSProject
 			}
 			catch (Exception aException)
 			{
-				TelroNo.LogError("HourlyRate");
-				TelroNo.LogException(aException);
+				Logger.LogError("HourlyRate");
+				Logger.LogException(aException);
 				// this is not a fatal error
 			}
 			try
@@ -665,8 +665,8 @@ namespace ValneMex.MSProject
 			}
 			catch (Exception aException)
 			{
-				TelroNo.LogError("LevelOfEffort");
-				TelroNo.LogException(aException);
+				Logger.LogError("LevelOfEffort");
+				Logger.LogException(aException);
 				// this is not a fatal error
 			}
 			try
@@ -675,11 +675,11 @@ namespace ValneMex.MSProject
 			}
 			catch (Exception aException)
 			{
-				TelroNo.LogError("Guid");
-				TelroNo.LogException(aException);
+				Logger.LogError("Guid");
+				Logger.LogException(aException);
 				// this is not a fatal error
 			}
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -688,10 +688,10 @@ namespace ValneMex.MSProject
 		/// </summary>
 		public void TDResourceToMSResource(TDINETPM.Resource tdResource, MSP.Resource msResource)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			if ((tdResource == null) || (msResource == null))
 			{
-				TelroNo.ExitingMethod("tdResource == null || msResource == null");
+				Logger.ExitingMethod("tdResource == null || msResource == null");
 				return;
 			}
 			try
@@ -706,7 +706,7 @@ namespace ValneMex.MSProject
 			catch(Exception aException)
 			{
 				mActivityReporter.Message = "    Unable to set display name";
-				TelroNo.LogException(aException);
+				Logger.LogException(aException);
 			}
 			try
 			{
@@ -718,7 +718,7 @@ namespace ValneMex.MSProject
 			catch(Exception aException)
 			{
 				mActivityReporter.Message = "    Unable to set display initials";
-				TelroNo.LogException(aException);
+				Logger.LogException(aException);
 			}
 			if (mWorkspace.ModifyResourceEmail == true)
 			{
@@ -732,7 +732,7 @@ namespace ValneMex.MSProject
 				catch(Exception aException)
 				{
 					mActivityReporter.Message = "    Unable to set email address";
-					TelroNo.LogException(aException);
+					Logger.LogException(aException);
 				}
 			}
 			try
@@ -742,7 +742,7 @@ namespace ValneMex.MSProject
 			catch(Exception aException)
 			{
 				mActivityReporter.Message = "    Unable to set StandardRate";
-				TelroNo.LogException(aException);
+				Logger.LogException(aException);
 			}
 			// Resources with a server ID get a group for their server type; the Outlook server
 			// type leaves the group alone.
@@ -764,7 +764,7 @@ namespace ValneMex.MSProject
 					catch(Exception aException)
 					{
 						mActivityReporter.Message = "    Unable to set Group and Hyperlink [SharePoint] [" + tdResource.ServerURL + "]";
-						TelroNo.LogException(aException);
+						Logger.LogException(aException);
 					}
 				}
 				else if (mWorkspace.ServerType == TDINETIM.ServerTypes.Basecamp)
@@ -779,7 +779,7 @@ namespace ValneMex.MSProject
 					catch(Exception aException)
 					{
 						mActivityReporter.Message = "    Unable to set Group [Basecamp]";
-						TelroNo.LogException(aException);
+						Logger.LogException(aException);
 					}
 				}
 				else if ((mWorkspace.ServerType == TDINETIM.ServerTypes.IGTP) ||
@@ -795,7 +795,7 @@ namespace ValneMex.MSProject
 					catch(Exception aException)
 					{
 						mActivityReporter.Message = "    Unable to set Group [IntelliGantt]";
-						TelroNo.LogException(aException);
+						Logger.LogException(aException);
 					}
 				}
 				else if (mWorkspace.ServerType == TDINETIM.ServerTypes.Outlook)
@@ -821,10 +821,10 @@ namespace ValneMex.MSProject
 				catch(Exception aException)
 				{
 					mActivityReporter.Message = "    Unable to set Group [Local]";
-					TelroNo.LogException(aException);
+					Logger.LogException(aException);
 				}
 			}
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		private void reorderTDTasks()
 		{
@@ -861,19 +861,19 @@ namespace ValneMex.MSProject
 		/// </summary>
 		private double parseStandardRate(string standardRate)
 		{
-			TelroNo.EnteringMethod();			
-			TelroNo.Log("parseStandardRate: " + standardRate);
+			Logger.EnteringMethod();			
+			Logger.Log("parseStandardRate: " + standardRate);
 			string aTempRate = standardRate;
 			int pos = aTempRate.IndexOf('/');
 			if (pos == -1)
 			{
-				TelroNo.ExitingMethod("pos == -1");
+				Logger.ExitingMethod("pos == -1");
 				return 0.0;
 			}
 			string unit = aTempRate.Substring(pos+1);
 			if (unit != "hr")
 			{
-				TelroNo.ExitingMethod("unit != hr");
+				Logger.ExitingMethod("unit != hr");
 				return 0.0;
 			}
 			string currencySymbol = mActiveProject.CurrencySymbol;
@@ -894,7 +894,7 @@ namespace ValneMex.MSProject
 				aTempRate = aTempRate.Substring(0, aTempRate.Length - currencySymbol.Length);
 			}
 			aTempRate = aTempRate.Trim();
-			TelroNo.ExitingMethod(aTempRate);
+			Logger.ExitingMethod(aTempRate);
 			try
 			{
 				// The number is parsed with the current culture, matching how Microsoft Project
@@ -904,7 +904,7 @@ namespace ValneMex.MSProject
 			}
 			catch(Exception aException)
 			{
-				TelroNo.LogException(aException);
+				Logger.LogException(aException);
 			}
 			return 0;
 		}
@@ -956,8 +956,8 @@ namespace ValneMex.MSProject
 		/// </summary>
 		private bool exportIGTimeTables()
 		{
-			TelroNo.EnteringMethod();
-			TelroNo.Log("exportCalendarsToMSProject: First iteration through TD Project timetables");
+			Logger.EnteringMethod();
+			Logger.Log("exportCalendarsToMSProject: First iteration through TD Project timetables");
 
 			// All calendars are created in a first pass, copied from "Standard", so that the
 			// lookup in the second pass can find every one of them. The default timetable and any
@@ -971,27 +971,27 @@ namespace ValneMex.MSProject
 					bool ok = mApplication.BaseCalendarCreate(tdCalendar.DisplayName, "Standard");
 					if (ok == false)
 					{
-						TelroNo.Log("exportIGTimeTables: Unable to create Base Calendar.  Returning false.");
-						TelroNo.ExitingMethod();
+						Logger.Log("exportIGTimeTables: Unable to create Base Calendar.  Returning false.");
+						Logger.ExitingMethod();
 						return false;
 					}
 				}
 			}
 
-			TelroNo.Log("exportIGTimeTables: Second iteration through TD Project timetables");
+			Logger.Log("exportIGTimeTables: Second iteration through TD Project timetables");
 
 			foreach(TDINETPM.TimeTable tdCalendar in mWorkspace.Project.TimeTables)
 			{
 				MSP.Calendar msCal = (MSP.Calendar)getCalendarByTimeTable(tdCalendar);
 				if (msCal == null)
 				{
-					TelroNo.Log("exportIGTimeTables: getCalendarByTimeTable returned null.  returning false");
+					Logger.Log("exportIGTimeTables: getCalendarByTimeTable returned null.  returning false");
 					return false;
 				}
 				try
 				{
 					IEnumerable ie2 = msCal.WeekDays;
-					TelroNo.Log("exportIGTimeTables: iterating through weekdays");
+					Logger.Log("exportIGTimeTables: iterating through weekdays");
 					foreach(MSP.WeekDay msWeekDay in ie2)
 					{
 						try
@@ -1044,7 +1044,7 @@ namespace ValneMex.MSProject
 					}
 				}
 			}
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			return true;
 		}
 
@@ -1054,7 +1054,7 @@ namespace ValneMex.MSProject
 		/// </summary>
 		private void newMSTaskPrep(MSP.Task msTask, TDINETPM.Task tdTask)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			
 			bool transaction = false;
 			// A transaction is opened only if none is already open, so that a caller's open
@@ -1079,7 +1079,7 @@ namespace ValneMex.MSProject
 				msTask.Estimated = false;
 				msTask.EffortDriven = false;
 			}
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 	}
 }

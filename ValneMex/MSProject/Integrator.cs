@@ -325,11 +325,11 @@ namespace ValneMex.MSProject
 			// This reuses an existing Application object if there is one. Otherwise it tries to
 			// create one twice, with a 500 ms pause between attempts. After two failures it
 			// returns false and mApplication stays null.
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			
 			if(mApplication != null)
 			{
-				return(TelroNo.ExitingMethod(true));
+				return(Logger.ExitingMethod(true));
 			}
 
 			try
@@ -338,30 +338,30 @@ namespace ValneMex.MSProject
 
 				// Logging the exit passes the result through, so the return value is the same true
 				// either way.
-				return(TelroNo.ExitingMethod(true));
+				return(Logger.ExitingMethod(true));
 			}
 			catch(System.Exception ex)
 			{
-				TelroNo.LogException(ex);
+				Logger.LogException(ex);
 			}
 			// The pause gives Project time to finish starting before the second creation attempt.
 			System.Threading.Thread.Sleep(500);
 			try
 			{
 				mApplication = new Microsoft.Office.Interop.MSProject.Application();
-				return(TelroNo.ExitingMethod(true));
+				return(Logger.ExitingMethod(true));
 			}
 			catch(System.Exception ex)
 			{
-				TelroNo.LogException(ex);
+				Logger.LogException(ex);
 			}
 			// Reaching this line means both creation attempts threw.
-			return(TelroNo.ExitingMethod(false));
+			return(Logger.ExitingMethod(false));
 		}
 
 		public bool ReportEstimates(IWorkspace iw, Microsoft.Office.Interop.MSProject.Project activeProject, Baselines baseline )
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			mWorkspace = iw;
 			// The chosen baseline is recorded on the workspace by its enum name, so
@@ -416,12 +416,12 @@ namespace ValneMex.MSProject
 			// The Tasks collection obtained at the start is released only here, after every task
 			// wrapper taken from it has been released.
 			ComObject.Release(msTasks);
-			return(TelroNo.ExitingMethod(true));
+			return(Logger.ExitingMethod(true));
 		}
 
 		public bool ReportActuals(IWorkspace iw, Microsoft.Office.Interop.MSProject.Project activeProject )
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			mWorkspace = iw;
 			mActiveProject = activeProject;
@@ -470,7 +470,7 @@ namespace ValneMex.MSProject
 			// out regardless of the Project side.
 			mWorkspace.Project.CommitTransaction();
 			ComObject.Release(msTasks);
-			return(TelroNo.ExitingMethod(true));
+			return(Logger.ExitingMethod(true));
 		}
 
 		private void reportEstimates(System.Collections.Hashtable fieldHash, SymeRix.Task task, Microsoft.Office.Interop.MSProject.Task msTask, Baselines baseline)
@@ -1053,7 +1053,7 @@ namespace ValneMex.MSProject
 			{
 				// Any failure while writing estimates stops the rest of that task's fields. The
 				// failure is logged and shown, and the loop goes on with the next task.
-				TelroNo.LogException(ex);
+				Logger.LogException(ex);
 				mActivityReporter.Message = task.DisplayName + " could NOT report estimates: " + ex.Message;
 			}
 		}
@@ -1084,7 +1084,7 @@ namespace ValneMex.MSProject
 			}
 			catch(System.Exception ex)
 			{
-				TelroNo.LogException(ex);
+				Logger.LogException(ex);
 				mActivityReporter.Message = task.DisplayName + " could NOT report actual cost: " + ex.Message;
 				// The cost write sits in its own try block, so a rejected ActualCost still lets
 				// the remaining actuals below be written. This second message gives the user a
@@ -1164,7 +1164,7 @@ namespace ValneMex.MSProject
 			catch(System.Exception ex)
 			{
 				// The failure is logged and shown, but it does not stop the outer loop.
-				TelroNo.LogException(ex);
+				Logger.LogException(ex);
 				mActivityReporter.Message = task.DisplayName + " could NOT report actuals: " + ex.Message;
 			}
 		}
@@ -1188,7 +1188,7 @@ namespace ValneMex.MSProject
 		private void pClearProject()
 		{
 			// This only writes a log line before clearing.
-			TelroNo.Log("pClearProject:  Clearing the project");
+			Logger.Log("pClearProject:  Clearing the project");
 			// This clears the workspace project's contents through the controller. The open
 			// Project file is not touched.
 			SymeRix.ProjectController.ClearProject(mWorkspace.Project);
@@ -1209,7 +1209,7 @@ namespace ValneMex.MSProject
 			{
 				// Errors are logged and swallowed, so a missing button never interrupts the
 				// caller.
-				TelroNo.LogException(e);
+				Logger.LogException(e);
 			}
 		}
 
@@ -1238,7 +1238,7 @@ namespace ValneMex.MSProject
 			}
 			catch (System.Exception e)
 			{
-				TelroNo.LogException(e);
+				Logger.LogException(e);
 			}
 			// Null here means the button was not found or the lookup failed.
 			return cmdBarBtn;
@@ -1286,7 +1286,7 @@ namespace ValneMex.MSProject
 			}
 			catch (System.Exception e)
 			{
-				TelroNo.LogException(
+				Logger.LogException(
 					@"Could not load the 'Menu Bar' in MS Project.  Unable to get message button.", e);
 			}
 			// Null here means the menu bar could not be loaded.

@@ -38,8 +38,8 @@ namespace ValneMex.MSProject
 		/// </summary>
 		private void newMSResourcePrep(MSProject.Resource msResource, Resource tdResource)
 		{
-			TelroNo.EnteringMethod();
-			TelroNo.Log("    prepare MS Resource: " + msResource.Name);
+			Logger.EnteringMethod();
+			Logger.Log("    prepare MS Resource: " + msResource.Name);
 
 			// Opens a project transaction only when none is active, so the edit can join a
 			// caller's transaction and only a transaction opened here is committed here.
@@ -64,7 +64,7 @@ namespace ValneMex.MSProject
 				member.DesktopID = msResource.Guid;
 				mWorkspace.Channel.CommitTransaction();
 			}
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private string removeTabs(string strToProcess)
@@ -87,7 +87,7 @@ namespace ValneMex.MSProject
 		/// </summary>
 		private string buildStandardRate(double hourlyRate)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			string strReturn = Convert.ToString(hourlyRate);
 			string symbol = mActiveProject.CurrencySymbol;
 			MSProject.PjPlacement placement = mActiveProject.CurrencySymbolPosition;
@@ -108,7 +108,7 @@ namespace ValneMex.MSProject
 				strReturn = symbol + " " + strReturn;
 			}
 			strReturn += "/hr";
-			TelroNo.ExitingMethod(strReturn);
+			Logger.ExitingMethod(strReturn);
 			return strReturn;
 		}
 
@@ -120,7 +120,7 @@ namespace ValneMex.MSProject
 		/// </summary>
 		private void buildScope()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			bool bAllInScope = true;
 			if ((mWorkspace.Project.DesktopScopeID != null) && (mWorkspace.Project.DesktopScopeID.Length > 0) &&
 				(mWorkspace.Project.DesktopScopeID != mMSProjectGuid))
@@ -215,7 +215,7 @@ namespace ValneMex.MSProject
 			}
 			ComObject.Release(msResources);
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -224,7 +224,7 @@ namespace ValneMex.MSProject
 		/// </summary>
 		private void releaseScope()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			foreach(MSProject.Task msTask in m_msTasksInScope.Values)
 			{
 				ComObject.Release(msTask);
@@ -237,7 +237,7 @@ namespace ValneMex.MSProject
 			}
 			m_msResourcesInScope.Clear();
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>

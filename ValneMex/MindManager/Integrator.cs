@@ -155,21 +155,21 @@ namespace ValneMex.MindManager
 
         private bool loadApplication()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (mApplication != null)
             {
-                return TelroNo.ExitingMethod(true);
+                return Logger.ExitingMethod(true);
             }
 
             try
             {
                 mApplication = new Mm.ApplicationClass();
-                return TelroNo.ExitingMethod(true);
+                return Logger.ExitingMethod(true);
             }
             catch (System.Exception exception)
             {
-                TelroNo.LogException(exception);
+                Logger.LogException(exception);
             }
 
             // After a failed first attempt the code waits half a second and tries once more before
@@ -179,20 +179,20 @@ namespace ValneMex.MindManager
             try
             {
                 mApplication = new Mm.ApplicationClass();
-                return TelroNo.ExitingMethod(true);
+                return Logger.ExitingMethod(true);
             }
             catch (System.Exception exception)
             {
-                TelroNo.LogException(exception);
+                Logger.LogException(exception);
             }
 
-            return TelroNo.ExitingMethod(false);
+            return Logger.ExitingMethod(false);
 
         }
 
 		private bool IsMapAlreadyOpen(string filename, bool makeActive)
 		{
-			TelroNo.Log("Checking to see if MindManager File, '" + filename + "' is already open.");
+			Logger.Log("Checking to see if MindManager File, '" + filename + "' is already open.");
 			bool result = false;
 	
 			string openDocumentFullname = "";
@@ -252,14 +252,14 @@ namespace ValneMex.MindManager
             }
             catch (System.Exception e)
             {
-                TelroNo.LogException(e);
+                Logger.LogException(e);
                 return false;
             }
 		}
 
 		public bool Import()
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
 			bool loadedApplication = false;
             bool loadedActiveDocument = false;
@@ -270,7 +270,7 @@ namespace ValneMex.MindManager
                 {
                     if (loadApplication() == false)
                     {
-                        return TelroNo.ExitingMethod(false);
+                        return Logger.ExitingMethod(false);
                     }
                     loadedApplication = true;
                 }
@@ -287,23 +287,23 @@ namespace ValneMex.MindManager
 				{
 					if (openFilename(dlgOpen.FileName, true) == false)
 					{
-                        return TelroNo.ExitingMethod(false);
+                        return Logger.ExitingMethod(false);
                     }
 
                     mActiveDocument = mApplication.ActiveDocument;
                     loadedActiveDocument = true;
 
-                    return TelroNo.ExitingMethod(Import(mActiveDocument));
+                    return Logger.ExitingMethod(Import(mActiveDocument));
 				}
                 else
                 {
-                    return TelroNo.ExitingMethod(false);
+                    return Logger.ExitingMethod(false);
                 }
 			}
 			catch(System.Exception e)
 			{
-				TelroNo.LogException(e);
-				return TelroNo.ExitingMethod(false);
+				Logger.LogException(e);
+				return Logger.ExitingMethod(false);
 			}
             finally
             {
@@ -374,7 +374,7 @@ namespace ValneMex.MindManager
 
 					if (l_document == null)
 					{
-						TelroNo.LogError(filename + " could not be opened");
+						Logger.LogError(filename + " could not be opened");
 						return false;
 					}
 
@@ -437,8 +437,8 @@ namespace ValneMex.MindManager
 				{
 					mWorkspace.Project.AbortTransaction();
 				}
-				TelroNo.LogException(e);
-				TelroNo.LogException(e);
+				Logger.LogException(e);
+				Logger.LogException(e);
 				return false;
 			}
 			finally
@@ -567,7 +567,7 @@ namespace ValneMex.MindManager
 
 		private void buildScope()
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
 			bool passAll = true;
 
@@ -586,12 +586,12 @@ namespace ValneMex.MindManager
 			// ID and its descendants are collected.
 			conditionalBuildScope(mActiveDocument.CentralTopic, passAll, false);
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private void releaseScope()
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			m_mmTopics.Clear();
 			foreach(Mm.Topic topic in m_mmTopicsInScope.Values)
 			{
@@ -600,7 +600,7 @@ namespace ValneMex.MindManager
 
 			m_mmTopicsInScope.Clear();
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		
 		private bool isWithinScope(Mm.Topic mmTopic)
@@ -615,10 +615,10 @@ namespace ValneMex.MindManager
 
 		public bool UpdateIntelliGantt(Mm.Document activeDocument)
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			if (activeDocument == null)
 			{
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			}
 
 			mActiveDocument = activeDocument;
@@ -630,7 +630,7 @@ namespace ValneMex.MindManager
 			}
 			catch (System.Exception e)
 			{
-				TelroNo.LogException(e);
+				Logger.LogException(e);
 			}
 
 			// Eight steps are reported: one per AddStep call below plus the final completion.
@@ -644,25 +644,25 @@ namespace ValneMex.MindManager
 				mActivityReporter.AddStep("Updating IntelliGantt Resources");
 				if (updateIGResources() == false)
 				{
-					return TelroNo.ExitingMethod(false);
+					return Logger.ExitingMethod(false);
 				}
 			
 				mActivityReporter.AddStep("Updating IntelliGantt Tasks");
 				if (updateIGTasks() == false)
 				{
-					return TelroNo.ExitingMethod(false);
+					return Logger.ExitingMethod(false);
 				}
             
 				mActivityReporter.AddStep("Updating IntelliGantt Dependencies");
 				if (updateIGDependencies() == false)
 				{
-					return TelroNo.ExitingMethod(false);
+					return Logger.ExitingMethod(false);
 				}
             
 				mActivityReporter.AddStep("Updating IntelliGantt Assignments");
 				if (updateIGAssignments() == false)
 				{
-					return TelroNo.ExitingMethod(false);
+					return Logger.ExitingMethod(false);
 				}
 
 				mActivityReporter.AddStep("Releasing Scope");
@@ -670,12 +670,12 @@ namespace ValneMex.MindManager
 	
 				mActivityReporter.AddStep("Completed");
 
-				return TelroNo.ExitingMethod(true);
+				return Logger.ExitingMethod(true);
 			}
 			catch (System.Exception e)
 			{	
-				TelroNo.LogException(e);
-                return TelroNo.ExitingMethod(false);
+				Logger.LogException(e);
+                return Logger.ExitingMethod(false);
 			}
             finally
             {
@@ -688,17 +688,17 @@ namespace ValneMex.MindManager
 
 		public bool Import(Mm.Document activeDocument)
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			if (activeDocument == null)
 			{
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			}
 
 			// The workspace is cleared first, so an import rebuilds every task, resource and
 			// assignment from the map.
 			mWorkspace.Clear();
             mWorkspace.DisplayName = activeDocument.Name;
-            return TelroNo.ExitingMethod(UpdateIntelliGantt(activeDocument));
+            return Logger.ExitingMethod(UpdateIntelliGantt(activeDocument));
 		}
 
 		public bool Synchronize()
@@ -756,13 +756,13 @@ namespace ValneMex.MindManager
 						document = application.AllDocuments.Open(filename, "", false);
 						if (document.IsReadOnly == true)
 						{
-							TelroNo.Log("IntelliGantt can not write to MindManager. If the map " + filename + " is currently open, please close the map and try again");
+							Logger.Log("IntelliGantt can not write to MindManager. If the map " + filename + " is currently open, please close the map and try again");
 							return false;
 						}
 
 						if (document == null)
 						{
-							TelroNo.Log("File not opened");
+							Logger.Log("File not opened");
 							return false;
 						}
 
@@ -787,7 +787,7 @@ namespace ValneMex.MindManager
 						}
 						else
 						{
-							TelroNo.Log("cannot find topic");
+							Logger.Log("cannot find topic");
 							result = false;
 						}
 
@@ -809,7 +809,7 @@ namespace ValneMex.MindManager
                 {
                     mWorkspace.Project.AbortTransaction();
                 }
-                TelroNo.LogException(e);
+                Logger.LogException(e);
                 return false;
             }
 
@@ -873,7 +873,7 @@ namespace ValneMex.MindManager
 					newDocument = application.AllDocuments.Add(true);
 					if (newDocument == null)
 					{
-						TelroNo.Log("Map not created");
+						Logger.Log("Map not created");
 						return false;
 					}
 
@@ -898,7 +898,7 @@ namespace ValneMex.MindManager
 
 			catch (System.Exception e)
 			{	
-				TelroNo.LogException(e);
+				Logger.LogException(e);
 				return false;
 			}
 
@@ -937,7 +937,7 @@ namespace ValneMex.MindManager
 					newDocument = application.AllDocuments.Add(true);
 					if (newDocument == null)
 					{
-						TelroNo.Log("Map not created");
+						Logger.Log("Map not created");
 						return false;
 					}
 
@@ -963,7 +963,7 @@ namespace ValneMex.MindManager
 
 			catch (System.Exception e)
 			{	
-				TelroNo.LogException(e);
+				Logger.LogException(e);
 				return false;
 			}
 
@@ -1379,7 +1379,7 @@ namespace ValneMex.MindManager
 
 		private bool updateIGResources()
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
 			// Resources are created before tasks and assignments so that later steps can find them
 			// by display name.
@@ -1422,7 +1422,7 @@ namespace ValneMex.MindManager
 
 			mWorkspace.Project.CommitTransaction();
 
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 
 		private int mmTopicIndexOf(Mm.Topic mmTopic)
@@ -1479,7 +1479,7 @@ namespace ValneMex.MindManager
 
 		private void computeParentIDAndOrdinal(Mm.Topic mmTopic, SymeRix.Task tdTask, ref string parentID, ref int ordinal)
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
 			// The topic that defines the scope becomes the first child of the project root.
 			if (mmTopic.Guid == mWorkspace.Project.DesktopScopeID)
@@ -1532,7 +1532,7 @@ namespace ValneMex.MindManager
 				ordinal = mmTopicIndexOf(mmTopic) - 1;
 			}
             
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			return;
 		}
 
@@ -1586,7 +1586,7 @@ namespace ValneMex.MindManager
 
 		private bool updateIGTasks()
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
 			mWorkspace.Project.OpenTransaction("updateIGTasks");
 
@@ -1651,7 +1651,7 @@ namespace ValneMex.MindManager
 				}
 				else
 				{
-					TelroNo.Log("tdTask.DesktopModifiedOn == null");
+					Logger.Log("tdTask.DesktopModifiedOn == null");
 				}
 			}
 
@@ -1677,19 +1677,19 @@ namespace ValneMex.MindManager
 
             mWorkspace.Project.CommitTransaction();
 			
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 
 		// cannot create dependencies in mindmanager
 		private bool updateIGDependencies()
 		{
-            TelroNo.EnteringMethod();
-			return TelroNo.ExitingMethod(true);
+            Logger.EnteringMethod();
+			return Logger.ExitingMethod(true);
 		}
 
 		private bool updateIGAssignments()
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			
 			mWorkspace.Project.OpenTransaction("updateIGAssignments");
 
@@ -1786,7 +1786,7 @@ namespace ValneMex.MindManager
 		
 
 			mWorkspace.Project.CommitTransaction();
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 
 		#endregion

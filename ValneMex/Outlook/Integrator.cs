@@ -73,7 +73,7 @@ namespace ValneMex.Outlook
             }
             catch (System.Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
             // The folders collection is not in this release list.
             ComObject.Release(cf);
@@ -152,7 +152,7 @@ namespace ValneMex.Outlook
         /// </summary>
         public bool SendEmail(List<Member> to,string subject,string bodyMessage,bool isHTML,bool sendNow,bool modal,string attachmentFile,string attachmentDisplayName)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             bool bReturn = false;
             Microsoft.Office.Interop.Outlook._MailItem oMailItem = null;
             Microsoft.Office.Interop.Outlook.Attachment oAttach = null;
@@ -203,7 +203,7 @@ namespace ValneMex.Outlook
             }
             catch (System.Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
             // Each object is released only if it was created, because the failure may happen part
             // way through.
@@ -229,7 +229,7 @@ namespace ValneMex.Outlook
 				string mailToMessage = System.String.Format("mailto:{0}?subject={1}&body={2}", ToMailAddress(to), subject, bodyMessage + "<br /><br />IntelliGantt was unable to create a message and attach a file to it. Please attach the file located here:<br /><br />" + attachmentFile);
 				Process.Start(mailToMessage);
 			}
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
             return bReturn;
         }
 
@@ -239,7 +239,7 @@ namespace ValneMex.Outlook
         /// </summary>
         public bool SendEmail(List<string> to, string subject, string bodyMessage, bool isHTML, bool sendNow, bool modal, string attachmentFile, string attachmentDisplayName)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             bool bReturn = false;
             Microsoft.Office.Interop.Outlook._MailItem oMailItem = null;
             Microsoft.Office.Interop.Outlook.Attachment oAttach = null;
@@ -280,7 +280,7 @@ namespace ValneMex.Outlook
             }
             catch (System.Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
             if (oAttach != null)
             {
@@ -303,7 +303,7 @@ namespace ValneMex.Outlook
                 string mailToMessage = System.String.Format("mailto:{0}?subject={1}&body={2}", ToMailAddress(to), subject, bodyMessage + "     IntelliGantt was unable to create a message and attach a file to it. Please attach the file located here:    " + attachmentFile);
                 Process.Start(mailToMessage);
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
             return bReturn;
         }
     }

@@ -99,7 +99,7 @@ public class BoolEditor: UserControl, IC1EmbeddedEditor
 	/// </summary>
 	public void C1EditorInitialize(object value, System.Collections.IDictionary editorAttributes)
 	{
-		TelroNo.EnteringMethod();
+		Logger.EnteringMethod();
 
 		// Set here and cleared nowhere in this class, so after the first initialize the checkbox's
 		// change handler does not reach changedValue.
@@ -108,7 +108,7 @@ public class BoolEditor: UserControl, IC1EmbeddedEditor
 		mOriginalState = value is bool b && b;
 		ultraCheckEditor1.Checked = mOriginalState;
 		
-		TelroNo.ExitingMethod();
+		Logger.ExitingMethod();
 	}
 
 	/// <summary>

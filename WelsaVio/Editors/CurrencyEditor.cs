@@ -133,14 +133,14 @@ public class CurrencyEditor: UserControl, IC1EmbeddedEditor
 	/// </summary>
 	public void C1EditorInitialize(object Value, System.Collections.IDictionary editorAttributes)
 	{
-		TelroNo.EnteringMethod();
+		Logger.EnteringMethod();
 
 		CultureInfo culture = mCultureInfo ?? CultureInfo.CurrentCulture;
 		double.TryParse(Convert.ToString(Value, culture), NumberStyles.Currency, culture, out mOriginalValue);
 
 		c1NumericEdit1.Value = mOriginalValue;
 
-		TelroNo.ExitingMethod();
+		Logger.ExitingMethod();
 	}
 
 	/// <summary>

@@ -145,7 +145,7 @@ namespace WelsaVio.Editors
 
         public void C1EditorInitialize(object value, IDictionary editorAttributes)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // A null cell value and an empty cell both end up as "0", so the masked edit never
             // starts blank.
@@ -170,7 +170,7 @@ namespace WelsaVio.Editors
             this.ultraMaskedEdit1.Text = this.mOriginalText;
             this.mInternallyChangingValue = false;
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>

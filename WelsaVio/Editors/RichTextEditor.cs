@@ -103,7 +103,7 @@ namespace WelsaVio.Editors
 
 		public void C1EditorInitialize(object value, IDictionary editorAttributes)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			try
 			{
 				// The pop-up is created once and reused for later edits of any cell.
@@ -125,7 +125,7 @@ namespace WelsaVio.Editors
 			{
 				TDMessageBox.Show("~~GeneralExceptionMsgID", "C1EditorInitialize method in file RichTextEditor.cs. Error:" + e.Message);
 			}
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -137,8 +137,8 @@ namespace WelsaVio.Editors
 			string ret = "";
 			try
 			{
-				TelroNo.EnteringMethod();
-				TelroNo.ExitingMethod("C1EditorGetValue method in file RichTextEditor.cs");
+				Logger.EnteringMethod();
+				Logger.ExitingMethod("C1EditorGetValue method in file RichTextEditor.cs");
 			}
 			catch(Exception e)
 			{
@@ -245,7 +245,7 @@ namespace WelsaVio.Editors
 		{
 			try
 			{
-				TelroNo.EnteringMethod();
+				Logger.EnteringMethod();
 				if(mFrmRich.Visible == false)
 				{
 					TDWaitCursor waitCursor = new TDWaitCursor();
@@ -290,7 +290,7 @@ namespace WelsaVio.Editors
 						waitCursor.Dispose();
 					}
 				}
-				TelroNo.ExitingMethod("tdmOpen method in file RichTextEditor.cs");
+				Logger.ExitingMethod("tdmOpen method in file RichTextEditor.cs");
 			}
 			catch(Exception e)
 			{
@@ -362,7 +362,7 @@ namespace WelsaVio.Editors
         /// </summary>
         private void textDropDown1_tdeDropDownButtonClicked()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (mFrmRich.Visible == true)
             {
                 tdmClose(false); // false = Don't cancel
@@ -372,7 +372,7 @@ namespace WelsaVio.Editors
                 tdmOpen();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
 		#endregion

@@ -96,8 +96,8 @@ namespace WelsaVio.Editors
         /// </summary>
         public void C1EditorInitialize(object value, IDictionary editorAttributes)
         {
-            TelroNo.EnteringMethod();
-            TelroNo.ExitingMethod();
+            Logger.EnteringMethod();
+            Logger.ExitingMethod();
         }
 
         public object C1EditorGetValue()

@@ -625,7 +625,7 @@ namespace WelsaVio.Gantt
 
       public TALLEVELGantt()
       {
-        TelroNo.EnteringMethod(); //log is active only if running in debug mode
+        Logger.EnteringMethod(); //log is active only if running in debug mode
 
         InitializeComponent();
 
@@ -671,7 +671,7 @@ namespace WelsaVio.Gantt
         //Initialize task menu choices
         TaskGridHelper.InitializeTaskPopupMenu(commandHolder);
 
-        TelroNo.ExitingMethod();
+        Logger.ExitingMethod();
       }
 
       /// <summary>
@@ -1246,12 +1246,12 @@ namespace WelsaVio.Gantt
       /// </summary>
       public void ResetMouse()
       {
-        TelroNo.EnteringMethod(); //log is active only if running in debug mode
+        Logger.EnteringMethod(); //log is active only if running in debug mode
         if (m_isMouseDown)
         {
           m_isMouseDown = false;
         }
-        TelroNo.ExitingMethod();
+        Logger.ExitingMethod();
       }
       /// <summary>
       /// A convenience method used when the user resizes the gantt. This method initializes
@@ -1260,7 +1260,7 @@ namespace WelsaVio.Gantt
       /// </summary>
       public void ResizeGantt()
       {
-        TelroNo.EnteringMethod(); //log is active only if running in debug mode
+        Logger.EnteringMethod(); //log is active only if running in debug mode
         m_width = Width;
         Rectangle r = new Rectangle(0, 0, Width, 44);
         m_calendarPainter.Bounds = r;
@@ -1276,7 +1276,7 @@ namespace WelsaVio.Gantt
         m_dragDropLinkPainter.Bounds = r;
         m_timeSheetPainter.Bounds = r;
         this.adjustStartStopView();
-        TelroNo.ExitingMethod();
+        Logger.ExitingMethod();
       }
       /// <summary>
       /// The following used by toolbar fancy buttons and date range method. They launch their handlers 
@@ -1284,7 +1284,7 @@ namespace WelsaVio.Gantt
       /// </summary>
       public void IntoView(DateCategory dateCategory)
       {
-        TelroNo.EnteringMethod(); //log is active only if running in debug mode
+        Logger.EnteringMethod(); //log is active only if running in debug mode
         try
         {          
           DateCategory dc = dateCategory;
@@ -1328,12 +1328,12 @@ namespace WelsaVio.Gantt
         }
         catch (System.Exception ex)
         {
-          TelroNo.LogException(ex);
+          Logger.LogException(ex);
           TDMessageBox.ShowEx(ex, " 'IntoView method encountered an error bringing a date into view. Category = " + dateCategory.ToString());
         }
         finally
         {
-          TelroNo.ExitingMethod();
+          Logger.ExitingMethod();
         }
       }
 
@@ -2115,7 +2115,7 @@ namespace WelsaVio.Gantt
       {
         try
         {
-          TelroNo.EnteringMethod(); //log is active only if running in debug mode
+          Logger.EnteringMethod(); //log is active only if running in debug mode
           string idMove = m_dragPaintable.ID;
           // The movement is finalized before rounding so the rounding works on the dropped dates.
           m_dragPaintable.FinalizeMovement();
@@ -2153,7 +2153,7 @@ namespace WelsaVio.Gantt
             WorkingContext.FireRefreshMembers(this);
           }
           m_dragPaintable = null;
-          TelroNo.ExitingMethod();
+          Logger.ExitingMethod();
         }
         catch (Exception ex)
         {
@@ -2191,7 +2191,7 @@ namespace WelsaVio.Gantt
       /// </summary>
       private void cancelMovePaintable()
       {
-        TelroNo.EnteringMethod(); //log is active only if running in debug mode
+        Logger.EnteringMethod(); //log is active only if running in debug mode
         string idMove = m_dragPaintable.ID; 
         // Escape path: restores the pre-drag dates and aborts the transaction opened at mouse
         // down, so nothing of the drag is kept.
@@ -2199,7 +2199,7 @@ namespace WelsaVio.Gantt
         m_dragPaintable.Project.AbortTransaction();
         m_dragPaintable = null;
         m_elementToMove = MovingElement.None;
-        TelroNo.ExitingMethod();
+        Logger.ExitingMethod();
       }
       /// <summary>
       /// A convenience method used to clean up our data supporting new link creation. There is alot of
@@ -2220,7 +2220,7 @@ namespace WelsaVio.Gantt
       /// </summary>
       private void finalizeMoveNewLink()
       {
-        TelroNo.EnteringMethod(); //log is active only if running in debug mode
+        Logger.EnteringMethod(); //log is active only if running in debug mode
         // A link is kept only if a target was reached and no cycle or cross-project issue was
         // found; otherwise the transaction that created it is aborted.
         if (m_dragLink.Source != null && !m_dragLink.HasIssue)
@@ -2239,25 +2239,25 @@ namespace WelsaVio.Gantt
         }
         clearMoveNewLinkSupport();
         Refresh();
-        TelroNo.ExitingMethod();
+        Logger.ExitingMethod();
       }
       /// <summary>
       /// A convenience method used to cancel the in place creation of a new link.
       /// </summary>
       private void cancelMoveNewLink()
       {
-        TelroNo.EnteringMethod(); //log is active only if running in debug mode
+        Logger.EnteringMethod(); //log is active only if running in debug mode
         CurrentProject.AbortTransaction();
         clearMoveNewLinkSupport();
         this.Cursor = Cursors.Default;
-        TelroNo.ExitingMethod();
+        Logger.ExitingMethod();
       }
       /// <summary>
       /// A convenience method used to finalize our percent complete changes for the current task.
       /// </summary>
       private void finalizeMovePercentComplete()
       {
-        TelroNo.EnteringMethod(); //log is active only if running in debug mode
+        Logger.EnteringMethod(); //log is active only if running in debug mode
         // Commits the transaction opened in initializeMovePercentComplete.
         m_dragPaintable.Project.CommitTransaction();
         if (m_dragPaintable is PaintableTask)
@@ -2267,14 +2267,14 @@ namespace WelsaVio.Gantt
         string idMove = m_dragPaintable.ID;
         m_dragPaintable.IsMovingPercentComplete = false;
         m_dragPaintable = null;
-        TelroNo.ExitingMethod();
+        Logger.ExitingMethod();
       }
       /// <summary>
       /// A convenience method used to cancel our percent complete changes for the current task.
       /// </summary>
       private void cancelMovePercentComplete()
       {
-        TelroNo.EnteringMethod(); //log is active only if running in debug mode
+        Logger.EnteringMethod(); //log is active only if running in debug mode
         // Aborting the transaction restores the percent complete from before the drag.
         m_dragPaintable.Project.AbortTransaction();
         string idMove = m_dragPaintable.ID;
@@ -2282,7 +2282,7 @@ namespace WelsaVio.Gantt
         m_dragPaintable = null;
         m_elementToMove = MovingElement.None;
         this.Cursor = Cursors.Default;
-        TelroNo.ExitingMethod();
+        Logger.ExitingMethod();
       }
       #endregion
       /// <summary>
@@ -3193,7 +3193,7 @@ namespace WelsaVio.Gantt
         }
         catch (Exception ex)
         {
-          TelroNo.LogException(ex);
+          Logger.LogException(ex);
         }
       }
 
@@ -3388,7 +3388,7 @@ namespace WelsaVio.Gantt
 
       public void TaskDelete()
       {
-        TelroNo.EnteringMethod();
+        Logger.EnteringMethod();
         // There is no deletion when nothing is selected, when the task is read-only, or when the
         // selection is the project itself.
         if (mPaintableCollection.CurrentPaintableTask == null)
@@ -3412,7 +3412,7 @@ namespace WelsaVio.Gantt
         WorkingContext.FireAfterTaskRemoved(this, taskID);
         mPaintableCollection.ComputeAllOrdinals();
         WorkingContext.FireRefreshTasks(this);
-        TelroNo.ExitingMethod();
+        Logger.ExitingMethod();
       }
 
       /// <summary>
@@ -3577,7 +3577,7 @@ namespace WelsaVio.Gantt
       /// </summary>
       public void InitializeLicensing()
       {
-        TelroNo.EnteringMethod();
+        Logger.EnteringMethod();
         // Without a licence, the structural editing commands (indent, outdent and inserts) are
         // disabled; other menu commands stay enabled.
         if (!Domain.IsLicensed)
@@ -3598,7 +3598,7 @@ namespace WelsaVio.Gantt
           commandInsertTaskBelow.Enabled = false;
           commandInsertTaskSub.Enabled = false;
         }
-        TelroNo.ExitingMethod();
+        Logger.ExitingMethod();
       }
 
     }

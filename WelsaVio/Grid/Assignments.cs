@@ -890,7 +890,7 @@ namespace WelsaVio.Grid
 
     public void LoadWindowSettings()
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
       
       try
       {
@@ -910,15 +910,15 @@ namespace WelsaVio.Grid
       }
       catch (Exception ex)
       {
-        TelroNo.LogException(ex);
+        Logger.LogException(ex);
       }
 
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     public void SaveWindowSettings(FormWindowState formWindowState)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
       
       try
       {
@@ -936,10 +936,10 @@ namespace WelsaVio.Grid
       }
       catch (Exception ex)
       {
-        TelroNo.LogException(ex);
+        Logger.LogException(ex);
       }
       
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
   }
 }

@@ -167,7 +167,7 @@ namespace WelsaVio.Grid
 
         public void InitializeConfiguration()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             grid.Cols["Predecessor"].Caption = ProjectConfiguration.LinkPredecessor;
             grid.Cols["Successor"].Caption = "Successor";
@@ -191,13 +191,13 @@ namespace WelsaVio.Grid
             commandConfigure.Image = BelteVel.CommonImages.GenericConfigure24;
             commandConfigure.ToolTipText = ProjectConfiguration.ConfigureDependenciestoolTip;
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
 
         public void EditConfiguration()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             List<string> syncColumns = new List<string>();
             syncColumns.Add("Predecessor");
@@ -218,7 +218,7 @@ namespace WelsaVio.Grid
             }
             c.Dispose();
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         #endregion
@@ -1149,7 +1149,7 @@ namespace WelsaVio.Grid
 
         private void commandUpdate_Click(object sender, ClickEventArgs e)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // Validate the grid
 
@@ -1158,8 +1158,8 @@ namespace WelsaVio.Grid
                 string msg = "Please select a dependency link";
 
                 MessageBox.Show(msg);
-                TelroNo.LogError(msg);
-                TelroNo.ExitingMethod();
+                Logger.LogError(msg);
+                Logger.ExitingMethod();
                 return;
             }
 
@@ -1170,8 +1170,8 @@ namespace WelsaVio.Grid
                 string msg = "Link ID not found for the current row";
 
                 MessageBox.Show(msg);
-                TelroNo.LogError(msg);
-                TelroNo.ExitingMethod();
+                Logger.LogError(msg);
+                Logger.ExitingMethod();
                 return;
             }
 
@@ -1182,8 +1182,8 @@ namespace WelsaVio.Grid
                 string msg = "Dependency link not found for the current row";
 
                 MessageBox.Show(msg);
-                TelroNo.LogError(msg);
-                TelroNo.ExitingMethod();
+                Logger.LogError(msg);
+                Logger.ExitingMethod();
                 return;
             }
 
@@ -1206,8 +1206,8 @@ namespace WelsaVio.Grid
                     string msg = "Could not find the target task of ID: " + numericTargetID.Value;
 
                     MessageBox.Show(msg);
-                    TelroNo.LogError(msg);
-                    TelroNo.ExitingMethod();
+                    Logger.LogError(msg);
+                    Logger.ExitingMethod();
                     return;
                 }
             }
@@ -1221,8 +1221,8 @@ namespace WelsaVio.Grid
                     string msg = "Could not find the target task of ID: " + numericTargetID.Value;
 
                     MessageBox.Show(msg);
-                    TelroNo.LogError(msg);
-                    TelroNo.ExitingMethod();
+                    Logger.LogError(msg);
+                    Logger.ExitingMethod();
                     return;
                 }
             }
@@ -1231,8 +1231,8 @@ namespace WelsaVio.Grid
                 string msg = "Could not determing the source or sink of the link";
 
                 MessageBox.Show(msg);
-                TelroNo.LogError(msg);
-                TelroNo.ExitingMethod();
+                Logger.LogError(msg);
+                Logger.ExitingMethod();
                 return;
             }
 
@@ -1258,7 +1258,7 @@ namespace WelsaVio.Grid
                 // in the project.
                 mWorkingContext.CurrentProject.ClearLinkCycleIssues();
 
-                TelroNo.LogError(msg);
+                Logger.LogError(msg);
             }
             else
             {
@@ -1277,7 +1277,7 @@ namespace WelsaVio.Grid
             mWorkingContext.CurrentLink = theLink;
 
             updateState();
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         #endregion
@@ -1341,14 +1341,14 @@ namespace WelsaVio.Grid
                 return;
             }
 
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             SymeRix.Task targetTask = findTargetTask((int)numericTargetID.Value);
 
             if(targetTask == null)
             {
-                TelroNo.LogError("Could not find target task with UI ordinal: " + numericTargetID.Value);
-                TelroNo.ExitingMethod();
+                Logger.LogError("Could not find target task with UI ordinal: " + numericTargetID.Value);
+                Logger.ExitingMethod();
                 return;
             }
 
@@ -1364,7 +1364,7 @@ namespace WelsaVio.Grid
 
                 mWorkingContext.CurrentProject.ClearLinkCycleIssues();
 
-                TelroNo.Log(msg);
+                Logger.Log(msg);
             }
             else
             {
@@ -1385,7 +1385,7 @@ namespace WelsaVio.Grid
                 updateState();
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void selectLink(Link link)
@@ -1473,7 +1473,7 @@ namespace WelsaVio.Grid
         {
             //// Load the column widths
 
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             try
             {
@@ -1498,16 +1498,16 @@ namespace WelsaVio.Grid
             catch (Exception ex)
             {
                 // Errors in the saved layout are logged, and the grid keeps its designer layout.
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
 
         }
 
         public void SaveWindowSettings(FormWindowState formWindowState)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             try
             {
@@ -1528,9 +1528,9 @@ namespace WelsaVio.Grid
             }
             catch (Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         #endregion

@@ -607,7 +607,7 @@ namespace WelsaVio.Timesheets
             {
                 // Every column that TaskGridHelper can make editable needs its own branch above.
                 // Otherwise its edits are shown in the grid but never stored.
-                TelroNo.LogAssert(false, "editing a colunn that shouldn't be editable");
+                Logger.LogAssert(false, "editing a colunn that shouldn't be editable");
             }
         }
 
@@ -638,7 +638,7 @@ namespace WelsaVio.Timesheets
 
         public void LoadWindowSettings()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             try
             {
                 // Columns are matched by name, and unknown names are skipped. Only width and
@@ -658,14 +658,14 @@ namespace WelsaVio.Timesheets
             }
             catch (Exception e)
             {
-                TelroNo.LogException(e);
+                Logger.LogException(e);
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         public void SaveWindowSettings(FormWindowState formWindowState)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             try
             {
                 // Every column is saved, including the one at index 0, in the grid's current
@@ -680,9 +680,9 @@ namespace WelsaVio.Timesheets
             }
             catch (Exception e)
             {
-                TelroNo.LogException(e);
+                Logger.LogException(e);
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary> 

@@ -113,7 +113,7 @@ namespace ValsaFen.Implementations.Basecamp {
 		/// code appends relative paths such as "project/" straight onto this string.
 		/// </summary>
 		private void validateURI(){
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			
 			string sURI = mURI.AbsoluteUri.ToLower();
 			if (sURI.EndsWith("clients") || sURI.EndsWith("clients/")){
@@ -126,7 +126,7 @@ namespace ValsaFen.Implementations.Basecamp {
 				}
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -167,7 +167,7 @@ namespace ValsaFen.Implementations.Basecamp {
 		/// logged and returned as false.
 		/// </summary>
 		public override bool Connect(Uri uri){
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			mURI = uri;
 			validateURI();
@@ -186,11 +186,11 @@ namespace ValsaFen.Implementations.Basecamp {
 
 				return false;
 			} catch (System.Exception e){
-				TelroNo.LogException(e);
+				Logger.LogException(e);
 				return false;
 			}
 			finally{
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 			}
 		}
 
@@ -208,7 +208,7 @@ namespace ValsaFen.Implementations.Basecamp {
 			bool success = InternetCheckConnection((mURI.ToString()), 1, 0);
 			if (!success){
 				mActivityReporter.ReportError(ValsaFen.Common.ErrorCodes.ServerNotFound, "The server was not found: " + mURI.ToString() + "\r\n\r\nYou may also want to check your security settings. If your computer restricts applications from communicating on the network you may have to add this process to its 'allowed' list.");
-				return TelroNo.ExitingMethod(false, "BasecampCheckConnection == false");
+				return Logger.ExitingMethod(false, "BasecampCheckConnection == false");
 			}
 			if (mBasecampManager.Username == null || mBasecampManager.Username.Length == 0){
 				if (!Login (mURI)) {
@@ -245,11 +245,11 @@ namespace ValsaFen.Implementations.Basecamp {
 				// Credentials are cached only after a successful call, so the next Login can reuse
 				// them without a dialog.
 				mBasecampManager.AddCredentialCache();
-				return TelroNo.ExitingMethod(true);
+				return Logger.ExitingMethod(true);
 			}
 			
 			mActivityReporter.Message = "Unauthorized";
-			return TelroNo.ExitingMethod(false, "Unauthorized"); 
+			return Logger.ExitingMethod(false, "Unauthorized"); 
 			
 		}
 
@@ -261,9 +261,9 @@ namespace ValsaFen.Implementations.Basecamp {
 			return c;
 		}
 		public void CreateDefaultRequestors(){
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>
@@ -280,42 +280,42 @@ namespace ValsaFen.Implementations.Basecamp {
 		}
 
 		public override ITaskRequestor CreateProject(string displayName, string description) {
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			MessageBox.Show("Basecamp does not allow project creation via its API. If you would really like this feature, please ask them to make it possible to create projects via the Basecamp API. Thanks!", "Unsupported Feature", MessageBoxButtons.OK, MessageBoxIcon.Information);
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			return null;
 		}
 
 
 		public override bool DeleteTasks(){
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			updateActivityReporter();
 
 			if (!base.DeleteTasks()) {
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			}
 
 			if (mTaskRequestor == null){
-				TelroNo.LogError("No task requestor to support DeleteTasks");
-				return TelroNo.ExitingMethod(false);
+				Logger.LogError("No task requestor to support DeleteTasks");
+				return Logger.ExitingMethod(false);
 			}
 
 			mActivityReporter.AddStep("Clearing Task List");
 			// The cast assumes mTaskRequestor is always the Basecamp TaskRequestor.
 			if (!((TaskRequestor)mTaskRequestor).ClearList(mWorkspace)){
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			} 
 
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 
 
 
 		public override bool DeleteProject(){
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			MessageBox.Show("Basecamp does not allow project deletion via its API. If you would really like this feature, please ask them to make it possible to delete projects via the Basecamp API. Thanks!", "Unsupported Feature", MessageBoxButtons.OK, MessageBoxIcon.Information);
-			return TelroNo.ExitingMethod(false);
+			return Logger.ExitingMethod(false);
 		}
 
 

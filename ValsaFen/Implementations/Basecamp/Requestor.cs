@@ -61,13 +61,13 @@ namespace ValsaFen.Implementations.Basecamp {
 		}
 
 		private void deleteTempFile(string path){
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			if (System.IO.File.Exists(path)) {
 					System.IO.File.Delete(path);
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 
@@ -91,14 +91,14 @@ namespace ValsaFen.Implementations.Basecamp {
 		/// written when rs is null.
 		/// </summary>
 		private void backupRecordSet(P.RecordSet rs){
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			string sFileName = IxlaRen.Utilities.Unescape(mURI.AbsolutePath);
 			sFileName += ".backup";
 			if (rs != null){
 				writeRecordSet(sFileName, rs);
 			}
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>

@@ -194,7 +194,7 @@ namespace ValsaFen.Implementations.Basecamp
 		/// </summary>
 		public bool ClearList ( IWorkspace iw )
 		{
-			TelroNo.EnteringMethod ();
+			Logger.EnteringMethod ();
 
 			if ( Get () == false )
 			{
@@ -231,7 +231,7 @@ namespace ValsaFen.Implementations.Basecamp
 				}
 			}
 
-			return TelroNo.ExitingMethod ( true );
+			return Logger.ExitingMethod ( true );
 		}
 
 		private string getFirstAssignedServerID ( Task tdTask )
@@ -249,7 +249,7 @@ namespace ValsaFen.Implementations.Basecamp
 				
 		public bool AddTasks ( IWorkspace iw, bool stayConnected, string memberFieldSwitches, ProjectConfiguration.TaskFilters taskFilter )
 		{
-			TelroNo.EnteringMethod ();
+			Logger.EnteringMethod ();
 
 			// Create global field Hashtable
 			mMemberFieldHashtable = FieldSwitch.ToHashtable ( memberFieldSwitches );
@@ -277,7 +277,7 @@ namespace ValsaFen.Implementations.Basecamp
 			{
 				if ( tdTask.IndentLevel == 0 )
 				{
-					TelroNo.LogAssert ( ((ProjectItem)tdTask).ID == ((ProjectItem)iw.Project.TaskRoot).ID, "tdTask.ID == iw.Project.TaskRoot.ID" );
+					Logger.LogAssert ( ((ProjectItem)tdTask).ID == ((ProjectItem)iw.Project.TaskRoot).ID, "tdTask.ID == iw.Project.TaskRoot.ID" );
 					mActivityReporter.Message = "Creating Default Todo List: " + ((ProjectItem)tdTask).DisplayName;
 					// No milestone relating to a root-level task
 					string serverListID = mBasecampManager.CreateTodoList ( ServerID, generateDisplayName ( iw, tdTask ), ((ProjectItem)tdTask).Notes, generateMilestoneID ( iw, tdTask ), false, false );
@@ -321,7 +321,7 @@ namespace ValsaFen.Implementations.Basecamp
 
 			iw.Project.CommitTransaction ();
 
-			TelroNo.ExitingMethod ();
+			Logger.ExitingMethod ();
 
 			return true;
 		}
@@ -376,10 +376,10 @@ namespace ValsaFen.Implementations.Basecamp
 			if ( tdTask == null && iw.AddNewTasks )
 			{
 				/// If it's not found it may have been recently removed.
-				TelroNo.Log ( "tdTask == null && iw.AddNewTasks" );
+				Logger.Log ( "tdTask == null && iw.AddNewTasks" );
 				if ( removedTasksHashtable.ContainsKey ( ptd.ServerID ) )
 				{
-					TelroNo.Log ( "removedTasksHashtable.ContainsKey(ptd.ServerID)" );
+					Logger.Log ( "removedTasksHashtable.ContainsKey(ptd.ServerID)" );
 					return null;
 				}
 
@@ -483,7 +483,7 @@ namespace ValsaFen.Implementations.Basecamp
 						TDINETMemberModel.Member member = iw.Channel.FindMemberByServerID ( ptd.AssignedTo );
 						if ( member == null )
 						{
-							TelroNo.Log ( "Neither Resource nor Member found in current workspace" );
+							Logger.Log ( "Neither Resource nor Member found in current workspace" );
 						}
 						else
 						{
@@ -506,7 +506,7 @@ namespace ValsaFen.Implementations.Basecamp
 		{
 			if ( tdTask == null )
 			{
-				TelroNo.LogError ( "tdTask is null for PTD: " + ptd.DisplayName );
+				Logger.LogError ( "tdTask is null for PTD: " + ptd.DisplayName );
 				return;
 			}
 
@@ -634,17 +634,17 @@ namespace ValsaFen.Implementations.Basecamp
 		/// </summary>
 		public override bool Synchronize ( IWorkspace iw )
 		{
-			TelroNo.EnteringMethod ();
+			Logger.EnteringMethod ();
 
 			if ( mActivityReporter.Cancel == true )
 			{
-				return TelroNo.ExitingMethod ( false );
+				return Logger.ExitingMethod ( false );
 			}
 
 			if ( iw == null )
 			{
 				mActivityReporter.ReportError ( ErrorCodes.NullModel, null );
-				return TelroNo.ExitingMethod ( false );
+				return Logger.ExitingMethod ( false );
 			}
 
 			Hashtable removedTasksHashtable = buildRemovedTasksHashtable ( iw );
@@ -667,7 +667,7 @@ namespace ValsaFen.Implementations.Basecamp
 				}
 			}
 
-			return TelroNo.ExitingMethod ( true );
+			return Logger.ExitingMethod ( true );
 		}
 
 #endregion
@@ -687,7 +687,7 @@ namespace ValsaFen.Implementations.Basecamp
 		/// </summary>
 		private void removeMutations ( IWorkspace iw, Hashtable taskHash )
 		{
-			TelroNo.EnteringMethod ();
+			Logger.EnteringMethod ();
 
 			foreach ( PartialTaskData ptd in mMutations )
 			{
@@ -754,7 +754,7 @@ namespace ValsaFen.Implementations.Basecamp
 				}
 			}
 
-			TelroNo.ExitingMethod ();
+			Logger.ExitingMethod ();
 		}
 
 		/// <summary>
@@ -764,7 +764,7 @@ namespace ValsaFen.Implementations.Basecamp
 		/// </summary>
 		private void removeBlock ( IWorkspace iw, Hashtable taskHash, Hashtable removedTasks )
 		{
-			TelroNo.EnteringMethod ();
+			Logger.EnteringMethod ();
 
 			iw.Project.OpenTransaction ( "removeBlock" );
 
@@ -818,7 +818,7 @@ namespace ValsaFen.Implementations.Basecamp
 			
 			iw.Project.CommitTransaction ();
 
-			TelroNo.ExitingMethod ();
+			Logger.ExitingMethod ();
 		}
 
 		/// <summary>
@@ -1070,7 +1070,7 @@ namespace ValsaFen.Implementations.Basecamp
 				{
 					if ( tdTask.IndentLevel == 0 )
 					{
-						TelroNo.LogAssert ( ((ProjectItem)tdTask).ID == ((ProjectItem)iw.Project.TaskRoot).ID, "tdTask.ID == iw.Project.TaskRoot.ID" );
+						Logger.LogAssert ( ((ProjectItem)tdTask).ID == ((ProjectItem)iw.Project.TaskRoot).ID, "tdTask.ID == iw.Project.TaskRoot.ID" );
 						mActivityReporter.Message = "Creating Default Todo List: " + tdTask.DisplayName;
 						// The milestone that relates is the successor milestone
 						string listID = mBasecampManager.CreateTodoList ( ServerID, generateDisplayName ( iw, tdTask ), ((ProjectItem)tdTask).Notes, generateMilestoneID ( iw, tdTask ), false, false );
@@ -1185,7 +1185,7 @@ namespace ValsaFen.Implementations.Basecamp
 		/// </summary>
 		public void UpdateLocalTask ( IWorkspace iw, string modifiedBy, Task tdTask, PartialTaskData ptd, bool startAndFinishException )
 		{
-			TelroNo.EnteringMethod ();
+			Logger.EnteringMethod ();
 
 			FieldSwitch fieldSwitch = null;
 
@@ -1523,7 +1523,7 @@ namespace ValsaFen.Implementations.Basecamp
 		/// </summary>
 		private void compareTasks ( IWorkspace iw, Task tdTask, PartialTaskData ptd )
 		{
-			TelroNo.EnteringMethod ();
+			Logger.EnteringMethod ();
 
 			ptd.Updatable = false;
 			mActivityReporter.Message = "Started comparing " + ((ProjectItem)tdTask).DisplayName;
@@ -1632,7 +1632,7 @@ namespace ValsaFen.Implementations.Basecamp
 
 			mActivityReporter.Message = "Finished comparing " + ((ProjectItem)tdTask).DisplayName;
 			
-			TelroNo.ExitingMethod ();
+			Logger.ExitingMethod ();
 		}
 
 		/// <summary>

@@ -85,14 +85,14 @@ namespace ValsaFen.Implementations.Cloud
 
         void validate()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             mURI = IxlaRen.Utilities.SlashesForward(mURI);
             string abspath = mURI.AbsolutePath;
             if (File.Exists(abspath))
                 mURI = IxlaRen.Utilities.ChopLastSegment(mURI);
             if (mURI.AbsoluteUri.EndsWith("/") == false)
                 mURI = new System.Uri(mURI.AbsoluteUri + "/");
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         #region Cloud overrides
@@ -137,11 +137,11 @@ namespace ValsaFen.Implementations.Cloud
         }
         public bool setServerInformation()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (mWorkspace == null)
             {
-                TelroNo.ExitingMethod("mWorkspace == null");
+                Logger.ExitingMethod("mWorkspace == null");
                 return false;
             }
 
@@ -160,12 +160,12 @@ namespace ValsaFen.Implementations.Cloud
             }
             catch (System.Net.WebException wex)
             {
-                TelroNo.LogException(wex);
+                Logger.LogException(wex);
                 return false;
             }
             catch (System.Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
                 return false;
             }
             mActivityReporter.Message = "Updating Workspace";
@@ -230,11 +230,11 @@ namespace ValsaFen.Implementations.Cloud
         }
         public override bool Publish(bool clearTaskList)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (mWorkspace == null)
             {
-                TelroNo.ExitingMethod(false);
+                Logger.ExitingMethod(false);
                 return false;
             }
 
@@ -244,8 +244,8 @@ namespace ValsaFen.Implementations.Cloud
             mActivityReporter.AddStep("Initializing");
             if (!setServerInformation())
             {
-                TelroNo.ExitingMethod("Error creating S3 bucket");
-                TelroNo.ExitingMethod(false);
+                Logger.ExitingMethod("Error creating S3 bucket");
+                Logger.ExitingMethod(false);
                 return false;
             }
 
@@ -254,21 +254,21 @@ namespace ValsaFen.Implementations.Cloud
             if (!mRequestor.Post(mWorkspace))
             {
                 mWorkspace.FireAfterPublish(this);
-                TelroNo.ExitingMethod(false);
+                Logger.ExitingMethod(false);
                 return false;
             }
 
             mWorkspace.FireAfterPublish(this);
-            TelroNo.ExitingMethod(true);
+            Logger.ExitingMethod(true);
             return true;
         }
         public override bool Subscribe()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (mWorkspace == null)
             {
-                TelroNo.ExitingMethod(false);
+                Logger.ExitingMethod(false);
                 return false;
             }
 
@@ -281,27 +281,27 @@ namespace ValsaFen.Implementations.Cloud
             if (!mRequestor.Get())
             {
                 mWorkspace.FireAfterSubscribe(this);
-                TelroNo.ExitingMethod(false);
+                Logger.ExitingMethod(false);
                 return false;
             }
 
             if (!validateUserID(mWorkspace))
             {
                 mWorkspace.FireAfterSubscribe(this);
-                TelroNo.ExitingMethod(false);
+                Logger.ExitingMethod(false);
                 return false;
             }
             mWorkspace.FireAfterSubscribe(this);
-            TelroNo.ExitingMethod(true);
+            Logger.ExitingMethod(true);
             return true;
         }
         public override bool Synchronize()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (mWorkspace == null)
             {
-                TelroNo.ExitingMethod(false);
+                Logger.ExitingMethod(false);
                 return false;
             }
 
@@ -314,7 +314,7 @@ namespace ValsaFen.Implementations.Cloud
             mActivityReporter.AddStep("Retrieving Data");
             if (!mRequestor.Get())
             {
-                TelroNo.ExitingMethod(false);
+                Logger.ExitingMethod(false);
                 return false;
             }
 
@@ -331,7 +331,7 @@ namespace ValsaFen.Implementations.Cloud
             mActivityReporter.AddStep("Posting Data");
             if (!mRequestor.Post(mWorkspace))
             {
-                TelroNo.ExitingMethod(false);
+                Logger.ExitingMethod(false);
                 return false;
             }
             // The posted copy carries the overrides to the other users; this one keeps none after it.
@@ -339,7 +339,7 @@ namespace ValsaFen.Implementations.Cloud
 
             mActivityReporter.AddStep("Complete!");
             mActivityReporter.Message = "Complete!";
-            TelroNo.ExitingMethod(true);
+            Logger.ExitingMethod(true);
             return true;
         }
         #endregion Cloud overrides

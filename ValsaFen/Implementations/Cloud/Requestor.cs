@@ -140,11 +140,11 @@ namespace ValsaFen.Implementations.Cloud
         }
         private byte[] packageData(IWorkspace iw)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (iw == null)
             {
-                TelroNo.ExitingMethod("mWorkspace == null >>> Exiting Early");
+                Logger.ExitingMethod("mWorkspace == null >>> Exiting Early");
                 return null;
             }
 
@@ -165,13 +165,13 @@ namespace ValsaFen.Implementations.Cloud
 
                 byte[] decryptedData = File.ReadAllBytes(this.LocalDataFile);
                 byte[] encryptedData = MeldaNo.Utils.Encrypt(decryptedData, IntV, IntVK);
-                TelroNo.ExitingMethod();
+                Logger.ExitingMethod();
 
                 return encryptedData;
             }
             catch (System.Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
                 return null;
             }
             finally
@@ -203,7 +203,7 @@ namespace ValsaFen.Implementations.Cloud
             }
             catch (System.Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
                 mActivityReporter.ReportError(ValsaFen.Common.ErrorCodes.GetFailed, "S3 Get failed.  Zip stream not read.");
                 return false;
             }

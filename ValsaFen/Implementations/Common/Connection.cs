@@ -320,7 +320,7 @@ namespace ValsaFen.Implementations.Common
 			if (mWorkspace.ServerType != IxlaRen.ServerTypes.None && mWorkspace.HasServerURL)
 			{
 				try {mURI = new Uri(ServerURL);}
-				catch(Exception) {MeldaNo.TelroNo.Log("Setting Connection mURL to null");}
+				catch(Exception) {MeldaNo.Logger.Log("Setting Connection mURL to null");}
 			}  
 		}
 		
@@ -500,7 +500,7 @@ namespace ValsaFen.Implementations.Common
 		/// *****************************************************************
 		protected virtual bool validateUserID(DorveNex.IWorkspace iw) 
 		{
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			string umail = GaldaBex.ApplicationConfiguration.UserEmailValue;
 			string uname = GaldaBex.ApplicationConfiguration.UserDisplayNameValue;
 			bool abort = false;
@@ -514,9 +514,9 @@ namespace ValsaFen.Implementations.Common
 			if (abort)
 			{
 				MessageBox.Show("Cannot verify membership in this workspace");
-				return MeldaNo.TelroNo.ExitingMethod(false);	
+				return MeldaNo.Logger.ExitingMethod(false);	
 			}
-			return MeldaNo.TelroNo.ExitingMethod(true);		
+			return MeldaNo.Logger.ExitingMethod(true);		
 		}
 
 
@@ -628,10 +628,10 @@ namespace ValsaFen.Implementations.Common
 		/// *****************************************************************
 		protected void memberRequestorToMemberModel()
 		{
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			if (!mWorkspace.AddMembersAsResources) 
 			{
-				MeldaNo.TelroNo.ExitingMethod();
+				MeldaNo.Logger.ExitingMethod();
 				return;
 			}
 			mWorkspace.Channel.OpenTransaction("Connection.memberRequestorToMemberModel");
@@ -673,7 +673,7 @@ namespace ValsaFen.Implementations.Common
 
 			if (mWorkspace.Channel.CurrentMember == null)
 			{
-				MeldaNo.TelroNo.LogError("mWorkspace.Channel.CurrentMember == null");
+				MeldaNo.Logger.LogError("mWorkspace.Channel.CurrentMember == null");
 			}
 			else 
 			{
@@ -691,17 +691,17 @@ namespace ValsaFen.Implementations.Common
 				// The current user is always raised to Manager, whatever role the server sent.
 				if(mWorkspace.Channel.CurrentMember.Role != TDINETMemberModel.Member.ROLES.Manager) 
 				{
-					MeldaNo.TelroNo.Log("Elevating current member permission");
+					MeldaNo.Logger.Log("Elevating current member permission");
 					TDINETMemberModel.MembersController.ChangeRole(mWorkspace.Channel, mWorkspace.Channel.CurrentMember, TDINETMemberModel.Member.ROLES.Manager);
 				}
 			}
 			mWorkspace.Channel.CommitTransaction();
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 
 		protected void memberModelToProjectModel()
 		{
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			mWorkspace.Project.OpenTransaction("Connection.memberModelToProjectModel");
 			foreach(TDINETMemberModel.Member ptj in mWorkspace.Channel.Members)
 			{
@@ -739,7 +739,7 @@ namespace ValsaFen.Implementations.Common
 
 			if (mWorkspace.Project.CurrentResource == null)
 			{
-				MeldaNo.TelroNo.LogError("mWorkspace.Project.CurrentResource == null");
+				MeldaNo.Logger.LogError("mWorkspace.Project.CurrentResource == null");
 			}
 			else 
 			{
@@ -760,13 +760,13 @@ namespace ValsaFen.Implementations.Common
 				// so its rights take effect.
 				if(mWorkspace.Project.CurrentResource.Role != SymeRix.Resource.ROLES.Manager) 
 				{
-					MeldaNo.TelroNo.Log("Elevating current resource permission");
+					MeldaNo.Logger.Log("Elevating current resource permission");
 					mWorkspace.Project.CurrentResource.Role = SymeRix.Resource.ROLES.Manager;
 					mWorkspace.Project.ComputePermissions();
 				}
 			}
 			mWorkspace.Project.CommitTransaction();
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 		
 		/// <summary>
@@ -774,7 +774,7 @@ namespace ValsaFen.Implementations.Common
 		/// </summary>
 		protected void setCurrentMember()
 		{
-			MeldaNo.TelroNo.EnteringMethod();
+			MeldaNo.Logger.EnteringMethod();
 			if (mMemberRequestor.CurrentUserServerID != null)
 			{
 				TDINETMemberModel.Member member = mWorkspace.Channel.FindMemberByServerID(mMemberRequestor.CurrentUserServerID);
@@ -784,12 +784,12 @@ namespace ValsaFen.Implementations.Common
 
 					if(member.Role != TDINETMemberModel.Member.ROLES.Manager) 
 					{
-						MeldaNo.TelroNo.Log("Elevating current member permission");
+						MeldaNo.Logger.Log("Elevating current member permission");
 						TDINETMemberModel.MembersController.ChangeRole(mWorkspace.Channel, member, TDINETMemberModel.Member.ROLES.Manager);
 					}
 				}
 			}
-			MeldaNo.TelroNo.ExitingMethod();
+			MeldaNo.Logger.ExitingMethod();
 		}
 		
 		/// <summary>
@@ -805,7 +805,7 @@ namespace ValsaFen.Implementations.Common
 					mWorkspace.Project.ChangeID(GaldaBex.ApplicationConfiguration.UserEmailValue, res.ID);			
 					if(res.Role != SymeRix.Resource.ROLES.Manager) 
 					{
-						MeldaNo.TelroNo.Log("Elevating current resource permission");
+						MeldaNo.Logger.Log("Elevating current resource permission");
 						SymeRix.ProjectController.ChangeRole(mWorkspace.Project, res, SymeRix.Resource.ROLES.Manager);
 					}
 				}

@@ -71,7 +71,7 @@ namespace ValsaFen.Implementations.GoogleDocs {
 		}
 		private void validate() {
 
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			mURI = IxlaRen.Utilities.SlashesForward(mURI);
 
@@ -83,7 +83,7 @@ namespace ValsaFen.Implementations.GoogleDocs {
 				mURI = new Uri(mURI.AbsoluteUri + "/");
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		#region IConnection implementation
@@ -148,10 +148,10 @@ namespace ValsaFen.Implementations.GoogleDocs {
 		#endregion
 
 		public bool setServerInformation() {
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			if (mWorkspace == null) {
-				TelroNo.ExitingMethod("mWorkspace == null");
+				Logger.ExitingMethod("mWorkspace == null");
 				return false;
 			}
 
@@ -172,10 +172,10 @@ namespace ValsaFen.Implementations.GoogleDocs {
 				sAmazon.EnsureBucketIsCreated( lTempBucketID);
 				mActivityReporter.Message = "Server says 'hello' back";
 			} catch (System.Net.WebException lwe) {
-				TelroNo.LogException(lwe);
+				Logger.LogException(lwe);
 				return false;
 			} catch (System.Exception lex) {
-				TelroNo.LogException(lex);
+				Logger.LogException(lex);
 				return false;
 			}
 
@@ -265,13 +265,13 @@ namespace ValsaFen.Implementations.GoogleDocs {
 		}
 
 		public override bool Publish (bool clearTaskList) {
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			//
 			// Safety logic first:
 			//
 			if (mWorkspace == null) {
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			}
 
 			//
@@ -284,8 +284,8 @@ namespace ValsaFen.Implementations.GoogleDocs {
 			mActivityReporter.AddStep("Initializing");
 
 			if (!setServerInformation()) {
-				TelroNo.ExitingMethod("Error creating S3 bucket");
-				return TelroNo.ExitingMethod(false);
+				Logger.ExitingMethod("Error creating S3 bucket");
+				return Logger.ExitingMethod(false);
 			}
 
 			//
@@ -296,21 +296,21 @@ namespace ValsaFen.Implementations.GoogleDocs {
 			if (!mRequestor.Post(mWorkspace)) {
 				mWorkspace.FireAfterPublish(this);
 
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			}
 
 			mWorkspace.FireAfterPublish(this);
 
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 		public override bool Subscribe() {
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			//
 			// Safety logic first:
 			//
 			if (mWorkspace == null) {
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			}
 
 			//
@@ -323,7 +323,7 @@ namespace ValsaFen.Implementations.GoogleDocs {
 			mWorkspace.FireBeforeSubscribe(this);
 			if (!mRequestor.Get()) {
 				mWorkspace.FireAfterSubscribe(this);
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			}
 
 			//
@@ -331,21 +331,21 @@ namespace ValsaFen.Implementations.GoogleDocs {
 			//
 			if (!validateUserID(mWorkspace)) {
 				mWorkspace.FireAfterSubscribe(this);
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			}
 
 			mWorkspace.FireAfterSubscribe(this);
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 
 		public override bool Synchronize() {
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			//
 			// Safety logic first:
 			//
 			if (mWorkspace == null) {
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			}
 
 			//
@@ -363,7 +363,7 @@ namespace ValsaFen.Implementations.GoogleDocs {
 			//
 			mActivityReporter.AddStep("Retrieving Data");
 			if (!mRequestor.Get()) {
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			}
 
 			//
@@ -389,13 +389,13 @@ namespace ValsaFen.Implementations.GoogleDocs {
 			//
 			mActivityReporter.AddStep("Posting Data");
 			if (!mRequestor.Post(mWorkspace)) {
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			}
 
 			mActivityReporter.AddStep("Complete!");
 			mActivityReporter.Message = "Complete!";
 
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 		#region data members
 		private Requestor mRequestor;

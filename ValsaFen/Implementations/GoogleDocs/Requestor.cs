@@ -105,10 +105,10 @@ namespace ValsaFen.Implementations.GoogleDocs {
 		///   
 		/// </summary>
 		private byte[] packageData(IWorkspace iw) {
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			if (iw == null) {
-				TelroNo.ExitingMethod("mWorkspace == null >>> Exiting Early");
+				Logger.ExitingMethod("mWorkspace == null >>> Exiting Early");
 				return null;
 			}
 
@@ -132,12 +132,12 @@ namespace ValsaFen.Implementations.GoogleDocs {
 				byte[] eData;
 				eData = Utils.Encrypt(ld, v, Key);
 
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 				return eData;
 
 
 			} catch (System.Exception lEx) {
-				TelroNo.LogException(lEx);
+				Logger.LogException(lEx);
 				return null;
 			} finally {
 				if (l_c1ZipFile != null) {
@@ -173,7 +173,7 @@ namespace ValsaFen.Implementations.GoogleDocs {
 				l_c1ZipFile = null;
 				mUnpacked = true;
 			} catch (System.Exception lIex) {
-				TelroNo.LogException(lIex);
+				Logger.LogException(lIex);
 
 				this.mActivityReporter.ReportError(ErrorCodes.GetFailed, "S3 Get failed.  Zip stream not read.");
 			} finally {

@@ -118,7 +118,7 @@ namespace ValsaFen.Implementations.Local
         private void validate()
         {
 
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             
             // Backslashes are normalized first so the segment checks below see forward slashes.
             mURI = Utilities.SlashesForward(mURI);
@@ -133,7 +133,7 @@ namespace ValsaFen.Implementations.Local
             // if the uri is intended for a path, it must end with a "/"
             if (!mURI.AbsoluteUri.EndsWith(Utilities.SlashForwardChar)) mURI = new Uri(mURI.AbsoluteUri + Utilities.SlashForwardChar);
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private string getPathForConnection(string path)
@@ -152,13 +152,13 @@ namespace ValsaFen.Implementations.Local
 
         private void createTemporaryCredentials(string name, string password, string domain)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             NetworkCredential nc = new NetworkCredential(name, password, domain);
             // The credentials are stored per URI in the shared table and also become this
             // connection's current credentials.
             sCredentialsHashtable[mURI] = nc;
             Credentials = nc;
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         private string pathFromURI(Uri uri)
         {
@@ -190,7 +190,7 @@ namespace ValsaFen.Implementations.Local
             catch(System.Exception ex)
             {
                 mActivityReporter.ReportError(ErrorCodes.ConnectionFailed, ex.Message);
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
                 return false;
             }
         } // Connect
@@ -219,7 +219,7 @@ namespace ValsaFen.Implementations.Local
             }
             catch(System.Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
             }
             finally
             {
@@ -331,7 +331,7 @@ namespace ValsaFen.Implementations.Local
             }
             catch (System.Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
                 mActivityReporter.ReportError(ErrorCodes.SystemException, ex.Message);
                 return false;
             }
@@ -358,7 +358,7 @@ namespace ValsaFen.Implementations.Local
             }
             catch (System.Exception ex)
             {
-                TelroNo.LogException(ex);
+                Logger.LogException(ex);
                 mActivityReporter.ReportError(ErrorCodes.SystemException, ex.Message);
                 return false;
             }
@@ -426,12 +426,12 @@ namespace ValsaFen.Implementations.Local
 		/// <returns></returns>
         public override bool Publish(bool clearTaskList)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (mWorkspace == null)
             {
-                TelroNo.ExitingMethod("mWorkspace == null >>> Exiting Early");
-                return TelroNo.ExitingMethod(false);
+                Logger.ExitingMethod("mWorkspace == null >>> Exiting Early");
+                return Logger.ExitingMethod(false);
             }
 
             mActivityReporter.Steps = 6;
@@ -446,7 +446,7 @@ namespace ValsaFen.Implementations.Local
             if (!dirInfo.Exists)
             {
                 mActivityReporter.Message = "Could not created shared directory: " + LocalWorkgroupDirectory;
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
             }
 
             mActivityReporter.AddStep("Updating Connection");
@@ -479,8 +479,8 @@ namespace ValsaFen.Implementations.Local
             catch (System.Exception ex)
             {
                 mActivityReporter.Message = ex.Message;
-                TelroNo.LogException(ex);
-                return TelroNo.ExitingMethod(false);
+                Logger.LogException(ex);
+                return Logger.ExitingMethod(false);
             }
             finally
             {
@@ -500,7 +500,7 @@ namespace ValsaFen.Implementations.Local
 
             mActivityReporter.AddStep("Completed!");
             mActivityReporter.Message = "Completed!";
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         } // Publish
 
 		/// <summary>
@@ -509,9 +509,9 @@ namespace ValsaFen.Implementations.Local
 		/// <returns></returns>
         public override bool Subscribe()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
-            if (mWorkspace == null) return TelroNo.ExitingMethod(false);
+            if (mWorkspace == null) return Logger.ExitingMethod(false);
 
             mActivityReporter.Steps = 7;
             mActivityReporter.AddStep("Initializing");
@@ -519,13 +519,13 @@ namespace ValsaFen.Implementations.Local
             if (!System.IO.File.Exists(LocalWorkgroupStore))
             {
                 mActivityReporter.Message = "IntelliGantt data file does not exist: " + LocalWorkgroupStore;
-                TelroNo.LogError("LocalWorkgroupStore: " + LocalWorkgroupStore + " was not found for workspace " + ID);
-                return TelroNo.ExitingMethod(false);
+                Logger.LogError("LocalWorkgroupStore: " + LocalWorkgroupStore + " was not found for workspace " + ID);
+                return Logger.ExitingMethod(false);
             }
             mActivityReporter.AddStep("Locking Data");
             // The lock is held only while the store file is read; every return between here and
             // Unlock leaves the lock file in place.
-            if(!Lock()) return TelroNo.ExitingMethod(false);
+            if(!Lock()) return Logger.ExitingMethod(false);
 
             C1ZipFile zipFile = null;
 
@@ -543,53 +543,53 @@ namespace ValsaFen.Implementations.Local
             catch (System.Exception ex)
             {
                 mActivityReporter.Message = ex.Message;
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
             }
 
 			mWorkspace.FireAfterSubscribe(this);
 
             mActivityReporter.AddStep("Unlocking");
 
-            if(!Unlock()) return TelroNo.ExitingMethod(false);
+            if(!Unlock()) return Logger.ExitingMethod(false);
 
             mActivityReporter.AddStep("Validating");
 
             // User validation runs after unlocking, so failing it does not hold the shared lock.
-            if (!validateUserID(mWorkspace)) return TelroNo.ExitingMethod(false);
+            if (!validateUserID(mWorkspace)) return Logger.ExitingMethod(false);
 
             mActivityReporter.Message = "Computing updates";
             mWorkspace.ComputeAll();
 
             mActivityReporter.AddStep("Completed!");
             mActivityReporter.Message = "Completed!";
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         } // Subscribe
 
         public override bool Synchronize()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             mActivityReporter.Steps = 9;
             mActivityReporter.AddStep("Initializing");
 
-            if(mRequestor == null) return TelroNo.ExitingMethod(false);
+            if(mRequestor == null) return Logger.ExitingMethod(false);
             // Progress reporting is shared with the requestor so its Get and Post report through
             // the same steps.
             mRequestor.ActivityReporter = mActivityReporter;
 
-            if(!base.Synchronize()) return TelroNo.ExitingMethod(false);
+            if(!base.Synchronize()) return Logger.ExitingMethod(false);
 
             // lock the connection
             mActivityReporter.AddStep("Locking");
-            if (!Lock()) return TelroNo.ExitingMethod(false);
+            if (!Lock()) return Logger.ExitingMethod(false);
 
             // Get the connection 
             mActivityReporter.AddStep("Retrieving");
-            if (!mRequestor.Get()) return TelroNo.ExitingMethod(false);
+            if (!mRequestor.Get()) return Logger.ExitingMethod(false);
 
             mActivityReporter.AddStep("Validating User");
             // The user is checked against the shared copy before anything is merged into the local
             // workspace.
-            if (!validateUserID(mRequestor.IWorkspace)) return TelroNo.ExitingMethod(false);
+            if (!validateUserID(mRequestor.IWorkspace)) return Logger.ExitingMethod(false);
 
             // merge connection's workspace into this workspace 
             mActivityReporter.AddStep("Synchronizing");
@@ -608,7 +608,7 @@ namespace ValsaFen.Implementations.Local
 
             // Post back to connection
             mActivityReporter.AddStep("Posting Update");
-            if (!mRequestor.Post(mWorkspace)) return TelroNo.ExitingMethod(false);
+            if (!mRequestor.Post(mWorkspace)) return Logger.ExitingMethod(false);
             // The posted copy carries the overrides to the other users; this one keeps none after it.
             mWorkspace.Project.ClearOverrideIDs();
 
@@ -621,7 +621,7 @@ namespace ValsaFen.Implementations.Local
 
             mActivityReporter.Message = "Complete";
             mActivityReporter.AddStep("Complete!");
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         } // method Synchronize
 
 		/// <summary>
@@ -630,8 +630,8 @@ namespace ValsaFen.Implementations.Local
 		/// <returns></returns>
         public override bool DeleteTasks()
         {
-            TelroNo.EnteringMethod();
-            if (!base.DeleteTasks()) return TelroNo.ExitingMethod(false);
+            Logger.EnteringMethod();
+            if (!base.DeleteTasks()) return Logger.ExitingMethod(false);
 
             // Clearing inside a transaction makes removing all tasks one change in the project
             // model.
@@ -639,7 +639,7 @@ namespace ValsaFen.Implementations.Local
             mWorkspace.Project.Clear();
             mWorkspace.Project.CommitTransaction();
 
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         } // DeleteTasks
 
 		/// <summary>
@@ -657,20 +657,20 @@ namespace ValsaFen.Implementations.Local
 		/// <returns></returns>
         public override bool DeleteWorkspace()
         {
-			TelroNo.EnteringMethod();
-			if (!base.DeleteWorkspace()) return TelroNo.ExitingMethod(false);
+			Logger.EnteringMethod();
+			if (!base.DeleteWorkspace()) return Logger.ExitingMethod(false);
 
 			try
 			{
 				// ServerID is the folder the workspace was published to; the recursive delete
 				// removes everything under it.
 				Directory.Delete(mWorkspace.ServerID, true);
-				return TelroNo.ExitingMethod(true);
+				return Logger.ExitingMethod(true);
 			}
 			catch(System.Exception ex)
 			{
 				mActivityReporter.ReportError(ErrorCodes.DeleteFileFailed, ex.Message);
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			}
         } // DeleteWorkspace
     } // class Connection

@@ -272,8 +272,8 @@ namespace ValsaFen.Implementations.Local
         /// </summary>
         public void Dispose()
         {
-            MeldaNo.TelroNo.EnteringMethod();
-            MeldaNo.TelroNo.ExitingMethod();
+            MeldaNo.Logger.EnteringMethod();
+            MeldaNo.Logger.ExitingMethod();
         }
 
         #region Member Functions - Public Implementations
@@ -352,49 +352,49 @@ namespace ValsaFen.Implementations.Local
             }
             catch (System.Security.SecurityException e)
             {
-                MeldaNo.TelroNo.LogException(e);
+                MeldaNo.Logger.LogException(e);
                 mLastErrorCode = ERROR_ACCESS_DENIED;
                 mStatus = ErrorCodes.Forbidden;
                 mNativeErrorMessage = e.Message + "\r\n\r\n" + e.StackTrace;
             }
             catch (System.IO.PathTooLongException e)
             {
-                MeldaNo.TelroNo.LogException(e);
+                MeldaNo.Logger.LogException(e);
                 mLastErrorCode = ERROR_BAD_NETPATH;
                 mStatus = ErrorCodes.URINotFound;
                 mNativeErrorMessage = e.Message + "\r\n\r\n" + e.StackTrace;
             }
             catch (System.IO.DirectoryNotFoundException e)
             {
-                MeldaNo.TelroNo.LogException(e);
+                MeldaNo.Logger.LogException(e);
                 mLastErrorCode = ERROR_NO_NET_OR_BAD_PATH;
                 mStatus = ErrorCodes.URINotFound;
                 mNativeErrorMessage = e.Message + "\r\n\r\n" + e.StackTrace;
             }
             catch (System.IO.IOException e)
             {
-                MeldaNo.TelroNo.LogException(e);
+                MeldaNo.Logger.LogException(e);
                 mLastErrorCode = ERROR_NO_NET_OR_BAD_PATH;
                 mStatus = ErrorCodes.URINotFound;
                 mNativeErrorMessage = e.Message + "\r\n\r\n" + e.StackTrace;
             }
             catch (System.NotSupportedException e)
             {
-                MeldaNo.TelroNo.LogException(e);
+                MeldaNo.Logger.LogException(e);
                 mLastErrorCode = ERROR_EXTENDED_ERROR;
                 mStatus = ErrorCodes.UniqueToSystem;
                 mNativeErrorMessage = e.Message + "\r\n\r\n" + e.StackTrace;
             }
             catch (System.ArgumentException e)
             {
-                MeldaNo.TelroNo.LogException(e);
+                MeldaNo.Logger.LogException(e);
                 mLastErrorCode = ERROR_BAD_NETPATH;
                 mStatus = ErrorCodes.URINotFound;
                 mNativeErrorMessage = e.Message + "\r\n\r\n" + e.StackTrace;
             }
             catch (System.Exception e)
             {
-                MeldaNo.TelroNo.LogException(e);
+                MeldaNo.Logger.LogException(e);
                 mLastErrorCode = ERROR_NO_NETWORK;
                 mStatus = ErrorCodes.SystemException;
                 mNativeErrorMessage = e.Message + "\r\n\r\n" + e.StackTrace;
@@ -403,7 +403,7 @@ namespace ValsaFen.Implementations.Local
             // here. This block also overwrites any code and message a catch above has just set.
             if (!ret)
             {
-                MeldaNo.TelroNo.LogError("File not found: " + uncDesktopIni);
+                MeldaNo.Logger.LogError("File not found: " + uncDesktopIni);
 
                 mLastErrorCode = ERROR_BAD_NETPATH;
                 mStatus = ErrorCodes.URINotFound;
@@ -491,27 +491,27 @@ namespace ValsaFen.Implementations.Local
                 // These catches set only the network code and leave Status and NativeErrorMessage
                 // from an earlier failure. Only SecurityException and the general catch update
                 // them.
-                MeldaNo.TelroNo.LogException(e);
+                MeldaNo.Logger.LogException(e);
                 mLastErrorCode = ERROR_BAD_NETPATH;
             }
             catch (System.IO.DirectoryNotFoundException e)
             {
-                MeldaNo.TelroNo.LogException(e);
+                MeldaNo.Logger.LogException(e);
                 mLastErrorCode = ERROR_NO_NET_OR_BAD_PATH;
             }
             catch (System.IO.IOException e)
             {
-                MeldaNo.TelroNo.LogException(e);
+                MeldaNo.Logger.LogException(e);
                 mLastErrorCode = ERROR_NO_NET_OR_BAD_PATH;
             }
             catch (System.ArgumentException e)
             {
-                MeldaNo.TelroNo.LogException(e);
+                MeldaNo.Logger.LogException(e);
                 mLastErrorCode = ERROR_BAD_NETPATH;
             }
             catch (System.Exception e)
             {
-                MeldaNo.TelroNo.LogException(e);
+                MeldaNo.Logger.LogException(e);
                 mLastErrorCode = ERROR_NO_NETWORK;
                 mStatus = ErrorCodes.SystemException;
                 mNativeErrorMessage = e.Message + "\r\n\r\n" + e.StackTrace;

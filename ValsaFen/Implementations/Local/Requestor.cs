@@ -43,7 +43,7 @@ namespace ValsaFen.Implementations.Local
         /// </summary> 
         public override bool Get()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             string path = pathFromURI(mURI);
 
             string displayDir = getDisplayDirectoryFromPath(path);
@@ -60,7 +60,7 @@ namespace ValsaFen.Implementations.Local
                 if (null == zipFile)
                 {
                     mActivityReporter.Message = "Unable to read data";
-                    return TelroNo.ExitingMethod(true);
+                    return Logger.ExitingMethod(true);
                 }
                 mWorkspace.FromZip(zipFile);
                 mActivityReporter.Message = "Data has been read";
@@ -68,11 +68,11 @@ namespace ValsaFen.Implementations.Local
                 // second time.
                 zipFile.Close();
                 zipFile = null;
-                return TelroNo.ExitingMethod(true);
+                return Logger.ExitingMethod(true);
             }
             catch (System.Exception e)
             {
-                TelroNo.LogException(e);
+                Logger.LogException(e);
                 mActivityReporter.ReportError(ErrorCodes.GetFailed, e.Message);
             }
             finally
@@ -83,7 +83,7 @@ namespace ValsaFen.Implementations.Local
                     zipFile = null;
                 }
             }
-            return TelroNo.ExitingMethod(false);
+            return Logger.ExitingMethod(false);
         }
 
         /// <summary>
@@ -91,15 +91,15 @@ namespace ValsaFen.Implementations.Local
         /// </summary>
         public override bool Post(IWorkspace iw)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (mActivityReporter.Cancel)
             {
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
             }
             if (null == iw)
             {
                 mActivityReporter.ReportError(ErrorCodes.NullModel, "Workspace was not supplied");
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
             }
             // The result is ignored. If the folder cannot be made, the error is reported and the
             // zip write below is still tried.
@@ -115,13 +115,13 @@ namespace ValsaFen.Implementations.Local
                 if (null == zipFile)
                 {
                     mActivityReporter.Message = "Unable to write data";
-                    return TelroNo.ExitingMethod(true);
+                    return Logger.ExitingMethod(true);
                 }
                 iw.ToZip(zipFile);
 
                 zipFile.Close();
                 zipFile = null;
-                return TelroNo.ExitingMethod(true);
+                return Logger.ExitingMethod(true);
             }
             catch (System.Exception e)
             {
@@ -137,7 +137,7 @@ namespace ValsaFen.Implementations.Local
                     zipFile = null;
                 }
             }
-            return TelroNo.ExitingMethod(false);
+            return Logger.ExitingMethod(false);
         }
 
         #region TALLEVELNativeManager Private Memeber Functions - Resource Ingestion

@@ -112,10 +112,10 @@ namespace ValsaFen.Implementations.SharePoint2007
 
         protected override void MyDispose()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             m_sharePointListCollection = null;
             base.MyDispose();
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         //---------------------
         //---
@@ -156,7 +156,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 
         public override bool Connect(Uri uri)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             mURI = uri;
             // The member requestor takes the new URI before the test, while the task requestor is
@@ -179,12 +179,12 @@ namespace ValsaFen.Implementations.SharePoint2007
             }
             catch (System.Exception e)
             {
-                TelroNo.LogException(e);
+                Logger.LogException(e);
                 return false;
             }
             finally
             {
-                TelroNo.ExitingMethod();
+                Logger.ExitingMethod();
             }
         }
 
@@ -310,13 +310,13 @@ namespace ValsaFen.Implementations.SharePoint2007
             if (!mReportRequestor.EnsureView(mWorkspace))
                 return false;
 
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (mReportRequestor.ReportType == ReportTypes.Bamboo)
-                return TelroNo.ExitingMethod(((ReportRequestor)mReportRequestor).BambooReport(mWorkspace));
+                return Logger.ExitingMethod(((ReportRequestor)mReportRequestor).BambooReport(mWorkspace));
             else if (mReportRequestor.ReportType == ReportTypes.MSProjects)
-                return TelroNo.ExitingMethod(((ReportRequestor)mReportRequestor).MSProjectsReport(mWorkspace));
+                return Logger.ExitingMethod(((ReportRequestor)mReportRequestor).MSProjectsReport(mWorkspace));
             else
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
         }
         
 		#region Acquire Models
@@ -419,7 +419,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 
         void validateURI()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             string uri = mURI.AbsoluteUri;
             // A URL that points at a page or a service endpoint is reduced to its site folder.
@@ -433,12 +433,12 @@ namespace ValsaFen.Implementations.SharePoint2007
                 if (!mURI.AbsoluteUri.EndsWith("/"))
                     mURI = new Uri(mURI.AbsoluteUri + "/");
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void createTemporaryCredentials(String name, String password, String domain)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             String provisionalDomain = domain;
             // When the domain typed by the user matches the server host name, the domain is
             // cleared, so the credential acts as a local account on that server.
@@ -450,7 +450,7 @@ namespace ValsaFen.Implementations.SharePoint2007
             // the same site without prompting again.
             sCredentialsHashtable[mURI] = nc;
             Credentials = nc;
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         public override bool Login(Uri uri)
@@ -571,7 +571,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                     serverDateTimeString = response.Headers["Date"];
                 }
                 else
-                    TelroNo.Log("response == null");
+                    Logger.Log("response == null");
             }
             catch (WebException webe)
             {
@@ -585,7 +585,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                     serverDateTimeString = webe.Response.Headers["Date"];
                 }
                 else
-                    TelroNo.Log("webex.Response == null");
+                    Logger.Log("webex.Response == null");
             }
             catch (System.Exception e)
             {
@@ -615,10 +615,10 @@ namespace ValsaFen.Implementations.SharePoint2007
                 // noise.
                 if (mDateTimeOffset.Milliseconds != 0)
                     mDateTimeOffset = new TimeSpan(mDateTimeOffset.Days, mDateTimeOffset.Hours, mDateTimeOffset.Minutes, mDateTimeOffset.Seconds);
-                TelroNo.Log("Client/Server time offset: " + mDateTimeOffset.Days.ToString() + " days, " + mDateTimeOffset.Hours.ToString() + " hours, " + mDateTimeOffset.Minutes.ToString() + " minutes, " + mDateTimeOffset.Seconds.ToString() + " seconds");
+                Logger.Log("Client/Server time offset: " + mDateTimeOffset.Days.ToString() + " days, " + mDateTimeOffset.Hours.ToString() + " hours, " + mDateTimeOffset.Minutes.ToString() + " minutes, " + mDateTimeOffset.Seconds.ToString() + " seconds");
             }
             else
-                TelroNo.Log("serverDateTimeString == null");
+                Logger.Log("serverDateTimeString == null");
 
             return errorCode;
         }
@@ -663,11 +663,11 @@ namespace ValsaFen.Implementations.SharePoint2007
                 if (DateTime.Now.IsDaylightSavingTime())
                 {
                     mServerMinutesFromGMT += 60;
-                    TelroNo.Log("Server minutes (Daylight Savings) from GMT: " + mServerMinutesFromGMT);
+                    Logger.Log("Server minutes (Daylight Savings) from GMT: " + mServerMinutesFromGMT);
                 }
                 else
                 {
-                    TelroNo.Log("Server minutes from GMT: " + mServerMinutesFromGMT);
+                    Logger.Log("Server minutes from GMT: " + mServerMinutesFromGMT);
                 }
 			}
 			catch(WebException webe)
@@ -718,15 +718,15 @@ namespace ValsaFen.Implementations.SharePoint2007
 
         public override bool TestConnection()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (mActivityReporter.Cancel)
-                return TelroNo.ExitingMethod(false, "mActivityReporter.Cancel == true");
+                return Logger.ExitingMethod(false, "mActivityReporter.Cancel == true");
 
             mActivityReporter.AddStep("Testing connection...");
             if (mURI == null)
             {
                 mActivityReporter.Message = "Server URL is null: aborting";
-                return TelroNo.ExitingMethod(false, "mURI == null");
+                return Logger.ExitingMethod(false, "mURI == null");
             }
 
             mActivityReporter.Message = "... wake up " + mURI.ToString(); ;
@@ -736,7 +736,7 @@ namespace ValsaFen.Implementations.SharePoint2007
             if (!checkConnection)
             {
                 mActivityReporter.ReportError(ErrorCodes.ServerNotFound, "The server was not found: " + mURI.ToString() + "\r\n\r\nYou may also want to check your security settings. If your computer restricts applications from communicating on the network you may have to add this process to its 'allowed' list.");
-                return TelroNo.ExitingMethod(false, "CloudCheckConnection == false");
+                return Logger.ExitingMethod(false, "CloudCheckConnection == false");
             }
 
             ErrorCodes errorCode = ErrorCodes.Success;
@@ -779,16 +779,16 @@ namespace ValsaFen.Implementations.SharePoint2007
                 getDateTimeOffset();
 
                 mActivityReporter.Message = SharepointConfiguration.SharepointCredentialsVerifiedAndAuthenticated;
-                return TelroNo.ExitingMethod(true);
+                return Logger.ExitingMethod(true);
             }
 
             else if (errorCode == ErrorCodes.Unauthorized)
             {
                 mActivityReporter.Message = SharepointConfiguration.SharepointCredentialsNeeded;
-                return TelroNo.ExitingMethod(false, "Unauthorized");
+                return Logger.ExitingMethod(false, "Unauthorized");
             }
 
-            return TelroNo.ExitingMethod(false);
+            return Logger.ExitingMethod(false);
         }
         
         //---------------------
@@ -815,10 +815,10 @@ namespace ValsaFen.Implementations.SharePoint2007
 
 		public override bool DeleteWorkspace()
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			updateActivityReporter();
             if (!base.DeleteWorkspace())
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			
 			MOSSDWS.Dws dws = new ValsaFen.MOSSDWS.Dws();
 			dws.Credentials = Credentials;
@@ -829,13 +829,13 @@ namespace ValsaFen.Implementations.SharePoint2007
 			{
 				// This removes the entire SharePoint site at mURI.
 				dws.DeleteDws();
-                return TelroNo.ExitingMethod(true);
+                return Logger.ExitingMethod(true);
 			}
 			catch(System.Exception e)
 			{
-				TelroNo.LogException(e);
+				Logger.LogException(e);
                 mActivityReporter.ReportError(ErrorCodes.ServiceRefusedAction, "Failed to remove the SharePoint site.");
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			}
 			finally
 			{
@@ -1153,7 +1153,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 
         public override ITaskRequestor CreateProject(String displayName, String description, String templateID)
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			MOSSLists.Lists WSSlists = new ValsaFen.MOSSLists.Lists();
 			WSSlists.Credentials = Credentials;
 			WSSlists.Url = mURI.AbsoluteUri + "_vti_bin/lists.asmx";
@@ -1195,30 +1195,30 @@ namespace ValsaFen.Implementations.SharePoint2007
 		
 		public override bool DeleteTasks()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			updateActivityReporter();
             if (!base.DeleteTasks())
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
 
             if (mTaskRequestor == null)
             {
-                TelroNo.LogError("No task requestor to support DeleteTasks");
-                return TelroNo.ExitingMethod(false);
+                Logger.LogError("No task requestor to support DeleteTasks");
+                return Logger.ExitingMethod(false);
             }
 
             mActivityReporter.AddStep("Clearing Task List");
 			if (!((TaskRequestor)mTaskRequestor).ClearList(mWorkspace))
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
 
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 
 		public override bool DeleteProject()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			updateActivityReporter();
             if (!base.DeleteProject())
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
 
             mActivityReporter.AddStep("Removing Task List");
 			MOSSLists.Lists WSSlists = new ValsaFen.MOSSLists.Lists();
@@ -1229,12 +1229,12 @@ namespace ValsaFen.Implementations.SharePoint2007
 			{
 				// This deletes the whole task list on the server, not only its items.
 				WSSlists.DeleteList(mTaskRequestor.ServerID);
-                return TelroNo.ExitingMethod(true);
+                return Logger.ExitingMethod(true);
 			}
 			catch(System.Exception e)
 			{
                 mActivityReporter.ReportError(ErrorCodes.SystemException, e.Message);
-				return TelroNo.ExitingMethod(false);
+				return Logger.ExitingMethod(false);
 			}
 			finally
 			{
@@ -1271,19 +1271,19 @@ namespace ValsaFen.Implementations.SharePoint2007
 
 		private void addTaskRequestor(XmlNode nd, String id, String displayName, String description)
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			TaskRequestor tr = new TaskRequestor(mURI, id);
 			tr.DisplayName = displayName;
 			tr.Description = description;
 			tr.Credentials = Credentials;
             tr.ActivityReporter = ActivityReporter;
 			mTaskRequestors.Add(tr);
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
 		}
 
         private void addReportRequestor(XmlNode nd, String id, String displayName, String description, ReportTypes reportType)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             ReportRequestor rr = new ReportRequestor(mURI, id);
             rr.DisplayName = displayName;
             rr.Description = description;
@@ -1291,37 +1291,37 @@ namespace ValsaFen.Implementations.SharePoint2007
             rr.Credentials = Credentials;
             rr.ActivityReporter = ActivityReporter;
             mReportRequestors.Add(rr);
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
 		private void addContentRequestor(XmlNode nd, String id, String displayName, String description)
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			ContentRequestor cr = new ContentRequestor(id, mURI);
 			cr.DisplayName = displayName;
 			cr.Description = description;
 			mContentRequestors.Add(cr);
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
 		}
 
 		private void addDiscussionRequestor(XmlNode nd, String id, String displayName, String description)
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			DiscussionRequestor dr = new DiscussionRequestor(id, mURI);
 			dr.DisplayName = displayName;
 			dr.Description = description;
 			mDiscussionRequestors.Add(dr);
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
 		}
 
 		private void addHyperlinkRequestor(XmlNode nd, String id, String displayName, String description)
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			HyperlinkRequestor hr = new HyperlinkRequestor(id, mURI);
 			hr.DisplayName = displayName;
 			hr.Description = description;
 			mHyperlinkRequestors.Add(hr);
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
 		}
 
         private bool hasTaskTemplate(List<SharePointTemplateSwitch> spts, string serverTemplate)
@@ -1347,7 +1347,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 
         private void parseListCollectionForDefaultViewUrl(XmlNode nd)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             foreach (XmlNode curNode in nd)
 			{
 				XmlAttributeCollection attrCollection = curNode.Attributes;
@@ -1375,17 +1375,17 @@ namespace ValsaFen.Implementations.SharePoint2007
                     else
                     {
                         this.mActivityReporter.Message = escapedURIPath + " >= " + defaultViewUrlString;
-                        TelroNo.LogError(escapedURIPath + " >= " + defaultViewUrlString);
+                        Logger.LogError(escapedURIPath + " >= " + defaultViewUrlString);
                     }
 					break;
 				}
 			}
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
 		}
         
         private void parseListCollectionToRequestors(XmlNode nd)
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             List<SharePointTemplateSwitch> taskTemplateIDs = SharePointTemplateSwitch.ToList(SharePointTemplateSwitch.DefaultSharePointTemplateSwitches);
 
             foreach (XmlNode curNode in nd)
@@ -1419,12 +1419,12 @@ namespace ValsaFen.Implementations.SharePoint2007
                 }
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
 		}
 
 		private void parseLinkViewCollection(XmlNode nd)
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			foreach (XmlNode curNode in nd)
 			{
 				XmlAttributeCollection attrCollection = curNode.Attributes;
@@ -1443,12 +1443,12 @@ namespace ValsaFen.Implementations.SharePoint2007
 					((HyperlinkRequestor)mHyperlinkRequestor).ViewID = nameString;
 				}
 			}
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
 		}
 		
 		private void parseSubConnections(XmlNode nd)
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			foreach (XmlNode curNode in nd)
 			{
 				XmlAttributeCollection attrCollection = curNode.Attributes;
@@ -1457,7 +1457,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 				String titleString = (titleNode == null) ? "" : titleNode.Value;
 				String urlString = (urlNode == null) ? "" : urlNode.Value;
 			}
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
 		}
 
         // Push the time stamp info to all the other models
@@ -1474,7 +1474,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 
 		private void pushTimeOffsets()
 		{
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 			// Requestors that are null are skipped, so this can be called before any lists have
 			// been found.
 			if (mMemberRequestor != null)
@@ -1487,7 +1487,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 				pushTimeOffsetsToRequestor((Requestor)mContentRequestor);
 			if (mDiscussionRequestor != null)
 				pushTimeOffsetsToRequestor((Requestor)mDiscussionRequestor);
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
 		}
 		#endregion
 	}

@@ -67,7 +67,7 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         private void spRowToContentItem( XmlNode n )
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             XmlNode attrNode_fileRef;
             XmlNode attrNode_fsObjType;
 
@@ -145,7 +145,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                 }
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private bool parseContentList( XmlDocument doc )

@@ -264,11 +264,11 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         bool parseUserResult(XmlNode userResult, String group)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (userResult == null)
             {
-                TelroNo.Log("userResult == null");
-                return TelroNo.ExitingMethod(false);
+                Logger.Log("userResult == null");
+                return Logger.ExitingMethod(false);
             }
 
             XmlNode outer = userResult.FirstChild;
@@ -327,12 +327,12 @@ namespace ValsaFen.Implementations.SharePoint2007
                 catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
-                    TelroNo.LogException(ex);
+                    Logger.LogException(ex);
                 }
             }
 
             
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
             return true;
         }
         /// <summary>
@@ -352,7 +352,7 @@ namespace ValsaFen.Implementations.SharePoint2007
             }
             else
             {
-                TelroNo.LogException(webex);
+                Logger.LogException(webex);
                 return true;
             }
         }
@@ -363,11 +363,11 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         bool parseGroupResult(XmlNode groupResult)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (groupResult == null)
             {
-                TelroNo.Log("groupResult == null");
-                return TelroNo.ExitingMethod(false);
+                Logger.Log("groupResult == null");
+                return Logger.ExitingMethod(false);
             }
 
             XmlNode outer = groupResult.FirstChild;
@@ -388,7 +388,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                 catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
-                    TelroNo.LogException(ex);
+                    Logger.LogException(ex);
                 }
             }
 
@@ -412,17 +412,17 @@ namespace ValsaFen.Implementations.SharePoint2007
                     catch (WebException webex)
                     {
                         mActivityReporter.Message = "Unable to check membership for: " + kvp.Value.DisplayName;
-                        TelroNo.LogException(webex);
+                        Logger.LogException(webex);
                     }
                     catch (System.Exception ex)
                     {
                         mActivityReporter.Message = ex.Message;
-                        TelroNo.LogException(ex);
+                        Logger.LogException(ex);
                     }
                 }
             }
 
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         }
         /// <summary>
         /// Clears the previous roles before anything else, so a null result leaves the table empty
@@ -464,12 +464,12 @@ namespace ValsaFen.Implementations.SharePoint2007
                 catch (WebException webex)
                 {
                     mActivityReporter.Message = webex.Message;
-                    TelroNo.LogException(webex);
+                    Logger.LogException(webex);
                 }
                 catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
-                    TelroNo.LogException(ex);
+                    Logger.LogException(ex);
                 }
                 if (data == null)
                 {
@@ -522,7 +522,7 @@ namespace ValsaFen.Implementations.SharePoint2007
             }
             if (!mNativeRoles.ContainsKey(roleName))
             {
-                TelroNo.LogAssert(false, "mNativeRoles does not have role: " + roleName);
+                Logger.LogAssert(false, "mNativeRoles does not have role: " + roleName);
                 return;
             }
 
@@ -544,13 +544,13 @@ namespace ValsaFen.Implementations.SharePoint2007
                 if (pmd.Role == Member.ROLES.Unknown)
                 {
                     mActivityReporter.Message = "Matching " + pmd.DisplayName + " with role " + roleName;
-                    TelroNo.Log("Matching " + pmd.DisplayName + " with role " + roleName + " with mask " + rolePermissions.ToString() + " [" + intelliGanttRole.ToString() + "]");
+                    Logger.Log("Matching " + pmd.DisplayName + " with role " + roleName + " with mask " + rolePermissions.ToString() + " [" + intelliGanttRole.ToString() + "]");
                     pmd.Role = intelliGanttRole;
                 }
                 else if (intelliGanttRole < pmd.Role)
                 {
                     mActivityReporter.Message = "Matching " + pmd.DisplayName + " with role " + roleName;
-                    TelroNo.Log("Matching " + pmd.DisplayName + " with role " + roleName + " with mask " + rolePermissions.ToString() + " [" + intelliGanttRole.ToString() + "]");
+                    Logger.Log("Matching " + pmd.DisplayName + " with role " + roleName + " with mask " + rolePermissions.ToString() + " [" + intelliGanttRole.ToString() + "]");
                     pmd.Role = intelliGanttRole;
                 }
             }
@@ -561,7 +561,7 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         bool identifyUsersForRole(String roleName)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             using (ValsaFen.MOSSUserGroup.UserGroup ug = new ValsaFen.MOSSUserGroup.UserGroup())
             {
                 ug.Credentials = Credentials;
@@ -576,17 +576,17 @@ namespace ValsaFen.Implementations.SharePoint2007
                 catch (WebException webex)
                 {
                     mActivityReporter.Message = webex.Message;
-                    TelroNo.LogException(webex);
+                    Logger.LogException(webex);
                 }
                 catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
-                    TelroNo.LogException(ex);
+                    Logger.LogException(ex);
                 }
                 matchUsersWithPermissions(data, roleName);
             }
 
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         }
 
         /// <summary>
@@ -596,17 +596,17 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         void matchGroupsWithPermissions(XmlNode groupsByRoleNode, String roleName)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (groupsByRoleNode == null)
             {
                 mActivityReporter.Message = "No group found for role: " + roleName;
-                TelroNo.ExitingMethod();
+                Logger.ExitingMethod();
                 return;
             }
             if (!mNativeRoles.ContainsKey(roleName))
             {
-                TelroNo.LogAssert(false, "mNativeRoles does not have role: " + roleName);
-                TelroNo.ExitingMethod();
+                Logger.LogAssert(false, "mNativeRoles does not have role: " + roleName);
+                Logger.ExitingMethod();
                 return;
             }
 
@@ -645,7 +645,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                     if (user.Role == Member.ROLES.Unknown)
                     {
                         mActivityReporter.Message = "Matching " + user.DisplayName + " via group " + group.DisplayName + " with role " + roleName;
-                        TelroNo.Log("Matching " + user.DisplayName + " via group " + group.DisplayName + " with role " + roleName + " with mask " + rolePermissions.ToString() + " [" + intelliGanttRole.ToString() + "]");
+                        Logger.Log("Matching " + user.DisplayName + " via group " + group.DisplayName + " with role " + roleName + " with mask " + rolePermissions.ToString() + " [" + intelliGanttRole.ToString() + "]");
 
                         // The user takes the group's accumulated role, not intelliGanttRole, so a
                         // lower role the group got from an earlier level carries over.
@@ -654,21 +654,21 @@ namespace ValsaFen.Implementations.SharePoint2007
                     else if (group.Role < user.Role)
                     {
                         mActivityReporter.Message = "Matching " + user.DisplayName + " via group " + group.DisplayName + " with role " + roleName;
-                        TelroNo.Log("Matching " + user.DisplayName + " via group " + group.DisplayName + " with role " + roleName + " with mask " + rolePermissions.ToString() + " [" + intelliGanttRole.ToString() + "]");
+                        Logger.Log("Matching " + user.DisplayName + " via group " + group.DisplayName + " with role " + roleName + " with mask " + rolePermissions.ToString() + " [" + intelliGanttRole.ToString() + "]");
 
                         user.Role = group.Role;
                     }
                 }
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         /// <summary>
         /// Always returns true, like identifyUsersForRole.
         /// </summary>
         bool identifyGroupsForRole(String roleName)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             using (ValsaFen.MOSSUserGroup.UserGroup ug = new ValsaFen.MOSSUserGroup.UserGroup())
             {
                 ug.Credentials = Credentials;
@@ -683,17 +683,17 @@ namespace ValsaFen.Implementations.SharePoint2007
                 catch (WebException webex)
                 {
                     mActivityReporter.Message = webex.Message;
-                    TelroNo.LogException(webex);
+                    Logger.LogException(webex);
                 }
                 catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
-                    TelroNo.LogException(ex);
+                    Logger.LogException(ex);
                 }
                 matchGroupsWithPermissions(data, roleName);
             }
 
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         }
 
         /// <summary>
@@ -702,7 +702,7 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         bool getUsersAndGroups()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             using (ValsaFen.MOSSUserGroup.UserGroup ug = new ValsaFen.MOSSUserGroup.UserGroup())
             {
                 ug.Credentials = Credentials;
@@ -724,12 +724,12 @@ namespace ValsaFen.Implementations.SharePoint2007
                 catch (WebException webex)
                 {
                     mActivityReporter.Message = webex.Message;
-                    TelroNo.LogException(webex);
+                    Logger.LogException(webex);
                 }
                 catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
-                    TelroNo.LogException(ex);
+                    Logger.LogException(ex);
                 }
 
                 // The inherited-user list is parsed before the site-specific list. Entries are
@@ -741,7 +741,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                 parseGroupResult(groups);
             }
 
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         }
 
         /// <summary>
@@ -750,22 +750,22 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         bool getMemberList()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             if (!getRolesAndPermissions())
             {
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
             }
             if (!getUsersAndGroups())
             {
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
             }
             foreach (String roleName in mNativeRoles.Keys)
             {
                 identifyUsersForRole(roleName);
                 identifyGroupsForRole(roleName);
             }
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         }
         /// <summary>
         /// Clears the current-user fields first, so an empty or failed response leaves all three
@@ -774,14 +774,14 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         private void parseCurrentUser(String xml)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             mCurrentUserServerID = null;
             mCurrentUserEmail = null;
             mCurrentUserDisplayName = null;
 
             if (xml == null || xml.Length == 0)
             {
-                TelroNo.ExitingMethod();
+                Logger.ExitingMethod();
                 return;
             }
 
@@ -802,11 +802,11 @@ namespace ValsaFen.Implementations.SharePoint2007
             {
                 mActivityReporter.Message = "Hello " + mCurrentUserDisplayName;
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         bool getCurrentUser()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             mActivityReporter.Message = "Getting current user";
             using (ValsaFen.MOSSDWS.Dws dws = new ValsaFen.MOSSDWS.Dws())
@@ -825,18 +825,18 @@ namespace ValsaFen.Implementations.SharePoint2007
                 catch (WebException webex)
                 {
                     mActivityReporter.Message = webex.Message;
-                    TelroNo.LogException(webex);
+                    Logger.LogException(webex);
                 }
                 catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
-                    TelroNo.LogException(ex);
+                    Logger.LogException(ex);
                 }
 
                 parseCurrentUser(data);
             }
 
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         }
         
         #region Requestor methods ( Get / Post / Lock / Unlock / Synchronize )
@@ -847,10 +847,10 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         public override bool Get()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (mActivityReporter.Cancel)
             {
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
             }
 
             mNativeMembers = new SortedList<string, PartialMemberData>();
@@ -858,9 +858,9 @@ namespace ValsaFen.Implementations.SharePoint2007
 
             if (!getMemberList())
             {
-                return TelroNo.ExitingMethod(false);
+                return Logger.ExitingMethod(false);
             }
-            return TelroNo.ExitingMethod(getCurrentUser());
+            return Logger.ExitingMethod(getCurrentUser());
         }
         /// <summary>
         /// Post, Synchronize, Lock and Unlock only honour cancellation. They succeed whenever the
@@ -1158,12 +1158,12 @@ namespace ValsaFen.Implementations.SharePoint2007
                 catch (WebException webex)
                 {
                     mActivityReporter.Message = webex.Message;
-                    TelroNo.LogException(webex);
+                    Logger.LogException(webex);
                 }
                 catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
-                    TelroNo.LogException(ex);
+                    Logger.LogException(ex);
                 }
             }
             return true;
@@ -1189,12 +1189,12 @@ namespace ValsaFen.Implementations.SharePoint2007
                 catch (WebException webex)
                 {
                     mActivityReporter.Message = webex.Message;
-                    TelroNo.LogException(webex);
+                    Logger.LogException(webex);
                 }
                 catch (System.Exception ex)
                 {
                     mActivityReporter.Message = ex.Message;
-                    TelroNo.LogException(ex);
+                    Logger.LogException(ex);
                 }
             }
             return true;
@@ -1207,7 +1207,7 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         public bool UpdateMembers(IWorkspace iw)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             List<Member> toAdd = new List<Member>();
             List<Member> toRemove = new List<Member>();
 
@@ -1251,7 +1251,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                 }
             }
 
-            return TelroNo.ExitingMethod(true);
+            return Logger.ExitingMethod(true);
         }
 
         /// <summary>

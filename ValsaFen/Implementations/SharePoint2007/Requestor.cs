@@ -78,20 +78,20 @@ namespace ValsaFen.Implementations.SharePoint2007
 
         protected void showSchema(Lists ls)
        {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             // Display the raw contents
 
             XmlNode xmlNode = ls.GetList(mServerID);
             Console.WriteLine(xmlNode.OuterXml);
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         protected bool verifyToolExistence(ErrorCodes errorCode)
         {
-            TelroNo.EnteringMethod();
-            return TelroNo.ExitingMethod(true);
+            Logger.EnteringMethod();
+            return Logger.ExitingMethod(true);
         }
 
         /// <summary>
@@ -285,13 +285,13 @@ namespace ValsaFen.Implementations.SharePoint2007
             {
                 errorCode = ErrorInterpreter.InterpretException(e);
                 mActivityReporter.ReportError(errorCode, e.Message);
-                TelroNo.LogError(xml);
+                Logger.LogError(xml);
             }
             catch (System.Exception e)
             {
                 errorCode = ErrorInterpreter.InterpretException(e);
                 mActivityReporter.ReportError(errorCode, e.Message);
-                TelroNo.LogError(xml);
+                Logger.LogError(xml);
             }
             finally
             {
@@ -455,7 +455,7 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         protected void getCommonAttributes(XmlAttributeCollection attrs, ref string ServerID, ref string createdBy, ref string modifiedBy, out ISODateTime createdOn, out ISODateTime modifiedOn, bool requiresTimeZoneAdjustment)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             createdOn = new ISODateTime();
             modifiedOn = new ISODateTime();
@@ -477,7 +477,7 @@ namespace ValsaFen.Implementations.SharePoint2007
             if (n != null)
                 modifiedOn = sharepointRecordToISODateTime(n.Value, requiresTimeZoneAdjustment);
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -486,22 +486,22 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         protected void appendListItemRemoveXML( StringBuilder sb, string id, string serverID )
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             sb.AppendFormat(s_openMethod, id, s_CAMLMethodDelete);
             sb.AppendFormat("<Field Name='ID'>{0}</Field>", serverID);
             sb.Append(s_closeMethod);
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         protected virtual void appendListItemXML( StringBuilder sb, string id, string cmd )
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             sb.AppendFormat(s_openMethod, id, cmd);
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -510,12 +510,12 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         protected void initCAML( StringBuilder xml, string viewID )
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             xml.Append(s_xmlIntro);
             xml.AppendFormat(s_openBatch, viewID);
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         public override bool EnsureLayout(IWorkspace iw)
@@ -535,7 +535,7 @@ namespace ValsaFen.Implementations.SharePoint2007
         /// </summary>
         private void parseViewCollection(string viewName, XmlNode n)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
 
             foreach (XmlNode view in n)
             {
@@ -562,7 +562,7 @@ namespace ValsaFen.Implementations.SharePoint2007
                 }
             }
 
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>

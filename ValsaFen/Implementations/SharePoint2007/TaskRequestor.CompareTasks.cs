@@ -19,7 +19,7 @@ namespace ValsaFen.Implementations.SharePoint2007
         {
             // Paired with ExitingMethod at the end. There is no early return, so the pair always
             // matches unless a call in between throws.
-            MeldaNo.TelroNo.EnteringMethod();
+            MeldaNo.Logger.EnteringMethod();
 
             // Reset first so the result reflects this comparison alone. The assignee check near
             // the end reads this flag to see whether an earlier field already marked the record,
@@ -1321,7 +1321,7 @@ namespace ValsaFen.Implementations.SharePoint2007
             // Paired with the start message so each task's comparison is bracketed in the activity
             // log, even when nothing was marked.
             mActivityReporter.Message = "Finished comparing " + task.DisplayName;
-            MeldaNo.TelroNo.ExitingMethod();
+            MeldaNo.Logger.ExitingMethod();
         }
     }
 }

@@ -877,12 +877,12 @@ namespace ValsaFen.Implementations.SharePoint2007
 				{
 					if(tdTask.ServerParentID != null && tdTask.ServerParentID.Length > 0)
 					{
-						TelroNo.Log("ServerParentID: " + tdTask.ServerParentID);
+						Logger.Log("ServerParentID: " + tdTask.ServerParentID);
 						sb.AppendFormat("<Field Name='{0}'>{1}</Field>", cBambooParentTaskName, tdTask.ServerParentID);
 					}
 					else
 					{
-						TelroNo.Log("Task " + tdTask.DisplayName + " was unable to find ServerParentID");
+						Logger.Log("Task " + tdTask.DisplayName + " was unable to find ServerParentID");
 						sb.AppendFormat("<Field Name='{0}'></Field>", cBambooParentTaskName);
 					}
 				}
@@ -901,14 +901,14 @@ namespace ValsaFen.Implementations.SharePoint2007
 					List<Task> tdPredecessors = tdTask.Predecessors;
 					if(tdPredecessors.Count == 0)
 					{
-						TelroNo.Log("Task " + tdTask.DisplayName + " has no predecessors");
+						Logger.Log("Task " + tdTask.DisplayName + " has no predecessors");
 						sb.AppendFormat("<Field Name='{0}'></Field>", cBambooPredecessorTaskName);
 					}
 					else
 					{
 						if(tdPredecessors[0].ServerID == null || tdPredecessors[0].ServerID.Length == 0)
 						{
-							TelroNo.Log("Predecessor Task " + tdPredecessors[0].DisplayName + " has no ServerID");
+							Logger.Log("Predecessor Task " + tdPredecessors[0].DisplayName + " has no ServerID");
 							sb.AppendFormat("<Field Name='{0}'></Field>", cBambooPredecessorTaskName);
 						}
 						else
@@ -931,7 +931,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 		/// </summary>
 		protected void appendListItemXML(StringBuilder sb, string id, string cmd, IWorkspace iw, Task tdTask, PartialTaskData ptd)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			
 			// Opens the method element; s_closeMethod below closes it. The two calls must stay
 			// paired.
@@ -983,7 +983,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 			
 			sb.Append(s_closeMethod);
 			
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		
 		/// <summary>
@@ -992,7 +992,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 		/// </summary>
 		protected void appendListItemBambooXML(StringBuilder sb, string id, string cmd, IWorkspace iw, Task tdTask)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			
 			appendListItemXML(sb, id, cmd);
 			
@@ -1005,12 +1005,12 @@ namespace ValsaFen.Implementations.SharePoint2007
 				// as it is.
 				if(tdTask.ServerParentID != null && tdTask.ServerParentID.Length > 0)
 				{
-					TelroNo.Log("ServerParentID: " + tdTask.ServerParentID);
+					Logger.Log("ServerParentID: " + tdTask.ServerParentID);
 					sb.AppendFormat("<Field Name='{0}'>{1}</Field>", cBambooParentTaskName, tdTask.ServerParentID);
 				}
 				else
 				{
-					TelroNo.Log("Task " + tdTask.DisplayName + " was unable to find ServerParentID");
+					Logger.Log("Task " + tdTask.DisplayName + " was unable to find ServerParentID");
 				}
 			}
 			else
@@ -1023,12 +1023,12 @@ namespace ValsaFen.Implementations.SharePoint2007
 				List<Task> tdPredecessors = tdTask.Predecessors;
 				if(tdPredecessors.Count == 0)
 				{
-					TelroNo.Log("Task " + tdTask.DisplayName + " has no predecessors");
+					Logger.Log("Task " + tdTask.DisplayName + " has no predecessors");
 					sb.AppendFormat("<Field Name='{0}'></Field>", cBambooPredecessorTaskName);
 				}
 				else if(tdPredecessors[0].ServerID == null || tdPredecessors[0].ServerID.Length == 0)
 				{
-					TelroNo.Log("Predecessor Task " + tdPredecessors[0].DisplayName + " has no ServerID");
+					Logger.Log("Predecessor Task " + tdPredecessors[0].DisplayName + " has no ServerID");
 					sb.AppendFormat("<Field Name='{0}'></Field>", cBambooPredecessorTaskName);
 				}
 				else
@@ -1057,7 +1057,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 
 			sb.Append(s_closeMethod);
 			
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 		
 		/// <summary>

@@ -345,7 +345,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 		/// </summary>
 		public void UpdateLocalTask(IWorkspace iw, string modifiedBy, Task tdTask, PartialTaskData ptd, bool startAndFinishException)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			mActivityReporter.Message = "Updating local task: " + tdTask.DisplayName;
 
 			if (takeFromService(tdTask, "DN", !equivalentText(tdTask.DisplayName, ptd.DisplayName))) tdTask.DisplayName = ptd.DisplayName;
@@ -498,7 +498,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 			if (takeFromService(tdTask, "F20", tdTask.Flag20 != ptd.Flag20)) tdTask.Flag20 = ptd.Flag20;
 
 			updateLocalTaskAssignments(iw, modifiedBy, tdTask, ptd);
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>

@@ -394,7 +394,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 							newMember = iw.Channel.FindMemberByServerID(serverID);
 							if (null == newMember)
 							{
-								TelroNo.Log("Neither Resource nor Member found in current workspace");
+								Logger.Log("Neither Resource nor Member found in current workspace");
 							}
 							else
 							{

@@ -77,10 +77,10 @@ namespace ValsaFen.Implementations.SharePoint2007
 
 		protected override void MyDispose()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			//  Base call should always be last (mActivityReporter should work after dispose...)
 			base.MyDispose();
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		#endregion
@@ -402,18 +402,18 @@ namespace ValsaFen.Implementations.SharePoint2007
 
         public override bool Get()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			if (mActivityReporter.Cancel)
 			{
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 				return false;
 			}
 			if (getNativeTasks() == false)
 			{
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 				return false;
 			}
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			return true;
 		}
 
@@ -449,7 +449,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 
 		Task addNewTask(IWorkspace iw, Implementations.Common.PartialTaskData ptd)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			Task task = ProjectController.AddTask(iw.Project, iw.Project.TaskRoot.ID, -1, ptd.DisplayName);
 			iw.Project.OpenTransaction("TaskRequestor.AddNewTasks");
@@ -463,7 +463,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 			// DateTime is immutable and the returned value is discarded, so ptd.ModifiedOn does
 			// not change here.
 			ptd.ModifiedOn.AddMinutes(1);
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			return task;
 		}
 		#endregion
@@ -473,24 +473,24 @@ namespace ValsaFen.Implementations.SharePoint2007
 
         public override bool Post(IWorkspace iw)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			if (mActivityReporter.Cancel)
 			{
-				TelroNo.ExitingMethod("checkReporter returned false");
+				Logger.ExitingMethod("checkReporter returned false");
 				return false;
 			}
 			if (iw == null)
 			{
 				mActivityReporter.ReportError(ErrorCodes.NullModel, null);
-				TelroNo.ExitingMethod("workspace is null");
+				Logger.ExitingMethod("workspace is null");
 				return false;
 			}
 			if (!internalPost(iw))
 			{
-				TelroNo.ExitingMethod("mTaskRequestor.Post returned false");
+				Logger.ExitingMethod("mTaskRequestor.Post returned false");
 				return false;
 			}
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			return true;
 		}
 
@@ -502,22 +502,22 @@ namespace ValsaFen.Implementations.SharePoint2007
 			// lookup.
 			if ((task == null) && (iw.AddNewTasks == true))
 			{
-				TelroNo.Log("task == null && iw.AddNewTasks");
+				Logger.Log("task == null && iw.AddNewTasks");
 				if (removedTasksHashtable.ContainsKey(ptd.ServerID))
 				{
-					TelroNo.Log("removedTasksHashtable.ContainsKey(ptd.ServerID)");
+					Logger.Log("removedTasksHashtable.ContainsKey(ptd.ServerID)");
 					return null;
 				}
 				if (mContainsProjectLookup == true)
 				{
 					if (mProjectLookupID != iw.ReportItemID)
 					{
-						TelroNo.Log("mProjectLookupID != iw.ReportItemID (" + mProjectLookupID + " != " + iw.ReportItemID + ")");
+						Logger.Log("mProjectLookupID != iw.ReportItemID (" + mProjectLookupID + " != " + iw.ReportItemID + ")");
 						return null;
 					}
 					if (mProjectLookupID != ptd.ProjectLookupID)
 					{
-						TelroNo.Log("mProjectLookupID != ptd.ProjectLookupID (" + mProjectLookupID + " != " + ptd.ProjectLookupID + ")");
+						Logger.Log("mProjectLookupID != ptd.ProjectLookupID (" + mProjectLookupID + " != " + ptd.ProjectLookupID + ")");
 						return null;
 					}
 				}
@@ -607,7 +607,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 
 		public override bool Synchronize(IWorkspace iw)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			Hashtable removedTasksHashtable = buildRemovedTasksHashtable(iw);
 			foreach (PartialTaskData ptd in mNativeTasks)
 			{
@@ -617,7 +617,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 					List<string> spModifiedBy = lookupFieldToServerIDs(ptd.ModifiedBy);
 					string spModifiedByItem = spModifiedBy.Count > 0 ? spModifiedBy[0] : "";
 					string ganttModifiedBy = getIntelliGanttModifiedBy(iw, spModifiedByItem);
-					TelroNo.Log("Server timestamp: " + ptd.ModifiedOn.ToString() + " Client timestamp == " + task.ModifiedOn.ToString());
+					Logger.Log("Server timestamp: " + ptd.ModifiedOn.ToString() + " Client timestamp == " + task.ModifiedOn.ToString());
 					// The server copy wins only when it is strictly newer. Afterwards the local
 					// timestamp is set to the server time so the same change is not applied again.
 					// Each task taken in is a transaction of the Update's, so its undo changes this copy only.
@@ -627,7 +627,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 						// task are skipped and the local task stays unchanged.
 						if ((iw.EnforceMemberAssignments) && (!task.HasResourceWithServerID(spModifiedByItem)))
 						{
-							TelroNo.Log("Member Assignment enforced for Task: " + task.DisplayName);
+							Logger.Log("Member Assignment enforced for Task: " + task.DisplayName);
 							mActivityReporter.Message = "Member Assignment enforced for Task: " + task.DisplayName;
 							continue;
 						}
@@ -639,7 +639,7 @@ namespace ValsaFen.Implementations.SharePoint2007
 					}
 				}
 			}
-			return TelroNo.ExitingMethod(true);
+			return Logger.ExitingMethod(true);
 		}
 
 

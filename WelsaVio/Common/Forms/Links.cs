@@ -422,7 +422,7 @@ namespace WelsaVio.Common.Forms
 		private void checkAfterEdit(WelsaVio.Common.Palette.PaintableLink link)
 		{
 
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			if (link != null)
 			{
 				// The type cell is matched against the picker items, so loadCombo must have run
@@ -446,7 +446,7 @@ namespace WelsaVio.Common.Forms
 			// Switch back to user's perspective with the appropriate sign.
 			linkToGrid(m_link);
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private Duration parseLeadString(string lead)
@@ -514,7 +514,7 @@ namespace WelsaVio.Common.Forms
 
 		private WelsaVio.Common.Palette.PaintableLink getLink(int row)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			// A grid that holds only the header row has no links.
 			if (this.m_linkGrid.Rows.Count<=1)
 			{
@@ -523,14 +523,14 @@ namespace WelsaVio.Common.Forms
 
 			m_link = beforeEdit(row);
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			return m_link;
 
 		}
 
 		private void loadGridWithSuccessorLinks(System.Collections.ArrayList links)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			foreach (PaintableLink pl in links)
 			{
 				Duration lag = pl.Lag;
@@ -549,12 +549,12 @@ namespace WelsaVio.Common.Forms
 
 			//sort ascending by ID
 			m_linkGrid.Sort(C1.Win.C1FlexGrid.SortFlags.Ascending, 0);
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private void loadGridWithPredecessorLinks(System.Collections.ArrayList links)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			foreach (PaintableLink pl in links)
 			{
 				Duration lag = pl.Lag;
@@ -573,12 +573,12 @@ namespace WelsaVio.Common.Forms
 
 			//sort ascending by ID
 			m_linkGrid.Sort(C1.Win.C1FlexGrid.SortFlags.Ascending, 0);
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private string getLinkSubTypeString(SymeRix.Link.SubTypes subTypeEnum)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			string linkString = "";
 			switch (subTypeEnum)
@@ -597,14 +597,14 @@ namespace WelsaVio.Common.Forms
 					break;
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			return linkString;
 		}
 
 		private SymeRix.Link.SubTypes getLinkSubType(string data)
 		{
 
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			object[] items = m_comboBox.Items.All;
 
@@ -627,14 +627,14 @@ namespace WelsaVio.Common.Forms
 				return SymeRix.Link.SubTypes.StartToFinish;
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			return SymeRix.Link.SubTypes.FinishToStart;
 
 		}
 
 		private System.Collections.ArrayList  getSuccessorFilteredLinks(WelsaVio.Common.Palette.PaintableCollection paintables)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			System.Collections.ArrayList temp = new System.Collections.ArrayList();
 			// Successor links are those whose sink is this task, so the row shows the source task,
@@ -647,14 +647,14 @@ namespace WelsaVio.Common.Forms
 				}
 			}
 			m_links = temp;
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			return temp;
 
 		}
 
 		private System.Collections.ArrayList getPredecessorFilteredLinks(WelsaVio.Common.Palette.PaintableCollection paintables)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			System.Collections.ArrayList temp = new System.Collections.ArrayList();
 			// Predecessor links are those whose source is this task; their rows show the sink
@@ -667,7 +667,7 @@ namespace WelsaVio.Common.Forms
 				}
 			}
 			m_links = temp;
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			return temp;
 
 		}
@@ -675,16 +675,16 @@ namespace WelsaVio.Common.Forms
 		/// <param name="row">The row of the currently selected link</param>
 		private WelsaVio.Common.Palette.PaintableLink getCurrentSelectedSuccLink(int row)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			C1.Win.C1FlexGrid.Row r = m_linkGrid.Rows[row];
 			WelsaVio.Common.Palette.PaintableLink link = (WelsaVio.Common.Palette.PaintableLink)r.UserData;
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 			return link;
 		}
 
 		private WelsaVio.Common.Palette.PaintableLink getCurrentSelectedPredLink(int row)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			WelsaVio.Common.Palette.PaintableLink link = null;
 
 			// An index past the last row returns null instead of throwing.
@@ -952,13 +952,13 @@ namespace WelsaVio.Common.Forms
 
 		private void loadCombo()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 			m_comboBox.Items.Add(s_FinishToStart);
 			m_comboBox.Items.Add(s_FinishToFinish);
 			m_comboBox.Items.Add(s_StartToStart);
 			m_comboBox.Items.Add(s_StartToFinish);
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		/// <summary>

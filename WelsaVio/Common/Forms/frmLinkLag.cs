@@ -464,7 +464,7 @@ namespace WelsaVio.Common.Forms
 			catch(Exception ex)
 			{
 				MeldaNo.TDMessageBox.Show("~~GeneralExceptionMsgID","btnDelete_Click method in file frmLinkLag.cs. Error:" + ex.Message);
-				MeldaNo.TelroNo.LogException(ex);
+				MeldaNo.Logger.LogException(ex);
 			}
 		}
 
@@ -481,7 +481,7 @@ namespace WelsaVio.Common.Forms
 			catch(Exception ex)
 			{
 				MeldaNo.TDMessageBox.Show("~~GeneralExceptionMsgID","btnOK_Click method in file frmLinkLag.cs. Error:" + ex.Message);
-				MeldaNo.TelroNo.LogException(ex);
+				MeldaNo.Logger.LogException(ex);
 			}
 
 		}
@@ -504,7 +504,7 @@ namespace WelsaVio.Common.Forms
 			catch(Exception ex)
 			{
 				MeldaNo.TDMessageBox.Show("~~GeneralExceptionMsgID","btnCancel_Click method in file frmLinkLag.cs. Error:" + ex.Message);
-				MeldaNo.TelroNo.LogException(ex);
+				MeldaNo.Logger.LogException(ex);
 			}
 		}
 
@@ -623,7 +623,7 @@ namespace WelsaVio.Common.Forms
 			catch(Exception ex)
 			{
 				MeldaNo.TDMessageBox.Show("~~GeneralExceptionMsgID","linkGrid_Click method in file frmLinkLag.cs. Error:" + ex.Message);
-				MeldaNo.TelroNo.LogException(ex);
+				MeldaNo.Logger.LogException(ex);
 			}
 		}
 
@@ -667,7 +667,7 @@ namespace WelsaVio.Common.Forms
 			catch(Exception ex)
 			{
 				MeldaNo.TDMessageBox.Show("~~GeneralExceptionMsgID","frmLinkLag_Closed method in file frmLinkLag.cs. Error:" + ex.Message);
-				MeldaNo.TelroNo.LogException(ex);
+				MeldaNo.Logger.LogException(ex);
 			}
 		}
 

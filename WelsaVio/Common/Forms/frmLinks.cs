@@ -489,7 +489,7 @@ namespace WelsaVio.Common.Forms
 					this.btnDelete.Enabled = true;
 				}
 
-				MeldaNo.TelroNo.ExitingMethod("initialize method in file frmLinks.cs");
+				MeldaNo.Logger.ExitingMethod("initialize method in file frmLinks.cs");
 			}
 			catch (Exception excp)
 			{

@@ -542,13 +542,13 @@ namespace WelsaVio.Common.Forms {
     /// hidden does nothing, so the event fires at most once per showing. Always returns true.
     /// </summary>
     public bool tdmClose(bool cancel) {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             if (this.Visible) {
                 this.Hide();
                 if (tdeClosed != null)
                     tdeClosed(cancel);
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
             return true;
         }
     public string tdpRichText
@@ -578,7 +578,7 @@ namespace WelsaVio.Common.Forms {
     }
     private void RTFUltraToolbarsManager_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
       Infragistics.Win.UltraWinToolbars.StateButtonTool oStateButtonTool;
       Infragistics.Win.UltraWinToolbars.PopupColorPickerTool oPopupTool;
       System.Windows.Forms.DialogResult oDialogResult;
@@ -684,7 +684,7 @@ namespace WelsaVio.Common.Forms {
             RichTextBox1.SelectionFont = FontDialog1.Font;
           break;
       }
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     /// <summary>
@@ -717,7 +717,7 @@ namespace WelsaVio.Common.Forms {
         }
     private void RTFUltraToolbarsManager_ToolValueChanged(object sender, Infragistics.Win.UltraWinToolbars.ToolEventArgs e)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
       Infragistics.Win.UltraWinToolbars.PopupColorPickerTool oPopupTool;
       Infragistics.Win.UltraWinToolbars.FontListTool foFont;
       Infragistics.Win.UltraWinToolbars.ComboBoxTool oFontSize;
@@ -753,12 +753,12 @@ namespace WelsaVio.Common.Forms {
           catch { }
           break;
       }
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     private void RTFUltraToolbarsManager_AfterToolCloseup(object sender, Infragistics.Win.UltraWinToolbars.ToolDropdownEventArgs e)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
       switch (e.Tool.Key)
       {
         case "Color":
@@ -772,11 +772,11 @@ namespace WelsaVio.Common.Forms {
       // closes it normally.
       mToolDropDown = false;
       this.Activate();
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
     private void RichTextBox1_SelectionChanged(object sender, System.EventArgs e)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
       Infragistics.Win.UltraWinToolbars.StateButtonTool oStateButton = null;
       // Setting Checked and Text below would raise ToolClick and ValueChanged, which would apply
       // formatting back to the selection. Both events are muted while the toolbar is synced and
@@ -818,7 +818,7 @@ namespace WelsaVio.Common.Forms {
       RTFUltraToolbarsManager.Tools["Undo"].SharedProps.Enabled = RichTextBox1.CanUndo;
       RTFUltraToolbarsManager.EventManager.SetEnabled(Infragistics.Win.UltraWinToolbars.ToolbarEventIds.ValueChanged, true);
       RTFUltraToolbarsManager.EventManager.SetEnabled(Infragistics.Win.UltraWinToolbars.ToolbarEventIds.ToolClick, true);
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     #region Status Bar Code
@@ -834,7 +834,7 @@ namespace WelsaVio.Common.Forms {
 
         private void initStatusBar()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             Infragistics.Win.UltraWinStatusBar.UltraStatusPanel oPanel;
             var _with2 = this.UltraStatusBar1;
             // Container panel that updateStatusBar fills with the text box. It is followed by Caps
@@ -856,14 +856,14 @@ namespace WelsaVio.Common.Forms {
             oPanel.SizingMode = Infragistics.Win.UltraWinStatusBar.PanelSizingMode.Spring;
             oPanel = _with2.Panels.Add(Infragistics.Win.UltraWinStatusBar.PanelStyle.Custom);
             oPanel.SizingMode = Infragistics.Win.UltraWinStatusBar.PanelSizingMode.Spring;
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
     #endregion
 
     private void frmRTFDocument_Load(object sender, System.EventArgs e)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
       // Replaces the "Color" context menu set up in InitializeComponent with the "Edit" menu.
       RTFUltraToolbarsManager.SetContextMenuUltra(RichTextBox1, "Edit");
       // initStatusBar must run first, because updateStatusBar looks up the "CharPosition" panel it
@@ -871,7 +871,7 @@ namespace WelsaVio.Common.Forms {
       initStatusBar();
       updateStatusBar();
       RTFUltraToolbarsManager.AlwaysShowMenusExpanded = Infragistics.Win.DefaultableBoolean.True;
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     private void RichTextBox1_LinkClicked(object sender, System.Windows.Forms.LinkClickedEventArgs e)
@@ -884,7 +884,7 @@ namespace WelsaVio.Common.Forms {
     }
     private void UltraStatusBar1_ButtonClick(object sender, Infragistics.Win.UltraWinStatusBar.PanelEventArgs e)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
       switch (e.Panel.Key)
       {
         // Panel keys OK and Cancel close the editor with cancel false and true respectively. Clear
@@ -899,7 +899,7 @@ namespace WelsaVio.Common.Forms {
           RichTextBox1.Clear();
           break;
       }
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     /// <summary>
@@ -908,13 +908,13 @@ namespace WelsaVio.Common.Forms {
     /// </summary>
     private void frmRichText_Deactivate(object sender, System.EventArgs e)
     {
-      TelroNo.EnteringMethod();
+      Logger.EnteringMethod();
       if (!mToolDropDown)
       {
         tdmClose(false);
       }
       else Activate();
-      TelroNo.ExitingMethod();
+      Logger.ExitingMethod();
     }
 
     /// <summary>

@@ -231,12 +231,12 @@ namespace WelsaVio.Common.Palette
         /// </summary>
         public PaintableCollection()
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             // Handlers must exist before the context is assigned. Attaching uses these delegate
             // fields, and adding a null delegate to an event subscribes nothing.
             initializeHandlers();
             WorkingContext = new WorkingContext();
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void initializeHandlers()
@@ -351,19 +351,19 @@ namespace WelsaVio.Common.Palette
         /// <param name="iw">added workspace</param>
         public void OnBeforeWorkspaceAdded(object sender, IWorkspace iw)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 if (BeforeWorkspaceAdded != null)
                 {
                     BeforeWorkspaceAdded(sender, iw);
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         public void OnAfterWorkspaceAdded(object sender, IWorkspace iw)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 // The workspace's own events are subscribed before its paintables are built, and
                 // listeners are told last, so they see a fully populated collection.
@@ -388,7 +388,7 @@ namespace WelsaVio.Common.Palette
                     AfterWorkspaceAdded(this, iw);
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -399,7 +399,7 @@ namespace WelsaVio.Common.Palette
         /// <param name="id">removed workspace's id</param>
         public void OnBeforeWorkspaceRemoved(object sender, string id)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
 
                 // Links go first, then resources, then tasks, so links that reference tasks are
@@ -417,18 +417,18 @@ namespace WelsaVio.Common.Palette
                 IWorkspace iw = mWorkingContext.FindActiveWorkspace(id);
                 if (iw != null)
                 {
-                    TelroNo.Log("iw != null");
+                    Logger.Log("iw != null");
                     detachWorkspace(iw);
                 }
 
                 // then tell others
                 if (BeforeWorkspaceRemoved != null)
                 {
-                    TelroNo.Log("Firing BeforeWorkspaceRemoved");
+                    Logger.Log("Firing BeforeWorkspaceRemoved");
                     BeforeWorkspaceRemoved(this, id);
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         public void OnAfterWorkspaceRemoved(object sender, string id)
@@ -613,7 +613,7 @@ namespace WelsaVio.Common.Palette
         /// <param name="task">task to select</param>
         private void OnBeforeTaskSelected(object sender, Task task)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 // The previous selection is cleared and the event raised only when someone
                 // subscribes. With no subscriber, IsSelected flags stay as they are.
@@ -652,12 +652,12 @@ namespace WelsaVio.Common.Palette
                     }
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void OnAfterTaskSelected(object sender, Task task)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 // As with the before-event, the current paintable and its IsSelected flag are only
                 // updated when AfterTaskSelected has a subscriber.
@@ -696,7 +696,7 @@ namespace WelsaVio.Common.Palette
                         mCurrentPaintableTask);
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -759,7 +759,7 @@ namespace WelsaVio.Common.Palette
         /// <param name="id">modelID of the removed task</param>
         private void OnBeforeTaskRemoved(object sender, string id)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 // Removal IDs are resolved against the current workspace and project, so a removed
                 // task only matches when it belongs to them.
@@ -783,7 +783,7 @@ namespace WelsaVio.Common.Palette
                     }
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void OnAfterTaskRemoved(object sender, string id)
@@ -809,29 +809,29 @@ namespace WelsaVio.Common.Palette
 
         private void OnBeforeResourceSelected(object sender, Resource resource)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 if (BeforeResourceSelected != null)
                 {
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void OnAfterResourceSelected(object sender, Resource resource)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 if (AfterResourceSelected != null)
                 {
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void OnBeforeResourceRemoved(object sender, string id)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 string pid = buildPaintableID(mWorkingContext.CurrentWorkspace.ID, mWorkingContext.CurrentProject.ID, id);
                 if (mPaintables.ContainsKey(pid))
@@ -843,7 +843,7 @@ namespace WelsaVio.Common.Palette
                     }
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void OnAfterResourceRemoved(object sender, string id)
@@ -860,7 +860,7 @@ namespace WelsaVio.Common.Palette
 
         private void OnAfterLinkAdded(object sender, Link link)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 // Links added through AddPaintableLink arrive here with this collection as sender
                 // and are already in the lists. Only links added elsewhere are wrapped and
@@ -874,12 +874,12 @@ namespace WelsaVio.Common.Palette
                     addPaintableLink(pl);
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void OnBeforeLinkSelected(object sender, Link link)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 if (BeforeLinkSelected != null)
                 {
@@ -909,12 +909,12 @@ namespace WelsaVio.Common.Palette
                     }
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void OnAfterLinkSelected(object sender, Link link)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 if (AfterLinkSelected != null)
                 {
@@ -940,7 +940,7 @@ namespace WelsaVio.Common.Palette
                     }
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -957,7 +957,7 @@ namespace WelsaVio.Common.Palette
 
         private void OnBeforeLinkRemoved(object sender, string id)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 string pid = buildPaintableID(
                     mWorkingContext.CurrentWorkspace.ID,
@@ -973,7 +973,7 @@ namespace WelsaVio.Common.Palette
                     }
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void OnAfterLinkRemoved(object sender, string id)
@@ -1063,12 +1063,12 @@ namespace WelsaVio.Common.Palette
 
         private void attachWorkingContext(WorkingContext wc)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
 
                 if (wc != null)
                 {
-                    TelroNo.Log("wc != null");
+                    Logger.Log("wc != null");
                     wc.BeforeWorkspaceAdded += mOnBeforeWorkspaceAddedHandler;
                     wc.AfterWorkspaceAdded += mOnAfterWorkspaceAddedHandler;
 
@@ -1105,10 +1105,10 @@ namespace WelsaVio.Common.Palette
                 }
                 else
                 {
-                    TelroNo.Log("wc == null");
+                    Logger.Log("wc == null");
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void detachWorkspace(IWorkspace iw)
@@ -1129,12 +1129,12 @@ namespace WelsaVio.Common.Palette
 
         private void detachWorkingContext(WorkingContext wc)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
 
                 if (wc != null)
                 {
-                    TelroNo.Log("wc != null");
+                    Logger.Log("wc != null");
                     wc.BeforeWorkspaceAdded -= mOnBeforeWorkspaceAddedHandler;
                     wc.AfterWorkspaceAdded -= mOnAfterWorkspaceAddedHandler;
 
@@ -1171,10 +1171,10 @@ namespace WelsaVio.Common.Palette
                 }
                 else
                 {
-                    TelroNo.Log("wc == null");
+                    Logger.Log("wc == null");
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void removePaintables(IWorkspace iw)
@@ -1237,7 +1237,7 @@ namespace WelsaVio.Common.Palette
 
         private void addPaintableTasks(IWorkspace iw)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 PaintableTask pt;
                 foreach (Task task in iw.Project.Tasks)
@@ -1249,7 +1249,7 @@ namespace WelsaVio.Common.Palette
                     AddPaintableTask(pt);
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
         /// <summary>
         /// Remove a single PaintableTask instance from the collection
@@ -1257,16 +1257,16 @@ namespace WelsaVio.Common.Palette
         /// <param name="pt">PaintableTask</param>
         public void RemovePaintableTask(PaintableTask pt)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 RemovePaintableTask(pt.ID);
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         public void RemovePaintableTask(string id)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 PaintableTask pt = null;
                 bool foundtask = false;
@@ -1294,7 +1294,7 @@ namespace WelsaVio.Common.Palette
                     mVisibles.Remove(pt);
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -1463,7 +1463,7 @@ namespace WelsaVio.Common.Palette
         /// <param name="Workspace">IWorkspace being added</param>
         private void addPaintables(IWorkspace Workspace)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 // Tasks are added before links because addPaintableLink resolves each link's
                 // source and sink through the map.
@@ -1471,7 +1471,7 @@ namespace WelsaVio.Common.Palette
                 addPaintableResources(Workspace);
                 addPaintableLinks(Workspace);
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>
@@ -1925,7 +1925,7 @@ namespace WelsaVio.Common.Palette
         /// <param name="iw">IWorkspace iw</param>
         public void UpdateWorkspaceExtents(IWorkspace iw)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 // The current task and link IDs are captured before the arrays are rebuilt.
                 // Afterwards they are checked against the project, and a selection whose item no
@@ -1954,16 +1954,16 @@ namespace WelsaVio.Common.Palette
                     RebuildPaintables(this, null);
                 }
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         private void OnTransactionCommitted(object sender, Transaction transaction)
         {
-            TelroNo.EnteringMethod();
+            Logger.EnteringMethod();
             {
                 if (transaction == null)
                 {
-                    TelroNo.ExitingMethod("transaction == null");
+                    Logger.ExitingMethod("transaction == null");
                     return;
                 }
                 // The sender has to be the Project that committed. An explicit cast of any other
@@ -1972,20 +1972,20 @@ namespace WelsaVio.Common.Palette
                 Project project = (Project)sender;
                 if (project == null)
                 {
-                    TelroNo.ExitingMethod("project == null");
+                    Logger.ExitingMethod("project == null");
                     return;
                 }
                 IWorkspace iw = FindWorkspaceOf(project);
                 if (iw == null)
                 {
-                    TelroNo.ExitingMethod("iw == null");
+                    Logger.ExitingMethod("iw == null");
                     return;
                 }
                 // A committed transaction can add or remove tasks and links, so the whole block
                 // for that workspace is resynchronised.
                 UpdateWorkspaceExtents(iw);
             }
-            TelroNo.ExitingMethod();
+            Logger.ExitingMethod();
         }
 
         /// <summary>

@@ -329,7 +329,7 @@ namespace WelsaVio.Grid.Task
 
 		public TaskGrid()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			InitializeComponent();
 
@@ -393,7 +393,7 @@ namespace WelsaVio.Grid.Task
 
 			TaskGridHelper.InitializeTaskPopupMenu(this.commandHolder);
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private void initializeColumnInfos()
@@ -538,7 +538,7 @@ namespace WelsaVio.Grid.Task
 		#region UI routines
 		private void paintablesToRows(bool clearColumns)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			// Raised while rows are rewritten so AfterSelChange and AfterTaskSelected ignore the
 			// selection churn. It is lowered before the current-task fallback below, so that
@@ -550,7 +550,7 @@ namespace WelsaVio.Grid.Task
 			// tasks 1-3, blanks 4-103.
 			this.grid.Rows.Count = this.mPaintableCollection.Tasks.Count + 101;
 
-			TelroNo.Log("mPaintableCollection.Tasks.Count: " + 
+			Logger.Log("mPaintableCollection.Tasks.Count: " + 
 				this.mPaintableCollection.Tasks.Count.ToString());
 
 			for (int i = 0; i < this.mPaintableCollection.Tasks.Count; i++)
@@ -602,7 +602,7 @@ namespace WelsaVio.Grid.Task
 				}
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private void applyTaskFilter()
@@ -685,7 +685,7 @@ namespace WelsaVio.Grid.Task
 
 		private void identifyVisiblePaintables()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			// Visibles and paint marks are cleared first, so rows that scrolled out or were
 			// filtered out do not stay in the list from the previous pass.
@@ -760,7 +760,7 @@ namespace WelsaVio.Grid.Task
 				}
 			}
 
-			TelroNo.ExitingMethod("Visible Count: " + visibleCount.ToString());
+			Logger.ExitingMethod("Visible Count: " + visibleCount.ToString());
 		}
 
 		private void OnMouseEnter(object sender, System.EventArgs e)
@@ -1911,7 +1911,7 @@ namespace WelsaVio.Grid.Task
 				return;
 			}
 			// Any column name not handled above is logged as an assertion.
-			TelroNo.LogAssert(false, "column name not matched: " + c.Name);
+			Logger.LogAssert(false, "column name not matched: " + c.Name);
 		}
 
 
@@ -2092,7 +2092,7 @@ namespace WelsaVio.Grid.Task
 		
 			if (parentTask == null)
 			{
-				TelroNo.LogError("parentTask of id " + parentID + " was not found");
+				Logger.LogError("parentTask of id " + parentID + " was not found");
 				return;
 			}
 
@@ -2136,7 +2136,7 @@ namespace WelsaVio.Grid.Task
 		
 			if (parentTask == null)
 			{
-				TelroNo.LogError("parentTask of id " + parentID + " was not found");
+				Logger.LogError("parentTask of id " + parentID + " was not found");
 				return;
 			}
 
@@ -2396,7 +2396,7 @@ namespace WelsaVio.Grid.Task
 
 		public void TaskOutdent()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			SymeRix.Task t = this.WorkingContext.CurrentTask;
 			if (t != null)
@@ -2420,12 +2420,12 @@ namespace WelsaVio.Grid.Task
 				}
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		public void TaskIndent()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			SymeRix.Task t = this.WorkingContext.CurrentTask;
 			if (t != null)
@@ -2444,12 +2444,12 @@ namespace WelsaVio.Grid.Task
 				}
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		public void TaskCollapse()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			foreach (Row r in grid.Rows)
 			{
@@ -2463,12 +2463,12 @@ namespace WelsaVio.Grid.Task
 
 			this.identifyVisiblePaintables();
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		public void TaskExpand()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			foreach (Row r in grid.Rows)
 			{
@@ -2482,7 +2482,7 @@ namespace WelsaVio.Grid.Task
 
 			this.identifyVisiblePaintables();
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		public void TaskEdit()
@@ -2670,7 +2670,7 @@ namespace WelsaVio.Grid.Task
 
 		private void recordSetToClipboard(RecordSet rs)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			// The task is carried as the RecordSet's string form under a private format name.
 			// Other applications see no text for it.
@@ -2678,12 +2678,12 @@ namespace WelsaVio.Grid.Task
 
 			Clipboard.SetDataObject(d);
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private RecordSet clipboardToRecordSet()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			IDataObject d = Clipboard.GetDataObject();
 
@@ -2692,20 +2692,20 @@ namespace WelsaVio.Grid.Task
 			{
 				RecordSet rs = new RecordSet((string)d.GetData("tdiprojectmodel.recordset"));
 
-				TelroNo.ExitingMethod();
+				Logger.ExitingMethod();
 
 				return rs;
 			}
 
 			// otherwise
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 
 			return null;
 		}
 
 		public void TaskCut()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			SymeRix.Task t = this.WorkingContext.CurrentTask;
 
@@ -2720,12 +2720,12 @@ namespace WelsaVio.Grid.Task
 				this.TaskDelete();
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		public void TaskCopy()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			SymeRix.Task t = this.WorkingContext.CurrentTask;
 
@@ -2736,7 +2736,7 @@ namespace WelsaVio.Grid.Task
 				this.recordSetToClipboard(rs);
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private void insertNewTasks(Row row, Project project)
@@ -2788,7 +2788,7 @@ namespace WelsaVio.Grid.Task
 
 		public void TaskPaste()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			if (this.WorkingContext.CurrentProject != null)
 			{
@@ -2825,7 +2825,7 @@ namespace WelsaVio.Grid.Task
 				}
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private List<string> getTaskIDsToRemove(SymeRix.Task tdTask)
@@ -2847,7 +2847,7 @@ namespace WelsaVio.Grid.Task
 
 		public void TaskDelete()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			if (this.mPaintableCollection.CurrentPaintableTask == null)
 			{	// we dont know who to delete
@@ -2972,7 +2972,7 @@ namespace WelsaVio.Grid.Task
 			}
 			catch(System.Exception ex)
 			{
-				TelroNo.LogException(ex);
+				Logger.LogException(ex);
 			}
 			finally
 			{
@@ -2984,7 +2984,7 @@ namespace WelsaVio.Grid.Task
 
 			this.grid.Refresh();
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		public void TaskBrowse()
@@ -3113,14 +3113,14 @@ namespace WelsaVio.Grid.Task
 
 		private void OnAfterWorkspaceAdded(object sender, IWorkspace iw)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			this.paintablesToRows(false);
 			this.identifyVisiblePaintables();
 
 			this.Refresh();
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private void OnBeforeWorkspaceRemoved(object sender, string id)
@@ -4369,7 +4369,7 @@ namespace WelsaVio.Grid.Task
 
 		public void InitializeLicensing()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			// Without a license, the insert and indent commands are disabled. Cut, copy, paste and
 			// delete stay enabled.
@@ -4389,12 +4389,12 @@ namespace WelsaVio.Grid.Task
 				this.commandIndent.Enabled = false;
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		public void LoadWindowSettings()
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			try
 			{
@@ -4438,10 +4438,10 @@ namespace WelsaVio.Grid.Task
 			}
 			catch (System.Exception x)
 			{
-				TelroNo.LogException(x);
+				Logger.LogException(x);
 			}
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private void saveColumnInfos()
@@ -4462,17 +4462,17 @@ namespace WelsaVio.Grid.Task
 			}
 			catch(System.Exception x)
 			{
-				TelroNo.LogException(x);
+				Logger.LogException(x);
 			}
 		}
 
 		public void SaveWindowSettings(FormWindowState formWindowState)
 		{
-			TelroNo.EnteringMethod();
+			Logger.EnteringMethod();
 
 			saveColumnInfos();
 
-			TelroNo.ExitingMethod();
+			Logger.ExitingMethod();
 		}
 
 		private void grid_AfterDragColumn(object sender, DragRowColEventArgs e)

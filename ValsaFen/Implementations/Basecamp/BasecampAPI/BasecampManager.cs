@@ -393,7 +393,7 @@ namespace ValsaFen.Implementations.Basecamp.BasecampAPI {
 					return doc.DocumentElement;
 				}
 			} catch (WebException e) {
-				MeldaNo.TelroNo.LogException(e);
+				MeldaNo.Logger.LogException(e);
 				mIsError = true;
 				return null;
 			}

@@ -11,7 +11,7 @@ namespace MeldaNo
 	/// <summary>
 	/// This class posts messages to an IntelliGantt log file.
 	/// </summary>
-	public sealed class TelroNo
+	public sealed class Logger
 	{
 		/// <summary>
 		/// Starts true so that Initialize attempts to open the file. After a failed open it stays
@@ -175,7 +175,7 @@ namespace MeldaNo
 				MethodBase methodBase = stackFrame.GetMethod();
 				sTextWriter.WriteLine("Exiting Method: " + methodBase.DeclaringType.Name + "." + methodBase.Name + " " + returnValue.ToString());
 			}
-			// Returning the argument lets a caller write "return TelroNo.ExitingMethod(result);",
+			// Returning the argument lets a caller write "return Logger.ExitingMethod(result);",
 			// and the value is returned whether or not logging is active.
 			return returnValue;
 		}
