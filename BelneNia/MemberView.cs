@@ -403,17 +403,17 @@ namespace BelneNia
 
             row["SynchronizedOn"] = resource.SynchronizedOn;
 
-            row["D"] = TelroFen.BuildDurationDisplayString(ftTimeTab, resource.Duration);
-            row["DE"] = TelroFen.BuildDurationDisplayString(ftTimeTab, resource.DurationEstimate);
-            row["DA"] = TelroFen.BuildDurationDisplayString(ftTimeTab, resource.DurationActual);
-            row["DV"] = TelroFen.BuildDurationDisplayString(ftTimeTab, resource.DurationVariance);
+            row["D"] = UIUtilities.BuildDurationDisplayString(ftTimeTab, resource.Duration);
+            row["DE"] = UIUtilities.BuildDurationDisplayString(ftTimeTab, resource.DurationEstimate);
+            row["DA"] = UIUtilities.BuildDurationDisplayString(ftTimeTab, resource.DurationActual);
+            row["DV"] = UIUtilities.BuildDurationDisplayString(ftTimeTab, resource.DurationVariance);
 
-            row["E"] = TelroFen.BuildEffortDisplayString(resource.Effort);
-            row["W"] = TelroFen.BuildDurationDisplayString(ftTimeTab, resource.Work);
-            row["WE"] = TelroFen.BuildDurationDisplayString(ftTimeTab, resource.WorkEstimate);
-            row["WA"] = TelroFen.BuildDurationDisplayString(ftTimeTab, resource.WorkActual);
-            row["WV"] = TelroFen.BuildDurationDisplayString(ftTimeTab, resource.WorkVariance);
-            row["WReported"] = TelroFen.BuildDurationDisplayString(ftTimeTab, resource.WorkReported);
+            row["E"] = UIUtilities.BuildEffortDisplayString(resource.Effort);
+            row["W"] = UIUtilities.BuildDurationDisplayString(ftTimeTab, resource.Work);
+            row["WE"] = UIUtilities.BuildDurationDisplayString(ftTimeTab, resource.WorkEstimate);
+            row["WA"] = UIUtilities.BuildDurationDisplayString(ftTimeTab, resource.WorkActual);
+            row["WV"] = UIUtilities.BuildDurationDisplayString(ftTimeTab, resource.WorkVariance);
+            row["WReported"] = UIUtilities.BuildDurationDisplayString(ftTimeTab, resource.WorkReported);
 
             row["Rate"] = resource.HourlyRate;
             row["C"] = resource.Cost;
@@ -1031,19 +1031,19 @@ namespace BelneNia
             TimeTable timeTable = mWorkingContext.CurrentProject.TaskRoot.TimeTable;
             if (colName == "DE")
             {
-                row[colIndex] = TelroFen.BuildDurationDisplayString(timeTable, resource.DurationEstimate);
+                row[colIndex] = UIUtilities.BuildDurationDisplayString(timeTable, resource.DurationEstimate);
             }
             else if (colName == "DA")
             {
-                row[colIndex] = TelroFen.BuildDurationDisplayString(timeTable, resource.DurationActual);
+                row[colIndex] = UIUtilities.BuildDurationDisplayString(timeTable, resource.DurationActual);
             }
             else if (colName == "WE")
             {
-                row[colIndex] = TelroFen.BuildDurationDisplayString(timeTable, resource.WorkEstimate);
+                row[colIndex] = UIUtilities.BuildDurationDisplayString(timeTable, resource.WorkEstimate);
             }
             else if (colName == "WA")
             {
-                row[colIndex] = TelroFen.BuildDurationDisplayString(timeTable, resource.WorkActual);
+                row[colIndex] = UIUtilities.BuildDurationDisplayString(timeTable, resource.WorkActual);
             }
         }
 

@@ -198,24 +198,24 @@ namespace BelteVel
                 row["DFA"] = context.Task.DateFinishActual.ToDateTime();
             else
                 row["DFA"] = null;
-            row["DSV"] = TelroFen.BuildDurationDisplayString(context.Task.TimeTable, context.Task.DateStartVariance);
-            row["DFV"] = TelroFen.BuildDurationDisplayString(context.Task.TimeTable, context.Task.DateFinishVariance);
+            row["DSV"] = UIUtilities.BuildDurationDisplayString(context.Task.TimeTable, context.Task.DateStartVariance);
+            row["DFV"] = UIUtilities.BuildDurationDisplayString(context.Task.TimeTable, context.Task.DateFinishVariance);
             row["MyW"] = context.Task.MyWork.ToDisplayString();
             row["MyWE"] = context.Task.MyWorkEstimate.ToDisplayString();
             row["MyWA"] = context.Task.MyWorkActual.ToDisplayString();
             // Always written as false here, whatever time table the task uses.
             row["IW"] = false;
-            row["D"] = TelroFen.BuildDurationDisplayString(context.Task.TimeTable, context.Task.Duration);
-            row["DE"] = TelroFen.BuildDurationDisplayString(context.Task.TimeTable, context.Task.DurationEstimate);
-            row["DA"] = TelroFen.BuildDurationDisplayString(context.Task.TimeTable, context.Task.DurationActual);
-            row["DV"] = TelroFen.BuildDurationDisplayString(context.Task.TimeTable, context.Task.DurationVariance);
+            row["D"] = UIUtilities.BuildDurationDisplayString(context.Task.TimeTable, context.Task.Duration);
+            row["DE"] = UIUtilities.BuildDurationDisplayString(context.Task.TimeTable, context.Task.DurationEstimate);
+            row["DA"] = UIUtilities.BuildDurationDisplayString(context.Task.TimeTable, context.Task.DurationActual);
+            row["DV"] = UIUtilities.BuildDurationDisplayString(context.Task.TimeTable, context.Task.DurationVariance);
             // Rounds the fraction to two places, then scales it to a percentage. For example,
             // 0.4567 becomes 0.46 and then 46. CellEditToTask divides by 100 on the way back.
             row["PCD"] = Math.Round(context.Task.DurationPercentComplete, 2) * 100;
-            row["W"] = TelroFen.BuildDurationDisplayString(context.Task.TimeTable, context.Task.Work);
-            row["WE"] = TelroFen.BuildDurationDisplayString(context.Task.TimeTable, context.Task.WorkEstimate);
-            row["WA"] = TelroFen.BuildDurationDisplayString(context.Task.TimeTable, context.Task.WorkActual);
-            row["WV"] = TelroFen.BuildDurationDisplayString(context.Task.TimeTable, context.Task.WorkVariance);
+            row["W"] = UIUtilities.BuildDurationDisplayString(context.Task.TimeTable, context.Task.Work);
+            row["WE"] = UIUtilities.BuildDurationDisplayString(context.Task.TimeTable, context.Task.WorkEstimate);
+            row["WA"] = UIUtilities.BuildDurationDisplayString(context.Task.TimeTable, context.Task.WorkActual);
+            row["WV"] = UIUtilities.BuildDurationDisplayString(context.Task.TimeTable, context.Task.WorkVariance);
             row["PCW"] = Math.Round(context.Task.WorkPercentComplete, 2) * 100;
             row["N"] = context.Task.Notes;
             row["C"] = context.Task.Cost;
@@ -899,15 +899,15 @@ namespace BelteVel
                 {
                     col.AllowEditing = flag && !isSummary;
                 }
-                else if (TelroFen.IsGroupCosting(col.Name))
+                else if (UIUtilities.IsGroupCosting(col.Name))
                 {
                     col.AllowEditing = flag && !isSummary;
                 }
-                else if (TelroFen.IsEstimateCosting(col.Name))
+                else if (UIUtilities.IsEstimateCosting(col.Name))
                 {
                     col.AllowEditing = flag && !isSummary;
                 }
-                else if (TelroFen.IsActualCosting(col.Name))
+                else if (UIUtilities.IsActualCosting(col.Name))
                 {
                     col.AllowEditing = flag && !isSummary;
                 }
@@ -947,7 +947,7 @@ namespace BelteVel
                 {
                     col.AllowEditing = isManager || isAssigned;
                 }
-                else if (TelroFen.IsActualCosting(col.Name))
+                else if (UIUtilities.IsActualCosting(col.Name))
                 {
                     col.AllowEditing = isManager || isAssigned;
                 }
@@ -2055,7 +2055,7 @@ namespace BelteVel
             {
                 // Effort is entered as display text and parsed before it is applied to this task's
                 // use of the resource.
-                Double effort = TelroFen.ParseEffortDisplayString((String)row[col.Index]);
+                Double effort = UIUtilities.ParseEffortDisplayString((String)row[col.Index]);
                 SymeRix.ProjectController.ChangeLevelOfEffort(
                     project,
                     resource,
@@ -2316,7 +2316,7 @@ namespace BelteVel
             }
             if (col.Name == "E")
             {
-                Double effort = TelroFen.ParseEffortDisplayString((String)row[col.Index]);
+                Double effort = UIUtilities.ParseEffortDisplayString((String)row[col.Index]);
                 if (null != member)
                 {
                     TDINETMemberModel.MembersController.ChangeLevelOfEffort(

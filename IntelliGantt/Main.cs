@@ -1018,7 +1018,7 @@ namespace IntelliGantt
                     node = Domain.CreateTemplate(GaldaBex.DomainConfiguration.RootID, w);
                     if (this.Created)
                     {
-                        TelroFen.LoadChildren(TelroFen.TreeViews.Template, ((TreeView)workspacesView1.Controls.Find("treeTemplates", true)[0]).Nodes[0], node);
+                        UIUtilities.LoadChildren(UIUtilities.TreeViews.Template, ((TreeView)workspacesView1.Controls.Find("treeTemplates", true)[0]).Nodes[0], node);
                     }
 
                     // save the templates file

@@ -618,17 +618,17 @@ namespace SolveRex{
 
 		#region treeViewToEnum
 
-		TelroFen.TreeViews treeViewToEnum(TreeView treeView) {
+		UIUtilities.TreeViews treeViewToEnum(TreeView treeView) {
 			if (treeView == treeProjects) {
-				return TelroFen.TreeViews.Workspace;
+				return UIUtilities.TreeViews.Workspace;
 			}
 			if (treeView == treeTemplates) {
-				return TelroFen.TreeViews.Template;
+				return UIUtilities.TreeViews.Template;
 			}
 			if (treeView == treePeople) {
-				return TelroFen.TreeViews.People;
+				return UIUtilities.TreeViews.People;
 			}
-			return TelroFen.TreeViews.Unknown;
+			return UIUtilities.TreeViews.Unknown;
 		}
 		
 		#endregion
@@ -653,8 +653,8 @@ namespace SolveRex{
 				leaf.ParentID = selectedNode.Name;
 			}
 			TreeNode newNode = selectedNode.Nodes.Add( leaf.ID, leaf.DisplayName );
-			TelroFen.TreeViews tv = treeViewToEnum( treeView );
-			TelroFen.SetImageToItem( tv, leaf, newNode );
+			UIUtilities.TreeViews tv = treeViewToEnum( treeView );
+			UIUtilities.SetImageToItem( tv, leaf, newNode );
 			selectedNode.Expand();
 			treeView.SelectedNode = newNode;
 			newNode.Checked = isChecked;
@@ -766,8 +766,8 @@ namespace SolveRex{
 			saveDomain();
 
 			TreeNode newNode = sn.Nodes.Add( f.ID, f.DisplayName );
-			TelroFen.TreeViews treeView = treeViewToEnum( tv );
-			TelroFen.SetImageToItem( treeView, f, newNode );
+			UIUtilities.TreeViews treeView = treeViewToEnum( tv );
+			UIUtilities.SetImageToItem( treeView, f, newNode );
 			tv.SelectedNode.Expand();
 			tv.SelectedNode = newNode;
 		}
@@ -1074,8 +1074,8 @@ namespace SolveRex{
 			if (treeView.SelectedNode != null){
 				string name = treeView.SelectedNode.Name;
 				mCurrentItem = Domain.GetItem(name);
-				TelroFen.TreeViews tv = treeViewToEnum( treeView );
-				TelroFen.SetImageToItem( tv, mCurrentItem, e.Node );
+				UIUtilities.TreeViews tv = treeViewToEnum( treeView );
+				UIUtilities.SetImageToItem( tv, mCurrentItem, e.Node );
 				updateWorkingContext(treeView);
 				updateCommands();
 			}
@@ -1137,7 +1137,7 @@ namespace SolveRex{
 
 		private void loadProjects(){
 			MeldaNo.Logger.EnteringMethod();
-			TelroFen.LoadTreeWithWorkspaces(treeProjects);
+			UIUtilities.LoadTreeWithWorkspaces(treeProjects);
 			MeldaNo.Logger.ExitingMethod();
 		}
 
@@ -1147,7 +1147,7 @@ namespace SolveRex{
 
 		private void loadWorkspaceTemplates(){
 			MeldaNo.Logger.EnteringMethod();
-			TelroFen.LoadTreeWithTemplates(treeTemplates);
+			UIUtilities.LoadTreeWithTemplates(treeTemplates);
 			MeldaNo.Logger.ExitingMethod();
 		}
 
@@ -1160,7 +1160,7 @@ namespace SolveRex{
 			// Loading restores saved check states; the flag keeps that from adding or removing
 			// members on the current workspace.
 			mIgnoreTreePeople_Check = true;
-			TelroFen.LoadTreeWithPeople(treePeople);
+			UIUtilities.LoadTreeWithPeople(treePeople);
 			mIgnoreTreePeople_Check = false;
 			MeldaNo.Logger.ExitingMethod();
 		}
@@ -1239,7 +1239,7 @@ namespace SolveRex{
 			// BeginUpdate and EndUpdate hold back repainting while the tree is emptied and
 			// refilled.
 			treePeople.BeginUpdate();
-			TelroFen.ClearTreeNodes(treePeople.Nodes);
+			UIUtilities.ClearTreeNodes(treePeople.Nodes);
 			loadPeople();
 			treePeople.ExpandAll();
 			treePeople.EndUpdate();
@@ -1521,7 +1521,7 @@ namespace SolveRex{
 			// With no selection, the group goes under the first node.
 			Folder f = Domain.CreatePeopleFolder( parentID );
 			TreeNode newNode = sn.Nodes.Add( f.ID, f.DisplayName ); 
-			TelroFen.SetImageToItem(TelroFen.TreeViews.People,f,newNode);
+			UIUtilities.SetImageToItem(UIUtilities.TreeViews.People,f,newNode);
 			sn.Expand();
 			treePeople.SelectedNode = newNode;
 			MinoNor.Domain.SavePeople();
@@ -1538,7 +1538,7 @@ namespace SolveRex{
 			Leaf l = null;			
 			l = Domain.CreateTemplate( parentID );
 			TreeNode newNode = sn.Nodes.Add( l.ID, l.DisplayName ); 
-			TelroFen.SetImageToItem(TelroFen.TreeViews.Template,l,newNode);
+			UIUtilities.SetImageToItem(UIUtilities.TreeViews.Template,l,newNode);
 			sn.Expand();
 			treeTemplates.SelectedNode = newNode;
 			// Checking raises workspaceTreeView_AfterCheck, which marks the template active, adds
@@ -1578,7 +1578,7 @@ namespace SolveRex{
 			if( importExport.ShowDialog(this) == DialogResult.OK ){
 				// Commands and icon are refreshed only when the dialog returns OK.
 				updateCommands();
-				TelroFen.SetImageToItem(TelroFen.TreeViews.Workspace,leaf,node);
+				UIUtilities.SetImageToItem(UIUtilities.TreeViews.Workspace,leaf,node);
 				treeProjects.Refresh();
 			}
 			importExport.Dispose();
@@ -1708,7 +1708,7 @@ namespace SolveRex{
 			// Both Yes and OK count as unshared.
 			if( dr == DialogResult.Yes || dr == DialogResult.OK ){
 				updateCommands();
-				TelroFen.SetImageToItem(TelroFen.TreeViews.Workspace,leaf,node);
+				UIUtilities.SetImageToItem(UIUtilities.TreeViews.Workspace,leaf,node);
 				treeProjects.Refresh();
 			}
 			MeldaNo.Logger.ExitingMethod();
@@ -1948,8 +1948,8 @@ namespace SolveRex{
 					}
 				}else{
 					if( result == DialogResult.OK ){
-						TelroFen.TreeViews treeView = treeViewToEnum( tv );
-						TelroFen.SetImageToItem(treeView,item,sn);
+						UIUtilities.TreeViews treeView = treeViewToEnum( tv );
+						UIUtilities.SetImageToItem(treeView,item,sn);
 						mWorkingContext.AddWorkspace( leaf.IWorkspace );
 						tv.Refresh();
 					}
@@ -2172,7 +2172,7 @@ namespace SolveRex{
 
 			if( leaf != null ){
 				TreeNode tn = treeTemplates.Nodes[ 0 ].Nodes.Add( leaf.ID, leaf.DisplayName );
-				TelroFen.SetImageToItem(TelroFen.TreeViews.Template,leaf,tn);
+				UIUtilities.SetImageToItem(UIUtilities.TreeViews.Template,leaf,tn);
 				leaf.SaveLocalData();
 				MinoNor.Domain.SaveTemplates();
 			}
@@ -2524,8 +2524,8 @@ namespace SolveRex{
 				return;
 			}
 			TreeNode tn = sn.Nodes.Add( folder.ID, folder.DisplayName ); 
-			TelroFen.TreeViews treeView = treeViewToEnum( tv );
-			TelroFen.SetImageToItem( treeView, folder, tn );
+			UIUtilities.TreeViews treeView = treeViewToEnum( tv );
+			UIUtilities.SetImageToItem( treeView, folder, tn );
 			sn.Expand();
 			tv.SelectedNode = tn;
 			if( tv == treeProjects ){

@@ -305,7 +305,7 @@ public class BelteVelTests
 			{
 				wizard.Show();
 				TreeView pool = control<TreeView>(wizard, "treeViewResourcePool");
-				Assert.Equal(new[] { dan.ID }, TelroFen.GetAllTreeNodes(pool.Nodes).Where(n => n.Checked).Select(n => n.Name));
+				Assert.Equal(new[] { dan.ID }, UIUtilities.GetAllTreeNodes(pool.Nodes).Where(n => n.Checked).Select(n => n.Name));
 				Assert.False(ws.Channel.HasMember(carol.ID));
 			}
 		});

@@ -60,7 +60,7 @@ namespace BelteVel.Controls
         /// </summary>
         public void StartEditing(int row, int col, TimeTable timeTable, Duration duration)
         {
-            this.mOriginalText = TelroFen.BuildDurationDisplayString(timeTable, duration);
+            this.mOriginalText = UIUtilities.BuildDurationDisplayString(timeTable, duration);
 
             if (this.mPendingKey >= Keys.D0 && this.mPendingKey <= Keys.D9)
             {

@@ -2578,7 +2578,7 @@ namespace BelteVel.Forms
             // Loading ticks the people last ticked in the People pane; matchMembersToPool sets the
             // ticks, so the handler is muted while the tree loads.
             mIgnoreTreeResourcePool_ItemCheck = true;
-            TelroFen.LoadTreeWithPeople(treeViewResourcePool);
+            UIUtilities.LoadTreeWithPeople(treeViewResourcePool);
             mIgnoreTreeResourcePool_ItemCheck = false;
             treeViewResourcePool.ExpandAll();
         }
@@ -2607,7 +2607,7 @@ namespace BelteVel.Forms
             // The flattened node list is built on the first call and reused after that.
             if (mAllResourcePoolNodes == null)
             {
-                mAllResourcePoolNodes = TelroFen.GetAllTreeNodes(treeViewResourcePool.Nodes);
+                mAllResourcePoolNodes = UIUtilities.GetAllTreeNodes(treeViewResourcePool.Nodes);
             }
             foreach (TreeNode aNode in mAllResourcePoolNodes)
             {

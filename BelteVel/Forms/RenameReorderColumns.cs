@@ -226,15 +226,15 @@ namespace BelteVel.Forms {
 					#region Groups
 					// With noGroups set, no row is nested and every column gets a plain top-level
 					// row.
-					if (TelroFen.IsGroup(columnInfo.TDName)) {
+					if (UIUtilities.IsGroup(columnInfo.TDName)) {
 						addGroupRow(columnInfo);
 						continue;
 					}
 					#endregion
 					#region Other Group Parts
-					if (TelroFen.IsEstimate(columnInfo.TDName) ||
-						TelroFen.IsActual(columnInfo.TDName) ||
-						TelroFen.IsVariance(columnInfo.TDName)) {
+					if (UIUtilities.IsEstimate(columnInfo.TDName) ||
+						UIUtilities.IsActual(columnInfo.TDName) ||
+						UIUtilities.IsVariance(columnInfo.TDName)) {
 						addSubRow(columnInfo);
 						continue;
 					}
@@ -498,7 +498,7 @@ namespace BelteVel.Forms {
 				if (ci != null) {
 					// Touches every actual row, both nested and top-level, no matter which row was
 					// clicked.
-					if (TelroFen.IsActual(ci.TDName)) {
+					if (UIUtilities.IsActual(ci.TDName)) {
 						r[cColVisible] = isVisible;
 					}
 				}
@@ -509,7 +509,7 @@ namespace BelteVel.Forms {
 			foreach (C1.Win.C1FlexGrid.Row r in grid.Rows) {
 				ColumnInfo ci = r.UserData as ColumnInfo;
 				if (ci != null) {
-					if (TelroFen.IsEstimate(ci.TDName)) {
+					if (UIUtilities.IsEstimate(ci.TDName)) {
 						r[cColVisible] = isVisible;
 					}
 				}
@@ -520,7 +520,7 @@ namespace BelteVel.Forms {
 			foreach (C1.Win.C1FlexGrid.Row r in grid.Rows) {
 				ColumnInfo ci = r.UserData as ColumnInfo;
 				if (ci != null) {
-					if (TelroFen.IsVariance(ci.TDName)) {
+					if (UIUtilities.IsVariance(ci.TDName)) {
 						r[cColVisible] = isVisible;
 					}
 				}

@@ -92,7 +92,7 @@ namespace BelteVel.Forms {
 		}
 
 		private void fillResourcePool() {
-			TelroFen.LoadTreeWithPeople(treeViewMemberPool);
+			UIUtilities.LoadTreeWithPeople(treeViewMemberPool);
 			treeViewMemberPool.ExpandAll();
 		}
 

@@ -382,11 +382,11 @@ namespace BelteVel.Forms
             List<FieldSwitch> userFieldSwitches = FieldSwitch.ToList(fieldSwitches);
             foreach (FieldSwitch fieldSwitch in userFieldSwitches)
             {
-                if (TelroFen.IsGroup(fieldSwitch.TDName))
+                if (UIUtilities.IsGroup(fieldSwitch.TDName))
                 {
                     addGroupRow(grid, fieldSwitch);
                 }
-                else if (TelroFen.IsEstimate(fieldSwitch.TDName) || TelroFen.IsActual(fieldSwitch.TDName) || TelroFen.IsVariance(fieldSwitch.TDName))
+                else if (UIUtilities.IsEstimate(fieldSwitch.TDName) || UIUtilities.IsActual(fieldSwitch.TDName) || UIUtilities.IsVariance(fieldSwitch.TDName))
                 {
                     addSubRow(grid, fieldSwitch);
                 }

@@ -352,7 +352,7 @@ namespace SolveRex.Forms
 			if (mTreePeople.Nodes.Find(person.ID, true).Length == 0)
 			{
 				TreeNode personNode = groupNode.Nodes.Add(person.ID, person.DisplayName);
-				TelroFen.SetImageToItem(TelroFen.TreeViews.People, person, personNode);
+				UIUtilities.SetImageToItem(UIUtilities.TreeViews.People, person, personNode);
 				groupNode.Expand();
 			}
 		}

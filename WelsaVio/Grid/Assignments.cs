@@ -271,15 +271,15 @@ namespace WelsaVio.Grid
       if (assignment == null)
         row["E"] = 0d;
       else
-        row["E"] = TelroFen.BuildEffortDisplayString(assignment.LevelOfEffort);
+        row["E"] = UIUtilities.BuildEffortDisplayString(assignment.LevelOfEffort);
 
       if (markAssigned && assignment != null)
       {
-        row["W"] = TelroFen.BuildWorkDisplayString(mWorkingContext.CurrentTask.TimeTable, assignment.Work);
-        row["WE"] = TelroFen.BuildWorkDisplayString(mWorkingContext.CurrentTask.TimeTable, assignment.WorkEstimate);
-        row["WA"] = TelroFen.BuildWorkDisplayString(mWorkingContext.CurrentTask.TimeTable, assignment.WorkActual);
-        row["WV"] = TelroFen.BuildWorkDisplayString(mWorkingContext.CurrentTask.TimeTable, assignment.WorkVariance);
-        row["WR"] = TelroFen.BuildWorkDisplayString(mWorkingContext.CurrentTask.TimeTable, assignment.WorkRemaining);
+        row["W"] = UIUtilities.BuildWorkDisplayString(mWorkingContext.CurrentTask.TimeTable, assignment.Work);
+        row["WE"] = UIUtilities.BuildWorkDisplayString(mWorkingContext.CurrentTask.TimeTable, assignment.WorkEstimate);
+        row["WA"] = UIUtilities.BuildWorkDisplayString(mWorkingContext.CurrentTask.TimeTable, assignment.WorkActual);
+        row["WV"] = UIUtilities.BuildWorkDisplayString(mWorkingContext.CurrentTask.TimeTable, assignment.WorkVariance);
+        row["WR"] = UIUtilities.BuildWorkDisplayString(mWorkingContext.CurrentTask.TimeTable, assignment.WorkRemaining);
       }
       else
       {
@@ -851,13 +851,13 @@ namespace WelsaVio.Grid
     private void pushCellData(string colName, int colIndex, Row row, SymeRix.Task task, Link assignment)
     {
       if (colName == "W")
-        row[colIndex] = TelroFen.BuildDurationDisplayString(task.TimeTable, assignment.Work);
+        row[colIndex] = UIUtilities.BuildDurationDisplayString(task.TimeTable, assignment.Work);
       else if (colName == "WE")
-        row[colIndex] = TelroFen.BuildDurationDisplayString(task.TimeTable, assignment.WorkEstimate);
+        row[colIndex] = UIUtilities.BuildDurationDisplayString(task.TimeTable, assignment.WorkEstimate);
       else if (colName == "WA")
-        row[colIndex] = TelroFen.BuildDurationDisplayString(task.TimeTable, assignment.WorkActual);
+        row[colIndex] = UIUtilities.BuildDurationDisplayString(task.TimeTable, assignment.WorkActual);
       else if (colName == "WR")
-        row[colIndex] = TelroFen.BuildDurationDisplayString(task.TimeTable, assignment.WorkRemaining);
+        row[colIndex] = UIUtilities.BuildDurationDisplayString(task.TimeTable, assignment.WorkRemaining);
     }
 
     private void grid_AfterSelChange(object sender, RangeEventArgs e)

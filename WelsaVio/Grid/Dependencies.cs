@@ -552,8 +552,8 @@ namespace WelsaVio.Grid
                         int subType = getLinkSubTypeIndex(link);
                         // Lead is always the negation of Lag. A lag of +2 working units shows as 2
                         // under Lag and -2 under Lead.
-                        string sinkDurationDisplay = TelroFen.BuildDurationDisplayString(timeTable, -link.Lag);
-                        string sourceDurationDisplay = TelroFen.BuildDurationDisplayString(timeTable, link.Lag);
+                        string sinkDurationDisplay = UIUtilities.BuildDurationDisplayString(timeTable, -link.Lag);
+                        string sourceDurationDisplay = UIUtilities.BuildDurationDisplayString(timeTable, link.Lag);
 
                         addRow(link.SinkUIOrdinal, link.SinkDisplayName, link.SourceDisplayName, subType, sinkDurationDisplay, sourceDurationDisplay);
                         rowCount++;
@@ -568,8 +568,8 @@ namespace WelsaVio.Grid
                         mLoadingDependencyTargetID = link.ID;
 
                         int subType = getLinkSubTypeIndex(link);
-                        string sinkDurationDisplay = TelroFen.BuildDurationDisplayString(timeTable, -link.Lag);
-                        string sourceDurationDisplay = TelroFen.BuildDurationDisplayString(timeTable, link.Lag);
+                        string sinkDurationDisplay = UIUtilities.BuildDurationDisplayString(timeTable, -link.Lag);
+                        string sourceDurationDisplay = UIUtilities.BuildDurationDisplayString(timeTable, link.Lag);
 
                         addRow(link.SinkUIOrdinal, link.SinkDisplayName, link.SourceDisplayName, subType, sinkDurationDisplay, sourceDurationDisplay);
                         rowCount++;
@@ -773,8 +773,8 @@ namespace WelsaVio.Grid
                     adjustSourceTask(sourceTask, -delta);
                 }
 
-                string sinkDurationString = TelroFen.BuildDurationDisplayString(mWorkingContext.CurrentTask.TimeTable, -link.Lag);
-                string sourceDurationString = TelroFen.BuildDurationDisplayString(mWorkingContext.CurrentTask.TimeTable, link.Lag);
+                string sinkDurationString = UIUtilities.BuildDurationDisplayString(mWorkingContext.CurrentTask.TimeTable, -link.Lag);
+                string sourceDurationString = UIUtilities.BuildDurationDisplayString(mWorkingContext.CurrentTask.TimeTable, link.Lag);
 
                 // Both duration cells are rewritten from link.Lag so Lead stays the exact negation
                 // of Lag after any edit.
@@ -810,8 +810,8 @@ namespace WelsaVio.Grid
                     adjustSourceTask(sourceTask, delta);
                 }
 
-                string sourceDurationString = TelroFen.BuildDurationDisplayString(mWorkingContext.CurrentTask.TimeTable, link.Lag);
-                string negatedDurationString = TelroFen.BuildDurationDisplayString(mWorkingContext.CurrentTask.TimeTable, -link.Lag);
+                string sourceDurationString = UIUtilities.BuildDurationDisplayString(mWorkingContext.CurrentTask.TimeTable, link.Lag);
+                string negatedDurationString = UIUtilities.BuildDurationDisplayString(mWorkingContext.CurrentTask.TimeTable, -link.Lag);
 
                 row[e.Col] = sourceDurationString;
 

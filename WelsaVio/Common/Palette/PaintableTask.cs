@@ -1190,31 +1190,31 @@ namespace WelsaVio.Common.Palette
         public Bitmap StatusImage { get { return TaskGridHelper.GetStatusImage( m_task ); } }
         public string DisplayAssignments { get { return TaskGridHelper.GetDisplayAssignments( m_task ); } }
         public string DisplayPriority { get { return TaskGridHelper.GetPriorityFromValue( m_task.Priority ); } }
-        public string DisplayDuration { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.Duration ); } }
-        public string DisplayDurationEstimate { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.DurationEstimate ); } }
-        public string DisplayDurationActual { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.DurationActual ); } }
-        public string DisplayDurationVariance { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.DurationVariance ); } }
-        public string DisplayDurationRemaining { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.DurationRemaining ); } }
-        public string DisplayWork { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.Work ); } }
-        public string DisplayWorkEstimate { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.WorkEstimate ); } }
-        public string DisplayWorkActual { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.WorkActual ); } }
-        public string DisplayWorkRemaining { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.WorkRemaining ); } }
-        public string DisplayMyWork { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.MyWork ); } }
-        public string DisplayMyWorkEstimate { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.MyWorkEstimate ); } }
-        public string DisplayMyWorkActual { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.MyWorkActual ); } }
-        public string DisplayMyWorkVariance { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.MyWorkVariance ); } }
-        public string DisplayWorkVariance { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.WorkVariance ); } }
+        public string DisplayDuration { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.Duration ); } }
+        public string DisplayDurationEstimate { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.DurationEstimate ); } }
+        public string DisplayDurationActual { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.DurationActual ); } }
+        public string DisplayDurationVariance { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.DurationVariance ); } }
+        public string DisplayDurationRemaining { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.DurationRemaining ); } }
+        public string DisplayWork { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.Work ); } }
+        public string DisplayWorkEstimate { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.WorkEstimate ); } }
+        public string DisplayWorkActual { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.WorkActual ); } }
+        public string DisplayWorkRemaining { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.WorkRemaining ); } }
+        public string DisplayMyWork { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.MyWork ); } }
+        public string DisplayMyWorkEstimate { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.MyWorkEstimate ); } }
+        public string DisplayMyWorkActual { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.MyWorkActual ); } }
+        public string DisplayMyWorkVariance { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.MyWorkVariance ); } }
+        public string DisplayWorkVariance { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.WorkVariance ); } }
         public string DisplayDateStart { get { return m_task.DateStart.ToDateTime().ToShortDateString(); } }
         /// <summary>
         /// Optional dates show as null when unset so the grid cell stays blank.
         /// </summary>
         public string DisplayDateStartEstimate { get { return ( m_task.HasDateStartEstimate ? m_task.DateStartEstimate.ToDateTime().ToString("g") : null ); } }
         public string DisplayDateStartActual { get { return ( m_task.HasDateStartActual ? m_task.DateStartActual.ToDateTime().ToString("g") : null ); } }
-        public string DisplayDateStartVariance { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.DateStartVariance ); } }
+        public string DisplayDateStartVariance { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.DateStartVariance ); } }
         public string DisplayDateFinish { get { return m_task.DateFinish.ToDateTime().ToShortDateString(); } }
         public string DisplayDateFinishEstimate { get { return ( m_task.HasDateFinishEstimate ? m_task.DateFinishEstimate.ToDateTime().ToString("g") : null ); } }
         public string DisplayDateFinishActual { get { return ( m_task.HasDateFinishActual ? m_task.DateFinishActual.ToDateTime().ToString("g") : null ); } }
-        public string DisplayDateFinishVariance { get { return TelroFen.BuildDurationDisplayString( m_task.TimeTable, m_task.DateFinishVariance ); } }
+        public string DisplayDateFinishVariance { get { return UIUtilities.BuildDurationDisplayString( m_task.TimeTable, m_task.DateFinishVariance ); } }
         /// <summary>
         /// Percent and currency values use the project's culture rather than the thread culture.
         /// </summary>

@@ -3344,48 +3344,48 @@ namespace WelsaVio.Grid.Task
 			}
 			else if (colName == "D")
 			{
-				row[colIndex] = TelroFen.BuildDurationDisplayString(pt.Task.TimeTable, pt.Task.Duration);
+				row[colIndex] = UIUtilities.BuildDurationDisplayString(pt.Task.TimeTable, pt.Task.Duration);
 			}
 			else if (colName == "DE")
 			{
-				row[colIndex] = TelroFen.BuildDurationDisplayString(pt.Task.TimeTable, pt.Task.DurationEstimate);
+				row[colIndex] = UIUtilities.BuildDurationDisplayString(pt.Task.TimeTable, pt.Task.DurationEstimate);
 			}
 			else if (colName == "DA")
 			{
-				row[colIndex] = TelroFen.BuildDurationDisplayString(pt.Task.TimeTable, pt.Task.DurationActual);
+				row[colIndex] = UIUtilities.BuildDurationDisplayString(pt.Task.TimeTable, pt.Task.DurationActual);
 			}
 			else if (colName =="DR")
 			{
-				row[colIndex] = TelroFen.BuildDurationDisplayString(pt.Task.TimeTable, pt.Task.DurationRemaining);
+				row[colIndex] = UIUtilities.BuildDurationDisplayString(pt.Task.TimeTable, pt.Task.DurationRemaining);
 				return;
 			}
 			else if (colName == "W")
 			{
-				row[colIndex] = TelroFen.BuildWorkDisplayString(pt.Task.TimeTable, pt.Task.Work);
+				row[colIndex] = UIUtilities.BuildWorkDisplayString(pt.Task.TimeTable, pt.Task.Work);
 			}
 			else if (colName == "WE")
 			{
-				row[colIndex] = TelroFen.BuildWorkDisplayString(pt.Task.TimeTable, pt.Task.WorkEstimate);
+				row[colIndex] = UIUtilities.BuildWorkDisplayString(pt.Task.TimeTable, pt.Task.WorkEstimate);
 			}
 			else if (colName == "WA")
 			{
-				row[colIndex] = TelroFen.BuildWorkDisplayString(pt.Task.TimeTable, pt.Task.WorkActual);
+				row[colIndex] = UIUtilities.BuildWorkDisplayString(pt.Task.TimeTable, pt.Task.WorkActual);
 			}
 			else if (colName == "WR")
 			{
-				row[colIndex] = TelroFen.BuildDurationDisplayString(pt.Task.TimeTable, pt.Task.WorkRemaining);
+				row[colIndex] = UIUtilities.BuildDurationDisplayString(pt.Task.TimeTable, pt.Task.WorkRemaining);
 			}
 			else if (colName == "MyW")
 			{
-				row[colIndex] = TelroFen.BuildWorkDisplayString(pt.Task.TimeTable, pt.Task.MyWork);
+				row[colIndex] = UIUtilities.BuildWorkDisplayString(pt.Task.TimeTable, pt.Task.MyWork);
 			}
 			else if (colName == "MyWE")
 			{
-				row[colIndex] = TelroFen.BuildWorkDisplayString(pt.Task.TimeTable, pt.Task.MyWorkEstimate);
+				row[colIndex] = UIUtilities.BuildWorkDisplayString(pt.Task.TimeTable, pt.Task.MyWorkEstimate);
 			}
 			else if (colName == "MyWA")
 			{
-				row[colIndex] = TelroFen.BuildWorkDisplayString(pt.Task.TimeTable, pt.Task.MyWorkActual);
+				row[colIndex] = UIUtilities.BuildWorkDisplayString(pt.Task.TimeTable, pt.Task.MyWorkActual);
 			}
 			else if(colName == "PCD")
 			{

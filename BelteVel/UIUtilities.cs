@@ -15,7 +15,7 @@ using MeldaNo;
 
 namespace BelteVel
 {
-	public class TelroFen
+	public class UIUtilities
 	{
 		private static RichTextBox sRichTextBox;
 		private static int sAppOptionsTickStamp;
@@ -236,7 +236,7 @@ namespace BelteVel
 			else if ( keyName == "CR" )
 				return true;
 			else
-				return TelroFen.IsGroupCosting(keyName);
+				return UIUtilities.IsGroupCosting(keyName);
 		}
 		public static bool IsGroupCosting( string keyName )
 		{
@@ -280,7 +280,7 @@ namespace BelteVel
 			else if ( keyName == "CRA" )
 				return true;
 			else
-				return TelroFen.IsActualCosting(keyName);
+				return UIUtilities.IsActualCosting(keyName);
 		}
 		public static bool IsActualCosting( string keyName )
 		{
@@ -324,7 +324,7 @@ namespace BelteVel
 			else if ( keyName == "CRE" )
 				return true;
 			else
-				return TelroFen.IsEstimateCosting(keyName);
+				return UIUtilities.IsEstimateCosting(keyName);
 		}
 		public static bool IsEstimateCosting( string keyName )
 		{
@@ -368,7 +368,7 @@ namespace BelteVel
 			else if ( keyName == "CRV" )
 				return true;
 			else
-				return TelroFen.IsVarianceCosting(keyName);
+				return UIUtilities.IsVarianceCosting(keyName);
 		}
 		public static bool IsVarianceCosting( string keyName )
 		{
