@@ -86,47 +86,47 @@ namespace SymeRix
 
 		public virtual string ID
 		{
-			set { unsafe { ((tdiproject.Project *) m_pProject)->put_ID(value); } }
+			set { unsafe { m_pProject->put_ID(value); } }
 			get
 			{
 				unsafe
 				{
-					string pID = new string(((tdiproject.Project *) m_pProject)->get_ID());
+					string pID = new string(m_pProject->get_ID());
 					return pID;
 				}
 			}
 		}
 		public virtual string UserID
 		{
-			set { unsafe { ((tdiproject.Project *) m_pProject)->put_UserID(value); } }
+			set { unsafe { m_pProject->put_UserID(value); } }
 			get
 			{
 				unsafe
 				{
-					string pUserID = new string(((tdiproject.Project *) m_pProject)->get_UserID());
+					string pUserID = new string(m_pProject->get_UserID());
 					return pUserID;
 				}
 			}
 		}
         public virtual SourceTypes SourceType
 		{
-			get { unsafe { return ((tdiproject.Project *) m_pProject)->get_SourceType(); } }
+			get { unsafe { return m_pProject->get_SourceType(); } }
 			set
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_SourceType(value);
+					m_pProject->put_SourceType(value);
 				}
 			}
 		}
         public virtual ServerTypes ServerType
 		{
-			get { unsafe { return ((tdiproject.Project *) m_pProject)->get_ServerType(); } }
+			get { unsafe { return m_pProject->get_ServerType(); } }
 			set
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_ServerType(value);
+					m_pProject->put_ServerType(value);
 				}
 			}
 		}
@@ -140,18 +140,18 @@ namespace SymeRix
 			{
 				unsafe
 				{
-				    return (((tdiproject.Project *) m_pProject)->get_ServerID()).Length > 0;
+				    return (m_pProject->get_ServerID()).Length > 0;
 				}
 			}
 		}
 		public virtual string ServerID
 		{
-			set { unsafe { ((tdiproject.Project *) m_pProject)->put_ServerID(value); } }
+			set { unsafe { m_pProject->put_ServerID(value); } }
 			get
 			{
 				unsafe
 				{
-					string pValue = new string(((tdiproject.Project *) m_pProject)->get_ServerID());
+					string pValue = new string(m_pProject->get_ServerID());
 					return pValue;
 				}
 			}
@@ -162,18 +162,18 @@ namespace SymeRix
 			{
 				unsafe
 				{
-				    return (((tdiproject.Project *) m_pProject)->get_ServerScopeID()).Length > 0;
+				    return (m_pProject->get_ServerScopeID()).Length > 0;
 				}
 			}
 		}
 		public virtual string ServerScopeID
 		{
-			set { unsafe { ((tdiproject.Project *) m_pProject)->put_ServerScopeID(value); } }
+			set { unsafe { m_pProject->put_ServerScopeID(value); } }
 			get
 			{
 				unsafe
 				{
-					string pValue = new string(((tdiproject.Project *) m_pProject)->get_ServerScopeID());
+					string pValue = new string(m_pProject->get_ServerScopeID());
 					return pValue;
 				}
 			}
@@ -184,30 +184,30 @@ namespace SymeRix
 			{
 				unsafe
 				{
-				    return (((tdiproject.Project *) m_pProject)->get_ServerURL()).Length > 0;
+				    return (m_pProject->get_ServerURL()).Length > 0;
 				}
 			}
 		}
 		public virtual string ServerURL
 		{
-			set { unsafe { ((tdiproject.Project *) m_pProject)->put_ServerURL(value); } }
+			set { unsafe { m_pProject->put_ServerURL(value); } }
 			get
 			{
 				unsafe
 				{
-					string pValue = new string(((tdiproject.Project *) m_pProject)->get_ServerURL());
+					string pValue = new string(m_pProject->get_ServerURL());
 					return pValue;
 				}
 			}
 		}
         public virtual DesktopTypes DesktopType
 		{
-			get { unsafe { return ((tdiproject.Project *) m_pProject)->get_DesktopType(); } }
+			get { unsafe { return m_pProject->get_DesktopType(); } }
 			set
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_DesktopType(value);
+					m_pProject->put_DesktopType(value);
 				}
 			}
 		}
@@ -217,18 +217,18 @@ namespace SymeRix
 			{
 				unsafe
 				{
-				    return (((tdiproject.Project *) m_pProject)->get_DesktopID()).Length > 0;
+				    return (m_pProject->get_DesktopID()).Length > 0;
 				}
 			}
 		}
 		public virtual string DesktopID
 		{
-			set { unsafe { ((tdiproject.Project *) m_pProject)->put_DesktopID(value); } }
+			set { unsafe { m_pProject->put_DesktopID(value); } }
 			get
 			{
 				unsafe
 				{
-					string pValue = new string(((tdiproject.Project *) m_pProject)->get_DesktopID());
+					string pValue = new string(m_pProject->get_DesktopID());
 					return pValue;
 				}
 			}
@@ -239,19 +239,19 @@ namespace SymeRix
 			{
 				unsafe
 				{
-				    return (((tdiproject.Project *) m_pProject)->get_DesktopScopeID()).Length > 0;
+				    return (m_pProject->get_DesktopScopeID()).Length > 0;
 				}
 			}
 		}
 
 		public virtual string DesktopScopeID
 		{
-			set { unsafe { ((tdiproject.Project *) m_pProject)->put_DesktopScopeID(value); } }
+			set { unsafe { m_pProject->put_DesktopScopeID(value); } }
 			get
 			{
 				unsafe
 				{
-					string pValue = new string(((tdiproject.Project *) m_pProject)->get_DesktopScopeID());
+					string pValue = new string(m_pProject->get_DesktopScopeID());
 					return pValue;
 				}
 			}
@@ -262,30 +262,30 @@ namespace SymeRix
 			{
 				unsafe
 				{
-				    return (((tdiproject.Project *) m_pProject)->get_DesktopURL()).Length > 0;
+				    return (m_pProject->get_DesktopURL()).Length > 0;
 				}
 			}
 		}
 		public virtual string DesktopURL
 		{
-			set { unsafe { ((tdiproject.Project *) m_pProject)->put_DesktopURL(value); } }
+			set { unsafe { m_pProject->put_DesktopURL(value); } }
 			get
 			{
 				unsafe
 				{
-					string pValue = new string(((tdiproject.Project *) m_pProject)->get_DesktopURL());
+					string pValue = new string(m_pProject->get_DesktopURL());
 					return pValue;
 				}
 			}
 		}
         public virtual ReportTypes  ReportType
 		{
-			get { unsafe { return ((tdiproject.Project *) m_pProject)->get_ReportType(); } }
+			get { unsafe { return m_pProject->get_ReportType(); } }
 			set
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_ReportType(value);
+					m_pProject->put_ReportType(value);
 				}
 			}
 		}
@@ -295,18 +295,18 @@ namespace SymeRix
 			{
 				unsafe
 				{
-				    return (((tdiproject.Project *) m_pProject)->get_ReportID()).Length > 0;
+				    return (m_pProject->get_ReportID()).Length > 0;
 				}
 			}
 		}
 		public virtual string ReportID
 		{
-			set { unsafe { ((tdiproject.Project *) m_pProject)->put_ReportID(value); } }
+			set { unsafe { m_pProject->put_ReportID(value); } }
 			get
 			{
 				unsafe
 				{
-					string pValue = new string(((tdiproject.Project *) m_pProject)->get_ReportID());
+					string pValue = new string(m_pProject->get_ReportID());
 					return pValue;
 				}
 			}
@@ -317,18 +317,18 @@ namespace SymeRix
 			{
 				unsafe
 				{
-				    return (((tdiproject.Project *) m_pProject)->get_ReportURL()).Length > 0;
+				    return (m_pProject->get_ReportURL()).Length > 0;
 				}
 			}
 		}
 		public virtual string ReportURL
 		{
-			set { unsafe { ((tdiproject.Project *) m_pProject)->put_ReportURL(value); } }
+			set { unsafe { m_pProject->put_ReportURL(value); } }
 			get
 			{
 				unsafe
 				{
-					string pValue = new string(((tdiproject.Project *) m_pProject)->get_ReportURL());
+					string pValue = new string(m_pProject->get_ReportURL());
 					return pValue;
 				}
 			}
@@ -339,7 +339,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					double pValue = ((tdiproject.Project *) m_pProject)->get_ScheduledValue();
+					double pValue = m_pProject->get_ScheduledValue();
 					return pValue;
 				}
 			}
@@ -347,7 +347,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_ScheduledValue(value);
+					m_pProject->put_ScheduledValue(value);
 				}
 			}
 		}
@@ -357,7 +357,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					double pValue = ((tdiproject.Project *) m_pProject)->get_EarnedValue();
+					double pValue = m_pProject->get_EarnedValue();
 					return pValue;
 				}
 			}
@@ -365,7 +365,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_EarnedValue(value);
+					m_pProject->put_EarnedValue(value);
 				}
 			}
 		}
@@ -375,7 +375,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					double pValue = ((tdiproject.Project *) m_pProject)->get_ActualValue();
+					double pValue = m_pProject->get_ActualValue();
 					return pValue;
 				}
 			}
@@ -383,7 +383,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_ActualValue(value);
+					m_pProject->put_ActualValue(value);
 				}
 			}
 		}
@@ -393,14 +393,14 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_IsSynchronizing();
+					return m_pProject->get_IsSynchronizing();
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_IsSynchronizing(value);
+					m_pProject->put_IsSynchronizing(value);
 				}
 			}
 		}
@@ -422,7 +422,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_IsLocked();
+					return m_pProject->get_IsLocked();
 				}
 			}
 		}
@@ -433,7 +433,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					string pValue = new string(((tdiproject.Project *) m_pProject)->get_LockedBy());
+					string pValue = new string(m_pProject->get_LockedBy());
 					return pValue;
 				}
 			}
@@ -482,7 +482,7 @@ namespace SymeRix
 				{
 					// The native status is cast by number, so Task.Statuses must keep the native
 					// numbering.
-					return (Task.Statuses) ((tdiproject.Project *) m_pProject)->get_Status();
+					return (Task.Statuses) m_pProject->get_Status();
 				}
 			}
 		}
@@ -492,14 +492,14 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_Priority();
+					return m_pProject->get_Priority();
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_Priority(value);
+					m_pProject->put_Priority(value);
 				}
 			}
 		}
@@ -509,7 +509,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_CanAddTask();
+					return m_pProject->get_CanAddTask();
 				}
 			}
 		}
@@ -519,7 +519,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_CanAddResource();
+					return m_pProject->get_CanAddResource();
 				}
 			}
 		}
@@ -529,7 +529,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_CanAddLink();
+					return m_pProject->get_CanAddLink();
 				}
 			}
 		}
@@ -539,7 +539,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_CanEdit();
+					return m_pProject->get_CanEdit();
 				}
 			}
 		}
@@ -549,7 +549,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_CanRemoveTask();
+					return m_pProject->get_CanRemoveTask();
 				}
 			}
 		}
@@ -559,7 +559,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_CanRemoveResource();
+					return m_pProject->get_CanRemoveResource();
 				}
 			}
 		}
@@ -569,7 +569,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_CanRemoveLink();
+					return m_pProject->get_CanRemoveLink();
 				}
 			}
 		}
@@ -579,7 +579,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_CanChangeAssignments();
+					return m_pProject->get_CanChangeAssignments();
 				}
 			}
 		}
@@ -589,7 +589,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_CanChangeCompletion();
+					return m_pProject->get_CanChangeCompletion();
 				}
 			}
 		}
@@ -599,7 +599,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_CanChangeDuration();
+					return m_pProject->get_CanChangeDuration();
 				}
 			}
 		}
@@ -609,7 +609,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_CanChangePosition();
+					return m_pProject->get_CanChangePosition();
 				}
 			}
 		}
@@ -619,7 +619,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_HasTransaction();
+					return m_pProject->get_HasTransaction();
 				}
 			}
 		}
@@ -629,7 +629,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					string pValue = new string(((tdiproject.Project *) m_pProject)->get_TransactionName());
+					string pValue = new string(m_pProject->get_TransactionName());
 					return pValue;
 				}
 			}
@@ -672,7 +672,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					tdiproject.Resource *pResource = ((tdiproject.Project *) m_pProject)->get_CurrentResource();
+					tdiproject.Resource *pResource = m_pProject->get_CurrentResource();
 					if(pResource != null)
 					{
 						Resource pValue = new Resource(pResource);
@@ -681,7 +681,7 @@ namespace SymeRix
 					return null;
 				}
 			}
-			set { unsafe { ((tdiproject.Project *) m_pProject)->put_CurrentResource((value == null) ? null : value.GetRawPointer()); } }
+			set { unsafe { m_pProject->put_CurrentResource((value == null) ? null : value.GetRawPointer()); } }
 		}
 
         #region Working Direction
@@ -776,14 +776,14 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_IncludeResourceCosts();
+					return m_pProject->get_IncludeResourceCosts();
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_IncludeResourceCosts(value);
+					m_pProject->put_IncludeResourceCosts(value);
 				}
 			}
 		}
@@ -793,14 +793,14 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_IncludeTaskCosts();
+					return m_pProject->get_IncludeTaskCosts();
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_IncludeTaskCosts(value);
+					m_pProject->put_IncludeTaskCosts(value);
 				}
 			}
 		}
@@ -810,14 +810,14 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_IncludeAssignmentCosts();
+					return m_pProject->get_IncludeAssignmentCosts();
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_IncludeAssignmentCosts(value);
+					m_pProject->put_IncludeAssignmentCosts(value);
 				}
 			}
 		}
@@ -827,14 +827,14 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_EstimatedDurationMinusActualDuration();
+					return m_pProject->get_EstimatedDurationMinusActualDuration();
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_EstimatedDurationMinusActualDuration(value);
+					m_pProject->put_EstimatedDurationMinusActualDuration(value);
 				}
 			}
 		}
@@ -844,14 +844,14 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_EstimatedWorkMinusActualWork();
+					return m_pProject->get_EstimatedWorkMinusActualWork();
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_EstimatedWorkMinusActualWork(value);
+					m_pProject->put_EstimatedWorkMinusActualWork(value);
 				}
 			}
 		}
@@ -861,14 +861,14 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					return ((tdiproject.Project *) m_pProject)->get_SmartMilestones();
+					return m_pProject->get_SmartMilestones();
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					((tdiproject.Project *) m_pProject)->put_SmartMilestones(value);
+					m_pProject->put_SmartMilestones(value);
 				}
 			}
 		}
@@ -1154,7 +1154,7 @@ namespace SymeRix
         {
 			unsafe
 			{
-				((tdiproject.Project *) m_pProject)->CollectGarbage();
+				m_pProject->CollectGarbage();
 			}
         }
 		/// <summary>
