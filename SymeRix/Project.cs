@@ -75,8 +75,7 @@ namespace SymeRix
 			{ 
 				unsafe
 				{
-					string pValue = new string(tdiproject.Project.s_pISchema.GetID());
-					return pValue;
+					return new string(tdiproject.Project.s_pISchema.GetID());
 				}
 			}
 		}
@@ -91,8 +90,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					string pID = new string(m_pProject->get_ID());
-					return pID;
+					return new string(m_pProject->get_ID());
 				}
 			}
 		}
@@ -103,8 +101,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					string pUserID = new string(m_pProject->get_UserID());
-					return pUserID;
+					return new string(m_pProject->get_UserID());
 				}
 			}
 		}
@@ -151,8 +148,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					string pValue = new string(m_pProject->get_ServerID());
-					return pValue;
+					return new string(m_pProject->get_ServerID());
 				}
 			}
 		}
@@ -173,8 +169,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					string pValue = new string(m_pProject->get_ServerScopeID());
-					return pValue;
+					return new string(m_pProject->get_ServerScopeID());
 				}
 			}
 		}
@@ -195,8 +190,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					string pValue = new string(m_pProject->get_ServerURL());
-					return pValue;
+					return new string(m_pProject->get_ServerURL());
 				}
 			}
 		}
@@ -228,8 +222,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					string pValue = new string(m_pProject->get_DesktopID());
-					return pValue;
+					return new string(m_pProject->get_DesktopID());
 				}
 			}
 		}
@@ -251,8 +244,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					string pValue = new string(m_pProject->get_DesktopScopeID());
-					return pValue;
+					return new string(m_pProject->get_DesktopScopeID());
 				}
 			}
 		}
@@ -273,8 +265,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					string pValue = new string(m_pProject->get_DesktopURL());
-					return pValue;
+					return new string(m_pProject->get_DesktopURL());
 				}
 			}
 		}
@@ -306,8 +297,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					string pValue = new string(m_pProject->get_ReportID());
-					return pValue;
+					return new string(m_pProject->get_ReportID());
 				}
 			}
 		}
@@ -328,8 +318,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					string pValue = new string(m_pProject->get_ReportURL());
-					return pValue;
+					return new string(m_pProject->get_ReportURL());
 				}
 			}
 		}
@@ -339,8 +328,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					double pValue = m_pProject->get_ScheduledValue();
-					return pValue;
+					return m_pProject->get_ScheduledValue();
 				}
 			}
 			set
@@ -357,8 +345,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					double pValue = m_pProject->get_EarnedValue();
-					return pValue;
+					return m_pProject->get_EarnedValue();
 				}
 			}
 			set
@@ -375,8 +362,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					double pValue = m_pProject->get_ActualValue();
-					return pValue;
+					return m_pProject->get_ActualValue();
 				}
 			}
 			set
@@ -433,8 +419,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					string pValue = new string(m_pProject->get_LockedBy());
-					return pValue;
+					return new string(m_pProject->get_LockedBy());
 				}
 			}
 		}
@@ -629,8 +614,7 @@ namespace SymeRix
 			{
 				unsafe
 				{
-					string pValue = new string(m_pProject->get_TransactionName());
-					return pValue;
+					return new string(m_pProject->get_TransactionName());
 				}
 			}
 		}
@@ -743,8 +727,7 @@ namespace SymeRix
 		{
 			get
 			{
-				ISODateTime pModifiedOn = new ISODateTime();
-				return pModifiedOn;
+				return new ISODateTime();
 			}
 			set
 			{
@@ -755,8 +738,7 @@ namespace SymeRix
 		{
 			get
 			{
-				ISODateTime pModifiedOn = new ISODateTime();
-				return pModifiedOn;
+				return new ISODateTime();
 			}
 		}
 		public virtual ArrayList Items
