@@ -106,7 +106,7 @@ namespace SymeRix {
 
         unsafe public bool IsSummary {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsSummary (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsSummary (m_pTask);
 
                 return answer;
                 }
@@ -114,7 +114,7 @@ namespace SymeRix {
 
         unsafe public bool IsMilestone {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsMilestone (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsMilestone (m_pTask);
 
                 return answer;
                 }
@@ -125,7 +125,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyDateStart {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsEmptyDateStart (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsEmptyDateStart (m_pTask);
 
                 return answer;
                 }
@@ -136,7 +136,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyDateFinish {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsEmptyDateFinish (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsEmptyDateFinish (m_pTask);
 
                 return answer;
                 }
@@ -147,7 +147,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyDuration {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsEmptyDuration (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsEmptyDuration (m_pTask);
 
                 return answer;
                 }
@@ -158,7 +158,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyDurationEstimate {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsEmptyDurationEstimate (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsEmptyDurationEstimate (m_pTask);
 
                 return answer;
                 }
@@ -169,7 +169,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyDurationActual {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsEmptyDurationActual (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsEmptyDurationActual (m_pTask);
 
                 return answer;
                 }
@@ -180,7 +180,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyDurationRemaining {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsEmptyDurationRemaining (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsEmptyDurationRemaining (m_pTask);
 
                 return answer;
                 }
@@ -191,7 +191,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyWork {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsEmptyWork (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsEmptyWork (m_pTask);
 
                 return answer;
                 }
@@ -202,7 +202,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyWorkEstimate {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsEmptyWorkEstimate (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsEmptyWorkEstimate (m_pTask);
 
                 return answer;
                 }
@@ -213,7 +213,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyWorkActual {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsEmptyWorkActual (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsEmptyWorkActual (m_pTask);
 
                 return answer;
                 }
@@ -224,7 +224,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyWorkRemaining {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsEmptyWorkRemaining (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsEmptyWorkRemaining (m_pTask);
 
                 return answer;
                 }
@@ -243,7 +243,7 @@ namespace SymeRix {
 
         unsafe public int LineageCount {
             get {
-                int count			                            = (int) tddll.belrolio_TaskGetLineageCount (m_pTask);
+                int count			                            = tddll.belrolio_TaskGetLineageCount (m_pTask);
 
                 return count;
                 }
@@ -260,7 +260,7 @@ namespace SymeRix {
 
         unsafe public bool HasOverbookedResource {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskHasOverbookedResource (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskHasOverbookedResource (m_pTask);
 
                 return answer;
                 }
@@ -268,7 +268,7 @@ namespace SymeRix {
 
         unsafe public bool IsOverbooked {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsOverbooked (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsOverbooked (m_pTask);
 
                 return answer;
                 }
@@ -314,7 +314,7 @@ namespace SymeRix {
         unsafe public bool HasDateStartEstimate {
             get {
                 // Checks whether the engine's stored date is valid: whether an estimate exists.
-                bool answer			                            = (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateStartEstimate (m_pTask));
+                bool answer			                            = tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateStartEstimate (m_pTask));
 
                 return answer;
                 }
@@ -333,7 +333,7 @@ namespace SymeRix {
 
         unsafe public bool HasDateStartActual {
             get {
-                bool answer			                            = (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateStartActual (m_pTask));
+                bool answer			                            = tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateStartActual (m_pTask));
 
                 return answer;
                 }
@@ -352,7 +352,7 @@ namespace SymeRix {
 
         unsafe public bool IsStartOfDay {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsStartOfDay (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsStartOfDay (m_pTask);
 
                 return answer;
                 }
@@ -371,7 +371,7 @@ namespace SymeRix {
 
         unsafe public bool HasDateFinishEstimate {
             get {
-                bool answer			                            = (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateFinishEstimate (m_pTask));
+                bool answer			                            = tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateFinishEstimate (m_pTask));
 
                 return answer;
                 }
@@ -390,7 +390,7 @@ namespace SymeRix {
 
         unsafe public bool HasDateFinishActual {
             get {
-                bool answer			                            = (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateFinishActual (m_pTask));
+                bool answer			                            = tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateFinishActual (m_pTask));
 
                 return answer;
                 }
@@ -492,7 +492,7 @@ namespace SymeRix {
 
         unsafe public bool IsFinishOfDay {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsFinishOfDay (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsFinishOfDay (m_pTask);
 
                 return answer;
                 }
@@ -521,7 +521,7 @@ namespace SymeRix {
 
         unsafe public bool IsCompleted {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsCompleted (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsCompleted (m_pTask);
 
                 return answer;
                 }
@@ -604,7 +604,7 @@ namespace SymeRix {
 
         unsafe public bool IsAssigned {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsAssigned (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsAssigned (m_pTask);
 
                 return answer;
                 }
@@ -628,7 +628,7 @@ namespace SymeRix {
 
         unsafe public bool HasPredecessors {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskHasPredecessors (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskHasPredecessors (m_pTask);
 
                 return answer;
                 }
@@ -636,7 +636,7 @@ namespace SymeRix {
 
         unsafe public bool HasSuccessors {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskHasSuccessors (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskHasSuccessors (m_pTask);
 
                 return answer;
                 }
@@ -644,7 +644,7 @@ namespace SymeRix {
 
         unsafe public bool HasSubTasks {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskHasSubTasks (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskHasSubTasks (m_pTask);
 
                 return answer;
                 }
@@ -660,7 +660,7 @@ namespace SymeRix {
 
         unsafe public bool IsVisible {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsVisible (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsVisible (m_pTask);
 
                 return answer;
                 }
@@ -671,7 +671,7 @@ namespace SymeRix {
 
         unsafe public bool IsCollapsed {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsCollapsed (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsCollapsed (m_pTask);
 
                 return answer;
                 }
@@ -682,7 +682,7 @@ namespace SymeRix {
 
         unsafe public bool PassTaskFilter {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsPassTaskFilter (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsPassTaskFilter (m_pTask);
 
                 return answer;
                 }
@@ -693,7 +693,7 @@ namespace SymeRix {
 
         unsafe public bool PassServerTaskFilter {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsPassServerTaskFilter (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsPassServerTaskFilter (m_pTask);
 
                 return answer;
                 }
@@ -704,7 +704,7 @@ namespace SymeRix {
 
         unsafe public bool PassResourceFilter {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsPassResourceFilter (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsPassResourceFilter (m_pTask);
 
                 return answer;
                 }
@@ -715,7 +715,7 @@ namespace SymeRix {
 
         unsafe public bool PassServerResourceFilter {
             get {
-                bool answer			                            = (bool) tddll.belrolio_TaskIsPassServerResourceFilter (m_pTask);
+                bool answer			                            = tddll.belrolio_TaskIsPassServerResourceFilter (m_pTask);
 
                 return answer;
                 }
@@ -772,13 +772,13 @@ namespace SymeRix {
 
         unsafe public bool CanIndent {
             get {
-                return (bool) tddll.belrolio_TaskCanIndent (m_pTask);
+                return tddll.belrolio_TaskCanIndent (m_pTask);
                 }
             }
 
         unsafe public bool CanOutdent {
             get {
-                return (bool) tddll.belrolio_TaskCanOutdent (m_pTask);
+                return tddll.belrolio_TaskCanOutdent (m_pTask);
                 }
             }
 
@@ -787,31 +787,31 @@ namespace SymeRix {
                 // Rights are fetched again on every read, so a change of rights in the engine
                 // shows up at once. The task pointer is cast to its base type for the rights
                 // query.
-                return (bool) tddll.belrolio_RightsCanEdit (tddll.belrolio_BaseGetRights ((tdiproject.Base*) m_pTask));
+                return tddll.belrolio_RightsCanEdit (tddll.belrolio_BaseGetRights ((tdiproject.Base*) m_pTask));
                 }
             }
 
         unsafe public bool CanChangeCompletion {
             get {
-                return (bool) tddll.belrolio_RightsCanChangeCompletion (tddll.belrolio_BaseGetRights ((tdiproject.Base*) m_pTask));
+                return tddll.belrolio_RightsCanChangeCompletion (tddll.belrolio_BaseGetRights ((tdiproject.Base*) m_pTask));
                 }
             }
 
         unsafe public bool CanChangeDuration {
             get {
-                return (bool) tddll.belrolio_RightsCanChangeDuration (tddll.belrolio_BaseGetRights ((tdiproject.Base*) m_pTask));
+                return tddll.belrolio_RightsCanChangeDuration (tddll.belrolio_BaseGetRights ((tdiproject.Base*) m_pTask));
                 }
             }
 
         unsafe public bool CanChangePosition {
             get {
-                return (bool) tddll.belrolio_RightsCanChangePosition (tddll.belrolio_BaseGetRights ((tdiproject.Base*) m_pTask));
+                return tddll.belrolio_RightsCanChangePosition (tddll.belrolio_BaseGetRights ((tdiproject.Base*) m_pTask));
                 }
             }
 
         unsafe public bool CanChangeAssignments {
             get {
-                return (bool) tddll.belrolio_RightsCanChangeAssignments (tddll.belrolio_BaseGetRights ((tdiproject.Base*) m_pTask));
+                return tddll.belrolio_RightsCanChangeAssignments (tddll.belrolio_BaseGetRights ((tdiproject.Base*) m_pTask));
                 }
             }
 
@@ -850,7 +850,7 @@ namespace SymeRix {
 
         unsafe public bool IsActualOverEstimate {
             get {
-                bool IsActualOverEstimate		                = (bool) tddll.belrolio_TaskIsActualOverEstimate (m_pTask);
+                bool IsActualOverEstimate		                = tddll.belrolio_TaskIsActualOverEstimate (m_pTask);
 
                 return IsActualOverEstimate;
                 }
@@ -900,7 +900,7 @@ namespace SymeRix {
 
         unsafe public bool IsResourceActualOverResourceEstimate {
             get {
-                bool IsResourceActualOverResourceEstimate		= (bool) tddll.belrolio_TaskIsResourceActualOverResourceEstimate (m_pTask);
+                bool IsResourceActualOverResourceEstimate		= tddll.belrolio_TaskIsResourceActualOverResourceEstimate (m_pTask);
 
                 return IsResourceActualOverResourceEstimate ? true : false;
                 }
@@ -1238,61 +1238,61 @@ namespace SymeRix {
 
         unsafe public bool HasDate1 {
             get {
-                return (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate1 (m_pTask));
+                return tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate1 (m_pTask));
                 }
             }
 
         unsafe public bool HasDate2 {
             get {
-                return (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate2 (m_pTask));
+                return tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate2 (m_pTask));
                 }
             }
 
         unsafe public bool HasDate3 {
             get {
-                return (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate3 (m_pTask));
+                return tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate3 (m_pTask));
                 }
             }
 
         unsafe public bool HasDate4 {
             get {
-                return (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate4 (m_pTask));
+                return tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate4 (m_pTask));
                 }
             }
 
         unsafe public bool HasDate5 {
             get {
-                return (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate5 (m_pTask));
+                return tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate5 (m_pTask));
                 }
             }
 
         unsafe public bool HasDate6 {
             get {
-                return (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate6 (m_pTask));
+                return tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate6 (m_pTask));
                 }
             }
 
         unsafe public bool HasDate7 {
             get {
-                return (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate7 (m_pTask));
+                return tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate7 (m_pTask));
                 }
             }
 
         unsafe public bool HasDate8 {
             get {
-                return (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate8 (m_pTask));
+                return tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate8 (m_pTask));
                 }
             }
 
         unsafe public bool HasDate9 {
             get {
-                return (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate9 (m_pTask));
+                return tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate9 (m_pTask));
                 }
             }
 
         unsafe public bool HasDate10 {
             get {
-                return (bool) tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate10 (m_pTask));
+                return tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDate10 (m_pTask));
                 }
             }
 
@@ -1478,7 +1478,7 @@ namespace SymeRix {
 
         unsafe public bool Flag1 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag1 (m_pTask);
+                return tddll.belrolio_TaskGetFlag1 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag1 (m_pTask, value);
@@ -1487,7 +1487,7 @@ namespace SymeRix {
 
         unsafe public bool Flag2 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag2 (m_pTask);
+                return tddll.belrolio_TaskGetFlag2 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag2 (m_pTask, value);
@@ -1496,7 +1496,7 @@ namespace SymeRix {
 
         unsafe public bool Flag3 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag3 (m_pTask);
+                return tddll.belrolio_TaskGetFlag3 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag3 (m_pTask, value);
@@ -1505,7 +1505,7 @@ namespace SymeRix {
 
         unsafe public bool Flag4 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag4 (m_pTask);
+                return tddll.belrolio_TaskGetFlag4 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag4 (m_pTask, value);
@@ -1514,7 +1514,7 @@ namespace SymeRix {
 
         unsafe public bool Flag5 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag5 (m_pTask);
+                return tddll.belrolio_TaskGetFlag5 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag5 (m_pTask, value);
@@ -1523,7 +1523,7 @@ namespace SymeRix {
 
         unsafe public bool Flag6 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag6 (m_pTask);
+                return tddll.belrolio_TaskGetFlag6 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag6 (m_pTask, value);
@@ -1532,7 +1532,7 @@ namespace SymeRix {
 
         unsafe public bool Flag7 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag7 (m_pTask);
+                return tddll.belrolio_TaskGetFlag7 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag7 (m_pTask, value);
@@ -1541,7 +1541,7 @@ namespace SymeRix {
 
         unsafe public bool Flag8 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag8 (m_pTask);
+                return tddll.belrolio_TaskGetFlag8 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag8 (m_pTask, value);
@@ -1550,7 +1550,7 @@ namespace SymeRix {
 
         unsafe public bool Flag9 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag9 (m_pTask);
+                return tddll.belrolio_TaskGetFlag9 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag9 (m_pTask, value);
@@ -1559,7 +1559,7 @@ namespace SymeRix {
 
         unsafe public bool Flag10 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag10 (m_pTask);
+                return tddll.belrolio_TaskGetFlag10 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag10 (m_pTask, value);
@@ -1568,7 +1568,7 @@ namespace SymeRix {
 
         unsafe public bool Flag11 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag11 (m_pTask);
+                return tddll.belrolio_TaskGetFlag11 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag11 (m_pTask, value);
@@ -1577,7 +1577,7 @@ namespace SymeRix {
 
         unsafe public bool Flag12 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag12 (m_pTask);
+                return tddll.belrolio_TaskGetFlag12 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag12 (m_pTask, value);
@@ -1586,7 +1586,7 @@ namespace SymeRix {
 
         unsafe public bool Flag13 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag13 (m_pTask);
+                return tddll.belrolio_TaskGetFlag13 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag13 (m_pTask, value);
@@ -1595,7 +1595,7 @@ namespace SymeRix {
 
         unsafe public bool Flag14 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag14 (m_pTask);
+                return tddll.belrolio_TaskGetFlag14 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag14 (m_pTask, value);
@@ -1604,7 +1604,7 @@ namespace SymeRix {
 
         unsafe public bool Flag15 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag15 (m_pTask);
+                return tddll.belrolio_TaskGetFlag15 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag15 (m_pTask, value);
@@ -1613,7 +1613,7 @@ namespace SymeRix {
 
         unsafe public bool Flag16 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag16 (m_pTask);
+                return tddll.belrolio_TaskGetFlag16 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag16 (m_pTask, value);
@@ -1622,7 +1622,7 @@ namespace SymeRix {
 
         unsafe public bool Flag17 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag17 (m_pTask);
+                return tddll.belrolio_TaskGetFlag17 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag17 (m_pTask, value);
@@ -1631,7 +1631,7 @@ namespace SymeRix {
 
         unsafe public bool Flag18 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag18 (m_pTask);
+                return tddll.belrolio_TaskGetFlag18 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag18 (m_pTask, value);
@@ -1640,7 +1640,7 @@ namespace SymeRix {
 
         unsafe public bool Flag19 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag19 (m_pTask);
+                return tddll.belrolio_TaskGetFlag19 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag19 (m_pTask, value);
@@ -1649,7 +1649,7 @@ namespace SymeRix {
 
         unsafe public bool Flag20 {
             get {
-                return (bool) tddll.belrolio_TaskGetFlag20 (m_pTask);
+                return tddll.belrolio_TaskGetFlag20 (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetFlag20 (m_pTask, value);
@@ -1767,7 +1767,7 @@ namespace SymeRix {
             tdiproject.Task*			theParent					            = pParent.GetRawPointer ();
             // The engine's own result is returned without any read-back check, unlike
             // ChangeOrdinal.
-            bool						pAnswer						            = (bool) tddll.belrolio_TaskChangeParentAndOrdinal (m_pTask, theParent, ordinal);
+            bool						pAnswer						            = tddll.belrolio_TaskChangeParentAndOrdinal (m_pTask, theParent, ordinal);
 
             return pAnswer;
             }
@@ -2012,7 +2012,7 @@ namespace SymeRix {
         unsafe public bool HasResource (
             Resource pResource
             ) {
-            bool answer											            = (bool) tddll.belrolio_TaskHasResource (m_pTask, pResource.GetRawPointer ());
+            bool answer											            = tddll.belrolio_TaskHasResource (m_pTask, pResource.GetRawPointer ());
 
             return answer;
             }
@@ -2022,7 +2022,7 @@ namespace SymeRix {
         /// </summary>
         unsafe public bool IsAssignedToResourceWithServerID {
             get {
-                bool answer											        = (bool) tddll.belrolio_TaskIsAssignedToResourceWithServerID (m_pTask);
+                bool answer											        = tddll.belrolio_TaskIsAssignedToResourceWithServerID (m_pTask);
 
                 return answer;
                 }
@@ -2032,7 +2032,7 @@ namespace SymeRix {
             Task	pTask
             ) {
             // A null task throws before the engine is queried.
-            bool answer									                    = (bool) tddll.belrolio_TaskIsPredecessor (m_pTask, pTask.GetRawPointer ());
+            bool answer									                    = tddll.belrolio_TaskIsPredecessor (m_pTask, pTask.GetRawPointer ());
 
             return answer;
             }
@@ -2040,7 +2040,7 @@ namespace SymeRix {
         unsafe public bool IsSuccessor (
             Task	pTask
             ) {
-            bool answer									                    = (bool) tddll.belrolio_TaskIsSuccessor (m_pTask, pTask.GetRawPointer ());
+            bool answer									                    = tddll.belrolio_TaskIsSuccessor (m_pTask, pTask.GetRawPointer ());
 
             return answer;
             }
