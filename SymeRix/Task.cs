@@ -106,17 +106,13 @@ namespace SymeRix {
 
         unsafe public bool IsSummary {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsSummary (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsSummary (m_pTask);
                 }
             }
 
         unsafe public bool IsMilestone {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsMilestone (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsMilestone (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetAsMilestone (m_pTask, value);
@@ -125,9 +121,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyDateStart {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsEmptyDateStart (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsEmptyDateStart (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetEmptyDateStart (m_pTask, value);
@@ -136,9 +130,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyDateFinish {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsEmptyDateFinish (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsEmptyDateFinish (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetEmptyDateFinish (m_pTask, value);
@@ -147,9 +139,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyDuration {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsEmptyDuration (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsEmptyDuration (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetEmptyDuration (m_pTask, value);
@@ -158,9 +148,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyDurationEstimate {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsEmptyDurationEstimate (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsEmptyDurationEstimate (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetEmptyDurationEstimate (m_pTask, value);
@@ -169,9 +157,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyDurationActual {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsEmptyDurationActual (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsEmptyDurationActual (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetEmptyDurationActual (m_pTask, value);
@@ -180,9 +166,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyDurationRemaining {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsEmptyDurationRemaining (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsEmptyDurationRemaining (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetEmptyDurationRemaining (m_pTask, value);
@@ -191,9 +175,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyWork {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsEmptyWork (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsEmptyWork (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetEmptyWork (m_pTask, value);
@@ -202,9 +184,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyWorkEstimate {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsEmptyWorkEstimate (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsEmptyWorkEstimate (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetEmptyWorkEstimate (m_pTask, value);
@@ -213,9 +193,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyWorkActual {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsEmptyWorkActual (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsEmptyWorkActual (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetEmptyWorkActual (m_pTask, value);
@@ -224,9 +202,7 @@ namespace SymeRix {
 
         unsafe public bool EmptyWorkRemaining {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsEmptyWorkRemaining (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsEmptyWorkRemaining (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetEmptyWorkRemaining (m_pTask, value);
@@ -235,17 +211,13 @@ namespace SymeRix {
 
         unsafe public int ChildrenCount {
             get {
-                int count			                            = tddll.belrolio_TaskGetChildrenCount (m_pTask);
-
-                return count;
+                return tddll.belrolio_TaskGetChildrenCount (m_pTask);
                 }
             }
 
         unsafe public int LineageCount {
             get {
-                int count			                            = tddll.belrolio_TaskGetLineageCount (m_pTask);
-
-                return count;
+                return tddll.belrolio_TaskGetLineageCount (m_pTask);
                 }
             }
 
@@ -260,17 +232,13 @@ namespace SymeRix {
 
         unsafe public bool HasOverbookedResource {
             get {
-                bool answer			                            = tddll.belrolio_TaskHasOverbookedResource (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskHasOverbookedResource (m_pTask);
                 }
             }
 
         unsafe public bool IsOverbooked {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsOverbooked (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsOverbooked (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetOverbooked (m_pTask, value);
@@ -281,9 +249,7 @@ namespace SymeRix {
             get {
                 // Returns whatever the engine holds. Only values written through the setter below
                 // are known to lie within MIN_PRIORITY and MAX_PRIORITY.
-                int thePriority			                        = tddll.belrolio_BaseGetPriority (m_pTask);
-
-                return thePriority;
+                return tddll.belrolio_BaseGetPriority (m_pTask);
                 }
             set {
                 // Out-of-range values are clamped and never rejected. For example, 0 becomes 1,
@@ -314,9 +280,7 @@ namespace SymeRix {
         unsafe public bool HasDateStartEstimate {
             get {
                 // Checks whether the engine's stored date is valid: whether an estimate exists.
-                bool answer			                            = tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateStartEstimate (m_pTask));
-
-                return answer;
+                return tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateStartEstimate (m_pTask));
                 }
             }
 
@@ -333,9 +297,7 @@ namespace SymeRix {
 
         unsafe public bool HasDateStartActual {
             get {
-                bool answer			                            = tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateStartActual (m_pTask));
-
-                return answer;
+                return tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateStartActual (m_pTask));
                 }
             }
 
@@ -352,9 +314,7 @@ namespace SymeRix {
 
         unsafe public bool IsStartOfDay {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsStartOfDay (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsStartOfDay (m_pTask);
                 }
             }
 
@@ -371,9 +331,7 @@ namespace SymeRix {
 
         unsafe public bool HasDateFinishEstimate {
             get {
-                bool answer			                            = tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateFinishEstimate (m_pTask));
-
-                return answer;
+                return tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateFinishEstimate (m_pTask));
                 }
             }
 
@@ -390,9 +348,7 @@ namespace SymeRix {
 
         unsafe public bool HasDateFinishActual {
             get {
-                bool answer			                            = tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateFinishActual (m_pTask));
-
-                return answer;
+                return tddll.belrolio_IsoDateTimeIsValid (tddll.belrolio_TaskGetDateFinishActual (m_pTask));
                 }
             }
 
@@ -492,9 +448,7 @@ namespace SymeRix {
 
         unsafe public bool IsFinishOfDay {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsFinishOfDay (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsFinishOfDay (m_pTask);
                 }
             }
 
@@ -521,9 +475,7 @@ namespace SymeRix {
 
         unsafe public bool IsCompleted {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsCompleted (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsCompleted (m_pTask);
                 }
             }
 
@@ -604,9 +556,7 @@ namespace SymeRix {
 
         unsafe public bool IsAssigned {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsAssigned (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsAssigned (m_pTask);
                 }
             }
 
@@ -628,25 +578,19 @@ namespace SymeRix {
 
         unsafe public bool HasPredecessors {
             get {
-                bool answer			                            = tddll.belrolio_TaskHasPredecessors (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskHasPredecessors (m_pTask);
                 }
             }
 
         unsafe public bool HasSuccessors {
             get {
-                bool answer			                            = tddll.belrolio_TaskHasSuccessors (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskHasSuccessors (m_pTask);
                 }
             }
 
         unsafe public bool HasSubTasks {
             get {
-                bool answer			                            = tddll.belrolio_TaskHasSubTasks (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskHasSubTasks (m_pTask);
                 }
             }
 
@@ -660,9 +604,7 @@ namespace SymeRix {
 
         unsafe public bool IsVisible {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsVisible (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsVisible (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetVisible (m_pTask, value);
@@ -671,9 +613,7 @@ namespace SymeRix {
 
         unsafe public bool IsCollapsed {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsCollapsed (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsCollapsed (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetCollapsed (m_pTask, value);
@@ -682,9 +622,7 @@ namespace SymeRix {
 
         unsafe public bool PassTaskFilter {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsPassTaskFilter (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsPassTaskFilter (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetPassTaskFilter (m_pTask, value);
@@ -693,9 +631,7 @@ namespace SymeRix {
 
         unsafe public bool PassServerTaskFilter {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsPassServerTaskFilter (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsPassServerTaskFilter (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetPassServerTaskFilter (m_pTask, value);
@@ -704,9 +640,7 @@ namespace SymeRix {
 
         unsafe public bool PassResourceFilter {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsPassResourceFilter (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsPassResourceFilter (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetPassResourceFilter (m_pTask, value);
@@ -715,9 +649,7 @@ namespace SymeRix {
 
         unsafe public bool PassServerResourceFilter {
             get {
-                bool answer			                            = tddll.belrolio_TaskIsPassServerResourceFilter (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsPassServerResourceFilter (m_pTask);
                 }
             set {
                 tddll.belrolio_TaskSetPassServerResourceFilter (m_pTask, value);
@@ -850,9 +782,7 @@ namespace SymeRix {
 
         unsafe public bool IsActualOverEstimate {
             get {
-                bool IsActualOverEstimate		                = tddll.belrolio_TaskIsActualOverEstimate (m_pTask);
-
-                return IsActualOverEstimate;
+                return tddll.belrolio_TaskIsActualOverEstimate (m_pTask);
                 }
             }
 
@@ -1767,9 +1697,7 @@ namespace SymeRix {
             tdiproject.Task*			theParent					            = pParent.GetRawPointer ();
             // The engine's own result is returned without any read-back check, unlike
             // ChangeOrdinal.
-            bool						pAnswer						            = tddll.belrolio_TaskChangeParentAndOrdinal (m_pTask, theParent, ordinal);
-
-            return pAnswer;
+            return tddll.belrolio_TaskChangeParentAndOrdinal (m_pTask, theParent, ordinal);
             }
 
         unsafe public void SetToStartOfDay (
@@ -1937,17 +1865,13 @@ namespace SymeRix {
             ) {
             // Returns the engine's result. CanIndent can be checked first to avoid a refused
             // change.
-            bool answer											            = tddll.belrolio_TaskIndent (m_pTask);
-
-            return answer;
+            return tddll.belrolio_TaskIndent (m_pTask);
             }
 
         unsafe public bool Outdent (
             ) {
             // Returns the engine's result. CanOutdent reports beforehand whether this is allowed.
-            bool answer											            = tddll.belrolio_TaskOutdent (m_pTask);
-
-            return answer;
+            return tddll.belrolio_TaskOutdent (m_pTask);
             }
 
         /// <summary>
@@ -2012,9 +1936,7 @@ namespace SymeRix {
         unsafe public bool HasResource (
             Resource pResource
             ) {
-            bool answer											            = tddll.belrolio_TaskHasResource (m_pTask, pResource.GetRawPointer ());
-
-            return answer;
+            return tddll.belrolio_TaskHasResource (m_pTask, pResource.GetRawPointer ());
             }
 
         /// <summary>
@@ -2022,9 +1944,7 @@ namespace SymeRix {
         /// </summary>
         unsafe public bool IsAssignedToResourceWithServerID {
             get {
-                bool answer											        = tddll.belrolio_TaskIsAssignedToResourceWithServerID (m_pTask);
-
-                return answer;
+                return tddll.belrolio_TaskIsAssignedToResourceWithServerID (m_pTask);
                 }
             }
 
@@ -2032,17 +1952,13 @@ namespace SymeRix {
             Task	pTask
             ) {
             // A null task throws before the engine is queried.
-            bool answer									                    = tddll.belrolio_TaskIsPredecessor (m_pTask, pTask.GetRawPointer ());
-
-            return answer;
+            return tddll.belrolio_TaskIsPredecessor (m_pTask, pTask.GetRawPointer ());
             }
 
         unsafe public bool IsSuccessor (
             Task	pTask
             ) {
-            bool answer									                    = tddll.belrolio_TaskIsSuccessor (m_pTask, pTask.GetRawPointer ());
-
-            return answer;
+            return tddll.belrolio_TaskIsSuccessor (m_pTask, pTask.GetRawPointer ());
             }
 
         /// <summary>
