@@ -136,9 +136,9 @@ namespace BelteVel
             // knows whether to write it.
             Boolean hasWorkspaceName = grid.Cols.Contains("WN");
             List<Task> tasks = iw.Project.Tasks;
-            // The row count is set before the loop, and each task then gets a further row from
-            // Rows.Add. Task rows therefore begin after the rows this count creates.
-            grid.Rows.Count = tasks.Count + 2;
+            // Only the header row is kept, and each task then gets its row from Rows.Add. Task rows
+            // therefore begin right below the header.
+            grid.Rows.Count = 1;
             Int32 cnt = 0;
             foreach (Task t in tasks)
             {

@@ -126,6 +126,18 @@ public class BelteVelTests
 		}
 	}
 
+	[Fact]
+	public void TaskGridHelper_LoadWorkspace_PutsTheTasksRightBelowTheHeader()
+	{
+		Workspace ws = new Workspace();
+		addTask(ws.Project, "Design", 2, 0);
+		addTask(ws.Project, "Build", 3, 2);
+		using (C1FlexGrid grid = loadedGrid(ws))
+		{
+			Assert.Equal(new[] { ws.Project.TaskRoot.DisplayName, "Design", "Build" }, grid.Rows.Cast<Row>().Skip(grid.Rows.Fixed).Select(r => r["DN"]));
+		}
+	}
+
 	// The stand-in MS Project asks for the file to import in an open-file dialog; this answers it
 	// (or a save-file dialog, with its button) with the given file as soon as it shows.
 	internal static DialogAnswer answerOpenFileDialog(string file, string button = "Open")
