@@ -138,6 +138,37 @@ public class BelteVelTests
 		}
 	}
 
+	[Fact]
+	public void RenameReorderColumns_NameWithAForbiddenCharacter_IsSavedWithoutIt()
+	{
+		string before = ProjectConfiguration.GetValue("DN");
+		using (C1FlexGrid taskGrid = loadedGrid(new Workspace()))
+		using (RenameReorderColumns dialog = new RenameReorderColumns(taskGrid, MeldaNo.ColumnInfo.ToList(UIConfiguration.TaskGridColumnInfo), "DN", true))
+		{
+			try
+			{
+				dialog.Show();
+				C1FlexGrid grid = control<C1FlexGrid>(dialog, "grid");
+				// The dialog opens on the row of the column it was opened for.
+				Assert.True(grid.StartEditing(grid.RowSel, grid.Cols["DisplayName"].Index));
+				grid.Editor.Text = "Task; name";
+				// The warning that the name may not hold the character.
+				using (new DialogAnswer(BaseConfiguration.IntelliGanttDisplayName, box => box.Close()))
+				{
+					grid.FinishEditing();
+				}
+				control<C1.Win.C1Input.C1Button>(dialog, "buttonOK").PerformClick();
+
+				Assert.Equal("Task name", taskGrid.Cols["DN"].Caption);
+				Assert.Equal("Task name", ProjectConfiguration.GetValue("DN"));
+			}
+			finally
+			{
+				ProjectConfiguration.SetValue("DN", before);
+			}
+		}
+	}
+
 	// The stand-in MS Project asks for the file to import in an open-file dialog; this answers it
 	// (or a save-file dialog, with its button) with the given file as soon as it shows.
 	internal static DialogAnswer answerOpenFileDialog(string file, string button = "Open")

@@ -528,8 +528,11 @@ namespace BelteVel.Forms {
 		}
 
 		private void grid_AfterEdit(object sender, RowColEventArgs e) {
-			// Check this because they could have copy and pasted funny.
-			this.checkBadChars(e.Row);
+			// Check this because they could have copy and pasted funny. The forbidden characters
+			// are taken out of the name after the warning.
+			if (this.checkBadChars(e.Row)) {
+				grid.Rows[e.Row][cColDisplayName] = this.stripBadChars((string) grid.Rows[e.Row][cColDisplayName]);
+			}
 			Column c = grid.Cols[e.Col];
 			C1.Win.C1FlexGrid.Row r = grid.Rows[e.Row];
 			if (c.Name == cColVisible) {
