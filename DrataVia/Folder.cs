@@ -46,8 +46,8 @@ namespace DrataVia
 		public ArrayList FolderList { get { return mFolderList; } }
 		public ArrayList FileList { get { return mFileList; } }
 		/// <summary>
-		/// Gathers this folder's files and, recursively, the files of every subfolder; the
-		/// subfolders themselves are not included.
+		/// Gathers this folder's files and, recursively, every subfolder and the files and
+		/// subfolders it holds.
 		/// </summary>
 		public ArrayList Lineage
 		{
@@ -57,6 +57,7 @@ namespace DrataVia
 				lineage.AddRange(mFileList);
 				foreach (Folder f in mFolderList)
 				{
+					lineage.Add(f);
 					lineage.AddRange(f.Lineage);
 				}
 				return lineage;

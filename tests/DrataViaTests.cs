@@ -50,4 +50,21 @@ public class DrataViaTests
 		Assert.Equal(folder.ID, ((DrataVia.Item)back.Find(file.ID)).Parent.ID);
 		Assert.Single(back.RootItems());
 	}
+
+	[Fact]
+	public void ClearCollection_FolderWithASubfolder_RemovesTheSubfolderAndItsFiles()
+	{
+		Library library = new Library("lib1");
+		library.OpenTransaction("test");
+		Folder folder = library.CreateFolder(null, new Uri("http://example.com/docs/"));
+		Folder sub = library.CreateFolder(folder, new Uri("http://example.com/docs/old/"));
+		library.CreateFile(sub, new Uri("http://example.com/docs/old/a.txt"));
+		library.CommitTransaction();
+
+		library.OpenTransaction("test");
+		Assert.True(library.ClearCollection(folder.ID));
+		library.CommitTransaction();
+
+		Assert.Equal(new object[] { folder }, library.Items.ToArray());
+	}
 }
