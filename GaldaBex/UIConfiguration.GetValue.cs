@@ -248,6 +248,9 @@ namespace GaldaBex
             if (key == cShareSharePointInstructionsName)
                 return sShareSharePointInstructions;
 
+            if (key == cShareBasecampInstructionsName)
+                return sShareBasecampInstructions;
+
             if (key == cShareCloudWorkgroupInstructionsName)
                 return sShareCloudWorkgroupInstructions;
 

@@ -63,23 +63,27 @@ public class GaldaBexTests
 			UIConfiguration.AutoCloseShareReportValue = "1";
 			UIConfiguration.ExportMMBanner = "To MindManager";
 			UIConfiguration.ExportMSPBanner = "To Project";
+			UIConfiguration.ShareBasecampInstructions = "Pick a project";
 			UIConfiguration.SaveXML();
 
 			UIConfiguration.AutoCloseShareReport = UIConfiguration.cAutoCloseShareReportDefault;
 			UIConfiguration.AutoCloseShareReportValue = "0";
 			UIConfiguration.ExportMMBanner = UIConfiguration.cExportMMBannerDefault;
 			UIConfiguration.ExportMSPBanner = UIConfiguration.cExportMSPBannerDefault;
+			UIConfiguration.ShareBasecampInstructions = UIConfiguration.cShareBasecampInstructionsDefault;
 			UIConfiguration.LoadXML();
 
 			Assert.Equal("Close when done", UIConfiguration.AutoCloseShareReport);
 			Assert.Equal("1", UIConfiguration.AutoCloseShareReportValue);
 			Assert.Equal("To MindManager", UIConfiguration.ExportMMBanner);
 			Assert.Equal("To Project", UIConfiguration.ExportMSPBanner);
+			Assert.Equal("Pick a project", UIConfiguration.ShareBasecampInstructions);
 		});
 		UIConfiguration.AutoCloseShareReport = UIConfiguration.cAutoCloseShareReportDefault;
 		UIConfiguration.AutoCloseShareReportValue = "0";
 		UIConfiguration.ExportMMBanner = UIConfiguration.cExportMMBannerDefault;
 		UIConfiguration.ExportMSPBanner = UIConfiguration.cExportMSPBannerDefault;
+		UIConfiguration.ShareBasecampInstructions = UIConfiguration.cShareBasecampInstructionsDefault;
 	}
 
 	[Fact]
