@@ -24,6 +24,9 @@ namespace GaldaBex
             else if (key == "Close")
                 sClose = value;
 
+            else if (key == cSendMailName)
+                sSendMail = value;
+
 			else if(key == cShowShareReportName)
 				sShowShareReport = value;
 

@@ -89,7 +89,7 @@ public class GaldaBexTests
 	[Fact]
 	public void UIConfiguration_SetValue_GetValue_KeepEachKeyToItsOwnSetting()
 	{
-		string[] keys = { UIConfiguration.cixMManagerImportDialogTitleName, UIConfiguration.cImportMSPInstructionsName, UIConfiguration.cixtdBannerImportMManagerName };
+		string[] keys = { UIConfiguration.cixMManagerImportDialogTitleName, UIConfiguration.cImportMSPInstructionsName, UIConfiguration.cixtdBannerImportMManagerName, UIConfiguration.cSendMailName };
 		string[] before = Array.ConvertAll(keys, UIConfiguration.GetValue);
 		string sharepointTitle = UIConfiguration.GetValue("SharepointImportDialogTitle");
 		try
