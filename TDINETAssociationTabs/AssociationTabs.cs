@@ -152,11 +152,12 @@ namespace TDINETAssociationTabs
         public AssociationTabs()
         {
             InitializeComponent();
+            // The handlers must exist before the setter below attaches them.
+            initializeHandlers();
+
             // Gives the views a context to work with before a caller assigns one. This goes
             // through the setter, so the same detach, attach and hand-out steps run.
             WorkingContext = new MinoNor.WorkingContext();
-
-            initializeHandlers();
 
             // Set content tab to be hidden for now.
             pageContent.Tab.Visible = false;
