@@ -346,12 +346,6 @@ namespace WelsaVio.Grid.Task
                 saveColumnInfos();
 			}
 
-			// The collection must exist before WorkingContext is set, because that setter reads
-			// mPaintableCollection.
-			this.PaintableCollection = new PaintableCollection();
-
-			this.WorkingContext = new MinoNor.WorkingContext();
-
 			this.mPrintPageEventHandler = new PrintPageEventHandler(this.HandlePrintPageEvent);
 
 			// Each handler delegate is kept in a field so the attach and detach methods add and
@@ -374,6 +368,12 @@ namespace WelsaVio.Grid.Task
 			this.mOnRefreshTaskConfigurationHandler = new UIEventHandler(this.OnRefreshTaskConfiguration);
 			this.mOnBeforeCollaborationEventHandler = new WorkspaceHandler(this.OnBeforeCollaborationEvent);
 			this.mOnAfterCollaborationEventHandler = new WorkspaceHandler(this.OnAfterCollaborationEvent);
+
+			// The collection must exist before WorkingContext is set, because that setter reads
+			// mPaintableCollection.
+			this.PaintableCollection = new PaintableCollection();
+
+			this.WorkingContext = new MinoNor.WorkingContext();
 			
 			// The tree lines and expand symbols are drawn in the task-name column.
 			Column c = this.grid.Cols["DN"];
