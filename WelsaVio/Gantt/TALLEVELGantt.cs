@@ -629,10 +629,6 @@ namespace WelsaVio.Gantt
 
         InitializeComponent();
 
-        //configurable properties which can be modified by end users or programmers
-        this.PaintableCollection = new PaintableCollection();
-        this.WorkingContext = new WorkingContext();
-
         //initialize all our event handlers for when they are triggered by actions in the gantt
         mPrintPageEventHandler = new System.Drawing.Printing.PrintPageEventHandler(this.HandlePrintPageEvent);
 
@@ -654,6 +650,10 @@ namespace WelsaVio.Gantt
 
         mOnBeforeCollaborationEventHandler = new DorveNex.WorkspaceHandler(this.OnBeforeCollaborationEvent);
         mOnAfterCollaborationEventHandler = new DorveNex.WorkspaceHandler(this.OnAfterCollaborationEvent);
+
+        //configurable properties which can be modified by end users or programmers
+        this.PaintableCollection = new PaintableCollection();
+        this.WorkingContext = new WorkingContext();
 
         // Two wheel handlers are attached: TALLEVELGantt_MouseWheel is empty and gantt_MouseWheel
         // forwards the delta.
