@@ -228,10 +228,10 @@ namespace ValsaFen.Implementations.Local
         private string getDisplayDirectoryFromPath(string path)
         {
             // This returns the grandparent of the file. For example, \\srv\share\ws\a.zip gives
-            // \\srv\share. A file one level deep, such as \\a.zip, throws.
+            // \\srv\share. A file directly under a root, such as C:\a.zip, gives that root, C:.
             string dir = getDirectoryFromPath(path);
             int at = dir.LastIndexOf("\\");
-            string shortDir = dir.Substring(0, at);
+            string shortDir = at < 0 ? dir : dir.Substring(0, at);
             return shortDir;
         }
         #endregion
