@@ -187,6 +187,17 @@ public class BasecampTests : IDisposable
 	}
 
 	[Fact]
+	public void Update_ProjectDeletedOnTheSite_Fails()
+	{
+		Workspace ws = plan();
+		Assert.True(connect(ws).Export(true, false, ws.MemberFieldSwitches, ProjectConfiguration.TaskFilters.AllTasks));
+		// The project was deleted on the site since: the site no longer knows its ID.
+		ws.Project.ServerID = "999";
+
+		Assert.False(ConnectionFactory.CreateConnection(ws).Synchronize());
+	}
+
+	[Fact]
 	public void Unshare_RemoveTasks_DeletesOnlyThisProjectsListsAndMilestones()
 	{
 		Workspace other = plan();

@@ -105,6 +105,10 @@ namespace ValsaFen.Implementations.Basecamp
 
             // The requestor's ServerID is passed as the project identifier.
             List<BasecampAPI.Person> people = mBasecampManager.GetPeopleInProject(this.ServerID);
+            if (people == null)
+            {
+                return false;
+            }
             foreach (BasecampAPI.Person person in people)
             {
                 PartialMemberData d = new PartialMemberData(person.ID);
