@@ -21,8 +21,8 @@ namespace ValsaFen.Implementations.Basecamp
 		#region Private Data elements
 		private bool m_resolveRolesOnGet = false;
         /// <summary>
-        /// Only the constructor taking a BasecampManager sets this; after the (ServerID, uri)
-        /// constructor it stays null and Get throws.
+        /// The constructor taking a BasecampManager shares it; the (ServerID, uri) constructor
+        /// makes one for uri, with no login set.
         /// </summary>
         private BasecampAPI.BasecampManager mBasecampManager;
 
@@ -78,6 +78,8 @@ namespace ValsaFen.Implementations.Basecamp
 
 		public MemberRequestor( string ServerID, Uri uri) : base(ServerID, uri)
 		{
+            mBasecampManager = new BasecampAPI.BasecampManager();
+            mBasecampManager.Url = uri.ToString();
         }
 
         #region Constructor

@@ -42,6 +42,8 @@ namespace ValsaFen.Implementations.Basecamp
 
 		public TaskRequestor ( string ServerID, System.Uri uri ) : base(ServerID, uri)
 		{
+			mBasecampManager = new BasecampManager ();
+			mBasecampManager.Url = uri.ToString ();
 		}
 
 		public TaskRequestor ( BasecampManager basecampManager, string serverID ) : base (serverID, basecampManager.URI)
