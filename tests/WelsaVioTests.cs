@@ -747,4 +747,21 @@ public class WelsaVioTests
 			Assert.Equal("Approved", grid[1, "ApproverNotes"]);
 		});
 	}
+
+	// The project's manager adds a timesheet on Design: Timesheets → Remove is offered for it
+	// and takes it away.
+	[Fact]
+	public void Timesheet_AddedByTheManager_CanBeRemoved()
+	{
+		Leaf leaf = Domain.CreateWorkspace(GaldaBex.DomainConfiguration.RootID);
+		leaf.IWorkspace.Channel.CurrentMember.Role = TDINETMemberModel.Member.ROLES.Manager;
+		withTimesheetAdded(leaf, view =>
+		{
+			C1.Win.C1Command.C1Command remove = (C1.Win.C1Command.C1Command)typeof(WelsaVio.Timesheets.Timesheet).GetField("commandRemove", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+			Assert.True(remove.Enabled);
+			remove.PerformClick();
+			Project project = leaf.IWorkspace.Project;
+			Assert.Empty(project.FindTimeSheetsForResource(project.FindResource(leaf.IWorkspace.Channel.CurrentMember.ID)));
+		});
+	}
 }

@@ -398,6 +398,7 @@ namespace WelsaVio.Timesheets
             {
                 if (mWorkingContext.CurrentChannel.CurrentMember.Role == Member.ROLES.Manager)
                 {
+                    isDelete = true;
                     isManager = true;
                     isAssigned = isResourceAssigned();
                 }
