@@ -566,6 +566,34 @@ public class WelsaVioTests
 		}
 	}
 
+	// Links Design→Build and Build→Test; Build's row clicked, its link to Test selected on the
+	// Dependencies tab, Design's ID entered as the target and Update clicked: Build→Design would
+	// close a cycle, so the link is refused and Build→Test stays, in the project and on the chart.
+	[Fact]
+	public void Dependencies_UpdateToATargetThatClosesACycle_KeepsTheOldLink()
+	{
+		Workspace ws = new Workspace();
+		Task[] tasks = new[] { "Design", "Build", "Test" }.Select((name, day) => addTask(ws.Project, name, 1, day)).ToArray();
+		foreach (int i in new[] { 0, 1 })
+		{
+			ProjectController.AssignSuccessor(ws.Project, tasks[i].ID, tasks[i + 1].ID, Link.SubTypes.FinishToStart, new Duration());
+		}
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		using (WelsaVio.Grid.Dependencies dependencies = new WelsaVio.Grid.Dependencies())
+		using (new DialogAnswer("Unable to create task dependency because of a circular link", f => f.Close()))
+		{
+			dependencies.WorkingContext = taskGrid.WorkingContext;
+			dependencies.IsVisible = true;
+			taskGrid.FlexGrid.Select(rowOf(taskGrid.FlexGrid, tasks[1]).Index, taskGrid.FlexGrid.Cols["DN"].Index);
+			C1FlexGrid grid = dependencies.Controls.OfType<C1FlexGrid>().Single();
+			grid.Select(Enumerable.Range(1, grid.Rows.Count - 1).Single(r => "Test".Equals(grid[r, "Successor"])), 1);
+			setTarget(dependencies, taskGrid, tasks[0]);
+			((C1.Win.C1Command.C1Command)typeof(WelsaVio.Grid.Dependencies).GetField("commandUpdate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dependencies)).PerformClick();
+			Assert.Equal(new[] { new[] { tasks[0].ID }, new[] { tasks[1].ID } }, tasks.Skip(1).Select(task => task.Predecessors.Select(t => t.ID)));
+			Assert.Contains(taskGrid.PaintableCollection.Links.Cast<PaintableLink>(), pl => ((PaintableTask)pl.Source).Task.ID == tasks[2].ID);
+		}
+	}
+
 	// The local project's user as a Member adds a timesheet and types hours into the
 	// sheet's Hours cell: the sheet takes them.
 	[Fact]

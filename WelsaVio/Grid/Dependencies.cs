@@ -1237,8 +1237,9 @@ namespace WelsaVio.Grid
             }
 
             // Retargeting removes the old link and then creates a new one with the same subtype
-            // and lag. The removal comes first, so if the new link would close a cycle, the old
-            // link is already gone.
+            // and lag, in one transaction. If the new link would close a cycle, the transaction
+            // is aborted, which puts the old link back.
+            mWorkingContext.CurrentProject.OpenTransaction("Dependencies.Update");
             mWorkingContext.FireBeforeLinkRemoved(this, linkID);
             ProjectController.Remove(mWorkingContext.CurrentProject, linkID);
             mWorkingContext.FireAfterLinkRemoved(this, linkID);
@@ -1250,6 +1251,9 @@ namespace WelsaVio.Grid
 
             if (theLink == null)
             {
+                mWorkingContext.CurrentProject.AbortTransaction();
+                mWorkingContext.FireAfterLinkAdded(this, existingLink);
+
                 string msg = "Unable to create task dependency because of a circular link";
 
                 MessageBox.Show(msg);
@@ -1262,6 +1266,8 @@ namespace WelsaVio.Grid
             }
             else
             {
+                mWorkingContext.CurrentProject.CommitTransaction();
+
                 mWorkingContext.FireBeforeLinkAdded(this, theLink);
 
                 mWorkingContext.FireAfterLinkAdded(this, theLink);
