@@ -2391,6 +2391,8 @@ namespace WelsaVio.Grid.Task
 			{
 				Row row1 = this.grid.Rows[row.Index + c];
 				this.updateIndentLevel(row1.UserData as PaintableTask, row1);
+				// The next subtask's row comes after this one's and its subtasks' rows.
+				c += 1 + t.LineageCount;
 			}
 		}
 
