@@ -25,8 +25,7 @@ namespace WelsaVio.Editors
 
 		private C1.Win.C1FlexGrid.C1FlexGrid mGrid;
 		/// <summary>
-		/// Never assigned in this class, so mPaintable is null unless something else sets it. Every
-		/// member that reads it depends on that.
+		/// The paintable of the row being edited, set when an edit starts.
 		/// </summary>
 		private IPaintable mPaintable;
 		private System.ComponentModel.IContainer components = null;
@@ -111,6 +110,8 @@ namespace WelsaVio.Editors
 				{	
 					mFrmRich = new frmRichText();
 				}
+
+				mPaintable = mGrid.Rows[mGrid.Row].UserData as IPaintable;
 
 				if(value == null)
 				{
