@@ -170,6 +170,30 @@ public class ValneMexTests
 	}
 
 	[Fact]
+	public void UpdateDesktop_AfterAnExportByTheSameIntegrator_WritesANewTaskAndEachTaskOnce()
+	{
+		Workspace ws = plan();
+		ws.AddNewTasks = true;
+		ValneMex.MSProject.Integrator integrator = new ValneMex.MSProject.Integrator(ws);
+		Assert.True(integrator.Export());
+		try
+		{
+			ws.DesktopURL = integrator.Filename;
+			ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Test");
+
+			Assert.True(integrator.UpdateDesktop());
+
+			Workspace back = new Workspace();
+			Assert.True(new ValneMex.MSProject.Integrator(back).UpdateIntelliGantt(ws.DesktopURL));
+			Assert.Equal(new[] { "Design", "Build", "Test" }, back.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
+		}
+		finally
+		{
+			File.Delete(integrator.Filename);
+		}
+	}
+
+	[Fact]
 	public void Workspace_ExportedToMindManager_ImportsIntoNewWorkspaceWithTasksAndAssignment()
 	{
 		Workspace ws = plan();

@@ -92,10 +92,15 @@ namespace ValneMex.MSProject {
                 return Logger.ExitingMethod(false);
             }
             finally
-            {   if (openedByMe)
-                    ComObject.Release(mActiveProject);
+            {   this.mIsExporting = false;
+                if (openedByMe)
+                {   ComObject.Release(mActiveProject);
+                    mActiveProject = null;
+                }
                 if (isNew)
-                    ComObject.Release(mApplication);
+                {   ComObject.Release(mApplication);
+                    mApplication = null;
+                }
             }
         }
 
@@ -127,9 +132,13 @@ namespace ValneMex.MSProject {
             }
             finally
             {   if (openedByMe)
-                    ComObject.Release(mActiveProject);
+                {   ComObject.Release(mActiveProject);
+                    mActiveProject = null;
+                }
                 if (isNew)
-                    ComObject.Release(mApplication);
+                {   ComObject.Release(mApplication);
+                    mApplication = null;
+                }
             }
         } 
 
@@ -164,9 +173,13 @@ namespace ValneMex.MSProject {
             }
             finally
             {    if (openedByMe)
-                    ComObject.Release(mActiveProject);
+                {   ComObject.Release(mActiveProject);
+                    mActiveProject = null;
+                }
                 if (isNew)
-                    ComObject.Release(mApplication);
+                {   ComObject.Release(mApplication);
+                    mApplication = null;
+                }
             }
         } // Export (string filename)
 
@@ -198,9 +211,13 @@ namespace ValneMex.MSProject {
             }
             finally
             {   if (openedByMe)
-                    ComObject.Release(mActiveProject);
+                {   ComObject.Release(mActiveProject);
+                    mActiveProject = null;
+                }
                 if (isNew)
-                    ComObject.Release(mApplication);
+                {   ComObject.Release(mApplication);
+                    mApplication = null;
+                }
             }
         } // UpdateDesktop (string filename)
 

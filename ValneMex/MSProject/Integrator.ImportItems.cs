@@ -800,8 +800,7 @@ namespace ValneMex.MSProject
 
 		/// <summary>
 		/// When the application is not running it is started and the user picks a plan, and only
-		/// the objects this call obtained are released in finally. The fields keep pointing at the
-		/// released objects afterwards.
+		/// the objects this call obtained are released in finally, their fields cleared.
 		/// </summary>
 		public bool Import()
 		{
@@ -838,11 +837,13 @@ namespace ValneMex.MSProject
 				if (mineOpenedProject == true)
 				{
 					ComObject.Release(mActiveProject);
+					mActiveProject = null;
 				}
 
 				if (applicationMyLoad == true)
 				{
 					ComObject.Release(mApplication);
+					mApplication = null;
 				}
 			}
 		}

@@ -50,12 +50,18 @@ namespace ValneMex.MSProject
 			}
 			finally
 			{
-				// The COM references are released only when this call created them; an application
-				// or project supplied beforehand stays with its owner.
+				// The COM references are released, and their fields cleared, only when this call
+				// created them; an application or project supplied beforehand stays with its owner.
 				if(bAppOpenedProject)
+				{
 					ComObject.Release(mActiveProject);
+					mActiveProject = null;
+				}
 				if(bLoadApplication)
+				{
 					ComObject.Release(mApplication);
+					mApplication = null;
+				}
 			}
 		}
 
@@ -104,9 +110,15 @@ namespace ValneMex.MSProject
 			finally
 			{
 				if(bAppOpenedProject)
+				{
 					ComObject.Release(mActiveProject);
+					mActiveProject = null;
+				}
 				if(bLoadApplication)
+				{
 					ComObject.Release(mApplication);
+					mApplication = null;
+				}
 			}
 		}
 
@@ -144,9 +156,15 @@ namespace ValneMex.MSProject
 			finally
 			{
 				if(bAppOpenedProject)
+				{
 					ComObject.Release(mActiveProject);
+					mActiveProject = null;
+				}
 				if(bLoadApplication)
+				{
 					ComObject.Release(mApplication);
+					mApplication = null;
+				}
 			}
 		}
 		#endregion

@@ -310,10 +310,12 @@ namespace ValneMex.MindManager
                 if (loadedActiveDocument == true)
                 {
                     ComObject.Release(mActiveDocument);
+                    mActiveDocument = null;
                 }
                 if (loadedApplication == true)
                 {
                     ComObject.Release(mApplication);
+                    mApplication = null;
                 }
             }
 		}
