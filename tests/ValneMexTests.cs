@@ -169,6 +169,43 @@ public class ValneMexTests
 		Assert.Equal(2, ws.Project.Tasks.Count(t => t.ID != ws.Project.TaskRoot.ID));
 	}
 
+	// Runs the action on the file plan() is exported to, with Ann's rate and the user's own
+	// resource Me, the currency that of the United States.
+	private static void withPlanExported(Action<string> action)
+	{
+		System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+		System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+		Workspace ws = plan();
+		ws.AddNewTasks = true;
+		ws.AddMembersAsResources = true;
+		ws.Project.OpenTransaction("Rate");
+		ws.Project.FindResourceByDisplayName("Ann Lee").HourlyRate = 25;
+		ws.Project.CommitTransaction();
+		ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, ApplicationConfiguration.UserEmailValue, ApplicationConfiguration.UserEmailValue, "Me", "ME", Resource.ROLES.Member);
+		ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(ws);
+		try
+		{
+			Assert.True(export.Export());
+			action(export.Filename);
+		}
+		finally
+		{
+			System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			File.Delete(export.Filename);
+		}
+	}
+
+	[Fact]
+	public void MSProjectImport_ByNameWithMSProjectRunning_ImportsThatFile()
+	{
+		withPlanExported(file =>
+		{
+			Workspace back = new Workspace();
+			Assert.True(new ValneMex.MSProject.Integrator(null, back, new Microsoft.Office.Interop.MSProject.Application()).Import(file));
+			Assert.Equal(new[] { "Design", "Build" }, back.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
+		});
+	}
+
 	[Fact]
 	public void UpdateDesktop_AfterAnExportByTheSameIntegrator_WritesANewTaskAndEachTaskOnce()
 	{

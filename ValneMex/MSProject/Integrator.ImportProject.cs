@@ -87,8 +87,8 @@ namespace ValneMex.MSProject
 				}
 				else
 				{
-					// Once Project is already running, a file that is already open is reused, and
-					// otherwise it is opened through FileOpen without replacing mActiveProject.
+					// Once Project is already running, a file that is already open is made active, and
+					// otherwise it is opened through FileOpen; either way it becomes mActiveProject.
 					if(!IsProjectAlreadyOpen(filename, true))
 					{
 						if(!mApplication.FileOpen(filename, true, Missing.Value, Missing.Value, Missing.Value, 
@@ -98,6 +98,7 @@ namespace ValneMex.MSProject
 							return (Logger.ExitingMethod(false));
 						}
 					}
+					mActiveProject = mApplication.ActiveProject;
 				}
 
 				return (Import(mActiveProject));
