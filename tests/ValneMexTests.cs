@@ -196,6 +196,16 @@ public class ValneMexTests
 	}
 
 	[Fact]
+	public void Export_OfAResourceWithARate_WritesTheRateWithTheDollarSignBefore()
+	{
+		withPlanExported(file =>
+		{
+			System.Xml.Linq.XElement ann = System.Xml.Linq.XDocument.Load(file).Root.Elements("Resource").Single(e => e.Elements("Field").Any(f => f.Value == "Ann Lee"));
+			Assert.Equal("$25/hr", ann.Elements("Field").Single(f => (string)f.Attribute("name") == "StandardRate").Value);
+		});
+	}
+
+	[Fact]
 	public void MSProjectImport_ByNameWithMSProjectRunning_ImportsThatFile()
 	{
 		withPlanExported(file =>

@@ -82,7 +82,7 @@ namespace ValneMex.MSProject
 		}	
 
 		/// <summary>
-		/// Builds a rate label such as "25$/hr" for pjBefore or "$ 25/hr" for pjAfterWithSpace; any
+		/// Builds a rate label such as "$25/hr" for pjBefore or "25 $/hr" for pjAfterWithSpace; any
 		/// other placement gives "25/hr".
 		/// </summary>
 		private string buildStandardRate(double hourlyRate)
@@ -91,19 +91,19 @@ namespace ValneMex.MSProject
 			string strReturn = Convert.ToString(hourlyRate);
 			string symbol = mActiveProject.CurrencySymbol;
 			MSProject.PjPlacement placement = mActiveProject.CurrencySymbolPosition;
-			if (placement == MSProject.PjPlacement.pjBefore)
+			if (placement == MSProject.PjPlacement.pjAfter)
 			{
 				strReturn += symbol;
 			}
-			else if (placement == MSProject.PjPlacement.pjBeforeWithSpace)
+			else if (placement == MSProject.PjPlacement.pjAfterWithSpace)
 			{
 				strReturn	= strReturn + " " + symbol;
 			}
-			else if (placement == MSProject.PjPlacement.pjAfter)
+			else if (placement == MSProject.PjPlacement.pjBefore)
 			{
 				strReturn = symbol + strReturn;
 			}
-			else if (placement == MSProject.PjPlacement.pjAfterWithSpace)
+			else if (placement == MSProject.PjPlacement.pjBeforeWithSpace)
 			{
 				strReturn = symbol + " " + strReturn;
 			}
