@@ -217,6 +217,23 @@ public class ValneMexTests
 	}
 
 	[Fact]
+	public void ReadFromDesktop_OfAFileWithTheUsersResource_BindsTheUsersResourceUnderAnotherID()
+	{
+		withPlanExported(file =>
+		{
+			Workspace ws = new Workspace();
+			ws.DesktopURL = file;
+			Resource mine = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "me", ApplicationConfiguration.UserEmailValue, "Myself", "MY", Resource.ROLES.Member);
+			Assert.Equal(mine.ID, ws.Project.CurrentResource.ID);
+
+			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
+
+			Assert.Equal(new[] { "Ann Lee", "Me" }, ws.Project.Resources.Select(r => r.DisplayName).OrderBy(n => n).ToArray());
+			Assert.Equal(Resource.ROLES.Manager, ws.Project.FindResource("me").Role);
+		});
+	}
+
+	[Fact]
 	public void UpdateDesktop_AfterAnExportByTheSameIntegrator_WritesANewTaskAndEachTaskOnce()
 	{
 		Workspace ws = plan();

@@ -585,7 +585,7 @@ namespace ValneMex.MSProject
 						// A plan resource whose email matches the configured user becomes the
 						// Owner. An existing current resource is promoted and bound instead of
 						// adding a duplicate.
-						if (email == ApplicationConfiguration.UserEmail)
+						if (email == ApplicationConfiguration.UserEmailValue)
 						{
 							if (mWorkspace.Project.CurrentResource == null)
 							{
@@ -597,6 +597,7 @@ namespace ValneMex.MSProject
 								ProjectController.ChangeRole(mWorkspace.Project, existing, Resource.ROLES.Manager);
 								ProjectController.ChangeInitials(mWorkspace.Project, existing, msResource.Initials);
 								(existing as ProjectItem).DesktopID = msResource.Guid;
+								tdResource = existing;
 							}
 						}
 						else
@@ -609,9 +610,8 @@ namespace ValneMex.MSProject
 						MSResourceToTDResource(msResource, tdResource);
 					}
 				}
-				// Runs for every resource, including those just added or found by identifier. In
-				// the branch that binds the current resource, tdResource is still null when it
-				// gets here.
+				// Runs for every resource, including those just added, found by identifier or
+				// bound to the current resource.
 				MSResourceToTDResource(msResource, tdResource);
 
 				ComObject.Release(msResource);
