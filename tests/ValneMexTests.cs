@@ -457,14 +457,15 @@ public class ValneMexTests
 		});
 	}
 
-	// Runs the action on a map exported from plan(), the host's trial set aside for the test.
-	private static void withMap(Action<string> action)
+	// Runs the action on a map exported from plan(), or from the workspace given, the host's trial
+	// set aside for the test.
+	private static void withMap(Action<string> action, Workspace ws = null)
 	{
 		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".mmap");
 		Mindjet.MindManager.Interop.ApplicationClass.TrialExpired = false;
 		try
 		{
-			Assert.True(new ValneMex.MindManager.Integrator(plan()).Export(file));
+			Assert.True(new ValneMex.MindManager.Integrator(ws ?? plan()).Export(file));
 			action(file);
 		}
 		finally
@@ -492,6 +493,27 @@ public class ValneMexTests
 
 			Assert.Equal(new[] { "Design review", "Build" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
 		});
+	}
+
+	[Fact]
+	public void ReadFromDesktop_OfAMapWithASummaryAsTheProjectsScope_KeepsThatSummaryAndItsSubtasks()
+	{
+		Workspace phases = new Workspace();
+		addSummary(phases, "Phase One", "Gather Needs", "Write Spec");
+		withMap(file =>
+		{
+			Workspace ws = new Workspace();
+			Assert.True(new ValneMex.MindManager.Integrator(ws).Import(file));
+			// Linked as an import that stays connected with the summary picked links it.
+			ws.DesktopType = IxlaRen.DesktopTypes.MindManager2;
+			ws.DesktopURL = file;
+			ws.Project.OpenTransaction("Set DesktopScopeID");
+			ws.Project.DesktopScopeID = task(ws, "Phase One").DesktopID;
+			ws.Project.CommitTransaction();
+
+			Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(IntegratorFactory.CreateIntegrator(ws))));
+			Assert.Equal(new[] { "1 Phase One", "2 Gather Needs", "2 Write Spec" }, outline(ws));
+		}, phases);
 	}
 
 	[Fact]

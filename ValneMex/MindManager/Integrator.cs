@@ -561,6 +561,10 @@ namespace ValneMex.MindManager
 					}
 					else 
 					{
+						foreach(Mm.Topic subtopic in mmTopic.AllSubTopics)
+						{
+							conditionalBuildScope(subtopic, passAll, false);
+						}
 						ComObject.Release(mmTopic);
 					}
 				}
