@@ -314,6 +314,31 @@ public class ValneMexTests
 		}
 	}
 
+	[Fact]
+	public void OutlookContacts_WithADistributionListAmongThem_AreAllRead()
+	{
+		// A distribution list and Ann in the contacts folder, Bob in a subfolder of it.
+		string contacts = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Outlook", "Contacts");
+		string folder = Path.Combine(contacts, Guid.NewGuid().ToString());
+		Directory.CreateDirectory(folder);
+		string[] files = { Path.Combine(contacts, "0 Team.distlist"), Path.Combine(contacts, "1 Ann.contact"), Path.Combine(folder, "Bob.contact") };
+		File.WriteAllText(files[0], "DLName: Team");
+		File.WriteAllText(files[1], "FullName: Ann Lee\nEmail1Address: ann@example.com");
+		File.WriteAllText(files[2], "FullName: Bob Jones\nEmail1Address: bob@example.com");
+		try
+		{
+			string[] emails = new ValneMex.Outlook.Integrator().GetOutlookInfo().Select(m => m.Email).ToArray();
+			Assert.Contains("ann@example.com", emails);
+			Assert.Contains("bob@example.com", emails);
+		}
+		finally
+		{
+			foreach (string file in files)
+				File.Delete(file);
+			Directory.Delete(folder);
+		}
+	}
+
 	// Runs the action with the program's update dialogs set to close by themselves when done.
 	private static void withAutoClose(Action action)
 	{

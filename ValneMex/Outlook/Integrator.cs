@@ -23,7 +23,8 @@ namespace ValneMex.Outlook
 
         /// <summary>
         /// Reads contacts from the default contacts folder and from its direct subfolders only.
-        /// Contacts with no first e-mail address are skipped and duplicates are kept.
+        /// Items that are not contacts, such as distribution lists, and contacts with no first
+        /// e-mail address are skipped; duplicates are kept.
         /// </summary>
         public List<Member> GetOutlookInfo()
         {
@@ -36,9 +37,10 @@ namespace ValneMex.Outlook
             try
             {
                 Items items = cf.Items;
-                foreach (ContactItem ci in items)
+                foreach (object item in items)
                 {
-                    if (ci.Email1Address != null)
+                    ContactItem ci = item as ContactItem;
+                    if (ci != null && ci.Email1Address != null)
                     {
                         // The first e-mail address serves as both the member's identity and its
                         // Email.
@@ -48,16 +50,17 @@ namespace ValneMex.Outlook
                         member.Email = ci.Email1Address;
                         contacts.Add(member);
                     }
-                    ComObject.Release(ci);
+                    ComObject.Release(item);
                 }
                 ComObject.Release(items);
 
                 foreach (Folder folder in folders)
                 {
                     items = folder.Items;
-                    foreach (ContactItem ci in items)
+                    foreach (object item in items)
                     {
-                        if (ci.Email1Address != null)
+                        ContactItem ci = item as ContactItem;
+                        if (ci != null && ci.Email1Address != null)
                         {
                             Member member = new Member(ci.Email1Address);
                             member.DisplayName = ci.FullName;
@@ -65,7 +68,7 @@ namespace ValneMex.Outlook
                             member.Email = ci.Email1Address;
                             contacts.Add(member);
                         }
-                        ComObject.Release(ci);
+                        ComObject.Release(item);
                     }
                     ComObject.Release(items);
                     ComObject.Release(folder);

@@ -1,9 +1,9 @@
 // Stand-in for Outlook's automation library (namespace Microsoft.Office.Interop.Outlook): a mail
 // store in plain files of the stand-in's own, in the folder "Outlook" of the user's local
 // application data: contacts are read from "Contacts" (one "*.contact" file each, lines such as
-// "FullName: Ann Lee", "Email1Address: ann@example.com", "Initials: AL"; subfolders are contact
-// folders), mail shown to the user is kept in "Drafts" and mail sent in "Outbox"; not the
-// vendor's code.
+// "FullName: Ann Lee", "Email1Address: ann@example.com", "Initials: AL"; a "*.distlist" file is a
+// distribution list; subfolders are contact folders), mail shown to the user is kept in "Drafts"
+// and mail sent in "Outbox"; not the vendor's code.
 using System;
 using System.IO;
 

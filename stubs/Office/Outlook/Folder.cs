@@ -63,7 +63,8 @@ namespace Microsoft.Office.Interop.Outlook
 	}
 
 	/// <summary>
-	/// The contacts of a folder, in file name order.
+	/// The items of a folder, in file name order: its contacts ("*.contact") and its distribution
+	/// lists ("*.distlist").
 	/// </summary>
 	public class Items : IEnumerable
 	{
@@ -76,17 +77,34 @@ namespace Microsoft.Office.Interop.Outlook
 
 		public IEnumerator GetEnumerator()
 		{
-			List<ContactItem> items = new List<ContactItem>();
+			List<object> items = new List<object>();
 			if (Directory.Exists(mPath))
 			{
-				string[] paths = Directory.GetFiles(mPath, "*.contact");
+				string[] paths = Directory.GetFiles(mPath, "*.*");
 				Array.Sort(paths, StringComparer.Ordinal);
 				foreach (string path in paths)
 				{
-					items.Add(new ContactItem(path));
+					if (path.EndsWith(".contact"))
+					{
+						items.Add(new ContactItem(path));
+					}
+					else if (path.EndsWith(".distlist"))
+					{
+						items.Add(new DistListItem());
+					}
 				}
 			}
 			return items.GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// A distribution list: an item of a contact folder that is not a contact.
+	/// </summary>
+	public class DistListItem
+	{
+		internal DistListItem()
+		{
 		}
 	}
 
