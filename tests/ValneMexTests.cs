@@ -169,6 +169,94 @@ public class ValneMexTests
 		Assert.Equal(2, ws.Project.Tasks.Count(t => t.ID != ws.Project.TaskRoot.ID));
 	}
 
+	// Runs the action on the file plan() is exported to, with Ann's rate and the user's own
+	// resource Me, the currency that of the United States.
+	private static void withPlanExported(Action<string> action)
+	{
+		System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+		System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+		Workspace ws = plan();
+		ws.AddNewTasks = true;
+		ws.AddMembersAsResources = true;
+		ws.Project.OpenTransaction("Rate");
+		ws.Project.FindResourceByDisplayName("Ann Lee").HourlyRate = 25;
+		ws.Project.CommitTransaction();
+		ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, ApplicationConfiguration.UserEmailValue, ApplicationConfiguration.UserEmailValue, "Me", "ME", Resource.ROLES.Member);
+		ValneMex.MSProject.Integrator export = new ValneMex.MSProject.Integrator(ws);
+		try
+		{
+			Assert.True(export.Export());
+			action(export.Filename);
+		}
+		finally
+		{
+			System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			File.Delete(export.Filename);
+		}
+	}
+
+	[Fact]
+	public void Export_OfAResourceWithARate_WritesTheRateWithTheDollarSignBefore()
+	{
+		withPlanExported(file =>
+		{
+			System.Xml.Linq.XElement ann = System.Xml.Linq.XDocument.Load(file).Root.Elements("Resource").Single(e => e.Elements("Field").Any(f => f.Value == "Ann Lee"));
+			Assert.Equal("$25/hr", ann.Elements("Field").Single(f => (string)f.Attribute("name") == "StandardRate").Value);
+		});
+	}
+
+	[Fact]
+	public void MSProjectImport_ByNameWithMSProjectRunning_ImportsThatFile()
+	{
+		withPlanExported(file =>
+		{
+			Workspace back = new Workspace();
+			Assert.True(new ValneMex.MSProject.Integrator(null, back, new Microsoft.Office.Interop.MSProject.Application()).Import(file));
+			Assert.Equal(new[] { "Design", "Build" }, back.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
+		});
+	}
+
+	[Fact]
+	public void ReadFromDesktop_OfAFileWithTheUsersResource_BindsTheUsersResourceUnderAnotherID()
+	{
+		withPlanExported(file =>
+		{
+			Workspace ws = new Workspace();
+			ws.DesktopURL = file;
+			Resource mine = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "me", ApplicationConfiguration.UserEmailValue, "Myself", "MY", Resource.ROLES.Member);
+			Assert.Equal(mine.ID, ws.Project.CurrentResource.ID);
+
+			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt());
+
+			Assert.Equal(new[] { "Ann Lee", "Me" }, ws.Project.Resources.Select(r => r.DisplayName).OrderBy(n => n).ToArray());
+			Assert.Equal(Resource.ROLES.Manager, ws.Project.FindResource("me").Role);
+		});
+	}
+
+	[Fact]
+	public void UpdateDesktop_AfterAnExportByTheSameIntegrator_WritesANewTaskAndEachTaskOnce()
+	{
+		Workspace ws = plan();
+		ws.AddNewTasks = true;
+		ValneMex.MSProject.Integrator integrator = new ValneMex.MSProject.Integrator(ws);
+		Assert.True(integrator.Export());
+		try
+		{
+			ws.DesktopURL = integrator.Filename;
+			ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Test");
+
+			Assert.True(integrator.UpdateDesktop());
+
+			Workspace back = new Workspace();
+			Assert.True(new ValneMex.MSProject.Integrator(back).UpdateIntelliGantt(ws.DesktopURL));
+			Assert.Equal(new[] { "Design", "Build", "Test" }, back.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
+		}
+		finally
+		{
+			File.Delete(integrator.Filename);
+		}
+	}
+
 	[Fact]
 	public void Workspace_ExportedToMindManager_ImportsIntoNewWorkspaceWithTasksAndAssignment()
 	{
@@ -223,6 +311,31 @@ public class ValneMexTests
 		finally
 		{
 			File.Delete(mail);
+		}
+	}
+
+	[Fact]
+	public void OutlookContacts_WithADistributionListAmongThem_AreAllRead()
+	{
+		// A distribution list and Ann in the contacts folder, Bob in a subfolder of it.
+		string contacts = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Outlook", "Contacts");
+		string folder = Path.Combine(contacts, Guid.NewGuid().ToString());
+		Directory.CreateDirectory(folder);
+		string[] files = { Path.Combine(contacts, "0 Team.distlist"), Path.Combine(contacts, "1 Ann.contact"), Path.Combine(folder, "Bob.contact") };
+		File.WriteAllText(files[0], "DLName: Team");
+		File.WriteAllText(files[1], "FullName: Ann Lee\nEmail1Address: ann@example.com");
+		File.WriteAllText(files[2], "FullName: Bob Jones\nEmail1Address: bob@example.com");
+		try
+		{
+			string[] emails = new ValneMex.Outlook.Integrator().GetOutlookInfo().Select(m => m.Email).ToArray();
+			Assert.Contains("ann@example.com", emails);
+			Assert.Contains("bob@example.com", emails);
+		}
+		finally
+		{
+			foreach (string file in files)
+				File.Delete(file);
+			Directory.Delete(folder);
 		}
 	}
 
@@ -369,14 +482,15 @@ public class ValneMexTests
 		});
 	}
 
-	// Runs the action on a map exported from plan(), the host's trial set aside for the test.
-	private static void withMap(Action<string> action)
+	// Runs the action on a map exported from plan(), or from the workspace given, the host's trial
+	// set aside for the test.
+	private static void withMap(Action<string> action, Workspace ws = null)
 	{
 		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".mmap");
 		Mindjet.MindManager.Interop.ApplicationClass.TrialExpired = false;
 		try
 		{
-			Assert.True(new ValneMex.MindManager.Integrator(plan()).Export(file));
+			Assert.True(new ValneMex.MindManager.Integrator(ws ?? plan()).Export(file));
 			action(file);
 		}
 		finally
@@ -404,6 +518,27 @@ public class ValneMexTests
 
 			Assert.Equal(new[] { "Design review", "Build" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
 		});
+	}
+
+	[Fact]
+	public void ReadFromDesktop_OfAMapWithASummaryAsTheProjectsScope_KeepsThatSummaryAndItsSubtasks()
+	{
+		Workspace phases = new Workspace();
+		addSummary(phases, "Phase One", "Gather Needs", "Write Spec");
+		withMap(file =>
+		{
+			Workspace ws = new Workspace();
+			Assert.True(new ValneMex.MindManager.Integrator(ws).Import(file));
+			// Linked as an import that stays connected with the summary picked links it.
+			ws.DesktopType = IxlaRen.DesktopTypes.MindManager2;
+			ws.DesktopURL = file;
+			ws.Project.OpenTransaction("Set DesktopScopeID");
+			ws.Project.DesktopScopeID = task(ws, "Phase One").DesktopID;
+			ws.Project.CommitTransaction();
+
+			Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(IntegratorFactory.CreateIntegrator(ws))));
+			Assert.Equal(new[] { "1 Phase One", "2 Gather Needs", "2 Write Spec" }, outline(ws));
+		}, phases);
 	}
 
 	[Fact]

@@ -50,12 +50,18 @@ namespace ValneMex.MSProject
 			}
 			finally
 			{
-				// The COM references are released only when this call created them; an application
-				// or project supplied beforehand stays with its owner.
+				// The COM references are released, and their fields cleared, only when this call
+				// created them; an application or project supplied beforehand stays with its owner.
 				if(bAppOpenedProject)
+				{
 					ComObject.Release(mActiveProject);
+					mActiveProject = null;
+				}
 				if(bLoadApplication)
+				{
 					ComObject.Release(mApplication);
+					mApplication = null;
+				}
 			}
 		}
 
@@ -81,8 +87,8 @@ namespace ValneMex.MSProject
 				}
 				else
 				{
-					// Once Project is already running, a file that is already open is reused, and
-					// otherwise it is opened through FileOpen without replacing mActiveProject.
+					// Once Project is already running, a file that is already open is made active, and
+					// otherwise it is opened through FileOpen; either way it becomes mActiveProject.
 					if(!IsProjectAlreadyOpen(filename, true))
 					{
 						if(!mApplication.FileOpen(filename, true, Missing.Value, Missing.Value, Missing.Value, 
@@ -92,6 +98,7 @@ namespace ValneMex.MSProject
 							return (Logger.ExitingMethod(false));
 						}
 					}
+					mActiveProject = mApplication.ActiveProject;
 				}
 
 				return (Import(mActiveProject));
@@ -104,9 +111,15 @@ namespace ValneMex.MSProject
 			finally
 			{
 				if(bAppOpenedProject)
+				{
 					ComObject.Release(mActiveProject);
+					mActiveProject = null;
+				}
 				if(bLoadApplication)
+				{
 					ComObject.Release(mApplication);
+					mApplication = null;
+				}
 			}
 		}
 
@@ -144,9 +157,15 @@ namespace ValneMex.MSProject
 			finally
 			{
 				if(bAppOpenedProject)
+				{
 					ComObject.Release(mActiveProject);
+					mActiveProject = null;
+				}
 				if(bLoadApplication)
+				{
 					ComObject.Release(mApplication);
+					mApplication = null;
+				}
 			}
 		}
 		#endregion

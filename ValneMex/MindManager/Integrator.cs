@@ -310,10 +310,12 @@ namespace ValneMex.MindManager
                 if (loadedActiveDocument == true)
                 {
                     ComObject.Release(mActiveDocument);
+                    mActiveDocument = null;
                 }
                 if (loadedApplication == true)
                 {
                     ComObject.Release(mApplication);
+                    mApplication = null;
                 }
             }
 		}
@@ -559,6 +561,10 @@ namespace ValneMex.MindManager
 					}
 					else 
 					{
+						foreach(Mm.Topic subtopic in mmTopic.AllSubTopics)
+						{
+							conditionalBuildScope(subtopic, passAll, false);
+						}
 						ComObject.Release(mmTopic);
 					}
 				}
