@@ -101,8 +101,7 @@ namespace WelsaVio.Common.Palette
 
 		public override Duration Work
 		{
-			// Returns the resource's Duration, not a separate work value.
-			get { return (m_resource == null) ? new Duration() : m_resource.Duration; }
+			get { return (m_resource == null) ? new Duration() : m_resource.Work; }
 		}
 		
 		public double Cost
