@@ -741,6 +741,20 @@ public class WelsaVioTests
 		}
 	}
 
+	// A shallow copy of the grid's paintables made and disposed: the grid's rows still read
+	// their tasks.
+	[Fact]
+	public void PaintableCollection_ShallowCopyDisposed_LeavesTheOriginalsTasks()
+	{
+		Workspace ws = new Workspace();
+		Task design = addTask(ws.Project, "Design", 1, 0);
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		{
+			taskGrid.PaintableCollection.ShallowCopy().Dispose();
+			Assert.Equal("Design", ((PaintableTask)taskGrid.FlexGrid.Rows[2].UserData).DisplayName);
+		}
+	}
+
 	// Phase holding Design, Tina assigned to Phase; with Design current, the Assignments tab's
 	// Show All Assignments clicked: Tina's row, inherited from Phase, is listed.
 	[Fact]

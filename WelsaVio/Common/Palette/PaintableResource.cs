@@ -45,6 +45,7 @@ namespace WelsaVio.Common.Palette
 		#region Model
 
 		private Resource m_resource;
+		private int[] m_resourceRefs = new int[] { 1 };
 
 		public Resource Resource
 		{
@@ -114,9 +115,10 @@ namespace WelsaVio.Common.Palette
 
 		protected override void Dispose(bool isDisposing)
 		{
-			if (m_resource != null)
+			// ShallowCopy hands the same Resource instance to the copy, so the resource model is
+			// disposed only by the last paintable that shares it.
+			if (--m_resourceRefs[0] == 0 && m_resource != null)
 			{
-				// Disposes the shared resource model, and a ShallowCopy holds that same instance.
 				m_resource.Dispose();
 			}
 			m_resource = null;
@@ -150,6 +152,8 @@ namespace WelsaVio.Common.Palette
 			PaintableResource paintableResource = (m_resource == null)
 				? new PaintableResource(m_Workspace, m_project)
 				: new PaintableResource(m_Workspace, m_project, m_resource);
+			paintableResource.m_resourceRefs = m_resourceRefs;
+			m_resourceRefs[0]++;
 
 			return paintableResource;
 		}
