@@ -109,6 +109,25 @@ public class WelsaVioTests
 		}
 	}
 
+	// Build half done by duration and a quarter by work; the work percent complete column shown
+	// and its cell edited: the editor opens on the work percent.
+	[Fact]
+	public void TaskGrid_WorkPercentCompleteCellEdited_OpensOnTheWorkPercent()
+	{
+		Workspace ws = new Workspace();
+		Task task = addTask(ws.Project, "Build", 2, 0);
+		ProjectController.ChangeDurationPercentComplete(ws.Project, task, 0.5);
+		ProjectController.ChangeWorkPercentComplete(ws.Project, task, 0.25);
+
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		{
+			C1FlexGrid grid = taskGrid.FlexGrid;
+			grid.Cols["PCW"].Visible = true;
+			Assert.True(grid.StartEditing(rowOf(grid, task).Index, grid.Cols["PCW"].Index));
+			Assert.Equal(0.25, grid[grid.Row, "PCW"]);
+		}
+	}
+
 	[Fact]
 	public void TaskPainter_DaysScale_LaysTaskBarOutFromItsDates()
 	{

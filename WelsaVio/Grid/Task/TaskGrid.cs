@@ -3395,7 +3395,7 @@ namespace WelsaVio.Grid.Task
 			}
 			else if (colName == "PCW")
 			{
-				row[colName] = pt.DurationPercentComplete;
+				row[colName] = pt.WorkPercentComplete;
 			}
 			else if (colName == "N")
 			{
