@@ -155,6 +155,21 @@ public class WelsaVioTests
 		}
 	}
 
+	// The comment shading painted over the left half of the chart: the right half is left as it was.
+	[Fact]
+	public void MessagePainter_Paint_StaysInsideItsBounds()
+	{
+		using (Bitmap bitmap = new Bitmap(200, 20))
+		using (Graphics g = Graphics.FromImage(bitmap))
+		{
+			g.Clear(Color.Magenta);
+			MessagePainter painter = new MessagePainter();
+			painter.Bounds = new Rectangle(0, 0, 100, 20);
+			painter.Paint(g, 1, 1, monday(0), monday(1));
+			Assert.Equal(Color.Magenta.ToArgb(), bitmap.GetPixel(150, 10).ToArgb());
+		}
+	}
+
 	[Fact]
 	public void TaskGrid_SummaryOnlyFilter_ShowsSummariesAsAFlatList()
 	{

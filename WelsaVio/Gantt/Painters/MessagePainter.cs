@@ -37,8 +37,7 @@ namespace WelsaVio.Gantt.Painters
 			MelmeVex.ISODateTime startView,
 			MelmeVex.ISODateTime stopView )
 		{
-			// The background is drawn at twice the width, so the image covers the whole area.
-			g.DrawImage( m_background, Left, Top, 2*Width, Height );
+			g.DrawImage( m_background, Left, Top, Width, Height );
 			g.DrawImage( m_leftBorder, Left, Top, m_leftBorder.Width, Height );
 			// The right border is placed at the right edge of the painter's area.
 			g.DrawImage( m_rightBorder, Left+Width-m_rightBorder.Width, Top, m_rightBorder.Width, Height );
