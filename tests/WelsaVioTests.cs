@@ -628,6 +628,33 @@ public class WelsaVioTests
 		}
 	}
 
+	// Design→Build; Design's row clicked, the link's row selected on the Dependencies tab and
+	// Remove clicked: no row is left, so Print is no longer offered.
+	[Fact]
+	public void Dependencies_RemoveTheOnlyLink_OffersNoPrint()
+	{
+		Workspace ws = new Workspace();
+		Task design = addTask(ws.Project, "Design", 1, 0);
+		ProjectController.AssignSuccessor(ws.Project, design.ID, addTask(ws.Project, "Build", 1, 1).ID, Link.SubTypes.FinishToStart, new Duration());
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		using (WelsaVio.Grid.Dependencies dependencies = new WelsaVio.Grid.Dependencies())
+		{
+			dependencies.WorkingContext = taskGrid.WorkingContext;
+			dependencies.IsVisible = true;
+			taskGrid.FlexGrid.Select(rowOf(taskGrid.FlexGrid, design).Index, taskGrid.FlexGrid.Cols["DN"].Index);
+			dependencies.Controls.OfType<C1FlexGrid>().Single().Select(1, 1);
+			command(dependencies, "commandRemove").PerformClick();
+			Assert.Empty(ws.Project.Links);
+			Assert.False(command(dependencies, "commandPrint").Enabled);
+		}
+	}
+
+	// The view's command of that name, as its toolbar shows it.
+	private static C1.Win.C1Command.C1Command command(System.Windows.Forms.Control view, string name)
+	{
+		return (C1.Win.C1Command.C1Command)view.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+	}
+
 	// The local project's user as a Member adds a timesheet and types hours into the
 	// sheet's Hours cell: the sheet takes them.
 	[Fact]

@@ -1460,10 +1460,11 @@ namespace WelsaVio.Grid
                 return;
             }
 
-            // Only the before event is raised. When the panel is visible, OnBeforeLinkRemoved
-            // removes the grid row.
+            // When the panel is visible, OnBeforeLinkRemoved removes the grid row and
+            // OnAfterLinkRemoved updates the commands.
             mWorkingContext.FireBeforeLinkRemoved(this, linkID);
             ProjectController.Remove(mWorkingContext.CurrentProject, linkID);
+            mWorkingContext.FireAfterLinkRemoved(this, linkID);
         }
 
         private void commandRemove_Click(object sender, ClickEventArgs e)
