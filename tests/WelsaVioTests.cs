@@ -109,6 +109,25 @@ public class WelsaVioTests
 		}
 	}
 
+	// Build half done by duration and a quarter by work; the work percent complete column shown
+	// and its cell edited: the editor opens on the work percent.
+	[Fact]
+	public void TaskGrid_WorkPercentCompleteCellEdited_OpensOnTheWorkPercent()
+	{
+		Workspace ws = new Workspace();
+		Task task = addTask(ws.Project, "Build", 2, 0);
+		ProjectController.ChangeDurationPercentComplete(ws.Project, task, 0.5);
+		ProjectController.ChangeWorkPercentComplete(ws.Project, task, 0.25);
+
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		{
+			C1FlexGrid grid = taskGrid.FlexGrid;
+			grid.Cols["PCW"].Visible = true;
+			Assert.True(grid.StartEditing(rowOf(grid, task).Index, grid.Cols["PCW"].Index));
+			Assert.Equal(0.25, grid[grid.Row, "PCW"]);
+		}
+	}
+
 	[Fact]
 	public void TaskPainter_DaysScale_LaysTaskBarOutFromItsDates()
 	{
@@ -133,6 +152,21 @@ public class WelsaVioTests
 			PaintableTask pt = (PaintableTask)rowOf(taskGrid.FlexGrid, task).UserData;
 			Assert.Equal(32, pt.BitmapBodyBounds.X);
 			Assert.Equal(33, pt.BitmapBodyBounds.Width);
+		}
+	}
+
+	// The comment shading painted over the left half of the chart: the right half is left as it was.
+	[Fact]
+	public void MessagePainter_Paint_StaysInsideItsBounds()
+	{
+		using (Bitmap bitmap = new Bitmap(200, 20))
+		using (Graphics g = Graphics.FromImage(bitmap))
+		{
+			g.Clear(Color.Magenta);
+			MessagePainter painter = new MessagePainter();
+			painter.Bounds = new Rectangle(0, 0, 100, 20);
+			painter.Paint(g, 1, 1, monday(0), monday(1));
+			Assert.Equal(Color.Magenta.ToArgb(), bitmap.GetPixel(150, 10).ToArgb());
 		}
 	}
 
@@ -594,6 +628,33 @@ public class WelsaVioTests
 		}
 	}
 
+	// Design→Build; Design's row clicked, the link's row selected on the Dependencies tab and
+	// Remove clicked: no row is left, so Print is no longer offered.
+	[Fact]
+	public void Dependencies_RemoveTheOnlyLink_OffersNoPrint()
+	{
+		Workspace ws = new Workspace();
+		Task design = addTask(ws.Project, "Design", 1, 0);
+		ProjectController.AssignSuccessor(ws.Project, design.ID, addTask(ws.Project, "Build", 1, 1).ID, Link.SubTypes.FinishToStart, new Duration());
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		using (WelsaVio.Grid.Dependencies dependencies = new WelsaVio.Grid.Dependencies())
+		{
+			dependencies.WorkingContext = taskGrid.WorkingContext;
+			dependencies.IsVisible = true;
+			taskGrid.FlexGrid.Select(rowOf(taskGrid.FlexGrid, design).Index, taskGrid.FlexGrid.Cols["DN"].Index);
+			dependencies.Controls.OfType<C1FlexGrid>().Single().Select(1, 1);
+			command(dependencies, "commandRemove").PerformClick();
+			Assert.Empty(ws.Project.Links);
+			Assert.False(command(dependencies, "commandPrint").Enabled);
+		}
+	}
+
+	// The view's command of that name, as its toolbar shows it.
+	private static C1.Win.C1Command.C1Command command(System.Windows.Forms.Control view, string name)
+	{
+		return (C1.Win.C1Command.C1Command)view.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+	}
+
 	// The local project's user as a Member adds a timesheet and types hours into the
 	// sheet's Hours cell: the sheet takes them.
 	[Fact]
@@ -738,6 +799,20 @@ public class WelsaVioTests
 			PaintableLink pl = (PaintableLink)taskGrid.PaintableCollection.Links.Single();
 			Assert.Equal(build.ID, ((PaintableTask)pl.Source).Task.ID);
 			Assert.Equal(test.ID, ((PaintableTask)pl.Sink).Task.ID);
+		}
+	}
+
+	// A shallow copy of the grid's paintables made and disposed: the grid's rows still read
+	// their tasks.
+	[Fact]
+	public void PaintableCollection_ShallowCopyDisposed_LeavesTheOriginalsTasks()
+	{
+		Workspace ws = new Workspace();
+		Task design = addTask(ws.Project, "Design", 1, 0);
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		{
+			taskGrid.PaintableCollection.ShallowCopy().Dispose();
+			Assert.Equal("Design", ((PaintableTask)taskGrid.FlexGrid.Rows[2].UserData).DisplayName);
 		}
 	}
 
