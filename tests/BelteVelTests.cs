@@ -368,6 +368,20 @@ public class BelteVelTests
 	}
 
 	[Fact]
+	public void WorkspaceSettings_ResetThenCancel_KeepsTheWorkspaceFilter()
+	{
+		Workspace ws = new Workspace();
+		ws.ServerTaskFilter = ProjectConfiguration.TaskFilters.Late;
+		using (WorkspaceSettings dialog = new WorkspaceSettings(ws))
+		{
+			dialog.Show();
+			control<Button>(dialog, "buttonReset").PerformClick();
+			control<Button>(dialog, "btnCancel").PerformClick();
+		}
+		Assert.Equal(ProjectConfiguration.TaskFilters.Late, ws.ServerTaskFilter);
+	}
+
+	[Fact]
 	public void Unshare_RemovingTheWorkspaceDeclined_WorkspaceStaysSharedAndTheDialogCancels()
 	{
 		Workspace ws = new Workspace();

@@ -93,8 +93,8 @@ namespace BelteVel.Forms
             initGrid(guestGrid, iw.GuestFieldSwitches);
             // This must follow initTaskFilters, since the setter looks the value up in
             // mTaskFilterList. Selecting the combo entry raises
-            // comboBoxFilters_SelectedIndexChanged, which writes the filter back to the workspace
-            // and counts matching tasks before the time box is loaded below.
+            // comboBoxFilters_SelectedIndexChanged, which counts matching tasks before the time
+            // box is loaded below.
             this.TaskFilter = mWorkspace.ServerTaskFilter;
             this.checkboxAddNewTasks.Checked = mWorkspace.AddNewTasks;
             this.checkboxEnforceMemberAssignments.Checked = mWorkspace.EnforceMemberAssignments;
@@ -145,7 +145,7 @@ namespace BelteVel.Forms
                     {
                         this.mTaskFilter = value;
                         // Changing the selection raises comboBoxFilters_SelectedIndexChanged,
-                        // which also stores the filter on the workspace and recounts.
+                        // which recounts.
                         this.comboBoxFilters.SelectedIndex = index;
                         return;
                     }
@@ -1152,9 +1152,8 @@ namespace BelteVel.Forms
             // the count is still refreshed.
             if (comboBoxFilters.SelectedIndex >= 0)
             {
+                // The chosen filter reaches the workspace only on OK.
                 this.mTaskFilter = this.mTaskFilterList[comboBoxFilters.SelectedIndex];
-                // The chosen filter is written to the workspace at once, not only on OK.
-                mWorkspace.ServerTaskFilter = this.mTaskFilter;
             }
             this.applyFilters();
         }
@@ -1188,7 +1187,7 @@ namespace BelteVel.Forms
         /// <summary>
         /// Restores the grids from the FieldSwitch defaults and sets the filter to
         /// ShowTasksAndMilestones, not ShowAll. The time box and Save as Default are left as they
-        /// are. The filter change reaches the workspace at once through the combo handler.
+        /// are. Like the other settings, the filter reaches the workspace only on OK.
         /// </summary>
         private void buttonReset_Click(object sender, EventArgs e)
         {
