@@ -818,9 +818,9 @@ namespace IxlaRen
 
 		public bool Merge(IModel iModel)
 		{
-			// Merge assumes no transaction is open; if one is, OpenTransaction returns false and
-			// CommitTransaction below ends the caller's transaction instead.
-			OpenTransaction("DrataVia.Library.Merge");
+			// A transaction is opened and committed here only when the caller has none open, so a
+			// merge made inside a caller's transaction joins it.
+			bool tOpened = OpenTransaction("DrataVia.Library.Merge");
 			mergeModel(iModel);
 			foreach (System.Collections.DictionaryEntry d in iModel.RemovedIDs)
 			{
@@ -858,7 +858,10 @@ namespace IxlaRen
 					}
 				}
 			}
-			CommitTransaction();
+			if (tOpened)
+			{
+				CommitTransaction();
+			}
 			return true;
 		}
 

@@ -69,6 +69,18 @@ public class IxlaRenTests
 	}
 
 	[Fact]
+	public void MergeInsideTheCallersTransaction_LeavesItOpenForTheCaller()
+	{
+		ItemBase item;
+		ItemModel model = modelWithItem(out item);
+
+		Assert.True(model.Merge(new ItemModel(model.ID)));
+
+		Assert.True(model.HasTransaction);
+		Assert.Equal("Add item", model.CommitTransaction().Name);
+	}
+
+	[Fact]
 	public void ItemRemoved_RaisesRemoveItemWithItsID_AndIsRecordedAsRemoved()
 	{
 		ItemBase item;
