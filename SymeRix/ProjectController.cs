@@ -64,8 +64,9 @@ namespace SymeRix {
 
         #region  Task
         /// <summary>
-        /// Creates a task or milestone under pParentID at the given ordinal. Returns null when the
-        /// project or the parent task is missing. The overloads below all funnel into this one.
+        /// Creates a task or milestone under pParentID at the given ordinal, on the timetable
+        /// pTimeTableID. Returns null when the project or the parent task is missing. The
+        /// overloads below all funnel into this one.
         /// </summary>
         static public unsafe Task AddTask(Project pProject, string pTimeTableID, string pParentID, int ordinal, string pDisplayName, Duration pWorkingDuration, ISODateTime pDateStart) {
             Task pTask = default(Task);
@@ -107,6 +108,8 @@ namespace SymeRix {
             tdiproject.Task* pParentTaskRaw = pParentTask.GetRawPointer();
             // The new task is created against the parent's base record, starting at pDateStart.
             tdiproject.Task* pTaskRaw = NativeUtilities.CreateTask(pProjectRaw, NativeUtilities.GetBase(pParentTaskRaw), pDateStart.GetRawPointer());
+            // The task takes the parent's timetable when created, and then the one asked for.
+            NativeUtilities.SetTimeTable(pTaskRaw, pProject.FindTimeTable(pTimeTableID).GetRawPointer());
             NativeUtilities.SetOrdinal(pTaskRaw, pParentTaskRaw, ordinal);
             // A zero working duration makes the task a milestone. Any other duration makes it a
             // normal task with that duration as its estimate.

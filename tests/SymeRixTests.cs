@@ -50,6 +50,16 @@ public class SymeRixTests
 	}
 
 	[Fact]
+	public void TaskAddedOnTheSevenDayTimeTable_RunsThroughTheWeekend()
+	{
+		Project project = new Project();
+		Task task = ProjectController.AddTask(project, project.SevenDayTimeTable.ID, project.TaskRoot.ID, -1, "A", new Duration(3 * cDay, Duration.DISPLAYFORMAT.Days), monday(4));
+
+		Assert.Equal(project.SevenDayTimeTable.ID, task.TimeTable.ID);
+		Assert.Equal(new DateTime(2024, 1, 7, 17, 0, 0), date(task.DateFinish));
+	}
+
+	[Fact]
 	public void IndentedTasks_MakeParentSummarySpanningChildren()
 	{
 		Project project = new Project();
