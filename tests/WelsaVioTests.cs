@@ -110,9 +110,10 @@ public class WelsaVioTests
 	}
 
 	// Build half done by duration and a quarter by work; the work percent complete column shown
-	// and its cell edited: the editor opens on the work percent.
+	// and its cell edited: the editor opens on the work percent. The duration percent complete
+	// cell opened and left unchanged keeps the task half done.
 	[Fact]
-	public void TaskGrid_WorkPercentCompleteCellEdited_OpensOnTheWorkPercent()
+	public void TaskGrid_PercentCompleteCellsEdited_OpenOnTheirPercent()
 	{
 		Workspace ws = new Workspace();
 		Task task = addTask(ws.Project, "Build", 2, 0);
@@ -124,7 +125,11 @@ public class WelsaVioTests
 			C1FlexGrid grid = taskGrid.FlexGrid;
 			grid.Cols["PCW"].Visible = true;
 			Assert.True(grid.StartEditing(rowOf(grid, task).Index, grid.Cols["PCW"].Index));
-			Assert.Equal(0.25, grid[grid.Row, "PCW"]);
+			Assert.Equal(25.0, grid[grid.Row, "PCW"]);
+			grid.FinishEditing();
+			Assert.True(grid.StartEditing(rowOf(grid, task).Index, grid.Cols["PCD"].Index));
+			grid.FinishEditing();
+			Assert.Equal(0.5, task.DurationPercentComplete, 3);
 		}
 	}
 

@@ -3391,11 +3391,12 @@ namespace WelsaVio.Grid.Task
 			}
 			else if(colName == "PCD")
 			{
-				row[colIndex] = pt.DurationPercentComplete;
+				// A percentage, as TaskGridHelper fills it: CellEditToTask divides by 100.
+				row[colIndex] = Math.Round(pt.DurationPercentComplete, 2) * 100;
 			}
 			else if (colName == "PCW")
 			{
-				row[colName] = pt.WorkPercentComplete;
+				row[colName] = Math.Round(pt.WorkPercentComplete, 2) * 100;
 			}
 			else if (colName == "N")
 			{
