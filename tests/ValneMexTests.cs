@@ -542,6 +542,26 @@ public class ValneMexTests
 	}
 
 	[Fact]
+	public void MindManagerImport_OfAMapOpenBehindAnotherMap_ImportsThePickedMap()
+	{
+		Workspace phases = new Workspace();
+		addSummary(phases, "Phase One", "Gather Needs");
+		withMap(file => withMap(other =>
+		{
+			Workspace ws = new Workspace();
+			ValneMex.MindManager.Integrator integrator = new ValneMex.MindManager.Integrator(ws);
+			// MindManager holds the map, opened by a write, and the other map, opened after it.
+			Assert.True(integrator.UpdateDesktop(file));
+			Assert.True(integrator.openFilename(other, true));
+			using (BelteVelTests.answerOpenFileDialog(file))
+			{
+				Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(integrator) { DoImport = true }));
+			}
+			Assert.Equal(new[] { "Design", "Build" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
+		}, phases));
+	}
+
+	[Fact]
 	public void MindManagerImport_OfAMapEditedInMindManager_TakesItsCompletionAndResourceNames()
 	{
 		withMap(file =>

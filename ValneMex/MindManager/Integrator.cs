@@ -207,6 +207,7 @@ namespace ValneMex.MindManager
 						break;
 					}
 					mActiveDocument = l_openDoc;
+					l_openDoc.Activate();
 					break;
 				}
             }

@@ -78,6 +78,14 @@ namespace Mindjet.MindManager.Interop
 			mFullName = Path.GetFullPath(FileName);
 		}
 
+		/// <summary>
+		/// Makes the map the host's active one.
+		/// </summary>
+		public void Activate()
+		{
+			mApplication.mActiveDocument = this;
+		}
+
 		public void Close()
 		{
 			mApplication.mDocuments.Remove(this);
