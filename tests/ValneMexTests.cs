@@ -542,6 +542,24 @@ public class ValneMexTests
 	}
 
 	[Fact]
+	public void ReadFromDesktop_ByTheSameIntegratorAfterAResourceIsTakenOffTheMap_RemovesThatResource()
+	{
+		withMap(file =>
+		{
+			Workspace ws = new Workspace();
+			ValneMex.MindManager.Integrator integrator = new ValneMex.MindManager.Integrator(ws);
+			Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(integrator, file)));
+			// In MindManager: Bob Jones on Build instead of Ann Lee.
+			Mm.Document map = new Mm.ApplicationClass().AllDocuments.Open(file, "", true);
+			map.CentralTopic.get_SubTopics(false).Cast<Mm.Topic>().Last().Task.Resources = "Bob Jones";
+			map.Save();
+
+			Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(integrator, file)));
+			Assert.Equal(new[] { "Bob Jones" }, ws.Project.Resources.Select(r => r.DisplayName).ToArray());
+		});
+	}
+
+	[Fact]
 	public void MindManagerImport_OfAMapOpenBehindAnotherMap_ImportsThePickedMap()
 	{
 		Workspace phases = new Workspace();

@@ -606,6 +606,7 @@ namespace ValneMex.MindManager
 			}
 
 			m_mmTopicsInScope.Clear();
+			m_mmResourcesInScope.Clear();
 
 			Logger.ExitingMethod();
 		}
