@@ -542,6 +542,28 @@ public class ValneMexTests
 	}
 
 	[Fact]
+	public void ReadFromDesktop_OfAMapWithASummaryBeforeTwoTopics_StampsNoTask()
+	{
+		Workspace phases = new Workspace();
+		addSummary(phases, "Phase One", "Gather Needs", "Write Spec");
+		ProjectController.AddTask(phases.Project, phases.Project.TaskRoot.ID, -1, "Build");
+		ProjectController.AddTask(phases.Project, phases.Project.TaskRoot.ID, -1, "Release");
+		withMap(file =>
+		{
+			Workspace ws = new Workspace();
+			ws.DesktopType = IxlaRen.DesktopTypes.MindManager2;
+			ws.DesktopURL = file;
+			Action read = () => Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(IntegratorFactory.CreateIntegrator(ws))));
+			read();
+			DateTime[] stamps = ws.Project.Tasks.Select(t => t.ModifiedOn.ToDateTime()).ToArray();
+			System.Threading.Thread.Sleep(1100);
+			read();
+			Assert.Equal(stamps, ws.Project.Tasks.Select(t => t.ModifiedOn.ToDateTime()).ToArray());
+			Assert.Equal(new[] { "1 Phase One", "2 Gather Needs", "2 Write Spec", "1 Build", "1 Release" }, outline(ws));
+		}, phases);
+	}
+
+	[Fact]
 	public void ReadFromDesktop_ByTheSameIntegratorAfterAResourceIsTakenOffTheMap_RemovesThatResource()
 	{
 		withMap(file =>

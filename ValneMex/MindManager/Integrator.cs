@@ -1445,6 +1445,20 @@ namespace ValneMex.MindManager
 			return -1;
 		}
 
+		/// <summary>
+		/// The topic's place among its parent's subtopics in scope, from 0: the topics between the
+		/// parent and it in the depth-first list whose parent is the same.
+		/// </summary>
+		private int mmTopicOrdinal(Mm.Topic mmTopic, Mm.Topic mmParent)
+		{
+			int ordinal = 0;
+			for(int i=mmTopicIndexOf(mmParent)+1, end=mmTopicIndexOf(mmTopic); i<end; i++)
+			{
+				ordinal += (m_mmTopics[i].ParentTopic.Guid == mmParent.Guid) ? 1 : 0;
+			}
+			return ordinal;
+		}
+
 		private void mmTopicInsert(Mm.Topic mmTopic, int ordinal)
 		{
 			int parentIndex = this.mmTopicIndexOf(mmTopic.ParentTopic);
@@ -1475,9 +1489,7 @@ namespace ValneMex.MindManager
 			{
 			
 				parentID = parentTask.ID;
-				// The ordinal is the topic's distance from its parent in the depth-first list
-				// minus one, so a first child right after its parent gets 0.
-				ordinal = mmTopicIndexOf(mmTopic) - mmTopicIndexOf(mmParent) - 1;
+				ordinal = mmTopicOrdinal(mmTopic, mmParent);
 				return;
 			}
 			
@@ -1510,20 +1522,20 @@ namespace ValneMex.MindManager
 				}
 
 				parentID = parentTask.ID;
-				ordinal = mmTopicIndexOf(mmTopic) - mmTopicIndexOf(mmParent) - 1;
+				ordinal = mmTopicOrdinal(mmTopic, mmParent);
 				return;
 			}
 
 			if (mmParent.Guid == parentTask.DesktopID)
 			{
-				if (tdTask.Ordinal == mmTopicIndexOf(mmTopic) - mmTopicIndexOf(mmParent) - 1)
+				if (tdTask.Ordinal == mmTopicOrdinal(mmTopic, mmParent))
 				{
 					parentID = parentTask.ID;
 					ordinal = tdTask.Ordinal;
 					return;
 				}
 				parentID = parentTask.ID;
-				ordinal = mmTopicIndexOf(mmTopic) - mmTopicIndexOf(mmParent) - 1;
+				ordinal = mmTopicOrdinal(mmTopic, mmParent);
 				return;
 			}
 
@@ -1532,7 +1544,7 @@ namespace ValneMex.MindManager
 			if (parentTask != null)
 			{
 				parentID = parentTask.ID;
-				ordinal = mmTopicIndexOf(mmTopic) - mmTopicIndexOf(mmParent) - 1;				
+				ordinal = mmTopicOrdinal(mmTopic, mmParent);				
 			}
 			else
 			{
