@@ -750,9 +750,10 @@ namespace ValneMex.MindManager
 								currentName = doc.FullName.ToLower();
 								if (currentName == target)
 								{
-									// An open copy of the map is closed before it is opened from
-									// disk, so this method works on the saved file and its changes
-									// reach disk.
+									// An open copy of the map is saved and closed before it is
+									// opened from disk, so this method works on the saved file with
+									// the user's edits, and its changes reach disk.
+									doc.Save();
 									doc.Close();
 									ComObject.Release(doc);                                
 									break;
