@@ -169,6 +169,17 @@ public class ValneMexTests
 		Assert.Equal(2, ws.Project.Tasks.Count(t => t.ID != ws.Project.TaskRoot.ID));
 	}
 
+	[Fact]
+	public void MSProjectUpdate_ByFileName_KeepsTheWorkspacesHyperlinks()
+	{
+		withMSProjectImport(ws =>
+		{
+			ElteNo.HyperlinksController.AddLink(ws.Hyperlinks, "http://example.com/spec", "Spec", "");
+			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt(ws.DesktopURL));
+			Assert.Single(ws.Hyperlinks.Items);
+		});
+	}
+
 	// Runs the action on the file plan() is exported to, with Ann's rate and the user's own
 	// resource Me, the currency that of the United States.
 	private static void withPlanExported(Action<string> action)

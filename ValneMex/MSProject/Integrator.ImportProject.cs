@@ -147,7 +147,7 @@ namespace ValneMex.MSProject
 				}
 				
 
-				return (Import(mActiveProject));
+				return (UpdateIntelliGantt(mActiveProject));
 			}
 			catch(Exception e)
 			{
