@@ -180,6 +180,19 @@ public class ValneMexTests
 		});
 	}
 
+	[Fact]
+	public void MSProjectImport_OfAnAssignmentAtAThirdOfADay_TakesItsWorkToTheSecond()
+	{
+		Workspace ws = new Workspace();
+		ws.AddNewTasks = true;
+		ws.AddMembersAsResources = true;
+		Task review = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Review", new Duration(cDay, Duration.DISPLAYFORMAT.Days), monday(0));
+		Resource ann = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "ann@example.com", "ann@example.com", "Ann Lee", "AL", Resource.ROLES.Member);
+		Assert.NotNull(ProjectController.AssignResource(ws.Project, review, ann, ann.HourlyRate, 0.33));
+		// 0.33 of 480 minutes: 158.4 minutes.
+		Assert.Equal(9504, task(exportedAndImported(ws), "Review").Assignments.Single().Work.InSeconds);
+	}
+
 	// Runs the action on the file plan() is exported to, with Ann's rate and the user's own
 	// resource Me, the currency that of the United States.
 	private static void withPlanExported(Action<string> action)

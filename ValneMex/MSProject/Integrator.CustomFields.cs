@@ -75,7 +75,7 @@ namespace ValneMex.MSProject
                         
                         double taskWork_hrs = (double)msTask.Work;                              
 
-                        tdTask.Work = new MelmeVex.Duration(60 * (int)taskWork_hrs);
+                        tdTask.Work = new MelmeVex.Duration((int)(60 * taskWork_hrs));
                         Logger.Log("StartAndFinish set");
                     }
                     catch (Exception thrownException)

@@ -676,11 +676,10 @@ namespace ValneMex.MSProject
 							double units = (double)msAssignment.Units;
 							tdAssignment = ProjectController.AssignResource(mWorkspace.Project, (tdTask as ProjectItem).ID, (tdResource as ProjectItem).ID, (tdResource as Resource).HourlyRate, units);
 							(tdAssignment as ProjectItem).DesktopID = msAssignment.Guid;
-							// Work is read in hours and stored as hours * 60. The cast to int
-							// happens before the multiply, so 2.5 hours is stored as 120 rather
-							// than 150.
-							double workInHours = (double)msAssignment.Work;
-							tdAssignment.Work = new Duration((int)workInHours * 60);
+							// Work is read in minutes and stored in seconds, so 2.5 minutes is
+							// stored as 150.
+							double workInMinutes = (double)msAssignment.Work;
+							tdAssignment.Work = new Duration((int)(workInMinutes * 60));
 						}
 					}
 					else
@@ -688,8 +687,8 @@ namespace ValneMex.MSProject
 						mActivityReporter.Message = "    Updating " + msTask.Name + " <-- " + msAssignment.ResourceName;
 						double units = (double)msAssignment.Units;
 						tdAssignment.Units = units;
-						double workInHours = (double)msAssignment.Work;
-						tdAssignment.Work = new Duration((int)workInHours * 60);
+						double workInMinutes = (double)msAssignment.Work;
+						tdAssignment.Work = new Duration((int)(workInMinutes * 60));
 					}
 					ComObject.Release(msAssignment);
 				}
