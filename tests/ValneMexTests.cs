@@ -169,6 +169,30 @@ public class ValneMexTests
 		Assert.Equal(2, ws.Project.Tasks.Count(t => t.ID != ws.Project.TaskRoot.ID));
 	}
 
+	[Fact]
+	public void MSProjectUpdate_ByFileName_KeepsTheWorkspacesHyperlinks()
+	{
+		withMSProjectImport(ws =>
+		{
+			ElteNo.HyperlinksController.AddLink(ws.Hyperlinks, "http://example.com/spec", "Spec", "");
+			Assert.True(new ValneMex.MSProject.Integrator(ws).UpdateIntelliGantt(ws.DesktopURL));
+			Assert.Single(ws.Hyperlinks.Items);
+		});
+	}
+
+	[Fact]
+	public void MSProjectImport_OfAnAssignmentAtAThirdOfADay_TakesItsWorkToTheSecond()
+	{
+		Workspace ws = new Workspace();
+		ws.AddNewTasks = true;
+		ws.AddMembersAsResources = true;
+		Task review = ProjectController.AddTask(ws.Project, ws.Project.TaskRoot.ID, -1, "Review", new Duration(cDay, Duration.DISPLAYFORMAT.Days), monday(0));
+		Resource ann = ProjectController.AddResource(ws.Project, ws.Project.TimeTable.ID, "ann@example.com", "ann@example.com", "Ann Lee", "AL", Resource.ROLES.Member);
+		Assert.NotNull(ProjectController.AssignResource(ws.Project, review, ann, ann.HourlyRate, 0.33));
+		// 0.33 of 480 minutes: 158.4 minutes.
+		Assert.Equal(9504, task(exportedAndImported(ws), "Review").Assignments.Single().Work.InSeconds);
+	}
+
 	// Runs the action on the file plan() is exported to, with Ann's rate and the user's own
 	// resource Me, the currency that of the United States.
 	private static void withPlanExported(Action<string> action)
@@ -539,6 +563,66 @@ public class ValneMexTests
 			Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(IntegratorFactory.CreateIntegrator(ws))));
 			Assert.Equal(new[] { "1 Phase One", "2 Gather Needs", "2 Write Spec" }, outline(ws));
 		}, phases);
+	}
+
+	[Fact]
+	public void ReadFromDesktop_OfAMapWithASummaryBeforeTwoTopics_StampsNoTask()
+	{
+		Workspace phases = new Workspace();
+		addSummary(phases, "Phase One", "Gather Needs", "Write Spec");
+		ProjectController.AddTask(phases.Project, phases.Project.TaskRoot.ID, -1, "Build");
+		ProjectController.AddTask(phases.Project, phases.Project.TaskRoot.ID, -1, "Release");
+		withMap(file =>
+		{
+			Workspace ws = new Workspace();
+			ws.DesktopType = IxlaRen.DesktopTypes.MindManager2;
+			ws.DesktopURL = file;
+			Action read = () => Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(IntegratorFactory.CreateIntegrator(ws))));
+			read();
+			DateTime[] stamps = ws.Project.Tasks.Select(t => t.ModifiedOn.ToDateTime()).ToArray();
+			System.Threading.Thread.Sleep(1100);
+			read();
+			Assert.Equal(stamps, ws.Project.Tasks.Select(t => t.ModifiedOn.ToDateTime()).ToArray());
+			Assert.Equal(new[] { "1 Phase One", "2 Gather Needs", "2 Write Spec", "1 Build", "1 Release" }, outline(ws));
+		}, phases);
+	}
+
+	[Fact]
+	public void ReadFromDesktop_ByTheSameIntegratorAfterAResourceIsTakenOffTheMap_RemovesThatResource()
+	{
+		withMap(file =>
+		{
+			Workspace ws = new Workspace();
+			ValneMex.MindManager.Integrator integrator = new ValneMex.MindManager.Integrator(ws);
+			Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(integrator, file)));
+			// In MindManager: Bob Jones on Build instead of Ann Lee.
+			Mm.Document map = new Mm.ApplicationClass().AllDocuments.Open(file, "", true);
+			map.CentralTopic.get_SubTopics(false).Cast<Mm.Topic>().Last().Task.Resources = "Bob Jones";
+			map.Save();
+
+			Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(integrator, file)));
+			Assert.Equal(new[] { "Bob Jones" }, ws.Project.Resources.Select(r => r.DisplayName).ToArray());
+		});
+	}
+
+	[Fact]
+	public void MindManagerImport_OfAMapOpenBehindAnotherMap_ImportsThePickedMap()
+	{
+		Workspace phases = new Workspace();
+		addSummary(phases, "Phase One", "Gather Needs");
+		withMap(file => withMap(other =>
+		{
+			Workspace ws = new Workspace();
+			ValneMex.MindManager.Integrator integrator = new ValneMex.MindManager.Integrator(ws);
+			// MindManager holds the map, opened by a write, and the other map, opened after it.
+			Assert.True(integrator.UpdateDesktop(file));
+			Assert.True(integrator.openFilename(other, true));
+			using (BelteVelTests.answerOpenFileDialog(file))
+			{
+				Assert.Equal(DialogResult.OK, run(new UpdatingIntelliGantt(integrator) { DoImport = true }));
+			}
+			Assert.Equal(new[] { "Design", "Build" }, ws.Project.TaskRoot.SubTasks.Select(t => t.DisplayName).ToArray());
+		}, phases));
 	}
 
 	[Fact]

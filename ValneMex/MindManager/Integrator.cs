@@ -207,6 +207,7 @@ namespace ValneMex.MindManager
 						break;
 					}
 					mActiveDocument = l_openDoc;
+					l_openDoc.Activate();
 					break;
 				}
             }
@@ -605,6 +606,7 @@ namespace ValneMex.MindManager
 			}
 
 			m_mmTopicsInScope.Clear();
+			m_mmResourcesInScope.Clear();
 
 			Logger.ExitingMethod();
 		}
@@ -748,9 +750,10 @@ namespace ValneMex.MindManager
 								currentName = doc.FullName.ToLower();
 								if (currentName == target)
 								{
-									// An open copy of the map is closed before it is opened from
-									// disk, so this method works on the saved file and its changes
-									// reach disk.
+									// An open copy of the map is saved and closed before it is
+									// opened from disk, so this method works on the saved file with
+									// the user's edits, and its changes reach disk.
+									doc.Save();
 									doc.Close();
 									ComObject.Release(doc);                                
 									break;
@@ -1443,6 +1446,20 @@ namespace ValneMex.MindManager
 			return -1;
 		}
 
+		/// <summary>
+		/// The topic's place among its parent's subtopics in scope, from 0: the topics between the
+		/// parent and it in the depth-first list whose parent is the same.
+		/// </summary>
+		private int mmTopicOrdinal(Mm.Topic mmTopic, Mm.Topic mmParent)
+		{
+			int ordinal = 0;
+			for(int i=mmTopicIndexOf(mmParent)+1, end=mmTopicIndexOf(mmTopic); i<end; i++)
+			{
+				ordinal += (m_mmTopics[i].ParentTopic.Guid == mmParent.Guid) ? 1 : 0;
+			}
+			return ordinal;
+		}
+
 		private void mmTopicInsert(Mm.Topic mmTopic, int ordinal)
 		{
 			int parentIndex = this.mmTopicIndexOf(mmTopic.ParentTopic);
@@ -1473,9 +1490,7 @@ namespace ValneMex.MindManager
 			{
 			
 				parentID = parentTask.ID;
-				// The ordinal is the topic's distance from its parent in the depth-first list
-				// minus one, so a first child right after its parent gets 0.
-				ordinal = mmTopicIndexOf(mmTopic) - mmTopicIndexOf(mmParent) - 1;
+				ordinal = mmTopicOrdinal(mmTopic, mmParent);
 				return;
 			}
 			
@@ -1508,20 +1523,20 @@ namespace ValneMex.MindManager
 				}
 
 				parentID = parentTask.ID;
-				ordinal = mmTopicIndexOf(mmTopic) - mmTopicIndexOf(mmParent) - 1;
+				ordinal = mmTopicOrdinal(mmTopic, mmParent);
 				return;
 			}
 
 			if (mmParent.Guid == parentTask.DesktopID)
 			{
-				if (tdTask.Ordinal == mmTopicIndexOf(mmTopic) - mmTopicIndexOf(mmParent) - 1)
+				if (tdTask.Ordinal == mmTopicOrdinal(mmTopic, mmParent))
 				{
 					parentID = parentTask.ID;
 					ordinal = tdTask.Ordinal;
 					return;
 				}
 				parentID = parentTask.ID;
-				ordinal = mmTopicIndexOf(mmTopic) - mmTopicIndexOf(mmParent) - 1;
+				ordinal = mmTopicOrdinal(mmTopic, mmParent);
 				return;
 			}
 
@@ -1530,7 +1545,7 @@ namespace ValneMex.MindManager
 			if (parentTask != null)
 			{
 				parentID = parentTask.ID;
-				ordinal = mmTopicIndexOf(mmTopic) - mmTopicIndexOf(mmParent) - 1;				
+				ordinal = mmTopicOrdinal(mmTopic, mmParent);				
 			}
 			else
 			{
