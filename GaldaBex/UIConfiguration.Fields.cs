@@ -772,7 +772,7 @@ namespace GaldaBex
         private static string sixtdBannerExportMManager
             = "Export To Mind Manager";
         private static string sixtdBannerExportSharepoint
-            = "Import From Sharepoint";
+            = "Export To Sharepoint";
         private static string sixtdBannerExportBasecamp
             = "Import From Basecamp";
         /// <summary>

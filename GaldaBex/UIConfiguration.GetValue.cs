@@ -460,8 +460,6 @@ namespace GaldaBex
             if (key == cShareHeaderName)
                 return sShareHeader;
 
-            // Several wizard strings are keyed by the plain word "Sharepoint". Only the test that
-            // comes first in this method is ever answered for that key.
             if (key == "Sharepoint")
                 return sixFileTypSharepoint;
 
@@ -471,7 +469,7 @@ namespace GaldaBex
             if (key == "Cloud Workgroup")
                 return sixFileTypCloudWorkgroup;
 
-            if (key == "Sharepoint")
+            if (key == cixtdBannerImportSharepointName)
                 return sixTDBannerImportSharepoint;
 
             if (key == cixtdBannerExportExcelName)
@@ -483,7 +481,7 @@ namespace GaldaBex
             if (key == cixtdBannerExportMManagerName)
                 return sixtdBannerExportMManager;
 
-            if (key == "Sharepoint")
+            if (key == cixtdBannerExportSharepointName)
                 return sixtdBannerExportSharepoint;
 
             if (key == cLabelInstructionsName)

@@ -432,7 +432,7 @@ namespace GaldaBex
 			else if(key == "Cloud Workgroup")
 				sixFileTypCloudWorkgroup = value;
 
-			else if(key == "Sharepoint")
+			else if(key == cixtdBannerImportSharepointName)
 				sixTDBannerImportSharepoint = value;
 
 			else if(key == cixtdBannerExportExcelName)
@@ -444,7 +444,7 @@ namespace GaldaBex
 			else if(key == cixtdBannerExportMManagerName)
 				sixtdBannerExportMManager = value;
 
-			else if(key == "Sharepoint")
+			else if(key == cixtdBannerExportSharepointName)
 				sixtdBannerExportSharepoint = value;
 
 			else if(key == cLabelInstructionsName)

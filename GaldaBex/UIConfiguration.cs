@@ -1189,10 +1189,6 @@ namespace GaldaBex
         private const string cShareHeaderName = "ShareHeader";
         private const string cShareHeaderDefault = "Share";
 
-        /// <summary>
-        /// The key "Sharepoint" is also used by the import and export banner entries below. Each
-        /// use resolves to a different caption only inside a different section.
-        /// </summary>
         public const string cixFileTypSharepointName = "Sharepoint";
         public const string cixFileTypSharepointDefault = "Sharepoint";
 
@@ -1205,11 +1201,7 @@ namespace GaldaBex
         public const string cixFileTypCloudWorkgroupName = "CloudWorkgroup";
         public const string cixFileTypCloudWorkgroupDefault = "Cloud Workgroup";
 
-        /// <summary>
-        /// The key text is the same as cixFileTypSharepointName and
-        /// cixtdBannerExportSharepointName. Only the defaults differ.
-        /// </summary>
-        public const string cixtdBannerImportSharepointName = "Sharepoint";
+        public const string cixtdBannerImportSharepointName = "ixtdBannerImportSharepoint";
         public const string cixtdBannerImportSharepointDefault = "Import From Sharepoint";
 
         /// <summary>
@@ -1224,7 +1216,7 @@ namespace GaldaBex
         public const string cixtdBannerExportMManagerName = "MindManager";
         public const string cixtdBannerExportMManagerDefault = "Export To Mind Manager";
 
-        public const string cixtdBannerExportSharepointName = "Sharepoint";
+        public const string cixtdBannerExportSharepointName = "ixtdBannerExportSharepoint";
         public const string cixtdBannerExportSharepointDefault = "Export To Sharepoint";
 
         public const string cixtdBannerExportBasecampName = "Basecamp";

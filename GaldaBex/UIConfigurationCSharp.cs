@@ -226,8 +226,8 @@ namespace GaldaBex
         keylist.Add(cShareHeaderName);
         keylist.Add("Sharepoint");
         keylist.Add(cixFileTypCloudWorkgroupName);
-        keylist.Add("Sharepoint");
-        keylist.Add("Sharepoint");
+        keylist.Add(cixtdBannerImportSharepointName);
+        keylist.Add(cixtdBannerExportSharepointName);
         keylist.Add(cLabelInstructionsName);
         keylist.Add(cLabelProjNameName);
         keylist.Add(cLabelStartDateName);

@@ -89,8 +89,10 @@ public class GaldaBexTests
 	[Fact]
 	public void UIConfiguration_SetValue_GetValue_KeepEachKeyToItsOwnSetting()
 	{
-		string[] keys = { UIConfiguration.cixMManagerImportDialogTitleName, UIConfiguration.cImportMSPInstructionsName, UIConfiguration.cixtdBannerImportMManagerName, UIConfiguration.cSendMailName };
+		string[] keys = { UIConfiguration.cixMManagerImportDialogTitleName, UIConfiguration.cImportMSPInstructionsName, UIConfiguration.cixtdBannerImportMManagerName, UIConfiguration.cSendMailName,
+			UIConfiguration.cixFileTypSharepointName, UIConfiguration.cixtdBannerImportSharepointName, UIConfiguration.cixtdBannerExportSharepointName };
 		string[] before = Array.ConvertAll(keys, UIConfiguration.GetValue);
+		Assert.Equal(UIConfiguration.cixtdBannerExportSharepointDefault, UIConfiguration.GetValue(UIConfiguration.cixtdBannerExportSharepointName));
 		string sharepointTitle = UIConfiguration.GetValue("SharepointImportDialogTitle");
 		try
 		{
