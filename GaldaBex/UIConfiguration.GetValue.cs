@@ -514,7 +514,7 @@ namespace GaldaBex
             if (key == "ExcelExportDialogTitle")
                 return sixtdExcelExportDialogTitle;
 
-            if (key == "ExcelDialogFilter")
+            if (key == cixtdExcelDialogFilterName)
                 return sixtdExcelDialogFilter;
 
             // Describe Each Import Type

@@ -474,7 +474,7 @@ namespace GaldaBex
 			else if(key == "ExcelExportDialogTitle")
 				sixtdExcelExportDialogTitle = value;
 
-			else if(key == "ExcelDialogFilter")
+			else if(key == cixtdExcelDialogFilterName)
 				sixtdExcelDialogFilter = value;
 
 			else if(key == "BackUpImportInstructions")

@@ -1252,10 +1252,7 @@ namespace GaldaBex
         public const string cixtdExcelExportDialogTitleName = "ExcelExportDialogTitle";
         public const string cixtdExcelExportDialogTitleDefault = "ExcelExportDialogTitle";
 
-        /// <summary>
-        /// The key text is the same as cExcelDialogFilterName ("ExcelDialogFilter").
-        /// </summary>
-        public const string cixtdExcelDialogFilterName = "ExcelDialogFilter";
+        public const string cixtdExcelDialogFilterName = "ixtdExcelDialogFilter";
         public const string cixtdExcelDialogFilterDefault = "ExcelDialogFilter";
 
         public const string cixBackUpImportInstructionsName = "BackUpImportInstructions";

@@ -162,6 +162,7 @@ namespace GaldaBex
         keylist.Add(cMSPDialogFilterName);
         keylist.Add(cMMDialogFilterName);
         keylist.Add(cBackupDialogFilterName);
+        keylist.Add(cExcelDialogFilterName);
         keylist.Add(cixuLabelFileFormatName);
         keylist.Add(cImportExportCancelName);
         keylist.Add(cixuLabelSummaryTaskName);
@@ -241,7 +242,7 @@ namespace GaldaBex
         keylist.Add("SharepointImportDialogTitle");
         keylist.Add("SharepointDialogFilter");
         keylist.Add("ExcelExportDialogTitle");
-        keylist.Add("ExcelDialogFilter");
+        keylist.Add("ixtdExcelDialogFilter");
         keylist.Add("BackUpImportInstructions");
         keylist.Add("MSProjectImportInstructions");
         keylist.Add("MManagerImportInstructions");

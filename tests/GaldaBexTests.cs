@@ -64,6 +64,8 @@ public class GaldaBexTests
 			UIConfiguration.ExportMMBanner = "To MindManager";
 			UIConfiguration.ExportMSPBanner = "To Project";
 			UIConfiguration.ShareBasecampInstructions = "Pick a project";
+			UIConfiguration.ExcelDialogFilter = "Workbook";
+			UIConfiguration.ixtdExcelDialogFilter = "Wizard workbook";
 			UIConfiguration.SaveXML();
 
 			UIConfiguration.AutoCloseShareReport = UIConfiguration.cAutoCloseShareReportDefault;
@@ -71,6 +73,8 @@ public class GaldaBexTests
 			UIConfiguration.ExportMMBanner = UIConfiguration.cExportMMBannerDefault;
 			UIConfiguration.ExportMSPBanner = UIConfiguration.cExportMSPBannerDefault;
 			UIConfiguration.ShareBasecampInstructions = UIConfiguration.cShareBasecampInstructionsDefault;
+			UIConfiguration.ExcelDialogFilter = UIConfiguration.cExcelDialogFilterDefault;
+			UIConfiguration.ixtdExcelDialogFilter = UIConfiguration.cixtdExcelDialogFilterDefault;
 			UIConfiguration.LoadXML();
 
 			Assert.Equal("Close when done", UIConfiguration.AutoCloseShareReport);
@@ -78,19 +82,24 @@ public class GaldaBexTests
 			Assert.Equal("To MindManager", UIConfiguration.ExportMMBanner);
 			Assert.Equal("To Project", UIConfiguration.ExportMSPBanner);
 			Assert.Equal("Pick a project", UIConfiguration.ShareBasecampInstructions);
+			Assert.Equal("Workbook", UIConfiguration.ExcelDialogFilter);
+			Assert.Equal("Wizard workbook", UIConfiguration.ixtdExcelDialogFilter);
 		});
 		UIConfiguration.AutoCloseShareReport = UIConfiguration.cAutoCloseShareReportDefault;
 		UIConfiguration.AutoCloseShareReportValue = "0";
 		UIConfiguration.ExportMMBanner = UIConfiguration.cExportMMBannerDefault;
 		UIConfiguration.ExportMSPBanner = UIConfiguration.cExportMSPBannerDefault;
 		UIConfiguration.ShareBasecampInstructions = UIConfiguration.cShareBasecampInstructionsDefault;
+		UIConfiguration.ExcelDialogFilter = UIConfiguration.cExcelDialogFilterDefault;
+		UIConfiguration.ixtdExcelDialogFilter = UIConfiguration.cixtdExcelDialogFilterDefault;
 	}
 
 	[Fact]
 	public void UIConfiguration_SetValue_GetValue_KeepEachKeyToItsOwnSetting()
 	{
 		string[] keys = { UIConfiguration.cixMManagerImportDialogTitleName, UIConfiguration.cImportMSPInstructionsName, UIConfiguration.cixtdBannerImportMManagerName, UIConfiguration.cSendMailName,
-			UIConfiguration.cixFileTypSharepointName, UIConfiguration.cixtdBannerImportSharepointName, UIConfiguration.cixtdBannerExportSharepointName };
+			UIConfiguration.cixFileTypSharepointName, UIConfiguration.cixtdBannerImportSharepointName, UIConfiguration.cixtdBannerExportSharepointName,
+			UIConfiguration.cExcelDialogFilterName, UIConfiguration.cixtdExcelDialogFilterName };
 		string[] before = Array.ConvertAll(keys, UIConfiguration.GetValue);
 		Assert.Equal(UIConfiguration.cixtdBannerExportSharepointDefault, UIConfiguration.GetValue(UIConfiguration.cixtdBannerExportSharepointName));
 		string sharepointTitle = UIConfiguration.GetValue("SharepointImportDialogTitle");
