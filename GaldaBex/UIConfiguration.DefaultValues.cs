@@ -420,9 +420,7 @@ namespace GaldaBex
 			}
 			else if(key == cixtd31DialogFilterName)
 			{
-				// The TD31 filter key deliberately returns the shared cixtdDialogFilterDefault, so
-				// changing that constant changes both filters at once.
-				return cixtdDialogFilterDefault;
+				return cixtd31DialogFilterDefault;
 			}
 			else if(key == cixtdExportDialogTitleName)
 			{

@@ -341,7 +341,7 @@ namespace GaldaBex
                 return sixtd31ImportDialogTitle;
 
             if (key == cixtd31DialogFilterName)
-                return sixtdDialogFilter;
+                return sixtd31DialogFilter;
 
             // Export Wizard
 

@@ -310,7 +310,7 @@ namespace GaldaBex
 				sixtd31ImportDialogTitle = value;
 
 			else if(key == cixtd31DialogFilterName)
-				sixtdDialogFilter = value;
+				sixtd31DialogFilter = value;
 
 			else if(key == cixtdExportDialogTitleName)
 				sixtdExportDialogTitle = value;

@@ -99,9 +99,10 @@ public class GaldaBexTests
 	{
 		string[] keys = { UIConfiguration.cixMManagerImportDialogTitleName, UIConfiguration.cImportMSPInstructionsName, UIConfiguration.cixtdBannerImportMManagerName, UIConfiguration.cSendMailName,
 			UIConfiguration.cixFileTypSharepointName, UIConfiguration.cixtdBannerImportSharepointName, UIConfiguration.cixtdBannerExportSharepointName,
-			UIConfiguration.cExcelDialogFilterName, UIConfiguration.cixtdExcelDialogFilterName };
+			UIConfiguration.cExcelDialogFilterName, UIConfiguration.cixtdExcelDialogFilterName, UIConfiguration.cixtdDialogFilterName, UIConfiguration.cixtd31DialogFilterName };
 		string[] before = Array.ConvertAll(keys, UIConfiguration.GetValue);
 		Assert.Equal(UIConfiguration.cixtdBannerExportSharepointDefault, UIConfiguration.GetValue(UIConfiguration.cixtdBannerExportSharepointName));
+		Assert.Equal(UIConfiguration.cixtd31DialogFilterDefault, UIConfiguration.GetDefaultValue(UIConfiguration.cixtd31DialogFilterName));
 		string sharepointTitle = UIConfiguration.GetValue("SharepointImportDialogTitle");
 		try
 		{
