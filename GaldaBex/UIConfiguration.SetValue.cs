@@ -310,7 +310,7 @@ namespace GaldaBex
 				sixtd31ImportDialogTitle = value;
 
 			else if(key == cixtd31DialogFilterName)
-				sixtdDialogFilter = value;
+				sixtd31DialogFilter = value;
 
 			else if(key == cixtdExportDialogTitleName)
 				sixtdExportDialogTitle = value;
@@ -432,7 +432,7 @@ namespace GaldaBex
 			else if(key == "Cloud Workgroup")
 				sixFileTypCloudWorkgroup = value;
 
-			else if(key == "Sharepoint")
+			else if(key == cixtdBannerImportSharepointName)
 				sixTDBannerImportSharepoint = value;
 
 			else if(key == cixtdBannerExportExcelName)
@@ -444,7 +444,7 @@ namespace GaldaBex
 			else if(key == cixtdBannerExportMManagerName)
 				sixtdBannerExportMManager = value;
 
-			else if(key == "Sharepoint")
+			else if(key == cixtdBannerExportSharepointName)
 				sixtdBannerExportSharepoint = value;
 
 			else if(key == cLabelInstructionsName)
@@ -474,7 +474,7 @@ namespace GaldaBex
 			else if(key == "ExcelExportDialogTitle")
 				sixtdExcelExportDialogTitle = value;
 
-			else if(key == "ExcelDialogFilter")
+			else if(key == cixtdExcelDialogFilterName)
 				sixtdExcelDialogFilter = value;
 
 			else if(key == "BackUpImportInstructions")

@@ -162,6 +162,7 @@ namespace GaldaBex
         keylist.Add(cMSPDialogFilterName);
         keylist.Add(cMMDialogFilterName);
         keylist.Add(cBackupDialogFilterName);
+        keylist.Add(cExcelDialogFilterName);
         keylist.Add(cixuLabelFileFormatName);
         keylist.Add(cImportExportCancelName);
         keylist.Add(cixuLabelSummaryTaskName);
@@ -226,8 +227,8 @@ namespace GaldaBex
         keylist.Add(cShareHeaderName);
         keylist.Add("Sharepoint");
         keylist.Add(cixFileTypCloudWorkgroupName);
-        keylist.Add("Sharepoint");
-        keylist.Add("Sharepoint");
+        keylist.Add(cixtdBannerImportSharepointName);
+        keylist.Add(cixtdBannerExportSharepointName);
         keylist.Add(cLabelInstructionsName);
         keylist.Add(cLabelProjNameName);
         keylist.Add(cLabelStartDateName);
@@ -241,7 +242,7 @@ namespace GaldaBex
         keylist.Add("SharepointImportDialogTitle");
         keylist.Add("SharepointDialogFilter");
         keylist.Add("ExcelExportDialogTitle");
-        keylist.Add("ExcelDialogFilter");
+        keylist.Add("ixtdExcelDialogFilter");
         keylist.Add("BackUpImportInstructions");
         keylist.Add("MSProjectImportInstructions");
         keylist.Add("MManagerImportInstructions");
