@@ -1238,7 +1238,7 @@ namespace BelteVel
             if (col.Name == "M")
             {
                 project.OpenTransaction("CellEditToTask_M");
-                task.IsMilestone=(Boolean)row[col.Index];
+                task.IsMilestone=(Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
@@ -1469,142 +1469,143 @@ namespace BelteVel
             if (col.Name == "N1")
             {
                 project.OpenTransaction("CellEditToTask_N1");
-                // Number cells must hold a boxed Double, matching the type given by GetDataType.
-                // Any other boxed type makes the cast throw.
-                task.Number1 = (Double)row[col.Index];
+                // Number cells must hold a boxed Double, matching the type given by GetDataType,
+                // or null for a cleared cell, which counts as 0. Any other boxed type makes the
+                // cast throw.
+                task.Number1 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N2")
             {
                 project.OpenTransaction("CellEditToTask_N2");
-                task.Number2 = (Double)row[col.Index];
+                task.Number2 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N3")
             {
                 project.OpenTransaction("CellEditToTask_N3");
-                task.Number3 = (Double)row[col.Index];
+                task.Number3 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N4")
             {
                 project.OpenTransaction("CellEditToTask_N4");
-                task.Number4 = (Double)row[col.Index];
+                task.Number4 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N5")
             {
                 project.OpenTransaction("CellEditToTask_N5");
-                task.Number5 = (Double)row[col.Index];
+                task.Number5 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N6")
             {
                 project.OpenTransaction("CellEditToTask_N6");
-                task.Number6 = (Double)row[col.Index];
+                task.Number6 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N7")
             {
                 project.OpenTransaction("CellEditToTask_N7");
-                task.Number7 = (Double)row[col.Index];
+                task.Number7 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N8")
             {
                 project.OpenTransaction("CellEditToTask_N8");
-                task.Number8 = (Double)row[col.Index];
+                task.Number8 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N9")
             {
                 project.OpenTransaction("CellEditToTask_N9");
-                task.Number9 = (Double)row[col.Index];
+                task.Number9 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N10")
             {
                 project.OpenTransaction("CellEditToTask_N10");
-                task.Number10 = (Double)row[col.Index];
+                task.Number10 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N11")
             {
                 project.OpenTransaction("CellEditToTask_N11");
-                task.Number11 = (Double)row[col.Index];
+                task.Number11 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N12")
             {
                 project.OpenTransaction("CellEditToTask_N12");
-                task.Number12 = (Double)row[col.Index];
+                task.Number12 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N13")
             {
                 project.OpenTransaction("CellEditToTask_N13");
-                task.Number13 = (Double)row[col.Index];
+                task.Number13 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N14")
             {
                 project.OpenTransaction("CellEditToTask_N14");
-                task.Number14 = (Double)row[col.Index];
+                task.Number14 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N15")
             {
                 project.OpenTransaction("CellEditToTask_N15");
-                task.Number15 = (Double)row[col.Index];
+                task.Number15 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N16")
             {
                 project.OpenTransaction("CellEditToTask_N16");
-                task.Number16 = (Double)row[col.Index];
+                task.Number16 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N17")
             {
                 project.OpenTransaction("CellEditToTask_N17");
-                task.Number17 = (Double)row[col.Index];
+                task.Number17 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N18")
             {
                 project.OpenTransaction("CellEditToTask_N18");
-                task.Number18 = (Double)row[col.Index];
+                task.Number18 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N19")
             {
                 project.OpenTransaction("CellEditToTask_N19");
-                task.Number19 = (Double)row[col.Index];
+                task.Number19 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "N20")
             {
                 project.OpenTransaction("CellEditToTask_N20");
-                task.Number20 = (Double)row[col.Index];
+                task.Number20 = (Double)(row[col.Index] ?? 0d);
                 project.CommitTransaction();
                 return true;
             }
@@ -1863,140 +1864,140 @@ namespace BelteVel
             if (col.Name == "F1")
             {
                 project.OpenTransaction("CellEditToTask_F1");
-                task.Flag1 = (Boolean)row[col.Index];
+                task.Flag1 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F2")
             {
                 project.OpenTransaction("CellEditToTask_F2");
-                task.Flag2 = (Boolean)row[col.Index];
+                task.Flag2 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F3")
             {
                 project.OpenTransaction("CellEditToTask_F3");
-                task.Flag3 = (Boolean)row[col.Index];
+                task.Flag3 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F4")
             {
                 project.OpenTransaction("CellEditToTask_F4");
-                task.Flag4 = (Boolean)row[col.Index];
+                task.Flag4 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F5")
             {
                 project.OpenTransaction("CellEditToTask_F5");
-                task.Flag5 = (Boolean)row[col.Index];
+                task.Flag5 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F6")
             {
                 project.OpenTransaction("CellEditToTask_F6");
-                task.Flag6 = (Boolean)row[col.Index];
+                task.Flag6 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F7")
             {
                 project.OpenTransaction("CellEditToTask_F7");
-                task.Flag7 = (Boolean)row[col.Index];
+                task.Flag7 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F8")
             {
                 project.OpenTransaction("CellEditToTask_F8");
-                task.Flag8 = (Boolean)row[col.Index];
+                task.Flag8 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F9")
             {
                 project.OpenTransaction("CellEditToTask_F9");
-                task.Flag9 = (Boolean)row[col.Index];
+                task.Flag9 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F10")
             {
                 project.OpenTransaction("CellEditToTask_F10");
-                task.Flag10 = (Boolean)row[col.Index];
+                task.Flag10 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F11")
             {
                 project.OpenTransaction("CellEditToTask_F11");
-                task.Flag11 = (Boolean)row[col.Index];
+                task.Flag11 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F12")
             {
                 project.OpenTransaction("CellEditToTask_F12");
-                task.Flag12 = (Boolean)row[col.Index];
+                task.Flag12 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F13")
             {
                 project.OpenTransaction("CellEditToTask_F13");
-                task.Flag13 = (Boolean)row[col.Index];
+                task.Flag13 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F14")
             {
                 project.OpenTransaction("CellEditToTask_F14");
-                task.Flag14 = (Boolean)row[col.Index];
+                task.Flag14 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F15")
             {
                 project.OpenTransaction("CellEditToTask_F15");
-                task.Flag15 = (Boolean)row[col.Index];
+                task.Flag15 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F16")
             {
                 project.OpenTransaction("CellEditToTask_F16");
-                task.Flag16 = (Boolean)row[col.Index];
+                task.Flag16 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F17")
             {
                 project.OpenTransaction("CellEditToTask_F17");
-                task.Flag17 = (Boolean)row[col.Index];
+                task.Flag17 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F18")
             {
                 project.OpenTransaction("CellEditToTask_F18");
-                task.Flag18 = (Boolean)row[col.Index];
+                task.Flag18 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F19")
             {
                 project.OpenTransaction("CellEditToTask_F19");
-                task.Flag19 = (Boolean)row[col.Index];
+                task.Flag19 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }
             if (col.Name == "F20")
             {
                 project.OpenTransaction("CellEditToTask_F20");
-                task.Flag20 = (Boolean)row[col.Index];
+                task.Flag20 = (Boolean)(row[col.Index] ?? false);
                 project.CommitTransaction();
                 return true;
             }

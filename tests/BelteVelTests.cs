@@ -127,6 +127,30 @@ public class BelteVelTests
 	}
 
 	[Fact]
+	public void TaskGridHelper_NumberAndFlagCellsCleared_ClearTheFieldsAndCommit()
+	{
+		Workspace ws = new Workspace();
+		Task task = addTask(ws.Project, "Build", 2, 0);
+		using (C1FlexGrid grid = loadedGrid(ws))
+		{
+			Row row = rowOf(grid, task);
+			row["N1"] = 5.0;
+			row["F1"] = true;
+			Assert.True(TaskGridHelper.CellEditToTask(grid, row, grid.Cols["N1"], ws.Project, task));
+			Assert.True(TaskGridHelper.CellEditToTask(grid, row, grid.Cols["F1"], ws.Project, task));
+
+			row["N1"] = null;
+			row["F1"] = null;
+			Assert.True(TaskGridHelper.CellEditToTask(grid, row, grid.Cols["N1"], ws.Project, task));
+			Assert.True(TaskGridHelper.CellEditToTask(grid, row, grid.Cols["F1"], ws.Project, task));
+
+			Assert.Equal(0.0, task.Number1);
+			Assert.False(task.Flag1);
+			Assert.False(ws.Project.HasTransaction);
+		}
+	}
+
+	[Fact]
 	public void TaskGridHelper_LoadWorkspace_PutsTheTasksRightBelowTheHeader()
 	{
 		Workspace ws = new Workspace();
