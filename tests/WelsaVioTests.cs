@@ -723,6 +723,23 @@ public class WelsaVioTests
 		}
 	}
 
+	// Another view takes a task out while a different row is selected in the grid.
+	[Fact]
+	public void TaskGrid_TaskRemovedByAnotherViewWhileAnotherRowIsSelected_LosesItsRow()
+	{
+		Workspace ws = new Workspace();
+		Task kept = addTask(ws.Project, "Kept", 1, 0);
+		Task removed = addTask(ws.Project, "Removed", 1, 1);
+		using (TaskGrid taskGrid = loadedGrid(ws))
+		{
+			taskGrid.FlexGrid.Select(rowOf(taskGrid.FlexGrid, kept).Index, taskGrid.FlexGrid.Cols["DN"].Index);
+			taskGrid.WorkingContext.FireBeforeTaskRemoved(new object(), removed.ID);
+
+			Assert.Null(rowOf(taskGrid.FlexGrid, removed));
+			Assert.NotNull(rowOf(taskGrid.FlexGrid, kept));
+		}
+	}
+
 	// As a Member, Timesheets → Add on a task where a sheet another member reported is listed
 	// first and highlighted; then that sheet's row selected.
 	[Fact]

@@ -4223,8 +4223,8 @@ namespace WelsaVio.Grid.Task
 				return;
 			}
 
-			// With a selection, only the selected row is checked. Without one, all rows are
-			// searched and the first match is removed.
+			// With a selection, the selected row is checked first. When it does not hold the
+			// task, all rows are searched and the first match is removed.
 			if (this.grid.RowSel > 0)
 			{
 				Row r = this.grid.Rows[this.grid.RowSel];
@@ -4233,19 +4233,18 @@ namespace WelsaVio.Grid.Task
 				if (ip != null && id == ip.ModelID)
 				{
 					this.grid.Rows.Remove(r);
+					return;
 				}
 			}
-			else
-			{
-				foreach (Row r in this.grid.Rows)
-				{
-					IPaintable ip = r.UserData as IPaintable;
 
-					if (ip != null && id == ip.ModelID)
-					{
-						this.grid.Rows.Remove(r);
-						break;
-					}
+			foreach (Row r in this.grid.Rows)
+			{
+				IPaintable ip = r.UserData as IPaintable;
+
+				if (ip != null && id == ip.ModelID)
+				{
+					this.grid.Rows.Remove(r);
+					break;
 				}
 			}
 		}
