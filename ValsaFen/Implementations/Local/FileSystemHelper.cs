@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
@@ -133,13 +134,13 @@ namespace ValsaFen.Implementations.Local
         /// <param name="nameBufferSize">Size, in WCHARs, of the name buffer.</param>
         /// <returns>If the function succeeds, the return value is NO_ERROR.
         /// If the function fails, the return value is one of the following error codes.</returns>
-        [DllImport("mpr.dll", SetLastError = true)]
+        [DllImport("mpr.dll", CharSet = CharSet.Unicode, SetLastError = true)]
         public static extern int WNetGetLastError(
-            long error,
-            string buffer,
-            long bufferSize,
-            string nameBuffer,
-            long nameBufferSize);
+            out int error,
+            StringBuilder buffer,
+            int bufferSize,
+            StringBuilder nameBuffer,
+            int nameBufferSize);
         #endregion
 
         #region Member Functions - Public
