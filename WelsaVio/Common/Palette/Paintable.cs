@@ -891,6 +891,26 @@ namespace WelsaVio.Common.Palette
 		#region IDisposable Members
 
 		/// <summary>
+		/// The number of paintables that share this one's model: a shallow copy shares the model
+		/// instance, so only the last of them to be disposed disposes it.
+		/// </summary>
+		private int[] m_modelRefs = new int[] { 1 };
+
+		protected void ShareModelWith(Paintable copy)
+		{
+			copy.m_modelRefs = m_modelRefs;
+			m_modelRefs[0]++;
+		}
+
+		/// <summary>
+		/// Counts this paintable out of its model's sharers; true when it was the last one.
+		/// </summary>
+		protected bool ReleaseModel()
+		{
+			return --m_modelRefs[0] == 0;
+		}
+
+		/// <summary>
 		/// Only drops references; owned bitmaps are not disposed here.
 		/// </summary>
 		protected virtual void Dispose( bool isDisposing )

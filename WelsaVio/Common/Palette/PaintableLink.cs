@@ -48,7 +48,6 @@ namespace WelsaVio.Common.Palette
 		#region Fields
 
 		private Link m_link;
-		private int[] m_linkRefs = new int[] { 1 };
 		/// <summary>
 		/// Source and sink are set after construction, so the path and endpoint members that use
 		/// them must not run until both are assigned.
@@ -475,7 +474,7 @@ namespace WelsaVio.Common.Palette
 		{
 			// ShallowCopy hands the same Link instance to the copy, so the link model is disposed
 			// only by the last paintable that shares it.
-			if (--m_linkRefs[0] == 0)
+			if (ReleaseModel())
 			{
 				m_link.Dispose();
 			}
@@ -1044,8 +1043,7 @@ namespace WelsaVio.Common.Palette
 			// The copy shares this Link instance instead of cloning it and takes the endpoints it
 			// is given.
 			PaintableLink paintableLink = new PaintableLink(m_Workspace, m_project, this.m_link);
-			paintableLink.m_linkRefs = m_linkRefs;
-			m_linkRefs[0]++;
+			ShareModelWith(paintableLink);
 
 			paintableLink.Source = source;
 			paintableLink.Sink = sink;

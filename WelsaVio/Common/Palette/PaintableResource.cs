@@ -45,7 +45,6 @@ namespace WelsaVio.Common.Palette
 		#region Model
 
 		private Resource m_resource;
-		private int[] m_resourceRefs = new int[] { 1 };
 
 		public Resource Resource
 		{
@@ -117,7 +116,7 @@ namespace WelsaVio.Common.Palette
 		{
 			// ShallowCopy hands the same Resource instance to the copy, so the resource model is
 			// disposed only by the last paintable that shares it.
-			if (--m_resourceRefs[0] == 0 && m_resource != null)
+			if (ReleaseModel() && m_resource != null)
 			{
 				m_resource.Dispose();
 			}
@@ -152,8 +151,7 @@ namespace WelsaVio.Common.Palette
 			PaintableResource paintableResource = (m_resource == null)
 				? new PaintableResource(m_Workspace, m_project)
 				: new PaintableResource(m_Workspace, m_project, m_resource);
-			paintableResource.m_resourceRefs = m_resourceRefs;
-			m_resourceRefs[0]++;
+			ShareModelWith(paintableResource);
 
 			return paintableResource;
 		}

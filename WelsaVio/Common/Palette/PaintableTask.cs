@@ -50,7 +50,6 @@ namespace WelsaVio.Common.Palette
             static private int s_sliderBMPHalfWidth;
 
             private Task                            m_task;
-            private int[]                           m_taskRefs = new int[] { 1 };
             private ISODateTime                     m_movingDateStart;
             private ISODateTime                     m_movingDateFinish;
             private ISODateTime                     m_movingDateCompletedTo;
@@ -136,7 +135,7 @@ namespace WelsaVio.Common.Palette
                 // ShallowCopy hands the same Task instance to the copy, so the task model is
                 // disposed only by the last paintable that shares it. m_task is disposed without a
                 // null check, so Dispose must not run after Task has been set to null.
-                if (--m_taskRefs[0] == 0)
+                if (ReleaseModel())
                 {
                     m_task.Dispose();
                 }
@@ -1332,8 +1331,7 @@ namespace WelsaVio.Common.Palette
             public override IPaintable ShallowCopy()
             {
                 PaintableTask paintableTask = new PaintableTask(m_Workspace, m_project, m_task);
-                paintableTask.m_taskRefs = m_taskRefs;
-                m_taskRefs[0]++;
+                ShareModelWith(paintableTask);
                 paintableTask.Ordinal = this.Ordinal;
                 paintableTask.IsPaintable = this.IsPaintable;
                 return paintableTask;
